@@ -1,0 +1,43 @@
+using System;
+using System.Linq;
+using System.Windows.Input;
+using Syrevex.Shared.Interop.Services.DataStore;
+using Syrevex.Shared.Interop.Services;
+
+
+namespace Syrevex.Apps.Generic.ADPUtils
+{
+    /// <summary>
+    /// Lowers the texture scale by 0.01 per call; a step that would go below the minimum is dropped
+    /// rather than clamped.
+    /// </summary>
+    public class TextureScaleDown : ICommand
+    {
+        private FloatItem val_ = new FloatItem("Graphics/Texture Maps/Texture Scale");
+
+        #region ICommand Members
+
+        public bool CanExecute(object parameter)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// The empty delegate lets the event be raised without a null check; the command is always
+        /// enabled.
+        /// </summary>
+        public event EventHandler CanExecuteChanged = delegate { };
+
+        public void Execute(object parameter)
+        {
+            double val = val_.Value;
+            val -= 0.01;
+            if (val >= val_.Min)
+            {
+                val_.Value = val;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,60 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using Microsoft.Win32;
+using Syrevex.Shared.Core.ComponentServices;
+using Syrevex.Shared.Interop.Services;
+using Syrevex.Shared.Interop.Services.CADOut;
+using Syrevex.Shared.Interop.Services.DataStore;
+using Syrevex.Shared.Interop.Services.DesktopFile;
+using Syrevex.Shared.Interop.Services.Filter;
+using Syrevex.Shared.Interop.Services.Hierarchy;
+using Syrevex.Shared.Interop.Services.LogViewer;
+using Syrevex.Shared.Interop.Services.Wpf;
+using Syrevex.Shared.UI.Dialogs;
+using Syrevex.Shared.UI.Dialogs.WPF;
+using Syrevex.Shared.UI.Dialogs.WPF.Services;
+using Syrevex.Shared.UI.WPF;
+using Syrevex.Shared.UI.WPF.Controls.ColorPicker;
+using Syrevex.Shared.UI.WPF.Framework;
+using Syrevex.Shared.UI.WPF.GAMLInterfaces;
+using Syrevex.Shared.Undo;
+using Units = Syrevex.Shared.UI.WPF.Framework.Units;
+using MessageDlgWPF = Syrevex.Shared.UI.Dialogs.WPF.MessageDlgWPF;
+
+namespace Syrevex.Apps.Generic.CommonResources
+{
+    /// <summary>
+    /// Interaction logic for StatusBarControl.xaml
+    /// </summary>
+    public partial class StatusBarControl : StatusBar
+    {
+        /// <summary>
+        /// A status bar that gives out its text, progress bar and time display, so other code can
+        /// update them directly.
+        /// </summary>
+        public StatusBarControl()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Exposes the named XAML elements, which are available only after InitializeComponent has
+        /// run in the constructor.
+        /// </summary>
+        public TextBlock StatusText
+        {
+            get { return _StatusText; }
+        }
+
+        public ProgressBar MainProgressBar
+        {
+            get { return _MainProgressBar; }
+        }
+
+        public TextBlock ProgressTime
+        {
+            get { return _ProgressTime; }
+        }
+    }
+}

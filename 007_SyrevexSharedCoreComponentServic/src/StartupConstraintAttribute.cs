@@ -1,0 +1,41 @@
+using System;
+
+namespace Syrevex.Shared.Core.ComponentServices
+{
+    /// <summary>
+    /// Lower-case member names are part of the public contract; renaming them breaks attribute
+    /// usages.
+    /// </summary>
+    public enum DependencyType
+    {
+        before, after
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
+    public class StartupConstraintAttribute : Attribute
+    {
+        private string _dependsOn;
+        private DependencyType _dependencyType;
+
+        /// <summary>
+        /// Stores only the full name, so this throws NullReferenceException when dependsOn is null.
+        /// </summary>
+        public StartupConstraintAttribute(Type dependsOn, DependencyType mustRunBeforeOrAfter)
+        {
+            this._dependsOn = dependsOn.FullName;
+            this._dependencyType = mustRunBeforeOrAfter;
+        }
+
+        /// <summary>
+        /// Lets a constraint name a type that this assembly cannot reference directly.
+        /// </summary>
+        public StartupConstraintAttribute(string fullName, DependencyType mustRunBeforeOrAfter)
+        {
+            this._dependsOn = fullName;
+            this._dependencyType = mustRunBeforeOrAfter;
+        }
+
+        public string DependsOn { get { return this._dependsOn; } }
+        public DependencyType BeforeOrAfter { get { return this._dependencyType; } }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Media;
+
+namespace Syrevex.CustomGuiService
+{
+    class MouseUtilities
+    {
+        /// <summary>
+        /// Sequential layout of two 32-bit ints matches the Win32 POINT that the native calls fill
+        /// in.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
+        private struct Win32Point
+        {
+            public Int32 X;
+            public Int32 Y;
+        }
+        [DllImport("user32.dll")]
+        private static extern bool GetCursorPos(ref Win32Point pt);
+
+        [DllImport("user32.dll")]
+        private static extern bool ScreenToClient(IntPtr hwnd, ref Win32Point pt);
+
+        /// <summary>
+        /// Returns the cursor position relative to the top-left of relativeTo. relativeTo must be
+        /// shown in an HwndSource window, or the cast or the null source throws.
+        /// </summary>
+        public static Point GetMousePosition(System.Windows.Media.Visual relativeTo)
+        {
+            Win32Point mouse = new Win32Point();
+            GetCursorPos(ref mouse);
+
+            System.Windows.Interop.HwndSource presentationSource =
+                    (System.Windows.Interop.HwndSource)PresentationSource.FromVisual(relativeTo);
+
+            ScreenToClient(presentationSource.Handle, ref mouse);
+            GeneralTransform transform = relativeTo.TransformToAncestor(presentationSource.RootVisual);
+            Point relativePosition = transform.Transform(new Point(0, 0));
+
+            // Example: with the cursor at client (150, 80) and relativeTo offset (100, 50) inside
+            // the root, the result is (50, 30).
+            return new Point(mouse.X - relativePosition.X, mouse.Y - relativePosition.Y);
+        }
+    }
+}

@@ -1,0 +1,1016 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using Syrevex.Shared.UI.WPF.GuiDlgWidgets;
+
+internal static partial class Module1
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ForwardGuiCall(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, [MarshalAs(UnmanagedType.U1)] bool useDontPost)
+	{
+		// Forwards with the third argument fixed to true; only useDontPost comes from the caller.
+		return oaa(self, useDontPost, true);
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type GetCollapsedDelegate(mm* self)
+	{
+		// The first 8 bytes of the native block hold a GCHandle. A zero there means no handle, and
+		// casting zero to GCHandle throws.
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type ReadCollapsedDelegate(mm* self)
+	{
+		// Same read as GetCollapsedDelegate; the handle keeps the delegate reachable while native
+		// code holds the block.
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe mm* SetCollapsedDelegate(mm* self, Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type handler)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		// Replaces the target in place, so the handle value stored in the block stays the same.
+		gCHandle.Target = handler;
+		return self;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void FreeCollapsedHandle(mm* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		// After Free the slot is zeroed, so a later Get, Set or Free on this block throws instead
+		// of using a released handle.
+		gCHandle.Free();
+		*(long*)self = 0L;
+	}
+
+	[SecuritySafeCritical]
+	[DebuggerStepThrough]
+	internal static unsafe mm* AllocCollapsedHandle(mm* self)
+	{
+		// Allocates a handle with no target; Set must run before Get returns a usable delegate.
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+		*(long*)self = (long)intPtr.ToPointer();
+		return self;
+	}
+
+	internal static unsafe void RegisterExitHandlerA()
+	{
+		// Registers an empty cleanup to run at process exit.
+		_atexit_m((delegate*<void>)(&OnExitCleanupA));
+	}
+
+	internal static void OnExitCleanupA()
+	{
+	}
+
+	internal static void NoOpB()
+	{
+	}
+
+	internal static unsafe void NoOpC(NativeBlock40N* self)
+	{
+	}
+
+	internal static unsafe void NoOpD(IGuiColorDlg* self)
+	{
+	}
+
+	[SpecialName]
+	internal static unsafe GeoColor* CopyColorOperator(GeoColor* self, GeoColor* other)
+	{
+		nho(self, other);
+		return self;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type GetContextMenuDelegate(mk* self)
+	{
+		// Same handle layout as the collapsed handler: 8 bytes at the start of the block.
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type ReadContextMenuDelegate(mk* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe mk* SetContextMenuDelegate(mk* self, Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type handler)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Target = handler;
+		return self;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void FreeContextMenuHandle(mk* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		// Zeroing after Free marks the slot as empty.
+		gCHandle.Free();
+		*(long*)self = 0L;
+	}
+
+	[SecuritySafeCritical]
+	[DebuggerStepThrough]
+	internal static unsafe mk* AllocContextMenuHandle(mk* self)
+	{
+		// The target stays null until SetContextMenuDelegate runs.
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+		*(long*)self = (long)intPtr.ToPointer();
+		return self;
+	}
+
+	internal static unsafe void RegisterExitHandlerB()
+	{
+		_atexit_m((delegate*<void>)(&OnExitCleanupB));
+	}
+
+	internal static void OnExitCleanupB()
+	{
+	}
+
+	internal static unsafe void RegisterExitHandlerC()
+	{
+		_atexit_m((delegate*<void>)(&OnExitCleanupC));
+	}
+
+	internal static void OnExitCleanupC()
+	{
+	}
+
+	internal static void NoOpE()
+	{
+	}
+
+	internal static unsafe void NoOpF(NativeBlock48C* self)
+	{
+	}
+
+	internal static unsafe void NoOpG(IGuiCursor* self)
+	{
+	}
+
+	internal static unsafe void NoOpH(IGuiCustomCursor* self)
+	{
+	}
+
+	internal static unsafe void ReleaseTextBuffer(NativeBlock24F* self)
+	{
+		nlo((NativeBlock93*)self);
+	}
+
+	internal static void NoOpI()
+	{
+	}
+
+	internal static unsafe void NoOpJ(NativeBlock40O* self)
+	{
+	}
+
+	internal static unsafe void ReleaseTextBufferB(NativeBlock24E* self)
+	{
+		nlo((NativeBlock93*)self);
+	}
+
+	internal static unsafe void NoOpK(Syrevex.Shared.Interop.Services.WpfGui.WpfCursorManager.Initializer* self)
+	{
+	}
+
+	internal static unsafe void NoOpL(IGeoInitializer* self)
+	{
+	}
+
+	internal static unsafe void ReleaseListStorage(NativeBlock95* self)
+	{
+		nlk(self);
+	}
+
+	internal static unsafe void ReleaseBuffer(NativeBlock93* self)
+	{
+		nlo(self);
+	}
+
+	internal static unsafe nu.Item* GetListItemRef(NativeBlock68* self, int index)
+	{
+		return umc((oa*)self, index);
+	}
+
+	internal static unsafe nx* InitListWithSize(nx* self, int size, int dummy)
+	{
+		nmm((oa*)self, size);
+		return self;
+	}
+
+	/// <summary>
+	/// The self argument is ignored; only the key is read.
+	/// </summary>
+	internal static unsafe int ReadKeyValue(ob* self, int* key)
+	{
+		return *key;
+	}
+
+	internal static unsafe void ClearInt(int* value)
+	{
+		*value = 0;
+	}
+
+	/// <summary>
+	/// Zeroes the 8-byte handle at the start of the item.
+	/// </summary>
+	internal static unsafe nu.Item* ClearItemHandle(nu.Item* self)
+	{
+		*(long*)self = 0L;
+		return self;
+	}
+
+	internal static unsafe nu.Item* PassThroughItem(nu.Item* item)
+	{
+		return item;
+	}
+
+	internal static unsafe void initEmpty(GeoCString* text)
+	{
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type GetDragDropDelegate(ma* self)
+	{
+		// The drag-drop handler uses the same GCHandle slot layout.
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type ReadDragDropDelegate(ma* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe ma* SetDragDropDelegate(ma* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type handler)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Target = handler;
+		return self;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe void FreeDragDropHandle(ma* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		// Release the handle, then clear the slot so it is not freed twice.
+		gCHandle.Free();
+		*(long*)self = 0L;
+	}
+
+	[SecuritySafeCritical]
+	[DebuggerStepThrough]
+	internal static unsafe ma* AllocDragDropHandle(ma* self)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+		*(long*)self = (long)intPtr.ToPointer();
+		return self;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type GetDragEnterDelegate(md* self)
+	{
+		// The drag-enter handler uses the same slot layout.
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type ReadDragEnterDelegate(md* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe md* SetDragEnterDelegate(md* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type handler)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Target = handler;
+		return self;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe void FreeDragEnterHandle(md* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Free();
+		*(long*)self = 0L;
+	}
+
+	[SecuritySafeCritical]
+	[DebuggerStepThrough]
+	internal static unsafe md* AllocDragEnterHandle(md* self)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+		*(long*)self = (long)intPtr.ToPointer();
+		return self;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type GetDragLeaveDelegate(mc* self)
+	{
+		// The drag-leave handler uses the same slot layout.
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type ReadDragLeaveDelegate(mc* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe mc* SetDragLeaveDelegate(mc* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type handler)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Target = handler;
+		return self;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe void FreeDragLeaveHandle(mc* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Free();
+		*(long*)self = 0L;
+	}
+
+	[DebuggerStepThrough]
+	[SecuritySafeCritical]
+	internal static unsafe mc* AllocDragLeaveHandle(mc* self)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+		*(long*)self = (long)intPtr.ToPointer();
+		return self;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type GetDragMoveDelegate(mb* self)
+	{
+		// The drag-move handler uses the same slot layout.
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type ReadDragMoveDelegate(mb* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe mb* SetDragMoveDelegate(mb* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type handler)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Target = handler;
+		return self;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void FreeDragMoveHandle(mb* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Free();
+		*(long*)self = 0L;
+	}
+
+	[SecuritySafeCritical]
+	[DebuggerStepThrough]
+	internal static unsafe mb* AllocDragMoveHandle(mb* self)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+		*(long*)self = (long)intPtr.ToPointer();
+		return self;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type GetExpandedDelegate(mn* self)
+	{
+		// The expanded handler uses the same slot layout.
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type ReadExpandedDelegate(mn* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		return (Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type)gCHandle.Target;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe mn* SetExpandedDelegate(mn* self, Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type handler)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Target = handler;
+		return self;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void FreeExpandedHandle(mn* self)
+	{
+		IntPtr intPtr = new IntPtr(*(long*)self);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Free();
+		*(long*)self = 0L;
+	}
+
+	[SecuritySafeCritical]
+	[DebuggerStepThrough]
+	internal static unsafe mn* AllocExpandedHandle(mn* self)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+		*(long*)self = (long)intPtr.ToPointer();
+		return self;
+	}
+
+	internal static unsafe void SetFileOpenValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileOpenDlg* self, sbyte* name, int value)
+	{
+	}
+
+	internal static unsafe void SetFileOpenValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileOpenDlg* self, sbyte* name, double value)
+	{
+	}
+
+	internal static unsafe void SetFileOpenValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileOpenDlg* self, sbyte* name, sbyte* value)
+	{
+	}
+
+	internal static unsafe void SetFileOpenValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileOpenDlg* self, sbyte* name, GeoString* value)
+	{
+	}
+
+	internal static unsafe void SetFileOpenValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileOpenDlg* self, sbyte* name, int code, void* @params)
+	{
+	}
+
+	internal static unsafe void SetFileOpenValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileOpenDlg* self, sbyte* name, byte* value, uint length)
+	{
+	}
+
+	internal static unsafe void RegisterExitHandlerD()
+	{
+		_atexit_m((delegate*<void>)(&OnExitCleanupD));
+	}
+
+	internal static void OnExitCleanupD()
+	{
+	}
+
+	internal static void NoOpM()
+	{
+	}
+
+	internal static unsafe void NoOpN(NativeBlock48D* self)
+	{
+	}
+
+	internal static unsafe void NoOpO(IGuiFileOpen* self)
+	{
+	}
+
+	internal static unsafe void NoOpP(IGeoDataReceiver* self)
+	{
+	}
+
+	internal static unsafe void ShowFileOpenDlg(Syrevex.Shared.Interop.Services.WpfGui.WpfFileOpenDlg* self, int show)
+	{
+	}
+
+	internal static unsafe void ShowFileOpenOptions(Syrevex.Shared.Interop.Services.WpfGui.WpfFileOpenDlg* self, int showOptions)
+	{
+	}
+
+	internal static unsafe IFilterType** GetFilterTypeRef(NativeBlock61* self, int index)
+	{
+		return nsh((ou*)self, index);
+	}
+
+	internal static unsafe IFilterType** PassThroughFilterType(IFilterType** filterType)
+	{
+		return filterType;
+	}
+
+	internal static unsafe void SetFileSaveValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileSaveDlg* self, sbyte* name, int value)
+	{
+	}
+
+	internal static unsafe void SetFileSaveValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileSaveDlg* self, sbyte* name, double value)
+	{
+	}
+
+	internal static unsafe void SetFileSaveValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileSaveDlg* self, sbyte* name, sbyte* value)
+	{
+	}
+
+	internal static unsafe void SetFileSaveValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileSaveDlg* self, sbyte* name, GeoString* value)
+	{
+	}
+
+	internal static unsafe void SetFileSaveValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileSaveDlg* self, sbyte* name, int code, void* @params)
+	{
+	}
+
+	internal static unsafe void SetFileSaveValue(Syrevex.Shared.Interop.Services.WpfGui.WpfFileSaveDlg* self, sbyte* name, byte* value, uint length)
+	{
+	}
+
+	internal static unsafe void RegisterExitHandlerE()
+	{
+		_atexit_m((delegate*<void>)(&OnExitCleanupE));
+	}
+
+	internal static void OnExitCleanupE()
+	{
+	}
+
+	internal static void NoOpQ()
+	{
+	}
+
+	internal static unsafe void NoOpR(NativeBlock40P* self)
+	{
+	}
+
+	internal static unsafe void NoOpS(IGuiFileSave* self)
+	{
+	}
+
+	internal static unsafe void NoOpT(IGuiFileSaveV2* self)
+	{
+	}
+
+	internal static unsafe void NoOpU(Syrevex.Shared.Interop.Services.WpfGui.WpfFileSaveDlg* self)
+	{
+	}
+
+	/// <summary>
+	/// Reads the first 8 bytes of the block as the receiver pointer.
+	/// </summary>
+	internal static unsafe IGuiReceiver* GetReceiverPointer(pb* self)
+	{
+		return (IGuiReceiver*)*(long*)self;
+	}
+
+	/// <summary>
+	/// When the two are equal, right is returned.
+	/// </summary>
+	internal static int Max(int left, int right)
+	{
+		int result;
+		if (left <= right)
+		{
+			result = right;
+		}
+		else
+		{
+			result = left;
+		}
+		return result;
+	}
+
+	internal static unsafe IGuiReceiver* ReadReceiverPointer(pb* self)
+	{
+		return (IGuiReceiver*)*(long*)self;
+	}
+
+	internal static unsafe void RegisterExitHandlerF()
+	{
+		_atexit_m((delegate*<void>)(&OnExitCleanupF));
+	}
+
+	internal static void OnExitCleanupF()
+	{
+	}
+
+	internal static void NoOpV()
+	{
+	}
+
+	internal static unsafe void NoOpW(NativeBlock40Q* self)
+	{
+	}
+
+	internal static unsafe void NoOpX(IGuiFontDlg* self)
+	{
+	}
+
+	internal static unsafe void NoOpY(GeoThickness* self)
+	{
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ReadConstraintsFlag(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiConstraints* self)
+	{
+		// Only the first byte of the constraints is read; any nonzero value counts as true.
+		return *(byte*)self != 0;
+	}
+
+	internal static unsafe void ReleaseBitmapSource(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase.BitmapSourceWrapper* self)
+	{
+		oki((qi*)self);
+	}
+
+	internal static unsafe void NoOpZ(IGuiBase* self)
+	{
+	}
+
+	internal static unsafe void NoOpAA(IGuiNameMap* self)
+	{
+	}
+
+	/// <summary>
+	/// Bit 0 of flags asks for the 8-byte block itself to be freed after its contents are released.
+	/// Without the bit, only the contents are released.
+	/// </summary>
+	internal static unsafe void* DeleteBitmapSource(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase.BitmapSourceWrapper* self, uint flags)
+	{
+		oki((qi*)self);
+		if ((flags & 1u) != 0u)
+		{
+			delete(self, 8uL);
+		}
+		return self;
+	}
+
+	/// <summary>
+	/// Returns -1 when there is no element, no tag, or a tag that is not a WpfElementTag. Callers
+	/// must treat -1 as "not one of ours".
+	/// </summary>
+	internal static unsafe int GetElementId(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, FrameworkElement element)
+	{
+		if (element == null)
+		{
+			return -1;
+		}
+		object tag = element.Tag;
+		if (tag == null)
+		{
+			return -1;
+		}
+		Syrevex.Shared.Interop.Services.WpfGui.WpfElementTag wpfElementTag = tag as Syrevex.Shared.Interop.Services.WpfGui.WpfElementTag;
+		if (wpfElementTag == null)
+		{
+			return -1;
+		}
+		return wpfElementTag.id;
+	}
+
+	/// <summary>
+	/// Same lookup as GetElementId; null means the element carries no receiver tag.
+	/// </summary>
+	internal static unsafe IGuiReceiver* GetElementReceiver(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, FrameworkElement element)
+	{
+		if (element == null)
+		{
+			return null;
+		}
+		object tag = element.Tag;
+		if (tag == null)
+		{
+			return null;
+		}
+		Syrevex.Shared.Interop.Services.WpfGui.WpfElementTag wpfElementTag = tag as Syrevex.Shared.Interop.Services.WpfGui.WpfElementTag;
+		if (wpfElementTag == null)
+		{
+			return null;
+		}
+		return wpfElementTag.receiver;
+	}
+
+	/// <summary>
+	/// Any value other than LEFT, CENTER or RIGHT maps to Stretch.
+	/// </summary>
+	internal static HorizontalAlignment ToHorizontalAlignment(GuiBaseEnum.Alignment alignment)
+	{
+		switch (alignment)
+		{
+			default:
+				return HorizontalAlignment.Stretch;
+			case GuiBaseEnum.Alignment.LEFT:
+				return HorizontalAlignment.Left;
+			case GuiBaseEnum.Alignment.CENTER:
+				return HorizontalAlignment.Center;
+			case GuiBaseEnum.Alignment.RIGHT:
+				return HorizontalAlignment.Right;
+		}
+	}
+
+	/// <summary>
+	/// Returns 0 and changes nothing unless the element is a Control. A null family, a negative
+	/// pointSize or a negative weight leaves that property as it is. Italic is always applied, so
+	/// passing false resets an italic style.
+	/// </summary>
+	internal static unsafe int ApplyFontSettings(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, FrameworkElement element, sbyte* family, int pointSize, GuiBaseEnum.FontWeight fontWeight, [MarshalAs(UnmanagedType.U1)] bool italic)
+	{
+		Control control = element as Control;
+		if (control == null)
+		{
+			return 0;
+		}
+		if (family != null)
+		{
+			control.FontFamily = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontFamily(family);
+		}
+		if (pointSize >= 0)
+		{
+			control.FontSize = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontSize(pointSize);
+		}
+		if ((int)fontWeight >= 0)
+		{
+			FontWeight fontWeight2 = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontWeight(fontWeight);
+			control.FontWeight = fontWeight2;
+		}
+		FontStyle fontStyle = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontStyle(italic);
+		control.FontStyle = fontStyle;
+		return 1;
+	}
+
+	/// <summary>
+	/// Sizes a control from a count of text lines and characters. A count of zero, or a line count
+	/// of zero or less, makes that direction stretch instead of taking a fixed size.
+	/// </summary>
+	internal static unsafe void ApplySizeByLines(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, Control ctrl, int visibleLines, int visibleCharacters, [MarshalAs(UnmanagedType.U1)] bool minWidth)
+	{
+		if (visibleLines > 0)
+		{
+			// Reserves one line more than asked. With FontSize 12 and LineSpacing 1.2, three lines
+			// give 1.2 * 12 * 4 = 57.6.
+			ctrl.Height = ctrl.FontFamily.LineSpacing * ctrl.FontSize * (double)(visibleLines + 1);
+		}
+		else
+		{
+			ctrl.VerticalAlignment = VerticalAlignment.Stretch;
+		}
+		if (visibleCharacters != 0)
+		{
+			// Each character is given half of the converted font size in width.
+			double num = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontSize((int)ctrl.FontSize) * 0.5 * (double)visibleCharacters;
+			// minWidth only sets a lower bound, so the control can still grow; otherwise the width
+			// is fixed.
+			if (minWidth)
+			{
+				ctrl.MinWidth = num;
+			}
+			else
+			{
+				ctrl.Width = num;
+			}
+		}
+		else
+		{
+			ctrl.HorizontalAlignment = HorizontalAlignment.Stretch;
+		}
+	}
+
+	/// <summary>
+	/// Measures the rendered width of the digit "5" in the system message font, once. After that
+	/// the cached esm is returned, and NaN marks it as not yet measured.
+	/// </summary>
+	internal static double GetMessageFontHeight()
+	{
+		if (double.IsNaN(esm))
+		{
+			FontWeight messageFontWeight = SystemFonts.MessageFontWeight;
+			FontStyle messageFontStyle = SystemFonts.MessageFontStyle;
+			FontStretch normal = FontStretches.Normal;
+			// A fixed en-us culture keeps the measurement the same whatever the current UI culture
+			// is.
+			esm = new FormattedText("5", new CultureInfo("en-us"), FlowDirection.LeftToRight, new Typeface(SystemFonts.MessageFontFamily, messageFontStyle, messageFontWeight, normal), SystemFonts.MessageFontSize, Brushes.Black).Width;
+		}
+		return esm;
+	}
+
+	/// <summary>
+	/// Returns null if the resource is missing or is not a Style.
+	/// </summary>
+	internal static Style GetValidationErrorStyle()
+	{
+		return GDResourceDictionary.TheDictionary["GDValidationErrorStyle"] as Style;
+	}
+
+	/// <summary>
+	/// Same pattern for the 32-byte font info: free its contents, then free the block only if bit 0
+	/// is set.
+	/// </summary>
+	internal static unsafe void* DeleteFontInfo(GeoFontInfo* self, uint flags)
+	{
+		FreeFontInfo(self);
+		if ((flags & 1u) != 0u)
+		{
+			delete(self, 32uL);
+		}
+		return self;
+	}
+
+	internal static unsafe void FreeGuiId(GeoGuiID* self)
+	{
+		// The id is released as a C string, so its layout must start like GeoCString.
+		FreeCString((GeoCString*)self);
+	}
+
+	internal static unsafe void SetColorScheme(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, GeoGuiID* objId, int defaultValue, GeoColor* bg, GeoColor* fg, GeoColor* bad, GeoColor* good)
+	{
+	}
+
+	internal static unsafe void SetSelectionColors(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, GeoGuiID* objId, GuiBaseEnum.SelectType selType, int defaultValue, GeoColor* bg, GeoColor* fg)
+	{
+	}
+
+	/// <summary>
+	/// Rounds a step to 1, 2, 5 or 10 times a power of ten, measured in units of unit. For example,
+	/// step 0.037 with unit 1 gives 0.037. Its power of ten is 0.01, the mantissa is 3.7, and that
+	/// rounds to 5, so the result is 0.05.
+	/// </summary>
+	internal static unsafe double RoundToNiceStep(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, double step, double unit)
+	{
+		// Zero returns at once because Log10(0) is negative infinity, and the scale computed below
+		// would then be 0.
+		if (step == 0.0)
+		{
+			return 0.0;
+		}
+		double num = step / unit;
+		// Scale is the largest power of ten not above the ratio, so dividing by it leaves a
+		// mantissa in [1, 10).
+		double num2 = Math.Pow(10.0, Math.Floor(Math.Log10(num)));
+		num /= num2;
+		// The cut points are 1.6, 3.1 and 6.5. A mantissa of 7 goes to 10, which moves the result
+		// up to the next power of ten.
+		if ((num < 1.6) ? true : false)
+		{
+			num = 1.0;
+		}
+		else if ((num < 3.1) ? true : false)
+		{
+			num = 2.0;
+		}
+		else if ((num < 6.5) ? true : false)
+		{
+			num = 5.0;
+		}
+		else
+		{
+			num = 10.0;
+		}
+		// Multiplying by unit again returns the value in the caller's units.
+		return num2 * num * unit;
+	}
+
+	internal static unsafe void SetPosition(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, int objId, GuiBaseEnum.Position pos)
+	{
+	}
+
+	internal static unsafe void ScrollToItem(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, int objId, [MarshalAs(UnmanagedType.U1)] bool scrollToItem)
+	{
+	}
+
+	internal static unsafe void SetEnabled(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, int objId, [MarshalAs(UnmanagedType.U1)] bool enable)
+	{
+	}
+
+	internal static unsafe void SetLeftSelectionOnly(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, int objId, [MarshalAs(UnmanagedType.U1)] bool leftSelOnly)
+	{
+	}
+
+	internal static unsafe void SetColumnWidth(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, int objId, int index, int width)
+	{
+	}
+
+	internal static unsafe void SortColumn(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, int objId, int columnIndex)
+	{
+	}
+
+	/// <summary>
+	/// 0 is returned for every id.
+	/// </summary>
+	internal static unsafe int GetSelectedIndex(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, int objId)
+	{
+		return 0;
+	}
+
+	internal static unsafe void ReleaseItemList(NativeBlock85* self)
+	{
+		orj((rm*)self);
+	}
+
+	internal static unsafe void ReleaseItemListB(NativeBlock67* self)
+	{
+		orj((rm*)self);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool HasItem(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, int objId, IGuiItem* item)
+	{
+		return false;
+	}
+
+	internal static unsafe void SetRotations(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, int objId, double rotations)
+	{
+	}
+
+	/// <summary>
+	/// -1 is returned for every id.
+	/// </summary>
+	internal static unsafe double GetRotations(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, int objId)
+	{
+		return -1.0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsChecked(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, int objId)
+	{
+		return false;
+	}
+
+	internal static unsafe void NoOpAB(NativeBlock108* self)
+	{
+	}
+
+	internal static unsafe void NoOpAC(NativeBlock107* self)
+	{
+	}
+
+	internal static unsafe void OnClickHandled(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, object sender, RoutedEventArgs e)
+	{
+	}
+
+	internal static unsafe void OnSelectionHandled(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, object sender, RoutedEventArgs e)
+	{
+	}
+
+	internal static unsafe void OnLoadedHandled(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, object sender, RoutedEventArgs e)
+	{
+	}
+
+	internal static unsafe void OnUnloadedHandled(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* self, object sender, RoutedEventArgs e)
+	{
+	}
+}

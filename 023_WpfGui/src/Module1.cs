@@ -1,0 +1,1132 @@
+using Syrevex.Shared.Interop.Services;
+using Syrevex.Shared.Interop.Services.WpfGui;
+using Syrevex.Shared.UI.WPF.GuiDlgWidgets;
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+
+internal partial class Module1
+{
+  internal static unsafe void RegisterLwsCleanup()
+  {
+    // Queues the cleanup to run at process exit through the module's atexit list; entries run in
+    // reverse order of registration.
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupLws);
+  }
+
+  internal static void CleanupLws()
+  {
+  }
+
+  internal static void InitLwu()
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock40G(NativeBlock40G* a)
+  {
+  }
+
+  internal static unsafe void ReleaseDeviationAnnotationRenderer(IGeoDeviationAnnotationRenderer* a)
+  {
+  }
+
+  internal static unsafe void RegisterLxlCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupLxl);
+  }
+
+  internal static void CleanupLxl()
+  {
+  }
+
+  internal static void InitLxn()
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock40F(NativeBlock40F* a)
+  {
+  }
+
+  internal static unsafe void ReleaseCompareFeaturesAnnotationRenderer(IGeoCompareFeaturesAnnotationRenderer* a)
+  {
+  }
+
+  internal static unsafe void RegisterLyhCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupLyh);
+  }
+
+  internal static void CleanupLyh()
+  {
+  }
+
+  internal static void InitLyj()
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock40J(NativeBlock40J* a)
+  {
+  }
+
+  internal static unsafe void ReleaseMeasureFeaturesAnnotationRenderer(IGeoMeasureFeaturesAnnotationRenderer* a)
+  {
+  }
+
+  internal static unsafe void RegisterLzbCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupLzb);
+  }
+
+  internal static void CleanupLzb()
+  {
+  }
+
+  internal static void InitLzd()
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock40L(NativeBlock40L* a)
+  {
+  }
+
+  internal static unsafe void ReleaseTextualAnnotationRenderer(IGeoTextualAnnotationRenderer* a)
+  {
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe ITextualAnnotationInfo GetTextualAnnotationInfo(cj* a)
+  {
+    // The native slot holds a 64-bit GCHandle value; the slot must have been filled by
+    // AllocTextualAnnotationInfo and not yet freed, or FromIntPtr throws.
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (ITextualAnnotationInfo) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe cj* SetTextualAnnotationInfo(cj* a, ITextualAnnotationInfo t)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    // GCHandle is a struct, but setting Target on the copy changes the shared handle table entry,
+    // so the native slot sees the new object without rewriting the slot.
+    GCHandle handle = GCHandle.FromIntPtr(target);
+    handle.Target = t;
+    return a;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe void FreeTextualAnnotationInfo(cj* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    // After Free the slot is zeroed so a later Get on it fails at once instead of reaching a
+    // recycled handle.
+    GCHandle.FromIntPtr(target).Free();
+    *(long*) a = 0L;
+  }
+
+  [DebuggerStepThrough]
+  [SecuritySafeCritical]
+  internal static unsafe cj* AllocTextualAnnotationInfo(cj* a)
+  {
+    // Allocates an empty normal handle; Get returns null until Set stores an object, and the
+    // handle keeps that object alive for the garbage collector until Free.
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    *(long*) a = (long) (void*) ptr;
+    return a;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe IMeasureFeaturesAnnotationInfo GetMeasureFeaturesAnnotationInfo(ck* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (IMeasureFeaturesAnnotationInfo) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe ck* SetMeasureFeaturesAnnotationInfo(ck* a, IMeasureFeaturesAnnotationInfo t)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle handle = GCHandle.FromIntPtr(target);
+    handle.Target = t;
+    return a;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe void FreeMeasureFeaturesAnnotationInfo(ck* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle.FromIntPtr(target).Free();
+    *(long*) a = 0L;
+  }
+
+  [SecuritySafeCritical]
+  [DebuggerStepThrough]
+  internal static unsafe ck* AllocMeasureFeaturesAnnotationInfo(ck* a)
+  {
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    *(long*) a = (long) (void*) ptr;
+    return a;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe ICompareFeaturesAnnotationInfo GetCompareFeaturesAnnotationInfo(cl* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (ICompareFeaturesAnnotationInfo) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe cl* SetCompareFeaturesAnnotationInfo(cl* a, ICompareFeaturesAnnotationInfo t)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle handle = GCHandle.FromIntPtr(target);
+    handle.Target = t;
+    return a;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe void FreeCompareFeaturesAnnotationInfo(cl* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle.FromIntPtr(target).Free();
+    *(long*) a = 0L;
+  }
+
+  [SecuritySafeCritical]
+  [DebuggerStepThrough]
+  internal static unsafe cl* AllocCompareFeaturesAnnotationInfo(cl* a)
+  {
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    *(long*) a = (long) (void*) ptr;
+    return a;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe IAnnotationFontInfo GetAnnotationFontInfo(cm* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (IAnnotationFontInfo) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe cm* SetAnnotationFontInfo(cm* a, IAnnotationFontInfo t)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle handle = GCHandle.FromIntPtr(target);
+    handle.Target = t;
+    return a;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe void FreeAnnotationFontInfo(cm* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle.FromIntPtr(target).Free();
+    *(long*) a = 0L;
+  }
+
+  [DebuggerStepThrough]
+  [SecuritySafeCritical]
+  internal static unsafe cm* AllocAnnotationFontInfo(cm* a)
+  {
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    *(long*) a = (long) (void*) ptr;
+    return a;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe IDeviationAnnotationInfo GetDeviationAnnotationInfo(cn* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (IDeviationAnnotationInfo) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe cn* SetDeviationAnnotationInfo(cn* a, IDeviationAnnotationInfo t)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle handle = GCHandle.FromIntPtr(target);
+    handle.Target = t;
+    return a;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe void FreeDeviationAnnotationInfo(cn* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle.FromIntPtr(target).Free();
+    *(long*) a = 0L;
+  }
+
+  [DebuggerStepThrough]
+  [SecuritySafeCritical]
+  internal static unsafe cn* AllocDeviationAnnotationInfo(cn* a)
+  {
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    *(long*) a = (long) (void*) ptr;
+    return a;
+  }
+
+  internal static unsafe uint GetIdValue(GeoID* a)
+  {
+    // Reads the first four bytes of the id as its numeric value.
+    return *(uint*) a;
+  }
+
+  [SpecialName]
+  internal static unsafe GeoID* AssignId(GeoID* a, GeoID* other)
+  {
+    Module1.mdr(a, other);
+    return a;
+  }
+
+  internal static unsafe sbyte* GetCStringText(GeoCString* a)
+  {
+    // The C string object starts with a pointer to its characters; the text is returned without
+    // copying, so it is valid only while the object lives.
+    return (sbyte*) *(long*) a;
+  }
+
+  internal static unsafe void ReleaseUnknown(IGeoUnknown* a)
+  {
+    Module1.ssg((GeoShared*) a);
+  }
+
+  internal static unsafe void ReleaseItemFactory(GeoItemFactory* a)
+  {
+  }
+
+  internal static unsafe void ReleaseId(GeoID* a)
+  {
+  }
+
+  internal static unsafe void ReleaseStdPath(GeoStdPath* a)
+  {
+    Module1.ssd((GeoFileName*) a);
+  }
+
+  internal static unsafe void ReleaseCallbackObject(ICallbackObject* a)
+  {
+  }
+
+  internal static unsafe void ReleaseCallbackObjectInternal(ICallbackObjectInternal* a)
+  {
+  }
+
+  internal static unsafe void ReleaseCanvasMenuHandlerStartupTask(CanvasMenuHandlerStartupTask* a)
+  {
+  }
+
+  internal static unsafe void DisposeCanvasMenuHandlerStartupTask(CanvasMenuHandlerStartupTask* a)
+  {
+  }
+
+  internal static unsafe void RegisterMfsCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupMfs);
+  }
+
+  internal static void CleanupMfs()
+  {
+  }
+
+  internal static void InitMfu()
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock40D(NativeBlock40D* a)
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock72(NativeBlock72* a)
+  {
+    Module1.mkf((fy*) a);
+  }
+
+  internal static unsafe void ReleaseNativeBlock55(NativeBlock55* a)
+  {
+    Module1.mkf((fy*) a);
+  }
+
+  internal static unsafe void RegisterMggCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupMgg);
+  }
+
+  internal static void CleanupMgg()
+  {
+  }
+
+  internal static void InitMgi()
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock40E(NativeBlock40E* a)
+  {
+  }
+
+  internal static unsafe void CreateCanvasMenuHandler(CanvasMenuHandlerStartupTask* a)
+  {
+    // Allocates 128 bytes for the handler and runs its constructor; the size must match the size
+    // passed to delete below.
+    CanvasMenuHandler* menuHandlerPtr = (CanvasMenuHandler*) Module1.Allocate(128UL);
+    // Set only after construction finishes, so the finally block frees the memory only when the
+    // constructor threw.
+    bool flag = false;
+    try
+    {
+      // A null allocation skips construction but still counts as success, so nothing is freed.
+      if (menuHandlerPtr != null)
+        Module1.mfw(menuHandlerPtr, 1);
+      flag = true;
+    }
+    finally
+    {
+      // On an exception the raw block is freed before the exception continues upward, so no memory
+      // leaks from a failed construction.
+      if (!flag)
+        Module1.delete((void*) menuHandlerPtr, 128UL);
+    }
+  }
+
+  internal static unsafe void ReleaseNativeList(fn* a)
+  {
+    Module1.mkf((fy*) a);
+  }
+
+  internal static unsafe ICallbackObject* GetCallbackObject(NativeBlock111* a)
+  {
+    return (ICallbackObject*) *(long*) a;
+  }
+
+  internal static unsafe ICallbackObject* PeekCallbackObject(NativeBlock111* a)
+  {
+    return (ICallbackObject*) *(long*) a;
+  }
+
+  internal static unsafe ICallbackObjectInternal* GetCallbackObjectInternal(fw* a)
+  {
+    return (ICallbackObjectInternal*) *(long*) a;
+  }
+
+  internal static unsafe void ReleaseNativeBlock40B(NativeBlock40B* a)
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock40C(NativeBlock40C* a)
+  {
+  }
+
+  internal static unsafe void FinishCanvasMenuHandlerStartupTask(CanvasMenuHandlerStartupTask* a)
+  {
+  }
+
+  internal static unsafe void ReleaseStartupTask(IGeoStartupTask* a)
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock8B(NativeBlock8B* a)
+  {
+  }
+
+  internal static unsafe fn* ConstructNativeList(fn* a, int size, int dummy)
+  {
+    Module1.mki((fy*) a, size);
+    return a;
+  }
+
+  internal static unsafe void SwapInts(int* a, int* b)
+  {
+    // Uses a temporary so the swap stays correct even when both pointers refer to the same int.
+    int num = *b;
+    *b = *a;
+    *a = num;
+  }
+
+  internal static unsafe void SwapCStringPointers(GeoCString** _Left, GeoCString** _Right)
+  {
+    // Swaps the two stored pointers as raw 64-bit values; the strings themselves are not moved.
+    GeoCString* geoCStringPtr = (GeoCString*) *(long*) _Left;
+    *(long*) _Left = *(long*) _Right;
+    *(long*) _Right = (long) geoCStringPtr;
+  }
+
+  internal static unsafe GeoCString** PassCStringPointer(GeoCString** _Arg)
+  {
+    return _Arg;
+  }
+
+  internal static unsafe int* PassIntPointer(int* _Arg)
+  {
+    return _Arg;
+  }
+
+  internal static unsafe void SwapIntValues(int* _Left, int* _Right)
+  {
+    int num = *_Left;
+    *_Left = *_Right;
+    *_Right = num;
+  }
+
+  internal static unsafe void ReleaseVector(GeoVector* a)
+  {
+  }
+
+  internal static unsafe void ConstructCmdHandler(CmdHandler* a, GeoString* menuName, ICmd* cmd, GeoCString* refName, GeoCString* sensitivityName, GeoFileName* img)
+  {
+  }
+
+  internal static unsafe void RegisterMmlCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupMml);
+  }
+
+  internal static void CleanupMml()
+  {
+  }
+
+  internal static void InitMmn()
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock48A(NativeBlock48A* a)
+  {
+  }
+
+  internal static unsafe void ReleaseCmdHandlerInterface(ICmdHandler* a)
+  {
+  }
+
+  internal static unsafe void ReleaseListener(IGeoListener* a)
+  {
+  }
+
+  internal static unsafe IGeoSubject* GetSubject(he* a)
+  {
+    return (IGeoSubject*) *(long*) a;
+  }
+
+  internal static unsafe IGeoSubject* PeekSubject(he* a)
+  {
+    return (IGeoSubject*) *(long*) a;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe DropdownList GetDropdownList(hf* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (DropdownList) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe void FreeDropdownList(hf* a)
+  {
+    long* pointer1 = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer1);
+    GCHandle.FromIntPtr(target).Free();
+    *(long*) a = 0L;
+  }
+
+  internal static unsafe hf* AllocDropdownList(hf* a, DropdownList t)
+  {
+    // Unlike the other Alloc helpers, this stores the given list at once, so Get returns it
+    // directly without a Set.
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) t);
+    *(long*) a = (long) (void*) ptr;
+    return a;
+  }
+
+  internal static unsafe void ReleaseStringAdaptor(GeoStringAdaptor* a)
+  {
+    Module1.ssa((GeoString*) a);
+  }
+
+  internal static unsafe void ReleaseNativeBlock73(NativeBlock73* a)
+  {
+    Module1.mrm((ib*) a);
+  }
+
+  internal static unsafe void ReleaseNativeBlock59(NativeBlock59* a)
+  {
+    Module1.mrm((ib*) a);
+  }
+
+  internal static unsafe void ReleaseNativeArray(hu* a)
+  {
+    Module1.mrm((ib*) a);
+  }
+
+  internal static unsafe hu* ConstructNativeArray(hu* a, int size, int dummy)
+  {
+    Module1.mrs((ib*) a, size);
+    return a;
+  }
+
+  internal static unsafe hx* ConstructPointerArray(hx* a, int size, int dummy)
+  {
+    Module1.mrq((ia*) a, size);
+    return a;
+  }
+
+  internal static unsafe GeoString** PassStringPointer(GeoString** _Arg)
+  {
+    return _Arg;
+  }
+
+  internal static unsafe GeoString* AsString(GeoStringAdaptor* a)
+  {
+    return (GeoString*) a;
+  }
+
+  internal static unsafe IUnitServiceV2* GetUnitService(ie* a)
+  {
+    return (IUnitServiceV2*) *(long*) a;
+  }
+
+  internal static unsafe GeoStringAdaptor* AssignString(GeoStringAdaptor* a, double x)
+  {
+    Module1.ssr((GeoString*) a, x);
+    return a;
+  }
+
+  internal static unsafe GeoStringAdaptor* AssignString(GeoStringAdaptor* a, GeoString* x)
+  {
+    Module1.ssr((GeoString*) a, x);
+    return a;
+  }
+
+  internal static unsafe void RegisterMtvCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupMtv);
+  }
+
+  internal static void CleanupMtv()
+  {
+  }
+
+  internal static void InitMtx()
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock40I(NativeBlock40I* a)
+  {
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe HardProbeInfo GetHardProbeInfo(iz* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (HardProbeInfo) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe HardProbeInfo PeekHardProbeInfo(iz* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (HardProbeInfo) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe iz* SetHardProbeInfo(iz* a, HardProbeInfo t)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle handle = GCHandle.FromIntPtr(target);
+    handle.Target = t;
+    return a;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe void FreeHardProbeInfo(iz* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle.FromIntPtr(target).Free();
+    *(long*) a = 0L;
+  }
+
+  [SecuritySafeCritical]
+  [DebuggerStepThrough]
+  internal static unsafe iz* AllocHardProbeInfo(iz* a)
+  {
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    *(long*) a = (long) (void*) ptr;
+    return a;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe StackPanel GetStackPanel(StackPanelHandle* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (StackPanel) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe StackPanel PeekStackPanel(StackPanelHandle* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (StackPanel) GCHandle.FromIntPtr(target).Target;
+  }
+
+  internal static unsafe GeoStringAdaptor* AssignString(GeoStringAdaptor* a, int x)
+  {
+    Module1.ssr((GeoString*) a, x);
+    return a;
+  }
+
+  internal static unsafe GeoString* GetStringAt(NativeBlock59* a, int index)
+  {
+    return Module1.mwg((ib*) a, index);
+  }
+
+  internal static unsafe GeoString* PassString(GeoString* _Arg)
+  {
+    return _Arg;
+  }
+
+  internal static unsafe void RegisterMwxCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupMwx);
+  }
+
+  internal static void CleanupMwx()
+  {
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool IsCustomizerActive(guiWPFInternalComponentCustomizer* a)
+  {
+    // Always reports the customizer as active, whatever the argument.
+    return true;
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool IsCustomizerReady(guiWPFInternalComponentCustomizer* a)
+  {
+    return true;
+  }
+
+  internal static void InitMxf()
+  {
+  }
+
+  internal static unsafe void InitClassFactory()
+  {
+    Module1.g_classFact = (IGeoClassFactory*) Module1.sry();
+  }
+
+  internal static unsafe void ReleaseInternalComponentCustomizer(guiWPFInternalComponentCustomizer* a)
+  {
+  }
+
+  internal static unsafe void ReleaseComponentCustomizer(IGeoComponentCustomizer* a)
+  {
+  }
+
+  internal static unsafe void ReleaseStaticComponentFactory(GeoStaticBaseComponentFact* a)
+  {
+  }
+
+  internal static unsafe void ReleaseComponentFactory(IGeoComponentFactory* a)
+  {
+  }
+
+  internal static unsafe IGeoClcBinary* GetClcBinary(GeoStaticBaseComponent* a)
+  {
+    return Module1.mxa();
+  }
+
+  internal static unsafe sbyte* GetComponentName(GeoStaticBaseComponent* a)
+  {
+    return Module1.g_cmpName;
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool SupportsComponent(GeoStaticBaseComponent* a)
+  {
+    return true;
+  }
+
+  internal static unsafe void OnComponentLoad(GeoStaticBaseComponent* a)
+  {
+  }
+
+  internal static unsafe void OnComponentUnload(GeoStaticBaseComponent* a)
+  {
+  }
+
+  internal static unsafe sbyte* GetComponentAlias(GeoStaticBaseComponent* a)
+  {
+    // Always returns a null alias.
+    return (sbyte*) 0L;
+  }
+
+  internal static unsafe void SetAssertBreakEnabled(GeoStaticBaseComponent* a, [MarshalAs(UnmanagedType.U1)] bool value)
+  {
+    Module1.RgiAssertHandlerSetBreakEnabled(value);
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool GetAssertBreakEnabled(GeoStaticBaseComponent* a)
+  {
+    return Module1.RgiAssertHandlerGetBreakEnabled();
+  }
+
+  internal static unsafe void OnComponentTerminate(GeoStaticBaseComponent* a)
+  {
+  }
+
+  internal static unsafe int EntryPoint(int* ver, IGeoComponent** ppComponent)
+  {
+    return Module1.g_EntryPoint(ver, ppComponent);
+  }
+
+  internal static unsafe void ReleaseComponentInternal(IGeoCompInternal* a)
+  {
+  }
+
+  internal static unsafe void ReleaseComponent(IGeoComponent* a)
+  {
+  }
+
+  internal static unsafe GeoErrorSeverity* AssignSeverity(GeoErrorSeverity* a, GeoErrorSeverity.Value v)
+  {
+    *(int*) a = (int) v;
+    return a;
+  }
+
+  internal static unsafe IGeoTest* GetTest(GeoTestHolderBase* a)
+  {
+    return (IGeoTest*) *(long*) a;
+  }
+
+  internal static unsafe kh* ConstructTestList(kh* a, int size, int dummy)
+  {
+    Module1.mzx((kf*) a, size);
+    return a;
+  }
+
+  internal static unsafe void ReleaseClcBinary(IGeoClcBinary* a)
+  {
+  }
+
+  internal static unsafe void ReleaseTableServiceStartupTask(TableServiceStartupTask* a)
+  {
+  }
+
+  internal static unsafe void DisposeTableServiceStartupTask(TableServiceStartupTask* a)
+  {
+  }
+
+  internal static unsafe void RegisterNbhCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupNbh);
+  }
+
+  internal static void CleanupNbh()
+  {
+  }
+
+  internal static unsafe void RegisterNbjCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupNbj);
+  }
+
+  internal static void CleanupNbj()
+  {
+  }
+
+  internal static void InitNbl()
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock48B(NativeBlock48B* a)
+  {
+  }
+
+  internal static unsafe void ReleaseTableService(IGuiTableService* a)
+  {
+  }
+
+  internal static unsafe void ReleaseShutdownListener(IShutdownListener* a)
+  {
+  }
+
+  internal static void InitNch()
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock40K(NativeBlock40K* a)
+  {
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe ExcelExportSvcManaged GetExcelExportService(kq* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (ExcelExportSvcManaged) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe ExcelExportSvcManaged PeekExcelExportService(kq* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (ExcelExportSvcManaged) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe kq* SetExcelExportService(kq* a, ExcelExportSvcManaged t)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle handle = GCHandle.FromIntPtr(target);
+    handle.Target = t;
+    return a;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe void FreeExcelExportService(kq* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle.FromIntPtr(target).Free();
+    *(long*) a = 0L;
+  }
+
+  internal static unsafe kq* AllocExcelExportService(kq* a, ExcelExportSvcManaged t)
+  {
+    // Stores the export service object at allocation time; the handle keeps it reachable until
+    // FreeExcelExportService runs.
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) t);
+    *(long*) a = (long) (void*) ptr;
+    return a;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe TablePanel GetTablePanel(kr* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (TablePanel) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [SecuritySafeCritical]
+  internal static unsafe TablePanel PeekTablePanel(kr* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    return (TablePanel) GCHandle.FromIntPtr(target).Target;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe kr* SetTablePanel(kr* a, TablePanel t)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle handle = GCHandle.FromIntPtr(target);
+    handle.Target = t;
+    return a;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static unsafe void FreeTablePanel(kr* a)
+  {
+    long* pointer = (long*) a;
+    System.IntPtr target = new System.IntPtr(*pointer);
+    GCHandle.FromIntPtr(target).Free();
+    *(long*) a = 0L;
+  }
+
+  [DebuggerStepThrough]
+  [SecuritySafeCritical]
+  internal static unsafe kr* AllocTablePanel(kr* a)
+  {
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    *(long*) a = (long) (void*) ptr;
+    return a;
+  }
+
+  internal static unsafe void FinishTableServiceStartupTask(TableServiceStartupTask* a)
+  {
+  }
+
+  internal static unsafe void RegisterNemCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupNem);
+  }
+
+  internal static void CleanupNem()
+  {
+  }
+
+  internal static void InitNeo()
+  {
+  }
+
+  internal static unsafe void ReleaseNativeBlock40M(NativeBlock40M* a)
+  {
+  }
+
+  internal static unsafe void ReleaseTileDisplayerInterface(IGuiTileDisplayer* a)
+  {
+  }
+
+  internal static unsafe void ConstructTileDisplayer(TileDisplayer* a, [MarshalAs(UnmanagedType.U1)] bool defaults)
+  {
+  }
+
+  internal static int GetHoveredRowTag(object obj)
+  {
+    GDListView listView = obj as GDListView;
+    // Walks up from the element under the mouse to the nearest TreeListViewItem; a null obj or
+    // non-GDListView gives -1 because the hit test is skipped.
+    DependencyObject parent = listView == null ? (DependencyObject) null : listView.InputHitTest(Mouse.GetPosition((IInputElement) listView)) as DependencyObject;
+    if (parent != null)
+    {
+      // The loop stops either at a TreeListViewItem or when the visual tree runs out; in the
+      // latter case parent ends null and GetRowTag returns -1.
+      for (; !(parent is TreeListViewItem); parent = VisualTreeHelper.GetParent(parent))
+      {
+        if (parent == null)
+          break;
+      }
+    }
+    // Returns the row's Tag, or -1 when no row lies under the cursor, for example when the mouse
+    // is over a column header or empty space.
+    return Module1.GetRowTag((object) parent);
+  }
+
+  internal static int GetEditBoxRowTag(EditBox box)
+  {
+    // Starts at the edit box itself, so a box placed directly in a row cell resolves to that row;
+    // a null box gives -1.
+    DependencyObject parent = (DependencyObject) box;
+    if (box != null)
+    {
+      for (; !(parent is TreeListViewItem); parent = VisualTreeHelper.GetParent(parent))
+      {
+        if (parent == null)
+          break;
+      }
+    }
+    return Module1.GetRowTag((object) parent);
+  }
+
+  /// <summary>
+  /// Maps a TreeListViewItem to the integer Tag of its TreeListViewRowData header; anything else,
+  /// including null or a header of another type, yields -1.
+  /// </summary>
+  internal static int GetRowTag(object obj)
+  {
+    TreeListViewRowData treeListViewRowData1;
+    if (obj is TreeListViewItem treeListViewItem)
+      treeListViewRowData1 = ((HeaderedItemsControl) treeListViewItem).Header as TreeListViewRowData;
+    else
+      treeListViewRowData1 = (TreeListViewRowData) null;
+    TreeListViewRowData treeListViewRowData2 = treeListViewRowData1;
+    int num;
+    if (treeListViewRowData2 == null)
+      num = -1;
+    else
+      num = (int) treeListViewRowData2.Tag;
+    return num;
+  }
+
+  /// <summary>
+  /// Codes are bit values (1, 2, 4) so callers can OR them into a button mask; XButton1, XButton2
+  /// and any other button give -1, which sets all bits if combined, so check for it first.
+  /// </summary>
+  internal static int GetMouseButtonCode(MouseButtonEventArgs e)
+  {
+    switch (e.ChangedButton)
+    {
+      case MouseButton.Left:
+        return 1;
+      case MouseButton.Right:
+        return 2;
+      case MouseButton.Middle:
+        return 4;
+      default:
+        return -1;
+    }
+  }
+
+  internal static int GetRowTagAtCursor(object obj)
+  {
+    // Same walk as GetHoveredRowTag, but the position comes from MouseUtilities.GetMousePosition
+    // rather than Mouse.GetPosition, so the two can disagree during capture or drag.
+    DependencyObject parent = !(obj is GDListView gdListView) ? (DependencyObject) null : gdListView.InputHitTest(MouseUtilities.GetMousePosition((Visual) gdListView)) as DependencyObject;
+    if (parent != null)
+    {
+      for (; !(parent is TreeListViewItem); parent = VisualTreeHelper.GetParent(parent))
+      {
+        if (parent == null)
+          break;
+      }
+    }
+    return Module1.GetRowTag((object) parent);
+  }
+
+  internal static unsafe sbyte* GetCStringChars(GeoCString* a)
+  {
+    return (sbyte*) *(long*) a;
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static unsafe bool CStringEquals(GeoCString* a, GeoCString* A_0)
+  {
+    // Compares a against the character pointer held in the first eight bytes of A_0.
+    long* numPtr = (long*) A_0;
+    long num = *numPtr;
+    return Module1.nft(a, (sbyte*) num);
+  }
+
+  internal static unsafe GeoCString* AsCString(GeoGuiID* a)
+  {
+    return (GeoCString*) a;
+  }
+}

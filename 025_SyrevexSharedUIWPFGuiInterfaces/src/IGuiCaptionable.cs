@@ -1,0 +1,10 @@
+namespace Syrevex.Shared.UI.WPF.GuiInterfaces
+{
+    /// <summary>
+    /// Supplies caption text for help.
+    /// </summary>
+    public interface IGuiCaptionable
+    {
+        string HelpCaption { get; }
+    }
+}

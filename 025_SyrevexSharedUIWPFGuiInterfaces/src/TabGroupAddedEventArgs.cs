@@ -1,0 +1,18 @@
+namespace Syrevex.Shared.UI.WPF.GuiInterfaces
+{
+    /// <summary>
+    /// Raised when a group is added to a tab.
+    /// </summary>
+    public delegate void TabGroupAdded(object sender, TabGroupAddedEventArgs e);
+
+    public class TabGroupAddedEventArgs : TabGroupEventArgs
+    {
+        /// <summary>
+        /// Adds nothing to its base; only the delegate type tells it apart.
+        /// </summary>
+        public TabGroupAddedEventArgs(IGuiTab tab, IGuiTabGroup tabGroup)
+            : base(tab, tabGroup)
+        {
+        }
+    }
+}

@@ -1,0 +1,283 @@
+namespace Syrevex.Shared.PMIUtilities
+{
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class cone_feature_actualType
+    {
+
+        private axis_pointType axis_pointField;
+
+        private axis_vectorType axis_vectorField;
+
+        private double diameterField;
+
+        private double diameter_minField;
+
+        private bool diameter_minFieldSpecified;
+
+        private double diameter_maxField;
+
+        private bool diameter_maxFieldSpecified;
+
+        private double start_lengthField;
+
+        private bool start_lengthFieldSpecified;
+
+        private double end_lengthField;
+
+        private start_vectorType start_vectorField;
+
+        private double angleField;
+
+        private bool angleFieldSpecified;
+
+        private report_dataType[] report_data_listField;
+
+        private string sequence_idField;
+
+        private string reporting_transformField;
+
+        private tolerance_nominalTypeCoordinate_type coordinate_typeField;
+
+        public cone_feature_actualType()
+        {
+            this.start_lengthField = 0D;
+            this.coordinate_typeField = tolerance_nominalTypeCoordinate_type.CARTESIAN;
+        }
+
+        /// <remarks/>
+        public axis_pointType axis_point
+        {
+            get
+            {
+                return this.axis_pointField;
+            }
+            set
+            {
+                this.axis_pointField = value;
+            }
+        }
+
+        /// <remarks/>
+        public axis_vectorType axis_vector
+        {
+            get
+            {
+                return this.axis_vectorField;
+            }
+            set
+            {
+                this.axis_vectorField = value;
+            }
+        }
+
+        /// <remarks/>
+        public double diameter
+        {
+            get
+            {
+                return this.diameterField;
+            }
+            set
+            {
+                this.diameterField = value;
+            }
+        }
+
+        /// <remarks/>
+        public double diameter_min
+        {
+            get
+            {
+                return this.diameter_minField;
+            }
+            set
+            {
+                this.diameter_minField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool diameter_minSpecified
+        {
+            get
+            {
+                return this.diameter_minFieldSpecified;
+            }
+            set
+            {
+                this.diameter_minFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        public double diameter_max
+        {
+            get
+            {
+                return this.diameter_maxField;
+            }
+            set
+            {
+                this.diameter_maxField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool diameter_maxSpecified
+        {
+            get
+            {
+                return this.diameter_maxFieldSpecified;
+            }
+            set
+            {
+                this.diameter_maxFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        public double start_length
+        {
+            get
+            {
+                return this.start_lengthField;
+            }
+            set
+            {
+                this.start_lengthField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool start_lengthSpecified
+        {
+            get
+            {
+                return this.start_lengthFieldSpecified;
+            }
+            set
+            {
+                this.start_lengthFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        public double end_length
+        {
+            get
+            {
+                return this.end_lengthField;
+            }
+            set
+            {
+                this.end_lengthField = value;
+            }
+        }
+
+        /// <remarks/>
+        public start_vectorType start_vector
+        {
+            get
+            {
+                return this.start_vectorField;
+            }
+            set
+            {
+                this.start_vectorField = value;
+            }
+        }
+
+        /// <remarks/>
+        public double angle
+        {
+            get
+            {
+                return this.angleField;
+            }
+            set
+            {
+                this.angleField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool angleSpecified
+        {
+            get
+            {
+                return this.angleFieldSpecified;
+            }
+            set
+            {
+                this.angleFieldSpecified = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayItemAttribute("report_data", IsNullable = false)]
+        public report_dataType[] report_data_list
+        {
+            get
+            {
+                return this.report_data_listField;
+            }
+            set
+            {
+                this.report_data_listField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string sequence_id
+        {
+            get
+            {
+                return this.sequence_idField;
+            }
+            set
+            {
+                this.sequence_idField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType = "IDREF")]
+        public string reporting_transform
+        {
+            get
+            {
+                return this.reporting_transformField;
+            }
+            set
+            {
+                this.reporting_transformField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(tolerance_nominalTypeCoordinate_type.CARTESIAN)]
+        public tolerance_nominalTypeCoordinate_type coordinate_type
+        {
+            get
+            {
+                return this.coordinate_typeField;
+            }
+            set
+            {
+                this.coordinate_typeField = value;
+            }
+        }
+    }
+}
