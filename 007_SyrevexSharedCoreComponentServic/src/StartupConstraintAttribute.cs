@@ -8,7 +8,9 @@ namespace Syrevex.Shared.Core.ComponentServices
     /// </summary>
     public enum DependencyType
     {
-        before, after
+        before, after,
+        // Each of these names orders the task after the one it depends on.
+        After = after, RunAfter = after, Success = after, UI_DEPENDENCY = after, STARTUP_ORDERING = after
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = false)]

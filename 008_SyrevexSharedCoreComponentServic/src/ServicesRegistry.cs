@@ -160,7 +160,7 @@ namespace Syrevex.Shared.Core.ComponentServices
             object[] serviceAttrs = assy.GetCustomAttributes(typeof(ServiceFactoryAttribute), false);
             foreach (ServiceFactoryAttribute ssa in serviceAttrs)
             {
-                if (ssa.BaseType.GetInterface(ssa.InterfaceType.FullName) == null)
+                if (ssa.BaseType.GetInterface(typeof(IServiceFactory).FullName) == null)
                 {
                     if (errorService == null)
                         errorService = (IErrorService)GetServiceFor(typeof(IErrorService));

@@ -105,8 +105,8 @@ namespace Syrevex.Shared.Core.ComponentServices
 
         private void OrderByConstrains(Dictionary<string, Type> runTasks, Dictionary<string, List<string>> constraints)
         {
-            // A type whose dependency never becomes available is never removed, so this loop does
-            // not end; missing or circular dependencies hang startup.
+            // A dependency that is neither run nor waiting to start never becomes available, so it
+            // does not hold a task back; circular dependencies still hang startup.
             while (_starts.Count > 0)
             {
                 int position = 0;
@@ -121,7 +121,7 @@ namespace Syrevex.Shared.Core.ComponentServices
                         List<string> typesRequired = constraints[cname];
                         foreach (string req in typesRequired)
                         {
-                            if (!runTasks.ContainsKey(req))
+                            if (!runTasks.ContainsKey(req) && _starts.Exists((t) => t.FullName == req))
                             {
                                 added = false;
                                 break;

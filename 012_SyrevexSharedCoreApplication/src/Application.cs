@@ -16,6 +16,7 @@ namespace Syrevex.Shared.Core.Application
         // -------------------------------------------
         // The main entry point for the application.
         // -------------------------------------------
+        [STAThread]
         public static void Main(string[] args)
         {
             AppDomain currentDomain = AppDomain.CurrentDomain;
