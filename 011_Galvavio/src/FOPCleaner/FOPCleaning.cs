@@ -111,7 +111,7 @@ namespace Galvavio.FOPCleaner
             // directly after it.
             if (xmlDocument.ChildNodes.Count > 0 && xmlDocument.ChildNodes[0].NodeType == XmlNodeType.XmlDeclaration)
             {
-                comment = xmlDocument.CreateComment("Additional cleanup routine (XSL-FO 1.0) v.1.1 ran at " + startTime.ToLocalTime().ToShortTimeString() + "; 0 Warning ; 0 Errors");
+                comment = xmlDocument.CreateComment("Additional cleanup routine (XSL-FO 1.0) v.1.1 ran at " + startTime.ToLocalTime().ToShortTimeString() + "; " + warnings + " Warning ; " + errors + " Errors");
                 xmlDocument.InsertAfter(comment, xmlDocument.ChildNodes[0]);
             }
             
@@ -478,8 +478,8 @@ namespace Galvavio.FOPCleaner
         /// </summary>
         private void ResolvePageNumberCitation()
         {
-            // Only the last fo:block is inspected. Any id on it is accepted, and its value is not
-            // compared with the ref-id.
+            // Only the last fo:block is inspected, and only an id equal to the citation's ref-id is
+            // accepted.
             if (lastFoBlock!= null && !string.IsNullOrEmpty(pageNumberCitationRefId))
             {
                 logger.Write("Check if last \"fo:block element\" has an id used by fo:page-number-citation ref-id attribute\n");
@@ -492,6 +492,7 @@ namespace Galvavio.FOPCleaner
                     {
                         if ((attribute.Name.Equals("id", StringComparison.InvariantCultureIgnoreCase) ||
                             attribute.Name.Equals("fo:id", StringComparison.InvariantCultureIgnoreCase)) &&
+                            attribute.Value == pageNumberCitationRefId &&
                             (attribute.Prefix.Equals("fo", StringComparison.InvariantCultureIgnoreCase) ||
                             lastFoBlock.Prefix.Equals("fo", StringComparison.InvariantCultureIgnoreCase)))
                         {
@@ -545,9 +546,11 @@ namespace Galvavio.FOPCleaner
                     // The parent is read before removal, because RemoveChild clears ParentNode.
                     XmlNode parent = node.ParentNode;
                     XmlNode temp = parent.RemoveChild(node);
-                    foreach (XmlNode nod in temp.ChildNodes)
+                    // Each move takes the node out of temp, so the first child is moved until none
+                    // is left.
+                    while (temp.FirstChild != null)
                     {
-                        parent.AppendChild(nod);
+                        parent.AppendChild(temp.FirstChild);
                     }
                 }
             }        
