@@ -144,10 +144,10 @@ namespace ActivationResources
                 if (string.IsNullOrWhiteSpace(productID) || string.IsNullOrWhiteSpace(version))
                 {
                     // The library fills productID and version only when either one came in blank
-                    // or whitespace. A zero result puts the dialog in read-only mode, but the
-                    // labels below are still filled from whatever the out values hold.
+                    // or whitespace. A non-zero result (0 is success) puts the dialog in read-only
+                    // mode, but the labels below are still filled from whatever the out values hold.
                     int result = this.esLib.GetProduct(out this.productID, out this.version);
-                    if (result == 0)
+                    if (result != 0)
                     {
                         this.SetReadOnly();
                         this.lblMain.Text = "Failed to load Product ID and Version.";

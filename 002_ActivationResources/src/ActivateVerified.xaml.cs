@@ -169,10 +169,10 @@ namespace ActivationResources
                 // Use eslib to load values
                 if (string.IsNullOrWhiteSpace(productID) || string.IsNullOrWhiteSpace(version))
                 {
-                    // This runs only when the caller did not supply both values. A zero return is
-                    // treated as failure, and the dialog becomes read-only.
+                    // This runs only when the caller did not supply both values. A non-zero return
+                    // (0 is success) is a failure, and the dialog becomes read-only.
                     var rc = esLib.GetProduct(out productID, out version);
-                    if (0 == rc)
+                    if (0 != rc)
                     {
                         SetReadOnly();
                         this.lblMain.Text = "Failed to load Product ID and Version.";

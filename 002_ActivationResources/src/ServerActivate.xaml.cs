@@ -145,13 +145,13 @@ namespace ActivationResources
                                                         logPath: logPath);
                 Mouse.OverrideCursor = null;
 
-                if (err == (int) ESError.ES_ERROR_SUCCESS)
+                if (err == (int) ESError.ES_SUCCESS)
                 {
                     MessageBox.Show(Properties.Resources.ACTIVATION_SUCCESS);
                     // Successful activation ends the whole application, not just this window.
                     Application.Current.Shutdown();
                 }
-                else if (err == (int) ESError.ES_ERROR_UNABLE_TO_CONNECT)
+                else if (err == (int) ESError.ES_RESPONSE_TIMEOUT)
                 {
                     // Dims the main window while the modal offline dialog is open; hidden again
                     // once ShowDialog returns.

@@ -231,7 +231,7 @@ namespace ActivationResources
                     // Success ends the whole application, not just this window.
                     Application.Current.Shutdown();
                 }
-                else if (result == (int)ESError.ACTIVATION_UPDATE_REQUIRED)
+                else if (result == (int)ESError.ES_RESPONSE_TIMEOUT)
                 {
                     // Show shade layer...
                     dialogShade.Visibility = Visibility.Visible;
@@ -319,7 +319,7 @@ namespace ActivationResources
                 }
                 else
                 {
-                    // Any nonzero result other than ACTIVATION_UPDATE_REQUIRED is shown as a
+                    // Any nonzero result other than ES_RESPONSE_TIMEOUT (offline) is shown as a
                     // message, and the dialog stays open so the user can retry.
                     MessageBox.Show(ErrorStrings.GetStringForError((ESError)result));
                 }

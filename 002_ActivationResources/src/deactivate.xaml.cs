@@ -243,7 +243,7 @@ namespace ActivationResources
 
                     // Other results leave the dialog open with the error text, so the user can
                     // correct the code and retry.
-                    MessageBox.Show(ErrorStrings.GetStringForError((EntitlementServices.ESError)result));
+                    MessageBox.Show(ErrorStrings.GetStringForError((ESError)result));
                 }
             }
             catch (Exception exc)
