@@ -2,6 +2,7 @@
 // the vendor's licence server. This stand-in reaches no server and holds no licence: every
 // activation, update, deactivation, verification, borrow and return is refused as offline, every
 // local check answers no, and no setting, file or argument changes that. It writes no file.
+// Every int result is an ESError code: 0 is success (or yes), anything else a refusal.
 namespace EntitlementServices
 {
     public class ESLibraryManaged
@@ -21,7 +22,8 @@ namespace EntitlementServices
 
         public int SilentDeactivate(string productID, string version, string logPath) { return NoAsset; }
 
-        // No product stamp is installed with the stand-in: both values come back empty.
+        // 0 (ES_SUCCESS) would mean the installed product was found, as 001 and 002 read it. No
+        // product stamp is installed with the stand-in: both values come back empty.
         public int GetProduct(out string productID, out string version)
         {
             productID = "";
