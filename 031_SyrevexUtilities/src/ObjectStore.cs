@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
 namespace Syrevex.Utilities
@@ -10,7 +11,23 @@ namespace Syrevex.Utilities
     [Serializable]
     public class ObjectStore
     {
+        [NonSerialized]
         private Dictionary<string, ObjectStoreItem> _InternalDictionary = new Dictionary<string, ObjectStoreItem>();
+        private ObjectStoreItem[] _SavedItems;
+
+        [OnSerializing]
+        private void OnSerializing(StreamingContext Context)
+        {
+            _SavedItems = Items;
+        }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext Context)
+        {
+            _InternalDictionary = new Dictionary<string, ObjectStoreItem>();
+            Items = _SavedItems;
+            _SavedItems = null;
+        }
 
         [NonSerialized]
         protected ObjectStoreItemChangedEventHandler _ItemChanged;
@@ -86,7 +103,7 @@ namespace Syrevex.Utilities
         {
             get
             {
-                return _InternalDictionary.Values.ToArray();
+                return _InternalDictionary.Values.Where(item => item.IsPersistent).ToArray();
             }
             set
             {
@@ -100,6 +117,7 @@ namespace Syrevex.Utilities
                     foreach (ObjectStoreItem item in value)
                     {
                         _InternalDictionary.Add(item.Name, item);
+                        AddItemHandlers(item);
                     }
                 }
             }
