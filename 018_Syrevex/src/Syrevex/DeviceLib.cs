@@ -161,7 +161,7 @@ namespace Syrevex
         /// reverse overload mirrors this, and the two must stay in step or a round trip transposes
         /// the matrix.
         /// </summary>
-        public static Matrix ConvertMatrix(Syrevex.WelmeNex.Matrix matrix)
+        public static Matrix ConvertMatrix(WelmeNex.Matrix matrix)
         {
             Matrix m = new Matrix();
             m.mat[0, 0] = matrix.M00;
@@ -186,9 +186,9 @@ namespace Syrevex
         /// Inverse of the overload above, field Mrc from element [r, c]; all sixteen elements are
         /// always written.
         /// </summary>
-        public static Syrevex.WelmeNex.Matrix ConvertMatrix(Matrix matrix)
+        public static WelmeNex.Matrix ConvertMatrix(Matrix matrix)
         {
-            Syrevex.WelmeNex.Matrix.Builder builder = Syrevex.WelmeNex.Matrix.CreateBuilder();
+            WelmeNex.Matrix.Builder builder = WelmeNex.Matrix.CreateBuilder();
             builder.M00 = matrix.mat[0, 0];
             builder.M01 = matrix.mat[0, 1];
             builder.M02 = matrix.mat[0, 2];

@@ -61,29 +61,6 @@ namespace Syrevex
 	}
 
 	/// <summary>
-	/// Utility class for the specification of a scan data transform. (Does not implement message passing.)
-	/// </summary>
-	public struct ScanDataTransformInfo
-	{
-		/// <summary>
-		/// Copying the struct copies the Matrix reference, not the array inside it.
-		/// </summary>
-		public uint ScanDataID;
-
-		public Matrix matrix;
-	}
-
-	/// <summary>
-	/// Both fields are sent: the serial as given and the matrix through the converter.
-	/// </summary>
-	public struct ScannerAlignInfo
-	{
-		public Matrix matrix;
-
-		public string ScannerSerial;
-	}	
-
-	/// <summary>
 	/// Must not be null when passed to OnMultiScannerAlignInfo.
 	/// </summary>
 	public struct MultiScannerAlignInfo
@@ -91,130 +68,6 @@ namespace Syrevex
 		public List<ScannerAlignInfo> Infos;
 	}
 	
-	public struct TurntableAlignInfo
-	{
-		public Matrix matrix;
-	}
-
-	public struct FileOpenInfo
-	{
-		/// <summary>
-		/// Path to the file to open as scan data.
-		/// </summary>
-		public string Path;
-
-		/// <summary>
-		/// Use to convert to meters.
-		/// </summary>
-		public Double ToMeters;
-		
-		/// <summary>
-		/// Indicates the direction that scan data is pointing (this indicates the direction that the scan was oriented in).
-		/// </summary>
-		public Vector3 ToVector;
-
-		/// <summary>
-		/// Indicates the direction that is considered UP.
-		/// </summary>
-		public Vector3 UpVector;
-
-		/// <summary>
-		/// Used to determine if the plugin should delete the file from the device after transfer of the file to Syrevex.
-		/// </summary>
-		public Boolean RequestDelete;
-
-		/// <summary>
-		/// An identifier for the scan that is being opened.
-		/// </summary>
-		public uint ScanDataID;
-	}
-
-	/// <summary>
-	/// A face count of n needs 3n indices. Two triangles take 6 ints.
-	/// </summary>
-	public struct MeshDataInfo
-	{
-		/// <summary>
-		/// The vertex indices for each face, flattened into an array so that the ith face is
-		/// <c>idxs[i*3+0], idxs[i*3+1], idxs[i*3+2]</c>.
-		/// </summary>
-		public int[] FacesVertexIndices;
-
-		/// <summary>
-		/// The coordinates of the vertices of the mesh; laid out flat so that the ith point has
-		/// x at p[i*3+0], y at p[i*3+1], z at p[i*3+2].
-		/// </summary>
-		public double[] Points;
-
-		/// <summary>
-		/// Use to convert to meters.
-		/// </summary>
-		public Double ToMeters;
-		
-		/// <summary>
-		/// Indicates the direction that scan data is pointing (this indicates the direction that the scan was oriented in).
-		/// </summary>
-		public Vector3 ToVector;
-
-		/// <summary>
-		/// Indicates the direction that is considered UP.
-		/// </summary>
-		public Vector3 UpVector;
-
-		/// <summary>
-		/// An identifier for the scan that is being opened.
-		/// </summary>
-		public uint ScanDataID;
-
-		/// <summary>
-		/// An identifier for the shot taken for the scan data.
-		/// </summary>
-		public uint ScanShotID;
-	}
-
-	/// <summary>
-	/// Float precision, unlike the double Points of MeshDataInfo.
-	/// </summary>
-	public struct GridDataInfo
-	{
-		/// <summary>
-		/// The coordinates of the vertices of the mesh; laid out flat so that the ith point has
-		/// x at points[i*3+0], y at points[i*3+1], z at points[i*3+2].
-		/// </summary>
-		public float[] Points;
-
-		/// <summary>
-		/// The UVs for each point, flattened into an array so that the ith UV is
-		/// uvs[i*2+0], uvs[i*2+1].
-		/// </summary>
-		public float[] UVs;
-
-		/// <summary>
-		/// Use to convert to meters.
-		/// </summary>
-		public Double ToMeters;
-		
-		/// <summary>
-		/// Indicates the direction that scan data is pointing (this indicates the direction that the scan was oriented in).
-		/// </summary>
-		public Vector3 ToVector;
-
-		/// <summary>
-		/// Indicates the direction that is considered UP.
-		/// </summary>
-		public Vector3 UpVector;
-
-		/// <summary>
-		/// An identifier for the scan that is being opened.
-		/// </summary>
-		public uint ScanDataID;
-
-		/// <summary>
-		/// An identifier for the shot taken for the scan data.
-		/// </summary>
-		public uint ScanShotID;
-	}
-
 	/// <summary>
 	/// Cast by number to the wire enum in DeviceInfo, so these values must match it.
 	/// </summary>
@@ -223,18 +76,6 @@ namespace Syrevex
 		Invalid = 0,
 		Mesh = 1,
 		Grid = 2
-	}
-
-	/// <summary>
-	/// DeviceInfo sends all three fields of every mode.
-	/// </summary>
-	public struct CollectionMode
-	{
-		public CollectionType ActiveType;
-
-		public CollectionType PreviewType;
-
-		public Boolean NeedsTrigger;
 	}
 
 	/// <summary>
@@ -308,22 +149,6 @@ namespace Syrevex
 
 		TargetMarkers = 2,
 		Turntable = 3
-	}
-
-	/// <summary>
-	/// Use to give device compatibility with Syrevex solutions, and get access to device parameters.
-	/// </summary>
-	public struct DeviceInfo
-	{
-		/// <summary>
-		/// Device's type(s) of Collection Modality : Mesh, Grid, Both
-		/// </summary>
-		public List<CollectionMode> modes;
-
-		/// <summary>
-		/// Device name or part number
-		/// </summary>
-		public string name;
 	}
 
 	/// <summary>
