@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using System.Linq;
+using Syrevex;
+using Syrevex.MeshOperation;
+
+namespace EVDARIA
+{
+    /// <summary>
+    /// The scan data this program has taken, by ID, in groups (a single shot, or the shots of one 360
+    /// scan). New grids are sent to the host through the scanner's link; the host may remove data.
+    /// </summary>
+    public class ScanDataManager
+    {
+        private static readonly ScanDataManager instance_ = new ScanDataManager();
+        private readonly List<List<uint>> groups_ = new List<List<uint>>();
+        private uint nextID_ = 1;
+        private EVDARIAScanner scanner_;
+
+        public static ScanDataManager Instance()
+        {
+            return instance_;
+        }
+
+        public void SetScanner(EVDARIAScanner scanner)
+        {
+            scanner_ = scanner;
+        }
+
+        private HardwareInterface Hardware { get { return scanner_ == null ? null : scanner_.Hardware; } }
+
+        /// <summary>
+        /// Keeps the grid under a new ID, in a new group or in the last one, and sends it to the host.
+        /// </summary>
+        public uint Add(GridData grid, bool newGroup)
+        {
+            uint id;
+            lock (groups_)
+            {
+                id = nextID_++;
+                if (newGroup || groups_.Count == 0)
+                    groups_.Add(new List<uint>());
+                groups_[groups_.Count - 1].Add(id);
+            }
+            if (Hardware != null)
+                Hardware.OnGridData(new GridDataInfo { Points = grid.arrPoints, UVs = grid.arrUVs, ToMeters = 1.0, ScanDataID = id, ScanShotID = id });
+            return id;
+        }
+
+        /// <summary>
+        /// Forgets the data the host removed; a group left empty goes too.
+        /// </summary>
+        public void Remove(IEnumerable<uint> ids)
+        {
+            lock (groups_)
+            {
+                foreach (var group in groups_)
+                    group.RemoveAll(ids.Contains);
+                groups_.RemoveAll(group => group.Count == 0);
+            }
+        }
+
+        /// <summary>
+        /// Deletes the last scan data taken and asks the host to do the same.
+        /// </summary>
+        public void DeleteLastScanData()
+        {
+            uint id;
+            lock (groups_)
+            {
+                if (groups_.Count == 0)
+                    return;
+                var last = groups_[groups_.Count - 1];
+                id = last[last.Count - 1];
+            }
+            Remove(new[] { id });
+            if (Hardware != null)
+                Hardware.OnDeleteLastScanData(new DeleteLastScanDataInfo { ScanDataIDs = new List<uint> { id } });
+        }
+
+        /// <summary>
+        /// Asks the host to show only the last scan data, or all of the last group.
+        /// </summary>
+        public void ShowLastScanDataOnly(bool wholeGroup)
+        {
+            var ids = new List<uint>();
+            lock (groups_)
+            {
+                if (groups_.Count > 0)
+                {
+                    var last = groups_[groups_.Count - 1];
+                    ids.AddRange(wholeGroup ? last : last.Skip(last.Count - 1));
+                }
+            }
+            if (Hardware != null)
+                Hardware.OnShowLastScanDataOnly(new ShowLastScanDataOnlyInfo { ScanDataIDs = ids });
+        }
+    }
+}
