@@ -61,7 +61,15 @@ namespace EVDARIA
             }) { IsBackground = true }.Start();
         }
 
-        public HardwareInterface Hardware { get { return hardware_; } }
+        /// <summary>
+        /// Sends a message to the host, if there is one, from the window's thread, so that messages
+        /// from the scan threads go out one at a time and in order.
+        /// </summary>
+        public void Send(Action<HardwareInterface> message)
+        {
+            if (hardware_ != null)
+                viewModel_.Post(() => message(hardware_));
+        }
 
         public ScannerDriver.Driver Device { get { return device_; } }
 
@@ -117,45 +125,46 @@ namespace EVDARIA
 
         /// <summary>
         /// Takes one shot with the selected scanner, reads its grid (unwaved when noise is reduced) and
-        /// keeps it as scan data, as the first of a new group or added to the last one. The host hears
-        /// of the scan pass and of its end.
+        /// keeps it as scan data, as the first of a new group or added to the last one; the host hears
+        /// of the scan pass.
         /// </summary>
         public bool Snap(bool newGroup)
         {
-            if (hardware_ != null) hardware_.StartingScanPass();
+            Send(h => h.StartingScanPass());
             string file = device_.Capture(SelectedScanner, Path.GetTempPath(), viewModel_.HDR, viewModel_.EasyScan, viewModel_.Sampling);
             GridData grid;
             bool ok = GridConverter.Convert3d3ToGrid(file, viewModel_.ReduceNoise, out grid);
             File.Delete(file);
             if (ok)
                 ScanDataManager.Instance().Add(grid, newGroup);
-            if (hardware_ != null)
-            {
-                hardware_.StoppingScanPass();
-                if (ok) hardware_.CompletingScan();
-                else hardware_.FailedScan();
-            }
+            Send(h => h.StoppingScanPass());
             return ok;
+        }
+
+        /// <summary>
+        /// Tells the host that the scan (one shot or all shots of a 360 scan) is complete, or failed.
+        /// </summary>
+        public void EndScan(bool ok)
+        {
+            Send(h => { if (ok) h.CompletingScan(); else h.FailedScan(); });
         }
 
         public void CalibrateTurntable()
         {
             double[,] axis = device_.CalibrateTurntable();
-            if (hardware_ == null)
-                return;
             if (axis == null)
             {
-                hardware_.FailedTurntableCalibration();
+                Send(h => h.FailedTurntableCalibration());
                 return;
             }
-            hardware_.OnTurntableAlignInfo(new TurntableAlignInfo { matrix = new Syrevex.Matrix { mat = axis } });
-            hardware_.CompletingTurntableCalibration();
+            Send(h => h.OnTurntableAlignInfo(new TurntableAlignInfo { matrix = new Syrevex.Matrix { mat = axis } }));
+            Send(h => h.CompletingTurntableCalibration());
         }
 
         public void AlignScanners(MultiScannerAlignType method)
         {
-            if (!SendScannerAlignment(i => device_.AlignScanner(i, (int)method)) && hardware_ != null)
-                hardware_.FailedMultiScannerAlign();
+            if (!SendScannerAlignment(i => device_.AlignScanner(i, (int)method)))
+                Send(h => h.FailedMultiScannerAlign());
         }
 
         /// <summary>
@@ -171,11 +180,8 @@ namespace EVDARIA
                     return false;
                 infos.Add(new ScannerAlignInfo { ScannerSerial = device_.GetSerial(i), matrix = new Syrevex.Matrix { mat = transform } });
             }
-            if (hardware_ != null)
-            {
-                hardware_.OnMultiScannerAlignInfo(new MultiScannerAlignInfo { Infos = infos });
-                hardware_.CompletingMultiScannerAlign();
-            }
+            Send(h => h.OnMultiScannerAlignInfo(new MultiScannerAlignInfo { Infos = infos }));
+            Send(h => h.CompletingMultiScannerAlign());
             return true;
         }
     }

@@ -224,7 +224,7 @@ namespace EVDARIA
 
         public void OnCloseSettings()
         {
-            if (scanner_.Hardware != null) scanner_.Hardware.LeavingSettingUI();
+            scanner_.Send(h => h.LeavingSettingUI());
         }
 
         public void ResetTargets()
@@ -308,7 +308,7 @@ namespace EVDARIA
         {
             RunScan(() =>
             {
-                scanner_.Snap(true);
+                scanner_.EndScan(scanner_.Snap(true));
                 mainWindow.SetProgress(0);
             });
         }
@@ -328,6 +328,7 @@ namespace EVDARIA
                     scanner_.Device.RotateTurntable(360.0 / count);
                     mainWindow.SetProgress((i + 1.0) / count);
                 }
+                scanner_.EndScan(ok);
                 mainWindow.SetProgress(0);
             });
         }
@@ -339,12 +340,12 @@ namespace EVDARIA
 
         public void TriggerShowAllScanData()
         {
-            if (scanner_.Hardware != null) scanner_.Hardware.ShowAllMeshes();
+            scanner_.Send(h => h.ShowAllMeshes());
         }
 
         public void TriggerHideAllScanData()
         {
-            if (scanner_.Hardware != null) scanner_.Hardware.HideAllMeshes();
+            scanner_.Send(h => h.HideAllMeshes());
         }
 
         public void TriggerShowLastScanDataOnly()

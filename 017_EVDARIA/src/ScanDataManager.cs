@@ -7,7 +7,7 @@ namespace EVDARIA
 {
     /// <summary>
     /// The scan data this program has taken, by ID, in groups (a single shot, or the shots of one 360
-    /// scan). New grids are sent to the host through the scanner's link; the host may remove data.
+    /// scan). New grids are sent to the host through the scanner; the host may remove data.
     /// </summary>
     public class ScanDataManager
     {
@@ -26,8 +26,6 @@ namespace EVDARIA
             scanner_ = scanner;
         }
 
-        private HardwareInterface Hardware { get { return scanner_ == null ? null : scanner_.Hardware; } }
-
         /// <summary>
         /// Keeps the grid under a new ID, in a new group or in the last one, and sends it to the host.
         /// </summary>
@@ -41,8 +39,7 @@ namespace EVDARIA
                     groups_.Add(new List<uint>());
                 groups_[groups_.Count - 1].Add(id);
             }
-            if (Hardware != null)
-                Hardware.OnGridData(new GridDataInfo { Points = grid.arrPoints, UVs = grid.arrUVs, ToMeters = 1.0, ScanDataID = id, ScanShotID = id });
+            scanner_.Send(h => h.OnGridData(new GridDataInfo { Points = grid.arrPoints, UVs = grid.arrUVs, ToMeters = 1.0, ScanDataID = id, ScanShotID = id }));
             return id;
         }
 
@@ -73,8 +70,7 @@ namespace EVDARIA
                 id = last[last.Count - 1];
             }
             Remove(new[] { id });
-            if (Hardware != null)
-                Hardware.OnDeleteLastScanData(new DeleteLastScanDataInfo { ScanDataIDs = new List<uint> { id } });
+            scanner_.Send(h => h.OnDeleteLastScanData(new DeleteLastScanDataInfo { ScanDataIDs = new List<uint> { id } }));
         }
 
         /// <summary>
@@ -91,8 +87,7 @@ namespace EVDARIA
                     ids.AddRange(wholeGroup ? last : last.Skip(last.Count - 1));
                 }
             }
-            if (Hardware != null)
-                Hardware.OnShowLastScanDataOnly(new ShowLastScanDataOnlyInfo { ScanDataIDs = ids });
+            scanner_.Send(h => h.OnShowLastScanDataOnly(new ShowLastScanDataOnlyInfo { ScanDataIDs = ids }));
         }
     }
 }

@@ -55,8 +55,10 @@ namespace Syrevex.Tests
             runner.runString("y");
             runner.Dispose();
 
-            string[] lines = File.ReadAllLines(Path.Combine(dir, "perf.csv"));
-            Directory.Delete(dir, true);
+            // The runner joins folder and file name with a backslash (a path under MONO_IOMAP=all).
+            string[] lines = File.ReadAllLines(dir + "\\perf.csv");
+            File.Delete(dir + "\\perf.csv");
+            Directory.Delete(dir);
             Assert.Equal(2, lines.Length);
             Assert.StartsWith("Script Name, Calls, Average Time (ms)", lines[0]);
             Assert.StartsWith("a.py, 2, ", lines[1]);
