@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Syrevex.Shared.Core;
 using Syrevex.Shared.Interop.Services.DataStore;
+using ComponentServices = Syrevex.Shared.Core.ComponentServices;
 
 namespace Syrevex.Shared.Interop.Services
 {

@@ -1,12 +1,16 @@
+using Syrevex.NativeHost;
+
 namespace Syrevex.Shared.Interop.Services
 {
     public class HelpProvider : IHelpProvider
     {
-        /// <summary>
-        /// Has no members of its own beyond the constructor.
-        /// </summary>
         public HelpProvider()
         {
+        }
+
+        public virtual void DisplayHelp(string refName)
+        {
+            NativeHelp.Display(refName);
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.ComponentModel;
 using Syrevex.Shared.Interop.Services.DataStore;
 using Syrevex.Shared.Core;
-using Syrevex.Shared.Interop.Commands;
 
 namespace Syrevex.Shared.Interop.Services
 {
@@ -19,7 +18,7 @@ namespace Syrevex.Shared.Interop.Services
             CreateMRUList();
             // A change to this data-store key rebuilds the list and raises PropertyChanged.
             listener_ = new VoidItem("General/Recent Files/Updated");
-            listener_.OnValueChanged += new VoidDelegate(MRUChanged);
+            listener_.OnValueChanged += new DataStore.VoidDelegate(MRUChanged);
         }
 
         public virtual ObservableCollection<string> MRUList

@@ -1,5 +1,4 @@
 using Syrevex.Shared.Core;
-using Syrevex.Shared.Interop.Commands;
 using System.Collections.ObjectModel;
 
 namespace Syrevex.Shared.Interop.Services

@@ -1,4 +1,5 @@
 using Syrevex.Shared.Core.ComponentServices;
+using Syrevex.NativeHost;
 
 namespace Syrevex.Shared.Interop.Services
 {
@@ -11,5 +12,17 @@ namespace Syrevex.Shared.Interop.Services
         public NativeStartup()
         {
         }
+
+        public virtual void Start() { }
+
+        /// <summary>
+        /// Runs the native core's own startup once the graphics window is up.
+        /// </summary>
+        public virtual void Execute()
+        {
+            NativeHostApp.Startup();
+        }
+
+        public virtual void Stop() { }
     }
 }

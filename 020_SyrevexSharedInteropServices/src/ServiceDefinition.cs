@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Syrevex.Shared.Interop.Services.DataStore;
+using Syrevex.NativeHost;
 
 namespace Syrevex.Shared.Interop.Services
 {    
@@ -23,6 +24,20 @@ namespace Syrevex.Shared.Interop.Services
   public interface IAppErrorService
   {
     void Error(string message, AppErrorSeverity severity);
+    void Error(string message);
+  }
+
+  //
+  // EventProcessingService: lets the native side pump the UI's events
+  //
+  public interface IEventProcessingService
+  {
+  }
+
+  /// <summary>A graphics view that can take the keyboard focus</summary>
+  public interface IFocusable
+  {
+    void SetFocus();
   }
 
   //
@@ -232,5 +247,25 @@ namespace Syrevex.Shared.Interop.Services
     /// through its Enum parameter.
     /// </summary>
     unsafe private CppScriptCmd* cmd_;
+
+    public unsafe ScriptCmd(string @ref, string file)
+    {
+      cmd_ = NativeCommands.CreateScriptCmd(file);
+    }
+
+    /// <summary>The stand-in core runs no interpreter, so the minimum Python version is not checked.</summary>
+    public ScriptCmd(string name, string path, string minPyVersion) : this(name, path)
+    {
+    }
+
+    unsafe ~ScriptCmd()
+    {
+      NativeCommands.FreeScriptCmd(cmd_);
+    }
+
+    public unsafe void execute()
+    {
+      NativeCommands.ExecuteScriptCmd(cmd_);
+    }
   }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using Syrevex.NativeHost;
 
 namespace Syrevex.Shared.Interop.Services.DataStore
 {
@@ -48,6 +49,21 @@ namespace Syrevex.Shared.Interop.Services.DataStore
             CStringDelegate eventHandler = OnValueChanged;
             if (eventHandler != null)
                 eventHandler(value0, value1);
+        }
+
+        public string Value
+        {
+            get { return NativeDataStore.GetString(RefName); }
+            set { NativeDataStore.Set(RefName, value); }
+        }
+
+        /// <summary>
+        /// Creates the item with its first value. The stand-in core keeps strings of any length,
+        /// so the capacity is not enforced.
+        /// </summary>
+        public static void CreateItem(string refName, string value, int capacity, DataFlag flags)
+        {
+            NativeDataStore.Create(refName, value, double.MinValue, double.MaxValue);
         }
     }
 }

@@ -1,3 +1,5 @@
+using Syrevex.NativeHost;
+
 namespace Syrevex.Shared.Interop.Services.DataStore
 {
     public class FloatItem : DataStoreItem
@@ -43,5 +45,28 @@ namespace Syrevex.Shared.Interop.Services.DataStore
                 eventHandler(value0, val);
         }
 
+        public double Value
+        {
+            get { return NativeDataStore.GetFloat(RefName); }
+            set { NativeDataStore.Set(RefName, value); }
+        }
+
+        public double Min
+        {
+            get { return NativeDataStore.Min(RefName); }
+        }
+
+        public double Max
+        {
+            get { return NativeDataStore.Max(RefName); }
+        }
+
+        /// <summary>
+        /// Sets the item's value from outside the item.
+        /// </summary>
+        public static void OverrideItem(string refName, float value)
+        {
+            NativeDataStore.Set(refName, (double)value);
+        }
     }
 }

@@ -1,3 +1,5 @@
+using Syrevex.NativeHost;
+
 namespace Syrevex.Shared.Interop.Services.DataStore
 {
     public class IntItem : DataStoreItem
@@ -41,6 +43,20 @@ namespace Syrevex.Shared.Interop.Services.DataStore
             IntDelegate eventHandler = OnValueChanged;
             if (eventHandler != null)
                 eventHandler(value0, val);
+        }
+
+        public int Value
+        {
+            get { return NativeDataStore.GetInt(RefName); }
+            set { NativeDataStore.Set(RefName, value); }
+        }
+
+        /// <summary>
+        /// Creates the item with its first value and bounds; later writes are clamped to them.
+        /// </summary>
+        public static void CreateItem(string refName, int init, int min, int max, DataFlag flags)
+        {
+            NativeDataStore.Create(refName, init, min, max);
         }
     }
 }

@@ -11,6 +11,8 @@ namespace Syrevex.Shared.Interop.Services.DataStore
     Robust = 4,
     UpdateAll = 8,
     IgnoresPostToAll = 16,
+    DF_PERSIST = 32,
+    DF_ALLREFS = 64,
     /// <summary>
     /// The low 16 bits are reserved for the system flags above, which are powers of two and combine
     /// bitwise.

@@ -1,3 +1,5 @@
+using Syrevex.NativeHost;
+
 namespace Syrevex.Shared.Interop.Services.DataStore
 {
     public class StringItem : DataStoreItem
@@ -35,5 +37,20 @@ namespace Syrevex.Shared.Interop.Services.DataStore
         /// Raised for value changes of this item; no handler is attached here unless passed in.
         /// </summary>
         public event StringDelegate OnValueChanged;
+
+        internal void valueChanged(string val)
+        {
+            string value0 = RefName;
+            // The local copy avoids a race with handlers being removed.
+            StringDelegate eventHandler = OnValueChanged;
+            if (eventHandler != null)
+                eventHandler(value0, val);
+        }
+
+        public string Value
+        {
+            get { return NativeDataStore.GetString(RefName); }
+            set { NativeDataStore.Set(RefName, value); }
+        }
     }
 }

@@ -1,3 +1,5 @@
+using Syrevex.NativeHost;
+
 namespace Syrevex.Shared.Interop.Services.DataStore
 {
     public class VoidItem : DataStoreItem
@@ -43,6 +45,13 @@ namespace Syrevex.Shared.Interop.Services.DataStore
             if (eventHandler != null)
                 eventHandler(value0);
         }
-    
+
+        /// <summary>
+        /// Notifies the item's receivers; a value-less item has nothing else to change.
+        /// </summary>
+        public void Post()
+        {
+            NativeDataStore.Post(RefName);
+        }
     }
 }

@@ -1,12 +1,19 @@
 using Syrevex.Shared.Core;
+using Syrevex.NativeHost;
 
 namespace Syrevex.Shared.Interop.Services.Help
 {
     /// <summary>
-    /// Empty placeholder with no members. Any state or behaviour for this help dialog has to be
-    /// added here.
+    /// Help for the dialog that is open now (F1 in a dialog frame).
     /// </summary>
     public class HelpCurrentDialog
     {
+        /// <summary>
+        /// Shows the help of the dialog the native core has open.
+        /// </summary>
+        public static void LaunchHelp()
+        {
+            NativeHelp.LaunchCurrentDialog();
+        }
     }
 }

@@ -1,13 +1,21 @@
 using Syrevex.Shared.Core;
 using Syrevex.Shared.Interop.Services;
 using Syrevex.Shared.Interop.Services.Help;
+using Syrevex.NativeHost;
 
 namespace Syrevex.Shared.Interop.Services.Help
 {
     /// <summary>
-    /// Empty placeholder with no members. No help URL is produced by this type as shown.
+    /// Gives the URL of the detailed help page that is shown now.
     /// </summary>
     public class DetailedHelpUrlProvider
     {
+        /// <summary>
+        /// The URL of the help page shown last, or null.
+        /// </summary>
+        public static string GetCurrentUrl()
+        {
+            return NativeHelp.CurrentUrl;
+        }
     }
 }

@@ -5,7 +5,6 @@ using Syrevex;
 using Syrevex.Shared;
 
 using Syrevex.Shared.Interop.Converters;
-using Syrevex.Shared.Interop.Exceptions;
 
 namespace Syrevex
 {

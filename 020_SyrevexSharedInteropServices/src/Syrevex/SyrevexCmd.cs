@@ -2,7 +2,6 @@ using Syrevex;
 using System;
 using System.Collections; // GetEnumerator
 using Syrevex.Shared.Interop.Converters;
-using Syrevex.Shared.Interop.Exceptions;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
