@@ -23,17 +23,15 @@ namespace Syrevex.NativeHost
 {
     public static class NativeCommands
     {
-        public class Run
+        class Run
         {
             public string Ref;
             public object[] Args;
             public bool Active;
         }
 
-        static readonly List<Run> history_ = new List<Run>();
-
         /// <summary>Every run so far, oldest first.</summary>
-        public static IList<Run> History { get { return history_.AsReadOnly(); } }
+        static readonly List<Run> history_ = new List<Run>();
 
         public static int Execute(string cmdRef, params object[] args)
         {
