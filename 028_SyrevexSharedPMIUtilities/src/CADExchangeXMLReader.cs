@@ -3,17 +3,9 @@ using System.Reflection;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Generated.Schema;
-using Syrevex.Common.Services;
 using Syrevex.Shared;
 using Syrevex.Shared.Interop;
-using Syrevex.Shared.Interop.Plugin;
 using Syrevex.Shared.Interop.Services;
-using Syrevex.Shared.Mapping;
-using Syrevex.Shared.Log;
-using Syrevex.Shared.Query;
-using Syrevex.Shared.Alignment;
-using Syrevex.Shared.Analysis;
 
 namespace Syrevex.Shared.PMIUtilities
 {

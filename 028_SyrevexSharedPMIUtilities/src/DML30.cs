@@ -188,6 +188,7 @@ namespace Syrevex.Shared.PMIUtilities {
     public enum closed_slot_featureTypeEnd_type {
         ROUND,
         SQUARE,
+        OVAL,
     }
 
     /// <remarks/>

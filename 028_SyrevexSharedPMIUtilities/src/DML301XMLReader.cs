@@ -244,8 +244,6 @@ namespace Syrevex.Shared.PMIUtilities
         {
             plane_feature_nominalType plane = p.plane_feature_nominal;
 
-            // A polyline with exactly 3 points passes this check, but index 3 below needs a fourth
-            // point, so such a plane throws IndexOutOfRangeException.
             if (plane.poly_line.Length < 3)
             {
                 validationStatus_ = ReadStatus.ValidationFailure;
@@ -254,14 +252,14 @@ namespace Syrevex.Shared.PMIUtilities
             else
             {
                 // The first edge (point 0 to point 1) gives the in-plane direction and the first
-                // extent. The edge from point 1 to point 3 gives the second extent. For a 2 by 4
+                // extent. The edge from point 1 to point 2 gives the second extent. For a 2 by 4
                 // rectangle, the ranges are [-1, 1] and [-2, 2] before unit scaling.
                 double dx1 = plane.poly_line[1].x - plane.poly_line[0].x;
                 double dy1 = plane.poly_line[1].y - plane.poly_line[0].y;
                 double dz1 = plane.poly_line[1].z - plane.poly_line[0].z;
-                double dx2 = plane.poly_line[3].x - plane.poly_line[1].x;
-                double dy2 = plane.poly_line[3].y - plane.poly_line[1].y;
-                double dz2 = plane.poly_line[3].z - plane.poly_line[1].z;
+                double dx2 = plane.poly_line[2].x - plane.poly_line[1].x;
+                double dy2 = plane.poly_line[2].y - plane.poly_line[1].y;
+                double dz2 = plane.poly_line[2].z - plane.poly_line[1].z;
                 // A zero-length first edge makes len1 zero, and the direction then comes out as
                 // NaN.
                 double len1 = Math.Sqrt(dx1 * dx1 + dy1 * dy1 + dz1 * dz1);
