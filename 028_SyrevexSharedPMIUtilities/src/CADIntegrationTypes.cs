@@ -705,7 +705,7 @@ namespace Syrevex.Shared.PMIUtilities {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class ovalSlot : feature {
+    public partial class slot : feature {
 
         private point centerField;
 
@@ -716,10 +716,6 @@ namespace Syrevex.Shared.PMIUtilities {
         private double widthField;
 
         private double lengthField;
-
-        private bool implicitField;
-
-        private bool implicitFieldSpecified;
 
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public point center {
@@ -770,97 +766,48 @@ namespace Syrevex.Shared.PMIUtilities {
                 this.lengthField = value;
             }
         }
-
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public bool @implicit {
-            get {
-                return this.implicitField;
-            }
-            set {
-                this.implicitField = value;
-            }
-        }
-
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool implicitSpecified {
-            get {
-                return this.implicitFieldSpecified;
-            }
-            set {
-                this.implicitFieldSpecified = value;
-            }
-        }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class rectangularSlot : feature {
-
-        private point centerField;
-
-        private normal xAxisField;
-
-        private normal yAxisField;
-
-        private double widthField;
-
-        private double lengthField;
+    public partial class ovalSlot : slot {
 
         private bool implicitField;
 
         private bool implicitFieldSpecified;
 
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public point center {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public bool @implicit {
             get {
-                return this.centerField;
+                return this.implicitField;
             }
             set {
-                this.centerField = value;
+                this.implicitField = value;
             }
         }
 
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public normal xAxis {
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool implicitSpecified {
             get {
-                return this.xAxisField;
+                return this.implicitFieldSpecified;
             }
             set {
-                this.xAxisField = value;
+                this.implicitFieldSpecified = value;
             }
         }
+    }
 
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public normal yAxis {
-            get {
-                return this.yAxisField;
-            }
-            set {
-                this.yAxisField = value;
-            }
-        }
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class rectangularSlot : slot {
 
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public double width {
-            get {
-                return this.widthField;
-            }
-            set {
-                this.widthField = value;
-            }
-        }
+        private bool implicitField;
 
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public double length {
-            get {
-                return this.lengthField;
-            }
-            set {
-                this.lengthField = value;
-            }
-        }
+        private bool implicitFieldSpecified;
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public bool @implicit {
@@ -887,73 +834,13 @@ namespace Syrevex.Shared.PMIUtilities {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class roundedSlot : feature {
-
-        private point centerField;
-
-        private normal xAxisField;
-
-        private normal yAxisField;
-
-        private double widthField;
-
-        private double lengthField;
+    public partial class roundedSlot : slot {
 
         private double radiusField;
 
         private bool implicitField;
 
         private bool implicitFieldSpecified;
-
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public point center {
-            get {
-                return this.centerField;
-            }
-            set {
-                this.centerField = value;
-            }
-        }
-
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public normal xAxis {
-            get {
-                return this.xAxisField;
-            }
-            set {
-                this.xAxisField = value;
-            }
-        }
-
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public normal yAxis {
-            get {
-                return this.yAxisField;
-            }
-            set {
-                this.yAxisField = value;
-            }
-        }
-
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public double width {
-            get {
-                return this.widthField;
-            }
-            set {
-                this.widthField = value;
-            }
-        }
-
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public double length {
-            get {
-                return this.lengthField;
-            }
-            set {
-                this.lengthField = value;
-            }
-        }
 
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public double radius {

@@ -1,5 +1,5 @@
 // Types of the DML 3.x schema that the generated classes name under a second name: each name below
-// stands for the same-valued type that already exists (or, for pointType, is declared in this file).
+// stands for the same-valued type that already exists (coordinates: the CAD exchange point, x y z).
 // Placed before the namespace as global aliases, they serve every file of this assembly.
 global using tolerance_nominalTypeCoordinate_type = Syrevex.Shared.PMIUtilities.arc_feature_nominalTypeCoordinate_type;
 global using edge_point_feature_nominalTypeCoordinate_type = Syrevex.Shared.PMIUtilities.arc_feature_nominalTypeCoordinate_type;
@@ -33,9 +33,10 @@ global using ellipse_featureTypeType = Syrevex.Shared.PMIUtilities.cylinder_feat
 global using open_slot_featureTypeType = Syrevex.Shared.PMIUtilities.cylinder_featureTypeType;
 global using position_pln_zoneTypeGeo_type = Syrevex.Shared.PMIUtilities.position_cyl_zoneTypeGeo_type;
 global using unknown_feature_actualType = Syrevex.Shared.PMIUtilities.unknown_feature_nominalType;
-global using center_pointType = Syrevex.Shared.PMIUtilities.pointType;
-global using axis_pointType = Syrevex.Shared.PMIUtilities.pointType;
-global using focus_pointType = Syrevex.Shared.PMIUtilities.pointType;
+global using pointType = Syrevex.Shared.PMIUtilities.point;
+global using center_pointType = Syrevex.Shared.PMIUtilities.point;
+global using axis_pointType = Syrevex.Shared.PMIUtilities.point;
+global using focus_pointType = Syrevex.Shared.PMIUtilities.point;
 global using normalType = Syrevex.Shared.PMIUtilities.directionType;
 global using axis_vectorType = Syrevex.Shared.PMIUtilities.directionType;
 global using start_vectorType = Syrevex.Shared.PMIUtilities.directionType;
@@ -51,53 +52,6 @@ global using featureTypeCommon_space = System.String;
 
 namespace Syrevex.Shared.PMIUtilities {
     using System.Xml.Serialization;
-
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class pointType {
-
-        private double xField;
-
-        private double yField;
-
-        private double zField;
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public double x {
-            get {
-                return this.xField;
-            }
-            set {
-                this.xField = value;
-            }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public double y {
-            get {
-                return this.yField;
-            }
-            set {
-                this.yField = value;
-            }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public double z {
-            get {
-                return this.zField;
-            }
-            set {
-                this.zField = value;
-            }
-        }
-    }
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
