@@ -250,7 +250,7 @@ namespace updatemanager
 				using (StreamReader updateManagerOverrideFile = new StreamReader(updateManagerOverride))
 				{
 					string u = updateManagerOverrideFile.ReadToEnd();
-					autoUpdateURL = u;
+					autoUpdateURL = u.Trim();
 				}
 			} catch(Exception) {
 			}
@@ -303,7 +303,9 @@ namespace updatemanager
 			long t=0;
             t = updateResponse.ContentLength;
 
-			Stream updateData = updateResponse.GetResponseStream();
+			Stream updateData = new MemoryStream();
+			using (updateResponse) updateResponse.GetResponseStream().CopyTo(updateData);     // free the connection for the download
+			updateData.Position = 0;
             XmlTextReader reader = new XmlTextReader(updateData);
 
             int tempIntValue = 0;                           // Top level errorCode reported by the server
@@ -422,7 +424,7 @@ namespace updatemanager
                 {     // We want the last one found.
                     tempPatch = product;   // tempPatch is final plugin found with patch
                     availablePatches.Add(new ProductInfoPatch(tempPatch.Name, tempPatch.VersionMajor, tempPatch.VersionMinor,
-                        tempPatch.VersionSub, tempPatch.Platform, tempPatch.patchLocation));
+                        tempPatch.VersionSub, tempPatch.Platform, tempPatch.patchLocation) { releaseNotesPath = tempPatch.releaseNotesPath });
                 }
             }
 
@@ -474,6 +476,7 @@ namespace updatemanager
                         httpRequest.Credentials = CredentialCache.DefaultCredentials; //give the application's credentials to the server 
                         HttpWebResponse httpResponse = (HttpWebResponse)request.GetResponse();
                         downloadFileSize = httpResponse.ContentLength;
+                        httpResponse.Close();
                     }
                     else
                     {
@@ -546,6 +549,7 @@ namespace updatemanager
                         httpRequest.Credentials = CredentialCache.DefaultCredentials; //give the application's credentials to the server 
                         HttpWebResponse httpResponse = (HttpWebResponse)request.GetResponse();
                         sourceStreamLength = httpResponse.ContentLength;
+                        httpResponse.Close();
                     }
                     else
                     {
@@ -575,6 +579,10 @@ namespace updatemanager
 
 				targetStream.Close();
 				sourceStream.Close();
+            }
+            catch (Exception e)
+            {
+                downloadInfo.exceptionCallback(e.Message);
             }
             finally
             {
