@@ -30,15 +30,6 @@ namespace Syrevex.Tests
             public override void OnDropConnection(TcpConnectionState state) { }
         }
 
-        private static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
         private static string ReadText(NetworkStream stream, int length)
         {
             byte[] buffer = new byte[length];
@@ -50,7 +41,7 @@ namespace Syrevex.Tests
         [Fact]
         public void ServesClientsOnLoopback()
         {
-            int port = FreePort();
+            int port = UpdateServerFixture.FreePort();
             TcpServer server = new TcpServer(new EchoProvider(), IPAddress.Loopback, port);
             Assert.True(server.Start());
             try
@@ -77,7 +68,7 @@ namespace Syrevex.Tests
         [Fact]
         public void RefusesBusyServerAndTakenPort()
         {
-            int port = FreePort();
+            int port = UpdateServerFixture.FreePort();
             TcpServer server = new TcpServer(new EchoProvider(), IPAddress.Loopback, port);
             server.MaxConnections = 0;
             Assert.True(server.Start());
