@@ -50,7 +50,7 @@ namespace Syrevex.Utilities
         }
         public bool Connected
         {
-            get { return _Connection.Connected; }
+            get { return _Connection.Client != null && _Connection.Connected; }
         }
         public TcpConnectionState(TcpClient Connection, TcpServer Server, TcpServiceProvider Provider, byte[] Buffer)
         {
@@ -106,7 +106,7 @@ namespace Syrevex.Utilities
         /// </summary>
         public void EndConnection()
         {
-            if (Connection != null && Connection.Connected)
+            if (Connection != null && Connected)
             {
                 Client.Shutdown(SocketShutdown.Both);
                 Connection.Close();
@@ -205,7 +205,7 @@ namespace Syrevex.Utilities
             }
             catch
             { }
-            if (state.Connection.Connected)
+            if (state.Connected)
             {
                 // A zero-byte receive only signals that data has arrived and consumes none of it,
                 // which leaves the data for the provider's Read.
@@ -220,19 +220,23 @@ namespace Syrevex.Utilities
         private void OnReceivedDataReady(IAsyncResult Result)
         {
             TcpConnectionState state = Result.AsyncState as TcpConnectionState;
-            if (!state.Connected)
+            // Under the lock, so that Stop cannot close the client between a check and its use.
+            lock (this)
             {
-                //We've disconnected.
-                RemoveConnection(state);
-                return;
-            }
-            else if (state.Connection.Available == 0)
-            {
-                DropConnection(state);
-                return;
-            }
+                if (!state.Connected)
+                {
+                    //We've disconnected.
+                    RemoveConnection(state);
+                    return;
+                }
+                else if (state.Connection.Available == 0)
+                {
+                    DropConnection(state);
+                    return;
+                }
 
-            state.Client.EndReceive(Result);
+                state.Client.EndReceive(Result);
+            }
 
             try
             {
@@ -240,7 +244,7 @@ namespace Syrevex.Utilities
             }
             catch
             { }
-            if (state.Connection.Connected)
+            if (state.Connected)
             {
                 state.Client.BeginReceive(state.Buffer, 0, 0, SocketFlags.None, _ReceivedDataReady, state);
             }
@@ -265,7 +269,10 @@ namespace Syrevex.Utilities
         {
             lock (this)
             {
-                State.Client.Shutdown(SocketShutdown.Both);
+                if (State.Connected)
+                {
+                    State.Client.Shutdown(SocketShutdown.Both);
+                }
                 State.Connection.Close();
 
                 RemoveConnection(State);
@@ -299,7 +306,7 @@ namespace Syrevex.Utilities
             {
                 _Listener.Stop();
                 _Listener = null;
-                foreach (TcpConnectionState state in _Connections)
+                foreach (TcpConnectionState state in _Connections.ToArray())
                 {
                     try
                     {
@@ -307,8 +314,7 @@ namespace Syrevex.Utilities
                     }
                     catch
                     { }
-                    state.Client.Shutdown(SocketShutdown.Both);
-                    state.Connection.Close();
+                    DropConnection(state);
                 }
                 _Connections.Clear();
             }

@@ -27,11 +27,11 @@ namespace Syrevex.Utilities
         }
         public static string Unescape(this XmlWriter Writer, string Str)
         {
-            return String.Copy(Str).Replace("&amp;", "&").
-                Replace("&lt;", "<").
+            return String.Copy(Str).Replace("&lt;", "<").
                 Replace("&gt;", ">").
                 Replace("&apos;", "'").
-                Replace("&quot;", "\"");
+                Replace("&quot;", "\"").
+                Replace("&amp;", "&");
         }
     }
 

@@ -178,5 +178,15 @@ namespace Syrevex.Tests
             Assert.Empty(Select(result, "//fo:bidi-override"));
             Assert.Equal("Aonetwothree", Select(result, "//fo:block")[0].InnerText);
         }
+
+        [Fact]
+        public void ContentBesideAndOutOfABidiOverrideIsStillCleaned()
+        {
+            XmlDocument result = Clean(Flow("<fo:block><fo:bidi-override/><fo:inline>x</fo:inline></fo:block>" +
+                                            "<fo:block><fo:bidi-override>one<fo:float/><fo:inline z-index=\"1\">two</fo:inline></fo:bidi-override></fo:block>"),
+                                       ComplianceLevel.XSLFO_10);
+            Assert.Empty(Select(result, "//fo:bidi-override | //fo:float | //@z-index"));
+            Assert.Equal("xonetwo", Select(result, "//fo:flow")[0].InnerText);
+        }
     }
 }

@@ -30,6 +30,16 @@ namespace Syrevex.Tests
             public override void OnDropConnection(TcpConnectionState state) { }
         }
 
+        // Greets each client, then ends the connection on its first data; counts the drops it is told of.
+        public class EndingProvider : TcpServiceProvider
+        {
+            public static int Drops;
+            public override object Clone() { return new EndingProvider(); }
+            public override void OnAcceptConnection(TcpConnectionState state) { state.Write(new byte[1], 0, 1); }
+            public override void OnReceiveData(TcpConnectionState state) { state.EndConnection(); }
+            public override void OnDropConnection(TcpConnectionState state) { Interlocked.Increment(ref Drops); }
+        }
+
         private static string ReadText(NetworkStream stream, int length)
         {
             byte[] buffer = new byte[length];
@@ -62,6 +72,35 @@ namespace Syrevex.Tests
             finally
             {
                 server.Stop();
+            }
+        }
+
+        [Fact]
+        public void ProviderEndAndStopDropConnectionsAndTheProcessGoesOn()
+        {
+            int port = UpdateServerFixture.FreePort();
+            TcpServer server = new TcpServer(new EndingProvider(), IPAddress.Loopback, port);
+            Assert.True(server.Start());
+            using (TcpClient ended = new TcpClient(), kept = new TcpClient())
+            {
+                ended.Connect(IPAddress.Loopback, port);
+                NetworkStream stream = ended.GetStream();
+                stream.ReadTimeout = 10000;
+                Assert.Equal(1, stream.Read(new byte[2], 0, 2));
+                stream.Write(new byte[1], 0, 1);
+                Assert.Equal(0, stream.Read(new byte[2], 0, 2));
+                for (int i = 0; i < 200 && server.CurrentConnections > 0; i++) Thread.Sleep(50);
+                Assert.Equal(0, server.CurrentConnections);
+
+                kept.Connect(IPAddress.Loopback, port);
+                kept.GetStream().ReadTimeout = 10000;
+                Assert.Equal(1, kept.GetStream().Read(new byte[2], 0, 2));
+                Thread.Sleep(200);
+                server.Stop();
+                Assert.Equal(0, server.CurrentConnections);
+                Assert.Equal(1, EndingProvider.Drops);
+                // The receive callbacks that closing the sockets completes run meanwhile.
+                Thread.Sleep(500);
             }
         }
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using System.Xml;
 using Syrevex.Utilities;
 using Xunit;
 
@@ -60,6 +61,14 @@ namespace Syrevex.Tests
             Assert.Equal(new byte[] { 0x0a, 0xff, 0x10 }, HexStringConverter.ToByteArray("0aFF10"));
             Assert.Throws<FormatException>(() => HexStringConverter.ToByteArray("zz"));
             Assert.Throws<ArgumentOutOfRangeException>(() => HexStringConverter.ToByteArray("abc"));
+        }
+
+        [Fact]
+        public void UnescapeUndoesEscape()
+        {
+            XmlWriter writer = null;
+            string text = "literal &lt; text & <a b='c' d=\"e\">";
+            Assert.Equal(text, writer.Unescape(writer.Escape(text)));
         }
     }
 }

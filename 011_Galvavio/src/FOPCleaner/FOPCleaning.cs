@@ -241,7 +241,15 @@ namespace Galvavio.FOPCleaner
                     // appended to this node.
                     if (childElement.Name.Equals("bidi-override", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        ResolveBidiOverride(node.ChildNodes[i]);
+                        XmlNode bidiOverride = node.ChildNodes[i];
+                        ResolveBidiOverride(bidiOverride);
+                        if (bidiOverride.ParentNode != node)
+                        {
+                            // Removed: recount and step back, so that the sibling in slot i and the
+                            // moved content are checked too.
+                            childCount = node.ChildNodes.Count; i--;
+                            continue;
+                        }
                     }
 
                     //check if static-content is referring a valid region-body flow-name
