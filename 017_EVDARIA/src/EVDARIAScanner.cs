@@ -19,6 +19,9 @@ namespace EVDARIA
         private readonly HardwareInterface hardware_;
         private readonly EVDARIAViewModel viewModel_;
         private readonly ScannerDriver.Driver device_ = new ScannerDriver.Driver();
+        // The last calibrations sent to the host, which it may ask for again; null until one succeeds.
+        private TurntableAlignInfo? turntable_;
+        private MultiScannerAlignInfo? alignment_;
 
         public EVDARIAScanner(HardwareInterface hardware, EVDARIAViewModel viewModel)
         {
@@ -51,6 +54,20 @@ namespace EVDARIA
                 }
             });
             hardware_.RemoveScanData += ids => ScanDataManager.Instance().Remove(ids);
+            hardware_.ClearScanData += () => viewModel_.Post(ScanDataManager.Instance().Clear);
+            hardware_.UpdateScanDataTransforms += transforms => viewModel_.Post(() => ScanDataManager.Instance().SetTransforms(transforms));
+            hardware_.GetTurntableCalibrationInfo += () => viewModel_.Post(() =>
+            {
+                if (turntable_ != null) hardware_.OnTurntableAlignInfo(turntable_.Value); else hardware_.FailedTurntableCalibration();
+            });
+            hardware_.GetMultiScannerAlignInfo += () => viewModel_.Post(() =>
+            {
+                if (alignment_ != null) hardware_.OnMultiScannerAlignInfo(alignment_.Value); else hardware_.FailedMultiScannerAlign();
+            });
+            hardware_.ScanWithRecipe += (file, name) => viewModel_.Post(() =>
+            {
+                if (File.Exists(file)) OnScan(); else hardware_.OnFailedLoadRecipeFile("Recipe file not found: " + file);
+            });
 
             // The host's messages are read on a thread of their own; when the host closes the pipes the
             // program ends.
@@ -157,7 +174,9 @@ namespace EVDARIA
                 Send(h => h.FailedTurntableCalibration());
                 return;
             }
-            Send(h => h.OnTurntableAlignInfo(new TurntableAlignInfo { matrix = new Syrevex.Matrix { mat = axis } }));
+            var turntable = new TurntableAlignInfo { matrix = new Syrevex.Matrix { mat = axis } };
+            turntable_ = turntable;
+            Send(h => h.OnTurntableAlignInfo(turntable));
             Send(h => h.CompletingTurntableCalibration());
         }
 
@@ -180,7 +199,9 @@ namespace EVDARIA
                     return false;
                 infos.Add(new ScannerAlignInfo { ScannerSerial = device_.GetSerial(i), matrix = new Syrevex.Matrix { mat = transform } });
             }
-            Send(h => h.OnMultiScannerAlignInfo(new MultiScannerAlignInfo { Infos = infos }));
+            var alignment = new MultiScannerAlignInfo { Infos = infos };
+            alignment_ = alignment;
+            Send(h => h.OnMultiScannerAlignInfo(alignment));
             Send(h => h.CompletingMultiScannerAlign());
             return true;
         }

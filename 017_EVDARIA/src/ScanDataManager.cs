@@ -13,6 +13,7 @@ namespace EVDARIA
     {
         private static readonly ScanDataManager instance_ = new ScanDataManager();
         private readonly List<List<uint>> groups_ = new List<List<uint>>();
+        private readonly Dictionary<uint, Matrix> transforms_ = new Dictionary<uint, Matrix>();
         private uint nextID_ = 1;
         private EVDARIAScanner scanner_;
 
@@ -53,6 +54,33 @@ namespace EVDARIA
                 foreach (var group in groups_)
                     group.RemoveAll(ids.Contains);
                 groups_.RemoveAll(group => group.Count == 0);
+                foreach (uint id in ids)
+                    transforms_.Remove(id);
+            }
+        }
+
+        /// <summary>
+        /// Forgets all scan data, as the host asks when it clears its scans.
+        /// </summary>
+        public void Clear()
+        {
+            lock (groups_)
+            {
+                groups_.Clear();
+                transforms_.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Keeps where the host has placed scan data this program holds.
+        /// </summary>
+        public void SetTransforms(IEnumerable<ScanDataTransformInfo> transforms)
+        {
+            lock (groups_)
+            {
+                foreach (var transform in transforms)
+                    if (groups_.Any(group => group.Contains(transform.ScanDataID)))
+                        transforms_[transform.ScanDataID] = transform.matrix;
             }
         }
 
