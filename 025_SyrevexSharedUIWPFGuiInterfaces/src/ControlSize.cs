@@ -3,5 +3,7 @@ namespace Syrevex.Shared.UI.WPF.GuiInterfaces
     /// <summary>
     /// Size a control is drawn at within its group.
     /// </summary>
-    public enum ControlSize { Large, Small, SmallImage };
+    /// The ribbon names a size by what it shows (ControlFullHeight, ...); the GAML and add-ins by its size.
+    public enum ControlSize { Large, Small, SmallImage, Normal, ImageOnly,
+        ControlFullHeight = Large, Control2PartHalfHeight = Normal, ControlNoText = ImageOnly, Medium = Normal };
 }

@@ -9,7 +9,9 @@ namespace Syrevex.Shared.UI.WPF.GuiInterfaces
     {
         Vertical,
         Horizontal,
-        Group
+        Group,
+        ButtonGroup,
+        ToolBar
     }
 
     public interface IGuiControlLayout : IGuiControl, IGuiControlContainer

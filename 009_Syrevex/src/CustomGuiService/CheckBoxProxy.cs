@@ -4,6 +4,7 @@ using Infragistics.Windows.Ribbon;
 using System.Windows;
 using Syrevex.Shared.UI.WPF.GAMLInterfaces;
 using Syrevex.Shared.Core;
+using ComponentServices = Syrevex.Shared.Core.ComponentServices;
 
 namespace Syrevex.CustomGuiService
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Syrevex.Shared.UI.WPF.GuiInterfaces;
 using Syrevex.Shared.Core;
+using ComponentServices = Syrevex.Shared.Core.ComponentServices;
 using Infragistics.Windows.Ribbon;
 using System.Windows;
 

@@ -1,4 +1,5 @@
 using Syrevex.Shared.Core;
+using ComponentServices = Syrevex.Shared.Core.ComponentServices;
 using Syrevex.Shared.UI.WPF.GuiInterfaces;
 
 namespace Syrevex.CustomGuiService

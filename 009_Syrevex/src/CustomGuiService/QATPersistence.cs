@@ -11,6 +11,8 @@ namespace Syrevex.CustomGuiService
     using Syrevex.Shared.UI.WPF.Framework;
 
     using Syrevex.Shared.Core;
+    using Syrevex.Shared.Core.ComponentServices;
+    using MainWindow = Syrevex.Shared.UI.WPF.IFGuiService.MainWindow;
     using Infragistics.Windows.Ribbon;
 
     using System.Xml.Serialization;

@@ -11,6 +11,7 @@ using Syrevex.Shared.UI.WPF.GAMLInterfaces;
 using Syrevex.Shared.UI.WPF.GuiInterfaces;
 
 using Syrevex.Shared.Core;
+using Syrevex.Shared.Core.ComponentServices;
 using System.Windows.Controls.Primitives;
 
 namespace Syrevex.CustomGuiService

@@ -13,6 +13,7 @@ using System.Windows.Threading;
 using Infragistics.Windows.Editors;
 
 using Syrevex.Shared.Core;
+using Syrevex.Shared.Core.ComponentServices;
 
 namespace Syrevex.CustomGuiService
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using Syrevex.Shared.UI.WPF.GuiInterfaces;
 using Syrevex.Shared.UI.WPF.Framework;
 using Syrevex.Shared.Core;
+using MainWindow = Syrevex.Shared.UI.WPF.IFGuiService.MainWindow;
 using Infragistics.Windows.Ribbon;
 using Syrevex.Shared.UI.WPF.IFGuiService;
 using Infragistics.Windows.Controls;
@@ -51,7 +52,7 @@ namespace Syrevex.CustomGuiService
                     _tabControl.PostTabItemContent = _tabControlContent;
                     // If the style key is missing, 'as' yields null and the tab control gets no
                     // custom style.
-                    Style style = this.InfragisticsTemplateOverrides.Resources["SyrevexTabControlStyle"] as Style;
+                    Style style = InfragisticsTemplateOverrides.Resources["SyrevexTabControlStyle"] as Style;
                     _tabControl.Style = style;
 
                     if (OnRibbonProxyLoaded != null)

@@ -4,7 +4,6 @@ using System.Windows;
 using Syrevex.Shared.Core;
 using Syrevex.Shared.UI.WPF.GuiInterfaces;
 using Syrevex.Shared.UI.WPF.Framework;
-using Syrevex.Framework;
 using Syrevex.Shared.UI.WPF.IFGuiService;
 
 namespace Syrevex.CustomGuiService

@@ -8,6 +8,7 @@ using System.Windows.Controls.Primitives;
 using Syrevex.Shared.UI.WPF.GuiInterfaces;
 using Syrevex.Shared.UI.WPF.GAMLInterfaces;
 using Syrevex.Shared.Core;
+using ComponentServices = Syrevex.Shared.Core.ComponentServices;
 
 namespace Syrevex.CustomGuiService
 {

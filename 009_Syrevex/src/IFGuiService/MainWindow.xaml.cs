@@ -239,7 +239,7 @@ namespace Syrevex.Shared.UI.WPF.IFGuiService
 
             if (serviceProviderType != null)
             {
-                Syrevex.Shared.Core.IComponentManager componentManager = Syrevex.Shared.Core.ComponentServices.ComponentManagerAccess.ComponentManager;
+                Syrevex.Shared.Core.ComponentServices.IComponentManager componentManager = Syrevex.Shared.Core.ComponentServices.ComponentManagerAccess.ComponentManager;
                 return componentManager.ServicesRegistry.GetServiceFor(serviceProviderType);
             }
 
@@ -295,7 +295,7 @@ namespace Syrevex.Shared.UI.WPF.IFGuiService
             // The static cache is replaced on every rebuild, which drops earlier case-insensitive
             // hits keyed by their original spelling.
             _types = new System.Collections.Generic.Dictionary<string, System.Type>();
-            Syrevex.Shared.Core.IComponentManager componentManager = Syrevex.Shared.Core.ComponentServices.ComponentManagerAccess.ComponentManager;
+            Syrevex.Shared.Core.ComponentServices.IComponentManager componentManager = Syrevex.Shared.Core.ComponentServices.ComponentManagerAccess.ComponentManager;
             System.Collections.Generic.IEnumerable<System.Reflection.Assembly> assemblies = componentManager.LoadedAssemblies;
             foreach (System.Reflection.Assembly assembly in assemblies)
             {
