@@ -6,6 +6,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using Infragistics.Collections;
@@ -54,9 +55,40 @@ namespace Infragistics.Windows.Ribbon
     /// <summary>Hosts the ribbon above the window's content and the status bar below it.</summary>
     public class RibbonWindowContentHost : ContentControl
     {
-        public XamRibbon Ribbon { get; set; }
+        public static readonly DependencyProperty RibbonProperty =
+            DependencyProperty.Register("Ribbon", typeof(XamRibbon), typeof(RibbonWindowContentHost));
+        public static readonly DependencyProperty StatusBarProperty =
+            DependencyProperty.Register("StatusBar", typeof(StatusBar), typeof(RibbonWindowContentHost));
 
-        public StatusBar StatusBar { get; set; }
+        static RibbonWindowContentHost()
+        {
+            FrameworkElementFactory dock = new FrameworkElementFactory(typeof(DockPanel));
+            dock.AppendChild(Presenter("Ribbon", Dock.Top));
+            dock.AppendChild(Presenter("StatusBar", Dock.Bottom));
+            dock.AppendChild(new FrameworkElementFactory(typeof(ContentPresenter)));
+            TemplateProperty.OverrideMetadata(typeof(RibbonWindowContentHost),
+                new FrameworkPropertyMetadata(new ControlTemplate(typeof(RibbonWindowContentHost)) { VisualTree = dock }));
+        }
+
+        static FrameworkElementFactory Presenter(string path, Dock dock)
+        {
+            FrameworkElementFactory f = new FrameworkElementFactory(typeof(ContentPresenter));
+            f.SetValue(DockPanel.DockProperty, dock);
+            f.SetBinding(ContentPresenter.ContentProperty, new Binding(path) { RelativeSource = RelativeSource.TemplatedParent });
+            return f;
+        }
+
+        public XamRibbon Ribbon
+        {
+            get { return (XamRibbon)GetValue(RibbonProperty); }
+            set { SetValue(RibbonProperty, value); }
+        }
+
+        public StatusBar StatusBar
+        {
+            get { return (StatusBar)GetValue(StatusBarProperty); }
+            set { SetValue(StatusBarProperty, value); }
+        }
     }
 
     public class XamRibbon : Control
@@ -66,7 +98,6 @@ namespace Infragistics.Windows.Ribbon
         readonly ObservableCollection<object> _toolsNotInRibbon = new ObservableCollection<object>();
         readonly QuickAccessToolbar _qat = new QuickAccessToolbar();
         readonly ApplicationMenu _appMenu = new ApplicationMenu();
-        RibbonTabItem _selectedTab;
 
         public ObservableCollection<RibbonTabItem> Tabs { get { return _tabs; } }
 
@@ -80,18 +111,30 @@ namespace Infragistics.Windows.Ribbon
 
         public string Theme { get; set; }
 
+        public static readonly DependencyProperty SelectedTabProperty = DependencyProperty.Register(
+            "SelectedTab", typeof(RibbonTabItem), typeof(XamRibbon), new PropertyMetadata(null, (d, e) =>
+            {
+                XamRibbon ribbon = (XamRibbon)d;
+                if (ribbon.RibbonTabItemSelected != null)
+                    ribbon.RibbonTabItemSelected(ribbon, new Events.RibbonTabItemSelectedEventArgs(
+                        (RibbonTabItem)e.NewValue, (RibbonTabItem)e.OldValue));
+            }));
+
+        /// <summary>The ribbon shows its tabs in a tab control whose selection is SelectedTab.</summary>
+        static XamRibbon()
+        {
+            FrameworkElementFactory tabs = new FrameworkElementFactory(typeof(Controls.XamTabControl));
+            tabs.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("Tabs") { RelativeSource = RelativeSource.TemplatedParent });
+            tabs.SetBinding(Selector.SelectedItemProperty,
+                new Binding("SelectedTab") { RelativeSource = RelativeSource.TemplatedParent, Mode = BindingMode.TwoWay });
+            TemplateProperty.OverrideMetadata(typeof(XamRibbon),
+                new FrameworkPropertyMetadata(new ControlTemplate(typeof(XamRibbon)) { VisualTree = tabs }));
+        }
+
         public RibbonTabItem SelectedTab
         {
-            get { return _selectedTab; }
-            set
-            {
-                if (value == _selectedTab)
-                    return;
-                RibbonTabItem previous = _selectedTab;
-                _selectedTab = value;
-                if (RibbonTabItemSelected != null)
-                    RibbonTabItemSelected(this, new Events.RibbonTabItemSelectedEventArgs(value, previous));
-            }
+            get { return (RibbonTabItem)GetValue(SelectedTabProperty); }
+            set { SetValue(SelectedTabProperty, value); }
         }
 
         public event EventHandler<Events.RibbonTabItemSelectedEventArgs> RibbonTabItemSelected;
