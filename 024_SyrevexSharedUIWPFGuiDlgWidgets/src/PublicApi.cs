@@ -3,7 +3,6 @@ using System.Windows.Automation;
 using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using ComponentInterfaces;
 using System.Windows.Ink;
 using Majestic12;
 using Syrevex.Shared.UI.WPF.GuiDlgWidgets;
