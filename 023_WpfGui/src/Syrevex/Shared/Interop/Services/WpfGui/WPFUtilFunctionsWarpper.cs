@@ -48,6 +48,11 @@ namespace Syrevex.Shared.Interop.Services.WpfGui
         private string symbol_;
         private string nameSuffix_;
 
+        public CompareFeaturesSymbolMeasurement(string name, string stringValue)
+            : base(name, stringValue)
+        {
+        }
+
         public virtual string Symbol
         {
             get { return this.symbol_; }

@@ -3,10 +3,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using Syrevex.Visualizer.Interfaces;
 
-using Syrevex.Interop;
-using Syrevex.Interop.Services;
 
 using System.Runtime.InteropServices;
 
