@@ -7,7 +7,7 @@ using System.Windows.Forms.Integration;
 using System.Windows.Forms;
 
 
-namespace EVDARIA
+namespace Syrevex.Shared.UI.WPF.UIElements
 {
     public class FastWindowsFormsHost : System.Windows.Forms.Integration.WindowsFormsHost
     {
