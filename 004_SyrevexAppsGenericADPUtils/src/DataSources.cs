@@ -61,7 +61,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
             if (_tabName != null && Value == true && old == false)
             {
                 // Special case for CP - if you enable a tab, make sure that gets opened
-                IGuiRibbon ribbon = ComponentServices.Svc<IGuiRibbon>.Value;
+                IGuiRibbon ribbon = Syrevex.Shared.Core.ComponentServices.Svc<IGuiRibbon>.Value;
                 // An unknown tab name yields null and is skipped. The tab is made visible before
                 // it is selected.
                 IGuiTab tab = (IGuiTab)ribbon.Tab(_tabName);
@@ -271,7 +271,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
                 bool ret = false;
                 foreach (string license in _licenseNames)
                 {
-                    if (LicenseManager.isValidLicense( license ) )
+                    if (Syrevex.Shared.Interop.Services.LicenseManager.isValidLicense( license ) )
                     {
                         ret = true;
                         break;
@@ -377,7 +377,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
             {
                 if (tile == null)
                 {
-                    IDockManager dm = ComponentServices.Svc<IDockManager>.Value;
+                    IDockManager dm = Syrevex.Shared.Core.ComponentServices.Svc<IDockManager>.Value;
                     tile = dm.FindTile(refName_);                
                 }
                 if (null == tile)
@@ -389,7 +389,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
             {
                 if (null == tile)
                 {
-                    IDockManager dm = ComponentServices.Svc<IDockManager>.Value;
+                    IDockManager dm = Syrevex.Shared.Core.ComponentServices.Svc<IDockManager>.Value;
                     tile = dm.FindTile(refName_);
                 }
                 // With no tile found, the set is ignored and no change is raised.

@@ -177,16 +177,16 @@ namespace Syrevex.Apps.Generic.ADPUtils
                         switch (tabPos)
                         {
                             case "Left":
-                                dockPanel.TabPlacement = TabPlacementType.Left;
+                                dockPanel.TabPlacement = (int)TabPlacementType.Left;
                                 break;
                             case "Top":
-                                dockPanel.TabPlacement = TabPlacementType.Top;
+                                dockPanel.TabPlacement = (int)TabPlacementType.Top;
                                 break;
                             case "Right":
-                                dockPanel.TabPlacement = TabPlacementType.Right;
+                                dockPanel.TabPlacement = (int)TabPlacementType.Right;
                                 break;
                             case "Bottom":
-                                dockPanel.TabPlacement = TabPlacementType.Bottom;
+                                dockPanel.TabPlacement = (int)TabPlacementType.Bottom;
                                 break;
                         }
                     }
@@ -207,22 +207,22 @@ namespace Syrevex.Apps.Generic.ADPUtils
                 switch (areaName2)
                 {
                     case "Left":
-                        dockArea.AreaLocation = AreaLocationType.Left;
+                        dockArea.AreaLocation = (int)AreaLocationType.Left;
                         break;
                     case "Top":
-                        dockArea.AreaLocation = AreaLocationType.Top;
+                        dockArea.AreaLocation = (int)AreaLocationType.Top;
                         break;
                     case "Right":
-                        dockArea.AreaLocation = AreaLocationType.Right;
+                        dockArea.AreaLocation = (int)AreaLocationType.Right;
                         break;
                     case "Bottom":
-                        dockArea.AreaLocation = AreaLocationType.Bottom;
+                        dockArea.AreaLocation = (int)AreaLocationType.Bottom;
                         break;
                     case "Floating":
-                        dockArea.AreaLocation = AreaLocationType.Floating;
+                        dockArea.AreaLocation = (int)AreaLocationType.Floating;
                         break;
                     case "FloatingOnly":
-                        dockArea.AreaLocation = AreaLocationType.FloatingOnly;
+                        dockArea.AreaLocation = (int)AreaLocationType.FloatingOnly;
                         break;
                 }
 

@@ -22,7 +22,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
             // Setup the command
             command = new ADPCommand();
             command.RefName = "RecentFiles";
-            command.CanExecuteChanged += new EventHandler(OnCanExecuteChanged);
+            command.CanExecuteChanged += new System.EventHandler(OnCanExecuteChanged);
             this.Click += new RoutedEventHandler(HyperlinkClick);
             // Sets the initial enabled state, since CanExecuteChanged only reports later changes.
             UpdateSensitivity();
@@ -53,7 +53,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
         private void HyperlinkClick(object sender, RoutedEventArgs args)
         {
             // Convert command from a filename to the index
-            IMRUService mru = ComponentServices.Svc<IMRUService>.Value;
+            IMRUService mru = Syrevex.Shared.Core.ComponentServices.Svc<IMRUService>.Value;
             ObservableCollection<string> list = mru.MRUList;
             int index = list.IndexOf(this.Filename);
             // The command takes a 1-based position, so a name that is not in the list (IndexOf
@@ -62,7 +62,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
 
             // Make sure the graphics window is active and showing the latest images
 
-            IDocumentWindows docWins = ComponentServices.Svc<IDocumentWindows>.Value;
+            IDocumentWindows docWins = Syrevex.Shared.Core.ComponentServices.Svc<IDocumentWindows>.Value;
             if (docWins != null)
             {
                 // The graphics window is activated and redrawn before the file is loaded, so the

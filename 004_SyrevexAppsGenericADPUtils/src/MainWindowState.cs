@@ -21,8 +21,8 @@ namespace Syrevex.Apps.Generic.ADPUtils
         private static bool _init;
         private static int _oldWidth;
         private static int _oldHeight;
-        private static EventHandler maximizeEvent;
-        private static EventHandler onRendered;
+        private static System.EventHandler maximizeEvent;
+        private static System.EventHandler onRendered;
 
         public static void init()
         {
@@ -60,7 +60,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
                 init();
             }
 
-            Window mainWindow = ComponentServices.Svc<ILayoutService>.Value.MainWindow;
+            Window mainWindow = Syrevex.Shared.Core.ComponentServices.Svc<ILayoutService>.Value.MainWindow;
 
             IntItem ix = new IntItem("WpfDimensions/X");
             IntItem iy = new IntItem("WpfDimensions/Y");
@@ -110,7 +110,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
                 // once the window leaves the maximized state.
                 _oldWidth = iwidth.Value;
                 _oldHeight = iheight.Value;
-                onRendered = new EventHandler(onFirstRendered);
+                onRendered = new System.EventHandler(onFirstRendered);
                 mainWindow.ContentRendered += onRendered;
             } 
             else
@@ -143,10 +143,10 @@ namespace Syrevex.Apps.Generic.ADPUtils
         /// </summary>
         public static void onFirstRendered(object Sender, EventArgs args)
         {
-            Window mainWindow = ComponentServices.Svc<ILayoutService>.Value.MainWindow;
+            Window mainWindow = Syrevex.Shared.Core.ComponentServices.Svc<ILayoutService>.Value.MainWindow;
             IntItem imaximized = new IntItem("WpfDimensions/Maximized");
             mainWindow.WindowState = imaximized.Value == 1 ? WindowState.Maximized : WindowState.Normal;
-            maximizeEvent = new EventHandler(resetSize);
+            maximizeEvent = new System.EventHandler(resetSize);
             // resetSize is hooked only after the maximize has been applied, so the next state
             // change, such as un-maximizing, restores the saved normal size.
             mainWindow.StateChanged += maximizeEvent;
@@ -159,7 +159,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
         /// </summary>
         public static void resetSize(object sender,EventArgs args)
         {
-            Window mainWindow = ComponentServices.Svc<ILayoutService>.Value.MainWindow;
+            Window mainWindow = Syrevex.Shared.Core.ComponentServices.Svc<ILayoutService>.Value.MainWindow;
             mainWindow.Width = _oldWidth;
             mainWindow.Height = _oldHeight;
             mainWindow.StateChanged -= maximizeEvent;
@@ -172,7 +172,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
                 init();
             }
 
-            Window mainWindow = ComponentServices.Svc<ILayoutService>.Value.MainWindow;
+            Window mainWindow = Syrevex.Shared.Core.ComponentServices.Svc<ILayoutService>.Value.MainWindow;
             // A minimized window reports position and size values that are no use to restore, so
             // nothing is saved while it is minimized.
             if (mainWindow.WindowState == WindowState.Minimized)

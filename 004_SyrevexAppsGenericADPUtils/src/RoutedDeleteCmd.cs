@@ -21,7 +21,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
             String[] deleteCmds = { "Delete Points", "Delete Quads", "Delete Polygons Poly", "Delete Faces CAD", 
                                     "Delete NURBS Patches", "Delete Patches", "Delete Curves","Remove Selected Primary Surfaces",
                                     "Remove Selected Connection Surfaces"};
-            ICommandDictionary cmdDict = ComponentServices.Svc<ICommandDictionary>.Value;
+            ICommandDictionary cmdDict = Syrevex.Shared.Core.ComponentServices.Svc<ICommandDictionary>.Value;
 
             foreach(string item in deleteCmds)
             {
@@ -37,7 +37,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
         // Pass changes of the underlying commands on to our listeners
         private void OnDeleteCmdCanExecuteChanged(object sender, EventArgs e)
         {
-            EventHandler handler = CanExecuteChanged;
+            System.EventHandler handler = CanExecuteChanged;
             if (handler != null)
             {
                 handler(this, e);
@@ -64,7 +64,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
             return canExec;
         }
 
-        public event EventHandler CanExecuteChanged;
+        public event System.EventHandler CanExecuteChanged;
 
         /// <summary>
         /// Runs every delete command that can run, in the order of the list, not only the first

@@ -26,7 +26,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
         /// The empty delegate lets the event be raised without a null check; the command is always
         /// enabled.
         /// </summary>
-        public event EventHandler CanExecuteChanged = delegate { };
+        public event System.EventHandler CanExecuteChanged = delegate { };
 
         public void Execute(object parameter)
         {

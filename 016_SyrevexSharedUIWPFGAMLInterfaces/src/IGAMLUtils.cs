@@ -11,11 +11,11 @@ namespace Syrevex.Shared.UI.WPF.GAMLInterfaces
         /// <summary>
         /// The required flag marks whether the attribute must be present.
         /// </summary>
-        String GetAttribute(XmlNode element, String key, bool required);
+        String GetAttribute(XmlNode element, String key, bool required = true);
         String i18n(String id);
         /// <summary>
         /// Takes an assembly so an image is looked up relative to a given module.
         /// </summary>
-        ImageSource GetImage(String refName, Assembly assy);
+        ImageSource GetImage(String refName, Assembly assy = null);
     }
 }
