@@ -1,0 +1,12 @@
+using System.Windows;
+using Syrevex.Shared.Core.ComponentServices;
+using Syrevex.Shared.UI.WPF.GAMLInterfaces;
+using Syrevex.Apps.Generic.ADPUtils;
+
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
+[assembly: ComponentInitializer(typeof(MainWindowStateInitializer))]
+[assembly: ServiceClass(typeof(CommandDictionary), typeof(ICommandDictionary), true)]
+[assembly: ServiceClass(typeof(GAMLUtils), typeof(IGAMLUtils), true)]
+//TEMP [assembly: GAMLElementReader(typeof(GAMLDockLayoutReader), "DockLayout")]
+[assembly: GAMLElementReader(typeof(GAMLInputBindingsReader), "InputBindings")]
+[assembly: GAMLElementReader(typeof(GAMLDebugTagReader), "Debug")]
