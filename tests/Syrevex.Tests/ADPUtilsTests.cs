@@ -2,9 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Xml;
+using Syrevex.Shared.UI.WPF.GAMLInterfaces;
 using Syrevex.Apps.Generic.ADPUtils;
 using Syrevex.Shared.Interop.Services.DataStore;
 using Xunit;
+
+[assembly: GAMLElementReader(typeof(GAMLDebugTagReader), "Debug")]
 
 namespace Syrevex.Tests
 {
@@ -115,6 +119,31 @@ namespace Syrevex.Tests
             Assert.Equal(2, translator.Value);
             view.Value = 9;
             Assert.Equal(9, translator.Value);
+        }
+    
+        // The program reads its GAML through GAMLReader: readers come from the loaded assemblies'
+        // attributes, and with a ribbon mode the nodes not available in it are dropped first.
+        [Fact]
+        public void GamlReaderFiltersByRibbonModeAndRunsTheTagReaders()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<GAML><Tabs Availability='All'><Tab Name='a' Availability='Pro,Max'/><Tab Name='b' Availability='Lite'/>" +
+                "<Tab Name='c'><Group Availability='Lite'/></Tab></Tabs><Menus Availability='Lite'/></GAML>");
+            var reader = new GAMLReader();
+            reader.FilterNodesByMode(doc.DocumentElement, "Pro");
+            Assert.Equal(new[] { "GAML", "Tabs", "Tab a", "Tab c" },
+                doc.SelectNodes("//*").Cast<XmlNode>().Select(n => (n.Name + " " + n.Attributes.GetNamedItem("Name")?.Value).Trim()));
+
+            IntItem.CreateItem("General/DebugGAML", 0, 0, 1, DataFlag.DF_ALLREFS);
+            // ADPUtils' own attributes name WPF's ThemeInfo, which Mono cannot load: this assembly
+            // declares the debug tag's reader in the same way.
+            reader.LocateReaders(new List<Assembly> { typeof(ADPUtilsTests).Assembly });
+            doc.LoadXml("<GAML><Debug Availability='Pro'/></GAML>");
+            reader.ReadDocument(doc, null, null, "Lite");
+            Assert.Equal(0, new IntItem("General/DebugGAML").Value);
+            doc.LoadXml("<GAML><Debug Availability='Pro'/></GAML>");
+            reader.ReadDocument(doc, null, null, "Pro");
+            Assert.Equal(1, new IntItem("General/DebugGAML").Value);
         }
     }
 }
