@@ -7,6 +7,6 @@ using Syrevex.Apps.Generic.ADPUtils;
 [assembly: ComponentInitializer(typeof(MainWindowStateInitializer))]
 [assembly: ServiceClass(typeof(CommandDictionary), typeof(ICommandDictionary), true)]
 [assembly: ServiceClass(typeof(GAMLUtils), typeof(IGAMLUtils), true)]
-//TEMP [assembly: GAMLElementReader(typeof(GAMLDockLayoutReader), "DockLayout")]
+[assembly: GAMLElementReader(typeof(GAMLDockLayoutReader), "DockLayout")]
 [assembly: GAMLElementReader(typeof(GAMLInputBindingsReader), "InputBindings")]
 [assembly: GAMLElementReader(typeof(GAMLDebugTagReader), "Debug")]
