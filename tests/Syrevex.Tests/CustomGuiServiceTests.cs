@@ -27,6 +27,7 @@ namespace Syrevex.Tests
 
             ServicesRegistry registry = ComponentManager.GetInstance().ServicesRegistry;
             IServiceFactory saved = registry.GetServiceFactoryFor(typeof(ILayoutService));
+            IServiceFactory entryPoint = registry.GetServiceFactoryFor(typeof(IEntryPointService));
             try
             {
                 registry.RegisterComponent(System.Reflection.Assembly.Load("Framework"));
@@ -37,6 +38,7 @@ namespace Syrevex.Tests
             finally
             {
                 registry.RegisterServiceFactory(saved, typeof(ILayoutService));
+                registry.RegisterServiceFactory(entryPoint, typeof(IEntryPointService));
             }
         }
 
