@@ -7,6 +7,7 @@ using Syrevex.Apps.Generic.ADPUtils;
 [assembly: ComponentInitializer(typeof(MainWindowStateInitializer))]
 [assembly: ServiceClass(typeof(CommandDictionary), typeof(ICommandDictionary), true)]
 [assembly: ServiceClass(typeof(GAMLUtils), typeof(IGAMLUtils), true)]
+[assembly: ServiceClass(typeof(GUICommandFactory), typeof(IGUICommandFactory), true)]
 [assembly: GAMLElementReader(typeof(GAMLDockLayoutReader), "DockLayout")]
 [assembly: GAMLElementReader(typeof(GAMLInputBindingsReader), "InputBindings")]
 [assembly: GAMLElementReader(typeof(GAMLDebugTagReader), "Debug")]
