@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Syrevex.Utilities;
 
 namespace Syrevex.Shared.UI.WPF.Addins
 {
@@ -101,7 +102,7 @@ namespace Syrevex.Shared.UI.WPF.Addins
                     Addin.Name = Definition.Name;
                     // An empty Assembly attribute means a script add-in. Only assembly add-ins are
                     // loaded or connected later.
-                    Addin.Type = (String.IsNullOrEmpty(Definition.Assembly)) ? AddinTypes.Script : AddinTypes.Assembly;
+                    Addin.Type = (String.IsNullOrEmpty(Definition.Assembly)) ? AddinTypes.Scripting : AddinTypes.Assembly;
 
                     return true;
                 }

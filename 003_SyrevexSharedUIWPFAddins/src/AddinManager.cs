@@ -16,6 +16,8 @@ namespace Syrevex.Shared.UI.WPF.Addins {
   using Syrevex.Shared.Interop.Services.DataStore;
   using Syrevex.Shared.Core;
   using Syrevex.Shared.UI.WPF.GuiInterfaces;
+  using Syrevex.Utilities;
+  using ComponentServices = Syrevex.Shared.Core.ComponentServices;
 
   public enum AddinTypes {
     Scripting,
@@ -173,9 +175,9 @@ namespace Syrevex.Shared.UI.WPF.Addins {
     public void Stop() {
       foreach(var Watcher in FolderPathToWatcherLookup.Values) {
         if(Watcher != null) {
-          Watcher.Changed -= OnFileChanged;
-          Watcher.Created -= OnFileChanged;
-          Watcher.Deleted -= OnFileChanged;
+          Watcher.Changed -= HandleFileChanged;
+          Watcher.Created -= HandleFileChanged;
+          Watcher.Deleted -= HandleFileChanged;
           Watcher.Dispose();
         }
       }
