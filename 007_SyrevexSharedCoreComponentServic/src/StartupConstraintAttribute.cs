@@ -29,6 +29,13 @@ namespace Syrevex.Shared.Core.ComponentServices
         }
 
         /// <summary>
+        /// The task runs after dependsOn.
+        /// </summary>
+        public StartupConstraintAttribute(Type dependsOn) : this(dependsOn, DependencyType.After)
+        {
+        }
+
+        /// <summary>
         /// Lets a constraint name a type that this assembly cannot reference directly.
         /// </summary>
         public StartupConstraintAttribute(string fullName, DependencyType mustRunBeforeOrAfter)

@@ -24,6 +24,8 @@ namespace Syrevex.Utilities
             NetworkShortcuts = 0x13,
             Fonts = 0x14,
             Templates = 0x15,
+            ApplicationData = 0x1A,
+            LocalApplicationData = 0x1C,
             TemporaryInternetFiles = 0x20,
             Cookies = 0x21,
             History = 0x22,
