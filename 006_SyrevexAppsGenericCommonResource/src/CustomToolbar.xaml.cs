@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using GAMLToolbarReader;
+using static Syrevex.Apps.Generic.CommonResources.GAMLToolbarReader;
 using ControlsControls = System.Windows.Controls.Control;
 using FormsControls = System.Windows.Forms.Control;
 

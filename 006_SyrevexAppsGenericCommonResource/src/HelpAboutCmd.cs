@@ -1,7 +1,6 @@
 using System.Windows.Interop;
 using Syrevex.Shared.Core;
 using Syrevex.Shared.Interop.Services;
-using Syrevex.Shared.UndoCommands;
 using Syrevex.Shared.UI.WPF.GAMLInterfaces;
 using Syrevex.Apps.Generic.ADPUtils;
 

@@ -1,5 +1,4 @@
 using System.Windows;
-using Syrevex.Shared.Interop.Services.UIConfig;
 using Syrevex.Shared.UI.WPF.GuiDlgWidgets;
 using Syrevex.Shared.Interop.Services.DataStore;
 using Syrevex.Shared.Core.ComponentServices;

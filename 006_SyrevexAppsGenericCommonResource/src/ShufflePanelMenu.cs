@@ -1,6 +1,4 @@
-using Syrevex.Shared.Core.Util.Menus;
 using System.Windows.Controls;
-using Syrevex.Framework;
 using Syrevex.Apps.Generic.CommonResources;
 
 namespace Syrevex.Apps.Generic.CommonResources

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows;
 using Syrevex.Shared.UI.WPF.Framework;
 using Syrevex.Shared.Core.ComponentServices;
-using Syrevex.Swig.Geometry;
 using Syrevex.Apps.Generic.ADPUtils;
 using Syrevex.Shared.UI.WPF.GAMLInterfaces;
 using Syrevex.Shared.Interop.Services.Wpf;

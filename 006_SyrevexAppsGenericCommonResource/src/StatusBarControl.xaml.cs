@@ -4,23 +4,11 @@ using System.Windows.Controls.Primitives;
 using Microsoft.Win32;
 using Syrevex.Shared.Core.ComponentServices;
 using Syrevex.Shared.Interop.Services;
-using Syrevex.Shared.Interop.Services.CADOut;
 using Syrevex.Shared.Interop.Services.DataStore;
-using Syrevex.Shared.Interop.Services.DesktopFile;
-using Syrevex.Shared.Interop.Services.Filter;
-using Syrevex.Shared.Interop.Services.Hierarchy;
-using Syrevex.Shared.Interop.Services.LogViewer;
 using Syrevex.Shared.Interop.Services.Wpf;
-using Syrevex.Shared.UI.Dialogs;
-using Syrevex.Shared.UI.Dialogs.WPF;
-using Syrevex.Shared.UI.Dialogs.WPF.Services;
 using Syrevex.Shared.UI.WPF;
-using Syrevex.Shared.UI.WPF.Controls.ColorPicker;
 using Syrevex.Shared.UI.WPF.Framework;
 using Syrevex.Shared.UI.WPF.GAMLInterfaces;
-using Syrevex.Shared.Undo;
-using Units = Syrevex.Shared.UI.WPF.Framework.Units;
-using MessageDlgWPF = Syrevex.Shared.UI.Dialogs.WPF.MessageDlgWPF;
 
 namespace Syrevex.Apps.Generic.CommonResources
 {
@@ -47,7 +35,7 @@ namespace Syrevex.Apps.Generic.CommonResources
             get { return _StatusText; }
         }
 
-        public ProgressBar MainProgressBar
+        public System.Windows.Controls.ProgressBar MainProgressBar
         {
             get { return _MainProgressBar; }
         }

@@ -8,9 +8,8 @@ using Syrevex.Shared.Interop.Services.DataStore;
 using Syrevex.Shared.Core.ComponentServices;
 using Syrevex.Shared.UI.WPF.GAMLInterfaces;
 
-using GamlWidgets;
 
-using GAMLToolbarReader;
+using static Syrevex.Apps.Generic.CommonResources.GAMLToolbarReader;
 
 namespace Syrevex.Apps.Generic.CommonResources
 {

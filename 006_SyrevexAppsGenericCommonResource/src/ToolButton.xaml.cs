@@ -1,17 +1,13 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using GamlWidgets;
 using Syrevex.Apps.Generic.ADPUtils;
 using Syrevex.Shared.Interop.Services.DataStore;
 using Syrevex.Shared.Interop.Services;
 using Syrevex.Shared.UI.WPF.GAMLInterfaces;
 using Syrevex.Shared.Core.ComponentServices;
-using Syrevex.Framework.WPF.GUIInterfaces;
-using Syrevex.Framework.WPF;
-using Syrevex.Framework.WPF.GUIFactories;
 
-using GAMLToolbarReader;
+using static Syrevex.Apps.Generic.CommonResources.GAMLToolbarReader;
 
 namespace Syrevex.Apps.Generic.CommonResources {
     /// <summary>

@@ -1,10 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
-using GamlWidgets;
 using Syrevex.Shared.Interop.Services.DataStore;
 using Syrevex.Shared.Interop.Services;
 
-using GAMLToolbarReader;
+using static Syrevex.Apps.Generic.CommonResources.GAMLToolbarReader;
 
 namespace Syrevex.Apps.Generic.CommonResources {
     /// <summary>
