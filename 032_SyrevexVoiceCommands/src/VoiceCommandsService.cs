@@ -8,6 +8,7 @@ using System.IO;
 using Syrevex.Shared.Interop.Services;
 using Syrevex.Apps.Generic.ADPUtils;
 using System.ComponentModel;
+using ADPCommand = Syrevex.Apps.Generic.ADPUtils.ADPCommand;
 
 namespace Syrevex.VoiceCommands
 {
