@@ -11,7 +11,6 @@ using System.Windows.Input;
 using Microsoft.Win32;
 using Syrevex.Shared.UI.WPF.GAMLInterfaces;
 using Syrevex.Apps.Generic.ADPUtils;
-using Syrevex.Shared.Analytics.Utility;
 
 namespace Syrevex.Customizer
 {
@@ -514,6 +513,8 @@ namespace Syrevex.Customizer
         }
     }
 
+    // Built once, as the public converter of CommonResources (006); this copy stays out of the build.
+#if CUSTOMIZER_OWN_CONVERTER
     internal class InverseBooleanToVisibilityConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
@@ -540,6 +541,7 @@ namespace Syrevex.Customizer
             throw new NotSupportedException();
         }
     }
+#endif
 
     public class PhaseVisibility
     {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using Syrevex.Shared.Interop.Services;
 using Syrevex.Shared.Core;
+using ComponentServices = Syrevex.Shared.Core.ComponentServices;
 using Syrevex.Shared.Interop.Services.WpfGui;
 using Syrevex.Shared.Interop.Services.DataStore;
 using Syrevex.Shared.Interop.Embedded;

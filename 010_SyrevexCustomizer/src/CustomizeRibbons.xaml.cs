@@ -8,6 +8,7 @@ using System.Windows.Media;
 using System.Xml;
 using Syrevex.Apps.Generic.ADPUtils;
 using Syrevex.Shared.Core;
+using ComponentServices = Syrevex.Shared.Core.ComponentServices;
 using Syrevex.Shared.Interop.Services.DataStore;
 using Syrevex.Shared.Interop.Services;
 using Syrevex.Shared.UI.WPF.GAMLInterfaces;
