@@ -16,3 +16,4 @@ using Syrevex.Shared.Interop.Services.Help;
 [assembly: ServiceClass(typeof(AppRegistry), typeof(IAppRegistry), true)]
 [assembly: ServiceClass(typeof(EventProcessingService), typeof(IEventProcessingService), true)]
 [assembly: StartupClass(typeof(ConfigToDataStore), typeof(NativeStartup))]
+[assembly: ServiceClass(typeof(Syrevex.Shared.Interop.Services.WpfGui.GuiInfoDlgService), typeof(Syrevex.Shared.Interop.Services.WpfGui.IGuiInfoDlgService), true)]
