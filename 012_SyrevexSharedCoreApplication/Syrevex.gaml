@@ -1,9 +1,20 @@
 <?xml version="1.0" encoding="utf-8"?>
-<!-- The application's stock GAML layout (appSetting "GAML"): its key bindings. -->
+<!-- The application's stock GAML layout (appSetting "GAML"): its ribbon and key bindings. -->
 <GAML>
   <InputBindings>
     <KeyBinding Cmd="Syrevex.Apps.Generic.ADPUtils.RoutedDeleteCmd, ADPUtils" Gesture="Delete" />
     <KeyBinding Cmd="Syrevex.Apps.Generic.ADPUtils.TextureScaleUp, ADPUtils" Gesture="Ctrl+Add" />
     <KeyBinding Cmd="Syrevex.Apps.Generic.ADPUtils.TextureScaleDown, ADPUtils" Gesture="Ctrl+Subtract" />
   </InputBindings>
+  <Tabs>
+    <!-- Creating a .NET command enters it in the command dictionary under its ref name ("Customize"). -->
+    <DataSource Key="CustomizeCmd" Type="Syrevex.Customizer.CustomizeCmd, Syrevex.Customizer" />
+    <DataSource Key="VoiceCommands" Service="Syrevex.VoiceCommands.IVoiceCommandsService, Syrevex.VoiceCommands" />
+    <Tab Name="Tools" i18n_Text="Tools">
+      <Group Name="Options" i18n_Text="Options">
+        <Button Ref="Customize" Size="Large" />
+        <Toggle Name="VoiceCommands" i18n_Text="Voice Commands" Checked="@VoiceCommands.Value" />
+      </Group>
+    </Tab>
+  </Tabs>
 </GAML>

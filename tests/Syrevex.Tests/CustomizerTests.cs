@@ -1,5 +1,9 @@
+using System;
+using System.IO;
 using System.Xml;
 using Syrevex.Customizer;
+using Syrevex.Shared.Core.ComponentServices;
+using Syrevex.VoiceCommands;
 using Xunit;
 using Phase = Syrevex.Customizer.PhaseVisibility.Phase;
 
@@ -13,6 +17,25 @@ namespace Syrevex.Tests
             XmlDocument doc = new XmlDocument();
             doc.LoadXml("<GAML><Tabs>" + tabs + "</Tabs></GAML>");
             return doc;
+        }
+
+        // The ribbon's Tabs reader creates each DataSource by its Type (or fetches its Service); the Customize
+        // button finds the command under the ref name the created command enters in the command dictionary.
+        [Fact]
+        public void StockGamlPutsCustomizeAndVoiceCommandsOnTheRibbon()
+        {
+            XmlDocument gaml = new XmlDocument();
+            gaml.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Syrevex.gaml"));
+            // CustomizeCmd enters itself under "Customize" (creating it needs WPF, which Mono lacks).
+            Assert.Equal(typeof(CustomizeCmd), Type.GetType(gaml.SelectSingleNode("/GAML/Tabs/DataSource[@Key='CustomizeCmd']/@Type").Value, true));
+            Assert.Equal("Customize", gaml.SelectSingleNode("/GAML/Tabs/Tab/Group/Button/@Ref").Value);
+
+            ServicesRegistry registry = ComponentManager.GetInstance().ServicesRegistry;
+            registry.RegisterComponent(typeof(IVoiceCommandsService).Assembly);
+            Type service = Type.GetType(gaml.SelectSingleNode("/GAML/Tabs/DataSource[@Key='VoiceCommands']/@Service").Value, true);
+            IServiceFactory factory = registry.GetServiceFactoryFor(service);
+            Assert.Equal(typeof(VoiceCommandsService), factory.GetType().GetProperty("ServiceClassType").GetValue(factory, null));
+            Assert.Equal("@VoiceCommands.Value", gaml.SelectSingleNode("/GAML/Tabs/Tab/Group/Toggle/@Checked").Value);
         }
 
         [Fact]
