@@ -9,6 +9,7 @@ using System.Xml;
 
 using Syrevex.Shared.Interop.Services;
 using Syrevex.Shared.Interop.Services.Wpf;
+using DataStore = Syrevex.Shared.Interop.Services.DataStore;
 using Syrevex.Apps.Generic.ADPUtils;
 using Syrevex.Shared.Core;
 using Syrevex.Shared.UI.WPF.GAMLInterfaces;
@@ -367,7 +368,7 @@ namespace Syrevex.Apps.Generic.CommonResources
         void SetView(object sender, RoutedEventArgs e)
         {
             CustomMenuItem item = sender as CustomMenuItem;
-            ADPCommand cmd = new ADPCommand();
+            ADPUtils.ADPCommand cmd = new ADPUtils.ADPCommand();
             cmd.RefName = "UserDefinedViews";
             cmd.Parameter = new int?(item.Parameter);
             cmd.Execute(null);
@@ -376,7 +377,7 @@ namespace Syrevex.Apps.Generic.CommonResources
         void RemoveView(object sender, RoutedEventArgs e)
         {
             CustomMenuItem item = sender as CustomMenuItem;
-            ADPCommand cmd = new ADPCommand();
+            ADPUtils.ADPCommand cmd = new ADPUtils.ADPCommand();
             cmd.RefName = "RemoveViewNoDialog";
             cmd.Parameter = new int?(item.Parameter);
             cmd.Execute(null);

@@ -167,7 +167,7 @@ namespace Syrevex.Apps.Generic.CommonResources
                     cmdButton.Content = cmdImage;
 
                     cmdButton.ToolTip = cmd.CommandName;
-                    ToolTipService.SetShowOnDisabled(cmdButton, true);
+                    System.Windows.Controls.ToolTipService.SetShowOnDisabled(cmdButton, true);
 
                     tempToolbar.Commands.Add(cmdButton);
                 }

@@ -107,7 +107,7 @@ namespace Syrevex.Apps.Generic.CommonResources
 
             t.ToolTip = cmd.Text;
             // Keeps the tooltip visible on disabled buttons.
-            ToolTipService.SetShowOnDisabled(t, true);
+            System.Windows.Controls.ToolTipService.SetShowOnDisabled(t, true);
             this.Items.Add(t);
         }
 

@@ -288,7 +288,7 @@ namespace Syrevex.Apps.Generic.CommonResources
                     // With ExtraCmdString a new command replaces the dictionary command, so Image
                     // and i18n_Text become required because the new command has no known image or
                     // name.
-                    cmd = new ADPCommand();
+                    cmd = new ADPUtils.ADPCommand();
                     ((IGuiCommand)cmd).ExtraString = extraString;
                     ((IGuiCommand)cmd).RefName = cmdRefName;
                     cmdButton.Command = cmd;
@@ -324,7 +324,7 @@ namespace Syrevex.Apps.Generic.CommonResources
                     cmdButton.ToolTip = cmd.CommandName;
                 }
 
-                ToolTipService.SetShowOnDisabled(cmdButton, true);
+                System.Windows.Controls.ToolTipService.SetShowOnDisabled(cmdButton, true);
 
                 // Binding attributes are applied after the Content and ToolTip are set.
                 HandleBindableAttr("Sensitivity",

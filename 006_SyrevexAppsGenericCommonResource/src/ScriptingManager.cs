@@ -12,6 +12,7 @@ using Syrevex.Shared.Core.ComponentServices;
 using Syrevex.Apps.Generic.ADPUtils;
 using System.Reflection;
 using Syrevex.Shared.UI.WPF.Addins;
+using Syrevex.Utilities;
 
 namespace Syrevex.Apps.Generic.CommonResources
 {

@@ -3,6 +3,7 @@ using Syrevex.Shared.UI.WPF.GuiDlgWidgets;
 using Syrevex.Shared.Interop.Services.DataStore;
 using Syrevex.Shared.Core.ComponentServices;
 using Syrevex.Shared.Interop.Services;
+using Syrevex.CustomGuiService;
 
 namespace Syrevex.Apps.Generic.CommonResources
 {

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Automation;
 using Syrevex.Apps.Generic.ADPUtils;
 using Syrevex.Shared.Interop.Services.Wpf;
+using Syrevex.CustomGuiService;
 
 namespace Syrevex.Apps.Generic.CommonResources
 {

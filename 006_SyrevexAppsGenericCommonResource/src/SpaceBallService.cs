@@ -87,8 +87,8 @@ namespace Syrevex.Apps.Generic.CommonResources
             // the input service receives.
             for (int i = 0; i < 6; i++)
                 _accum.Add(0.0f);
-            _window.Activated += new EventHandler(_window_Activated);
-            _window.Deactivated += new EventHandler(_window_Deactivated);
+            _window.Activated += new System.EventHandler(_window_Activated);
+            _window.Deactivated += new System.EventHandler(_window_Deactivated);
             // Starts from the current state, since an Activated event raised before the
             // subscription would otherwise be lost.
             _windowActivated = _window.IsActive;

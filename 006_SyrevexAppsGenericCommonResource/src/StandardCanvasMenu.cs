@@ -205,7 +205,7 @@ namespace Syrevex.Apps.Generic.CommonResources
         {
             CustomMenuItem selectedViewMenuItem = sender as CustomMenuItem;
             // Set the selected view
-            ADPCommand adpCmd = new ADPCommand
+            ADPUtils.ADPCommand adpCmd = new ADPUtils.ADPCommand
             {
                 RefName = "UserDefinedViews",
                 Parameter = selectedViewMenuItem.Parameter
@@ -217,7 +217,7 @@ namespace Syrevex.Apps.Generic.CommonResources
         {
             CustomMenuItem selectedViewMenuItem = sender as CustomMenuItem;
             // Remove the selected view
-            ADPCommand adpCmd = new ADPCommand
+            ADPUtils.ADPCommand adpCmd = new ADPUtils.ADPCommand
             {
                 //Here use RemoveViewNoDialog so that a dialog asking whether 
                 //to delete view confirmation is not displayed

@@ -105,7 +105,7 @@ namespace Syrevex.Apps.Generic.CommonResources
             DispatcherTimer timer = new DispatcherTimer();
             // Set the interval to 100000 ticks = 0.01s
             timer.Interval = new TimeSpan(100000);
-            timer.Tick += new EventHandler(timer_Tick);
+            timer.Tick += new System.EventHandler(timer_Tick);
             timer.Start();
         }
 

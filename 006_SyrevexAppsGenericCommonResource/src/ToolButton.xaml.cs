@@ -45,13 +45,13 @@ namespace Syrevex.Apps.Generic.CommonResources {
             ToolTip = command.Text;
             // The tooltip is shown even while the button is disabled, so users can still see what
             // the button does.
-            ToolTipService.SetShowOnDisabled(this, true);
+            System.Windows.Controls.ToolTipService.SetShowOnDisabled(this, true);
         }
 
         protected void ToolButton_OnClick(object sender, RoutedEventArgs e)
         {
             string refName = Tag as string;
-            ADPCommand command = new ADPCommand();
+            ADPUtils.ADPCommand command = new ADPUtils.ADPCommand();
             command.RefName = refName;
             command.Execute(sender);
         }

@@ -20,6 +20,7 @@ using Syrevex.Shared.Themes.GeoTheme;
 
 using Syrevex.Shared.UI.WPF;
 using Syrevex.Shared.UI.WPF.Addins;
+using Syrevex.Utilities;
 using Syrevex.Shared.UI.WPF.Framework;
 using Syrevex.Shared.UI.WPF.GAMLInterfaces;
 using Syrevex.Shared.UI.WPF.GuiInterfaces;
@@ -472,8 +473,8 @@ namespace Syrevex.Apps.Generic.ADPUtils
 			Window w = Svc<ILayoutService>.Value.MainWindow;
 
 			//Do some work now that the gaml is loaded
-			w.Activated += new EventHandler(OnMainWindowActivated);
-			w.Deactivated += new EventHandler(OnMainWindowDeactivated);
+			w.Activated += new System.EventHandler(OnMainWindowActivated);
+			w.Deactivated += new System.EventHandler(OnMainWindowDeactivated);
 		}
 
 		/// <summary>
