@@ -8,6 +8,11 @@ namespace Syrevex.Apps.Generic.CommonResources
         public void init()
         {
             CustomizeResources();
+
+            // Help and tooltips come from help/<product name>[_<language>].thm; tooltips with a
+            // condition are used when it is the product name.
+            string product = Svc<Syrevex.Apps.Generic.ADPUtils.IProductService>.Value.Name;
+            Svc<IStartupService>.Value.AddTask(new HelpStartupTask(product, product));
         }
 
         /// <summary>
