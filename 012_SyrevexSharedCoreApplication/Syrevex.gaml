@@ -1,5 +1,6 @@
 <?xml version="1.0" encoding="utf-8"?>
-<!-- The application's stock GAML layout (appSetting "GAML"): its ribbon and key bindings. -->
+<!-- The application's stock GAML layout (appSetting "GAML"): its key bindings, its ribbon and the "Graphics" document
+     window that holds the native host's graphics view. -->
 <GAML>
   <InputBindings>
     <KeyBinding Cmd="Syrevex.Apps.Generic.ADPUtils.RoutedDeleteCmd, ADPUtils" Gesture="Delete" />
@@ -17,4 +18,11 @@
       </Group>
     </Tab>
   </Tabs>
+  <DocumentWindows>
+    <SplitPane Name="documentSplitPane" SplitterOrientation="Vertical">
+      <TabGroup Name="documentTabGroup" TabStripPlacement="Top">
+        <Pane Ref="Graphics" i18n_Text="Graphics" AllowClose="false" />
+      </TabGroup>
+    </SplitPane>
+  </DocumentWindows>
 </GAML>
