@@ -1,0 +1,306 @@
+// Stand-in declarations for the native half of Syrevex.MeshOperation (part 005), which is not in this project:
+// the C++ standard library, ATL/COM, Win32 and the mesh library's own native types as opaque structs (sizes are
+// placeholders), so that Module1's C++/CLI-style code compiles. Nothing in the project runs Module1: its callers
+// are the missing native image. Declarations only, no behaviour.
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal unsafe partial class Module1
+{
+    internal static bool beb;
+    internal static bool beu;
+    internal static bool axt;
+    internal static bool axv;
+
+    [DllImport("user32.dll")]
+    internal static extern char* CharNextW(char* p0);
+
+    [DllImport("ole32.dll")]
+    internal static extern void* CoTaskMemAlloc(uint p0);
+
+    [DllImport("ole32.dll")]
+    internal static extern void CoTaskMemFree(void* p0);
+
+    [DllImport("ole32.dll")]
+    internal static extern void* CoTaskMemRealloc(void* p0, uint p1);
+
+    [DllImport("kernel32.dll")]
+    internal static extern int CreateDirectoryW(char* p0, global::_SECURITY_ATTRIBUTES* p1);
+
+    [DllImport("kernel32.dll")]
+    internal static extern void DeleteCriticalSection(global::_RTL_CRITICAL_SECTION* p0);
+
+    [DllImport("kernel32.dll")]
+    internal static extern void EnterCriticalSection(global::_RTL_CRITICAL_SECTION* p0);
+
+    [DllImport("kernel32.dll")]
+    internal static extern uint GetLastError();
+
+    [DllImport("kernel32.dll")]
+    internal static extern int InitializeCriticalSectionAndSpinCount(global::_RTL_CRITICAL_SECTION* p0, int p1);
+
+    [DllImport("kernel32.dll")]
+    internal static extern int InterlockedDecrement(int* p0);
+
+    [DllImport("kernel32.dll")]
+    internal static extern int InterlockedIncrement(int* p0);
+
+    [DllImport("kernel32.dll")]
+    internal static extern void LeaveCriticalSection(global::_RTL_CRITICAL_SECTION* p0);
+
+    [DllImport("kernel32.dll")]
+    internal static extern void RaiseException(uint p0, uint p1, int p2, void* p3);
+
+    [DllImport("advapi32.dll")]
+    internal static extern int RegCloseKey(uint p0);
+
+    [DllImport("advapi32.dll")]
+    internal static extern int RegDeleteValueW(global::HKEY__* p0, char* p1);
+
+    [DllImport("advapi32.dll")]
+    internal static extern int RegSetValueExW(global::HKEY__* p0, char* p1, int p2, uint p3, byte* p4, uint p5);
+
+    [DllImport("advapi32.dll")]
+    internal static extern int RegSetValueExW(global::HKEY__* p0, char* p1, int p2, int p3, byte* p4, uint p5);
+
+    [DllImport("kernel32.dll")]
+    internal static extern void Sleep(int p0);
+
+    [DllImport("oleaut32.dll")]
+    internal static extern char* SysAllocString(char* p0);
+
+    [DllImport("oleaut32.dll")]
+    internal static extern char* SysAllocStringByteLen(int p0, int p1);
+
+    [DllImport("oleaut32.dll")]
+    internal static extern void SysFreeString(uint p0);
+
+    [DllImport("oleaut32.dll")]
+    internal static extern int SysStringByteLen(uint p0);
+
+    [DllImport("oleaut32.dll")]
+    internal static extern int VariantClear(global::tagVARIANT* p0);
+
+    [DllImport("oleaut32.dll")]
+    internal static extern int VariantCopy(global::tagVARIANT* p0, global::tagVARIANT* p1);
+
+    [DllImport("oleaut32.dll")]
+    internal static extern void VariantInit(global::tagVARIANT* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void _RFLaryInitStruct(int p0, uint p1, bool p2, global::RFArrayStruct* p3);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void __ExceptionPtrCopy(void* p0, void* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void __RFLaryClearBlocks(global::RFArrayStruct* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void _atexit_m(delegate*<void> p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void _com_issue_error(int p0);
+
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern global::tm* _localtime64(long* p0);
+
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern long _time64(long* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::std.cd* bmj(global::std.cd* p0, global::std.cd* p1, uint p2, uint p3);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::std.cd* bmj(global::std.cd* p0, char* p1, uint p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern char* bna(uint p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void boo(global::Syrevex._Native.SphereAligner* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void brr(global::std.je* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::std.bs* bsw(global::std.bs* p0, sbyte* p1, uint p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::std.bs* bsw(global::std.bs* p0, global::std.bs* p1, uint p2, uint p3);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void bty(global::std.hh* p0, uint p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void bui(global::std.iw* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void bur(global::std.iy* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void bur(global::std.iy* p0, uint p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void buz(global::std.iz* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void bvl(global::std.jc* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void caw(global::hq* p0, uint p1, uint p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern bool chw(global::std.tr1._Ref_count_base* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::Syrevex._Native.Matrix* cnz(uint p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void coi(global::std.tr1.op* p0, global::std.oc* p1, global::std.tr1._Ref_count_base* p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void cpb(global::std.tr1.ob* p0, global::std.oc* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::Syrevex._Native.Matrix* cpi(global::Syrevex._Native.Matrix* p0, global::Syrevex._Native.Matrix* p1, global::Syrevex._Native.Matrix* p2, global::std.jo* p3, int p4, global::std._Nonscalar_ptr_iterator_tag p5);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void cqw(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ctv();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ctw(global::CAtlModule* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ctx(global::CAtlModule* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern int cvf(global::CExpansionVector* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern int cvk(global::CRegParser.CParseBuffer* p0, char* p1, int p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern int cws(global::CAtlModule* p0, char* p1, int p2, global::_ATL_REGMAP_ENTRY* p3);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern int cws(global::CAtlModule* p0, uint p1, int p2, global::_ATL_REGMAP_ENTRY* p3);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern int cwz(global::CComModule* p0, global::_ATL_OBJMAP_ENTRY30* p1, global::HINSTANCE__* p2, global::_GUID* p3);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void cxa(global::CComModule* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern int cxb(global::IUnknown* p0, global::IUnknown* p1, global::_GUID* p2, uint* p3);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern int cxi(global::CComTypeInfoHolder* p0, uint p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void cyd();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void cyg();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void cyi();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void delete(void* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void dke(global::std.abi* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void dkr(global::std.abc* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::rfHash.acd* dkz(global::rfHash.abo* p0, uint* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern byte* dla(global::rfHash.abo* p0, uint* p1, int p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern int dlg(global::std.abg* p0, uint* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern bool dmj(global::rfHash.abo* p0, uint p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void dof(global::rfHash.abt* p0, global::rfHash.aci* p1, global::acj* p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void doh(global::acm* p0, uint p1, global::rfHash.acd** p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void doo(global::std.abm* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::std.aby._Node* dpw(uint p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern short* dpx(uint p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern uint* dpy(uint p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ebd(int p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ebd(global::std.locale.facet* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ebt(global::std.exception* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ebu(global::std._Container_base0* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern int ecg();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::std.locale.facet* ech();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ede(global::nc* p0, global::nc* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern char* eib(char* p0, char* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern int eie(global::std.abg* p0, uint* p1);
+
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void free(void* p0);
+
+    [DllImport("kernel32.dll")]
+    internal static extern int lstrcmpiW(char* p0, char* p1);
+
+    [DllImport("kernel32.dll")]
+    internal static extern int lstrlenW(char* p0);
+
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void* malloc(uint p0);
+
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int memcpy_s(char* p0, uint p1, char* p2, uint p3);
+
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int memcpy_s(void* p0, uint p1, void* p2, uint p3);
+
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void* memmove(void* p0, void* p1, uint p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void rgiFree(int p0);
+
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int wcsncpy_s(char* p0, uint p1, char* p2, uint p3);
+
+}

@@ -1,0 +1,412 @@
+// Stand-in declarations for the native half of Syrevex.MeshOperation (part 005), which is not in this project:
+// the C++ standard library, ATL/COM, Win32 and the mesh library's own native types as opaque structs (sizes are
+// placeholders), so that Module1's C++/CLI-style code compiles. Nothing in the project runs Module1: its callers
+// are the missing native image. Declarations only, no behaviour.
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct _ATL_MODULE70 { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct _ATL_OBJMAP_ENTRY30 { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct _ATL_REGMAP_ENTRY { }
+namespace _ATL_SAFE_ALLOCA_IMPL
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct tc { }
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct _bstr_t
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct Data_t { }
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct _GUID { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct _IDispEvent { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct _RTL_CRITICAL_SECTION { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct _SECURITY_ATTRIBUTES { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct _variant_t { }
+namespace a
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct hg { }
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct abd { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct abe { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct ace { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct acf { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct acj { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct acm { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct acn { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct aco { }
+namespace ATL
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct CAtlException { }
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CAtlBaseModule { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CAtlModule { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CAtlReleaseManagedClassFactories { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CAtlTransactionManager { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CComAutoDeleteCriticalSection { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CComBSTR { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CComCriticalSection { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CComModule { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CComSafeDeleteCriticalSection { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CComTypeInfoHolder
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct stringdispid { }
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CComVariant { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CExpansionVector { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CHandle { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CRegKey { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CRegObject { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct CRegParser
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct CParseBuffer { }
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct GeoGridPoint { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct GeoID { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct GeoMatrix { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct GeoShared { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct GeoVector { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct HINSTANCE__ { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct HKEY__ { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct ho { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct hq { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct hs { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct IAlignPtSet { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct IDetectSphereTargets { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct IGeoMesh { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct IGeoMeshBuilder { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct IGeoScan { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct IRealPArrayFactory { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct IRegistrarBase { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct ITargetAligner { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct IUnknown { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct ja { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct jb { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct jd { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct jf { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct jh { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct ji { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct jj { }
+namespace Microsoft
+{
+    namespace VisualC
+    {
+    }
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct mz { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct nc { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct nl { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct oe { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct of { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct og
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct const_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct iterator { }
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct oi { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct oq { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct OrEdge { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct OrFace { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct OrIndex { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct OrLoop { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct OrPatch { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct OrPath { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct OrPos { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct os { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct ot { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct ox { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct pb { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct pc { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct ph { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct pl { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct pm { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct pn { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct po { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct RFArrayStruct { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct RFEntMeshID { }
+namespace rfGeomMath
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct pq { }
+}
+namespace rfHash
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abf { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abo { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abt { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct acd { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct aci { }
+}
+internal enum RFHASH_REBUILD_CONTROL {  }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct RFTMatrix { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct sk { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct so { }
+namespace std
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct _Container_base0 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct _Container_base12 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct _Exception_ptr { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct _Iterator_base0 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct _Iterator_base12 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct _Nonscalar_ptr_iterator_tag { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct aap { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct aaq { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct aar { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct aas { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abc { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abg { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abh { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abi { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abm { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abn { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abp { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abr { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abu { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abv { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct aby
+    {
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct _Node { }
+    }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct abz { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct aca { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct acb { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct acc { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct acg { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct ach { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct acp { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct acq { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct br { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct bs { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct cd { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct df { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct dh { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct dj { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct dk { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct dn { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct exception { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct hh { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct hj { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct ios_base
+    {
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct failure { }
+    }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct it { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct iu { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct iv { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct iw { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct ix { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct iy { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct iz { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct jc { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct je { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct jo { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct locale
+    {
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct facet { }
+    }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct oc { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct ps { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct random_access_iterator_tag { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct range_error { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct runtime_error { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct system_error { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal unsafe struct tr1
+    {
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct _Ref_count_base { }
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct ob { }
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct op { }
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct pt { }
+    }
+}
+namespace Syrevex
+{
+    namespace _Native
+    {
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct CSinkObj { }
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct Matrix { }
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct MultiAligner { }
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct Point3f { }
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct RemoveMarkerOpt { }
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct SphereAligner { }
+    }
+}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct tagVARIANT { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct tf { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct tl { }
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct tm { }
