@@ -384,7 +384,7 @@ unsafe internal struct NativeBlock32B
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 40)]
-unsafe internal struct GeoClassInfo
+unsafe internal partial struct GeoClassInfo
 {
 	private long _data;
 }
