@@ -19,6 +19,20 @@ namespace Syrevex
             Normal = 400,
             Bold = 700
         }
+
+        /// <summary>Horizontal alignment of a GUI element's text.</summary>
+        public enum Alignment
+        {
+            LEFT,
+            CENTER,
+            RIGHT
+        }
+
+        /// <summary>Position of a GUI element (its values are the core's).</summary>
+        public enum Position { }
+
+        /// <summary>Kind of selection whose colours are set (its values are the core's).</summary>
+        public enum SelectType { }
     }
 }
 

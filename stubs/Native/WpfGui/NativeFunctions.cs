@@ -1,0 +1,176 @@
+// Stand-in declarations for the native half of WpfGui (023's Module1), which is not in this project: the C++
+// standard library, C runtime and the host application's native GUI classes as opaque structs (sizes are
+// placeholders), so that Module1's C++/CLI-style code compiles. Nothing in the project runs Module1: its callers
+// are the missing native host. Declarations only, no behaviour.
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal unsafe partial class Module1
+{
+    internal static global::IGeoClassFactory* g_classFact;
+    internal static sbyte* g_cmpName;
+    internal static double esm;
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void* Allocate(ulong p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void* AllocateLargeBlock(ulong p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void FreeCString(global::GeoCString* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void FreeFontInfo(global::GeoFontInfo* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void HandleThemeDlgActivation(global::Syrevex.Shared.Interop.Services.WpfGui.WpfGuiColorThemeDlg* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void HandleThemeDlgDeactivation(global::Syrevex.Shared.Interop.Services.WpfGui.WpfGuiColorThemeDlg* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void InitializeStorage(global::StorageBuffer* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern bool RgiAssertHandlerGetBreakEnabled();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void RgiAssertHandlerSetBreakEnabled(bool p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void __ExceptionPtrCopy(global::std.exception_ptr* p0, global::std.exception_ptr* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void __ExceptionPtrDestroy(global::std.exception_ptr* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void delete(void* p0, ulong p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void delete(global::Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase.BitmapSourceWrapper* p0, ulong p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void delete(global::GeoFontInfo* p0, ulong p1);
+
+    [DllImport("msvcrt.dll")]
+    internal static extern int fgetc(global::_iobuf* p0);
+
+    [DllImport("msvcrt.dll")]
+    internal static extern int fputc(sbyte p0, global::_iobuf* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern int g_EntryPoint(int* p0, global::IGeoComponent** p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void mdr(global::GeoID* p0, global::GeoID* p1);
+
+    [DllImport("msvcrt.dll")]
+    internal static extern sbyte* memmove(sbyte* p0, sbyte* p1, ulong p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void mfw(global::CanvasMenuHandler* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void mkf(global::fy* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void mki(global::fy* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void mrm(global::ib* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void mrq(global::ia* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void mrs(global::ib* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::GeoString* mwg(global::ib* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::IGeoClcBinary* mxa();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void mzx(global::kf* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern bool nft(global::GeoCString* p0, sbyte* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void nho(global::GeoColor* p0, global::GeoColor* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void nlk(global::NativeBlock95* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void nlo(global::NativeBlock93* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void nmm(global::oa* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::IFilterType** nsh(global::ou* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern bool oaa(global::Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* p0, bool p1, bool p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void oki(global::qi* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void orj(global::rm* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void* qaq(ulong p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void rir(global::NativeBlock92* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void rza(global::NativeBlock91* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void sgp(global::Syrevex.Shared.Interop.Services.WpfGui.WpfMouseThemeDlg* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void smt(global::GeoBaseRef* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void smv(global::GeoBaseRef* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::GeoString* smw(global::GeoBaseRef* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void sow(global::GeoBoundsRef* p0, global::GeoBoundsRef* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::IGeoClassFactory* sry();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ssa(global::GeoString* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ssd(global::GeoFileName* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ssg(global::GeoShared* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ssr(global::GeoString* p0, double p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ssr(global::GeoString* p0, global::GeoString* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ssr(global::GeoString* p0, int p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern global::nu.Item* umc(global::oa* p0, int p1);
+
+    [DllImport("msvcrt.dll")]
+    internal static extern int ungetc(byte p0, global::_iobuf* p1);
+
+}
