@@ -13,6 +13,12 @@ namespace Syrevex.Apps.Generic.CommonResources
             // condition are used when it is the product name.
             string product = Svc<Syrevex.Apps.Generic.ADPUtils.IProductService>.Value.Name;
             Svc<IStartupService>.Value.AddTask(new HelpStartupTask(product, product));
+
+            // Reads the ribbon layout and sets up the common parts before the start-up tasks run.
+            // This assembly stands as the application assembly: it holds the viewer-mode layout.
+            Svc<Syrevex.Apps.Generic.ADPUtils.ICommonInitService>.Value.Initialize("CommonResources", product,
+                "Syrevex.Apps.Generic.CommonResources", new System.Collections.Generic.List<string>(),
+                new System.Collections.Generic.List<string>());
         }
 
         /// <summary>
