@@ -1,6 +1,6 @@
 <?xml version="1.0" encoding="utf-8"?>
-<!-- The application's stock GAML layout (appSetting "GAML"): its key bindings, its ribbon and the "Graphics" document
-     window that holds the native host's graphics view. -->
+<!-- The application's stock GAML layout (appSetting "GAML"): its key bindings, its ribbon, the docked dialog host and
+     custom toolbar, and the "Graphics" document window that holds the native host's graphics view. -->
 <GAML>
   <InputBindings>
     <KeyBinding Cmd="Syrevex.Apps.Generic.ADPUtils.RoutedDeleteCmd, ADPUtils" Gesture="Delete" />
@@ -18,6 +18,20 @@
       </Group>
     </Tab>
   </Tabs>
+  <!-- Docked beside the document windows: the host of modeless dialogs ("dialog tile") and the custom toolbar (the
+       well-known object "CustomToolbar", which the Toolbar elements fill). -->
+  <DockLayout>
+    <Area Name="dialogArea" Placement="Left" Width="300">
+      <Panel Name="dialogPanel">
+        <Tile Ref="dialog tile" i18n_Text="Dialog" Closable="false" />
+      </Panel>
+    </Area>
+    <Area Name="toolbarArea" Placement="Right">
+      <Panel Name="toolbarPanel">
+        <Tile Content="CustomToolbar" i18n_Text="Toolbar" Closable="false" />
+      </Panel>
+    </Area>
+  </DockLayout>
   <DocumentWindows>
     <SplitPane Name="documentSplitPane" SplitterOrientation="Vertical">
       <TabGroup Name="documentTabGroup" TabStripPlacement="Top">

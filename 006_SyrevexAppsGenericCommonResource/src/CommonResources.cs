@@ -14,6 +14,9 @@ namespace Syrevex.Apps.Generic.CommonResources
             string product = Svc<Syrevex.Apps.Generic.ADPUtils.IProductService>.Value.Name;
             Svc<IStartupService>.Value.AddTask(new HelpStartupTask(product, product));
 
+            // The toolbar that the GAML Toolbar elements fill; a dock layout tile shows it by this name.
+            Svc<IWellKnownObjectService>.Value.RegisterObject("CustomToolbar", new CustomToolbar());
+
             // Reads the ribbon layout and sets up the common parts before the start-up tasks run.
             // This assembly stands as the application assembly: it holds the viewer-mode layout.
             Svc<Syrevex.Apps.Generic.ADPUtils.ICommonInitService>.Value.Initialize("CommonResources", product,

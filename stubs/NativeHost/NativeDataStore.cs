@@ -1,6 +1,8 @@
 // Stand-in for the native core's data store: typed values by path ("General/Recent Files/1"),
 // held in memory, with change notification to the receivers subscribed to a path. Nothing is
-// persisted, so item flags are not kept. Not the core itself: see README "Stand-ins".
+// persisted, so item flags are not kept. From its start it holds the items that the core owns and
+// the program reads (title, theme, language, settings, ...), with the values of a new install.
+// Not the core itself: see README "Stand-ins".
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -26,6 +28,35 @@ namespace Syrevex.NativeHost
         static readonly Dictionary<string, Item> items_ = new Dictionary<string, Item>();
         static readonly HashSet<string> dirs_ = new HashSet<string>();
         static readonly List<Receiver> receivers_ = new List<Receiver>();
+
+        /// <summary>
+        /// The core's own items, which exist before the program starts: path, then value (int, double
+        /// or string, as the program reads it).
+        /// </summary>
+        static NativeDataStore()
+        {
+            object[] defaults =
+            {
+                "GUI/Main Window Title", "Syrevex", "GUI/Main Window Visible", 0, "GUI/Context Menu Shown", 0,
+                "GUI/Hardware Rendering", 1, "GUI/Model Phase", "None", "GUI/Model SubPhase", "None",
+                "General/GAML Override", "", "General/GAML Name", "", "General/RibbonMode", "Unknown",
+                "General/Save Dock State", 1, "General/ShowGettingStartedTab", 0, "General/ShowToolTips", 1,
+                "General/Use Cursor Bitmap", 1, "General/DebugGAML", 0, "General/Recent Files/NumItems", 0,
+                "Themes/GuiTheme", "OfficeBlue", "Fonts and Languages/Language", "en-US",
+                "Cursors/Busy State", 1, "Cursors/Current Custom Path", "", "Cursors/Current Custom Id", 0,
+                "Sensitive/UserDefinedViews", 1, "Sensitive/Remove View", 1, "View/Current ViewPos", 1,
+                "Command/In a Command", 0, "Command/Command Activated Reference", "", "Command/Closing", "",
+                "Document/InCommand", 0, "Document/MacroRecording", 0, "Licensing/License Path", "",
+                "Scripting/ShowScriptingConsole", 0, "Navigation/Mode", 0, "Graphics/Texture Maps/Texture Scale", 1.0,
+                "Hardware/Controllers/Spaceball/Enable", 0, "Hardware/Controllers/Spaceball/ZoomDirection", 0,
+                "Hardware/Controllers/Spaceball/Translation Sensitivity", 1.0, "Hardware/Controllers/Spaceball/Reverse Translation", 0,
+                "Hardware/Controllers/Spaceball/Rotation Sensitivity", 1.0, "Hardware/Controllers/Spaceball/Reverse Rotation", 0,
+                "Hardware/Controllers/Spaceball/Zoom Sensitivity", 1.0, "Hardware/Controllers/Spaceball/Reverse Zoom", 0,
+                "Hardware/Controllers/Spaceball/Dead Zone", 0.0,
+            };
+            for (int i = 0; i < defaults.Length; i += 2)
+                items_[(string)defaults[i]] = new Item { Value = defaults[i + 1] };
+        }
 
         /// <summary>While set, a write that leaves the value unchanged still notifies.</summary>
         public static bool Forced { get; set; }

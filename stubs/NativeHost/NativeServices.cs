@@ -64,11 +64,12 @@ namespace Syrevex.NativeHost
             }
         }
 
+        /// <summary>The core sets up its folders, so a folder asked for is created when missing.</summary>
         public static DirectoryInfo Find(string key)
         {
             if (key == "exe")
                 return new DirectoryInfo(Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory));
-            return new DirectoryInfo(key == "install" ? Root : Path.Combine(Root, key));
+            return Directory.CreateDirectory(key == "install" ? Root : Path.Combine(Root, key));
         }
     }
 

@@ -48,6 +48,20 @@ namespace Syrevex.Tests
         }
 
         [Fact]
+        public void TheStartFindsTheCoresItemsBeforeTheHostStarts()
+        {
+            // Without them the window title, the theme, the tooltips' language and the "visible" flag
+            // of the main window task would read null or throw.
+            var visible = new BoolDsItem { Ref = "GUI/Main Window Visible" };
+            Assert.False(visible.Value);
+            visible.Value = true;
+            Assert.True(new BoolDsItem { Ref = "General/Save Dock State" }.Value);
+            Assert.Equal("Syrevex", new StringItem("GUI/Main Window Title").Value);
+            Assert.Equal("OfficeBlue", new StringItem("Themes/GuiTheme").Value);
+            Assert.Equal("en-US", new CStringItem("Fonts and Languages/Language").Value);
+        }
+
+        [Fact]
         public void BinaryDataSourcesCombineTheirBoundItems()
         {
             string dir = "Test" + Guid.NewGuid().ToString("N");

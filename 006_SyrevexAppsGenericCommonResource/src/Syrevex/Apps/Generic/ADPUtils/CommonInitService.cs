@@ -125,8 +125,11 @@ namespace Syrevex.Apps.Generic.ADPUtils
 				svc.FullName + " " + svc.MajorVersion,
 				"Addins");
 
-			string commonLocalAppFolder =
-				FileSystem.GetFolderPath(FileSystem.SpecialFolder.CommonApplicationData);
+			string commonLocalAppFolder = System.IO.Path.Combine(
+				FileSystem.GetFolderPath(FileSystem.SpecialFolder.CommonApplicationData),
+				"Syrevex",
+				svc.FullName + " " + svc.MajorVersion,
+				"Addins");
 
 			string localAppFolder =
 				FileSystem.GetFolderPath(FileSystem.SpecialFolder.ApplicationData);
@@ -496,6 +499,14 @@ namespace Syrevex.Apps.Generic.ADPUtils
 			// The saved panel layout is restored from the user config folder before the panel
 			// check boxes are built.
 			dockMgr.LoadState(config.FullName);
+			// On exit the layout is saved there again, unless Reset Panels has turned saving off.
+			Application.Current.Exit += delegate
+			{
+				if (new BoolDsItem { Ref = "General/Save Dock State" }.Value)
+				{
+					dockMgr.SaveState(config.FullName);
+				}
+			};
 			dockMgr.AddDynamicCheckBoxControls("ShownPanels");
 			MainWindowState.restore();
 		}
