@@ -4,8 +4,9 @@ using Syrevex.Shared.UI.WPF.GAMLInterfaces;
 namespace Syrevex.Apps.Generic.ADPUtils
 {
     /// <summary>
-    /// Makes the commands that GAML elements name by their Ref (a service): the one the command
-    /// dictionary holds under that name, else a native ADPCommand, which the dictionary then keeps.
+    /// Makes the commands that GAML elements name by their Ref (a service): the .NET command the
+    /// command dictionary holds under that name, else a new native ADPCommand on each call (each
+    /// caller writes its own values into it), which the dictionary then keeps until the next one.
     /// </summary>
     public class GUICommandFactory : IGUICommandFactory
     {
@@ -13,7 +14,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
         {
             ICommandDictionary commands = Svc<ICommandDictionary>.Value;
             IGeoCommand command;
-            if (!commands.TryGetValue(refName, out command))
+            if (!commands.TryGetValue(refName, out command) || command is ADPCommand)
             {
                 command = new ADPCommand() { RefName = refName };
                 commands[refName] = command;
