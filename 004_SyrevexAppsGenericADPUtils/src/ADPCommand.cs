@@ -19,7 +19,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
         public string RefName { get; set; }
         public string Text { get; set; }
         public ImageSource Image { get; set; }
-        public ImageSource ImageSource { get; set; }
+        public ImageSource ImageSource { get { return Image; } set { Image = value; } }
         public int? Parameter { get; set; }
         public string ExtraString { get; set; }
 
