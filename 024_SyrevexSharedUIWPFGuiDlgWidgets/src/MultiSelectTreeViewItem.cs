@@ -6,7 +6,8 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
 {
     /// <summary>
     /// Item of a MultiSelectTreeView. IsSelectedEx is its multi-select state (bound two-way to the
-    /// row data by the item style); a click toggles it through the tree.
+    /// row data by the item style); a click toggles it through the tree. Its setter keeps that
+    /// binding and updates the row data (SetCurrentValue).
     /// </summary>
     public class MultiSelectTreeViewItem : TreeViewItem
     {
@@ -17,7 +18,7 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
         public bool IsSelectedEx
         {
             get { return (bool)GetValue(IsSelectedExProperty); }
-            set { SetValue(IsSelectedExProperty, value); }
+            set { SetCurrentValue(IsSelectedExProperty, value); }
         }
 
         public MultiSelectTreeView ParentTreeView
