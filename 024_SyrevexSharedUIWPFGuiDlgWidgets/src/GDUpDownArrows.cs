@@ -5,8 +5,9 @@ using System.Windows.Input;
 namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
 {
     /// <summary>
-    /// Up/down arrows of GDLineEdit. The arrows (template parts) send ComponentCommands.MoveUp and
-    /// MoveDown to this range, which steps Value by SmallChange; their Click bubbles to the line edit.
+    /// Up/down arrows of GDLineEdit. This range steps Value by SmallChange on ComponentCommands.MoveUp
+    /// and MoveDown (the line edit's wheel) and on a Click of its arrows (template parts), before
+    /// that Click bubbles on to the line edit, which then compares the text.
     /// </summary>
     [TemplatePart(Name = "PART_UpArrow", Type = typeof(RepeatButton))]
     [TemplatePart(Name = "PART_DownArrow", Type = typeof(RepeatButton))]
@@ -27,6 +28,7 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
         {
             CommandBindings.Add(new CommandBinding(ComponentCommands.MoveUp, (s, e) => Value += SmallChange));
             CommandBindings.Add(new CommandBinding(ComponentCommands.MoveDown, (s, e) => Value -= SmallChange));
+            AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler((s, e) => Value += e.OriginalSource == _upArrow ? SmallChange : -SmallChange));
         }
 
         public override void OnApplyTemplate()
