@@ -64,12 +64,15 @@ namespace Syrevex.NativeHost
             }
         }
 
-        /// <summary>The core sets up its folders, so a folder asked for is created when missing.</summary>
         public static DirectoryInfo Find(string key)
         {
             if (key == "exe")
                 return new DirectoryInfo(Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory));
-            return Directory.CreateDirectory(key == "install" ? Root : Path.Combine(Root, key));
+            DirectoryInfo dir = new DirectoryInfo(key == "install" ? Root : Path.Combine(Root, key));
+            // The core sets up the user's settings folder (dock state, QAT, galleries) at its start.
+            if (key == "userconfig")
+                dir.Create();
+            return dir;
         }
     }
 
