@@ -1,15 +1,25 @@
 // Stand-in for the Infragistics WPF editors (value editor, combo editor) used by 009.
+// Plain WPF controls: a text box for the value, a combo box for the combo editor (templates in Themes/Generic.xaml).
+using System;
 using System.Collections;
+using System.Collections.Specialized;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 
 namespace Infragistics.Windows.Editors
 {
-    /// <summary>A control that holds a text value.</summary>
+    /// <summary>A control that holds a text value and edits it in a text box.</summary>
     public class ValueEditor : Control
     {
         public static readonly DependencyProperty TextProperty =
             DependencyProperty.Register("Text", typeof(string), typeof(ValueEditor));
+
+        static ValueEditor()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ValueEditor), new FrameworkPropertyMetadata(typeof(ValueEditor)));
+        }
 
         public string Text
         {
@@ -24,10 +34,33 @@ namespace Infragistics.Windows.Editors
     public class ComboBoxItemsProvider
     {
         readonly ItemsControl _holder = new ItemsControl();
+        IEnumerable _itemsSource;
+
+        public ComboBoxItemsProvider()
+        {
+            ((INotifyCollectionChanged)_holder.Items).CollectionChanged += (s, e) => OnChanged();
+        }
 
         public ItemCollection Items { get { return _holder.Items; } }
 
-        public IEnumerable ItemsSource { get; set; }
+        public IEnumerable ItemsSource
+        {
+            get { return _itemsSource; }
+            set
+            {
+                _itemsSource = value;
+                OnChanged();
+            }
+        }
+
+        /// <summary>Raised when the items or the source change.</summary>
+        internal event EventHandler Changed;
+
+        void OnChanged()
+        {
+            if (Changed != null)
+                Changed(this, EventArgs.Empty);
+        }
 
         internal IList Current
         {
@@ -41,7 +74,8 @@ namespace Infragistics.Windows.Editors
         }
     }
 
-    /// <summary>A combo box: the selected index picks an item of the provider.</summary>
+    /// <summary>A combo box (PART_ComboBox) of the provider's items: the selected index picks an item of the provider,
+    /// and an editable one edits Text.</summary>
     public class XamComboEditor : ValueEditor
     {
         public static readonly DependencyProperty SelectedIndexProperty =
@@ -50,6 +84,15 @@ namespace Infragistics.Windows.Editors
 
         public static readonly RoutedEvent SelectedItemChangedEvent = EventManager.RegisterRoutedEvent(
             "SelectedItemChanged", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(XamComboEditor));
+
+        ComboBoxItemsProvider _itemsProvider;
+        bool _isEditable;
+        ComboBox _comboBox;
+
+        static XamComboEditor()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(XamComboEditor), new FrameworkPropertyMetadata(typeof(XamComboEditor)));
+        }
 
         public int SelectedIndex
         {
@@ -67,9 +110,29 @@ namespace Infragistics.Windows.Editors
             }
         }
 
-        public bool IsEditable { get; set; }
+        public bool IsEditable
+        {
+            get { return _isEditable; }
+            set
+            {
+                _isEditable = value;
+                ShowItems();
+            }
+        }
 
-        public ComboBoxItemsProvider ItemsProvider { get; set; }
+        public ComboBoxItemsProvider ItemsProvider
+        {
+            get { return _itemsProvider; }
+            set
+            {
+                if (_itemsProvider != null)
+                    _itemsProvider.Changed -= OnItemsChanged;
+                _itemsProvider = value;
+                if (_itemsProvider != null)
+                    _itemsProvider.Changed += OnItemsChanged;
+                ShowItems();
+            }
+        }
 
         public event RoutedEventHandler SelectedItemChanged
         {
@@ -77,11 +140,45 @@ namespace Infragistics.Windows.Editors
             remove { RemoveHandler(SelectedItemChangedEvent, value); }
         }
 
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            _comboBox = GetTemplateChild("PART_ComboBox") as ComboBox;
+            ShowItems();
+        }
+
+        void OnItemsChanged(object sender, EventArgs e)
+        {
+            ShowItems();
+        }
+
+        /// <summary>Gives the combo box the current items, then binds its selection (and its text when editable) to the
+        /// editor's, so that the new items take the editor's index rather than clearing it.</summary>
+        void ShowItems()
+        {
+            if (_comboBox == null)
+                return;
+            BindingOperations.ClearBinding(_comboBox, Selector.SelectedIndexProperty);
+            BindingOperations.ClearBinding(_comboBox, ComboBox.TextProperty);
+            _comboBox.IsEditable = _isEditable;
+            _comboBox.ItemsSource = _itemsProvider == null ? null : (_itemsProvider.ItemsSource ?? _itemsProvider.Current);
+            _comboBox.SetBinding(Selector.SelectedIndexProperty,
+                new Binding { Source = this, Path = new PropertyPath(SelectedIndexProperty), Mode = BindingMode.TwoWay });
+            if (_isEditable)
+                _comboBox.SetBinding(ComboBox.TextProperty, new Binding
+                {
+                    Source = this, Path = new PropertyPath(TextProperty), Mode = BindingMode.TwoWay,
+                    UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged
+                });
+        }
+
         static void OnSelectedIndexChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
+            // Clearing the selection keeps the text (typed into an editable combo, or set by 009 before it clears).
             XamComboEditor editor = (XamComboEditor)d;
             object item = editor.SelectedItem;
-            editor.Text = item == null ? null : item.ToString();
+            if (item != null)
+                editor.Text = item.ToString();
             editor.RaiseEvent(new RoutedEventArgs(SelectedItemChangedEvent, editor));
         }
     }

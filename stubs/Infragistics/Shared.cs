@@ -52,14 +52,55 @@ namespace Infragistics.Windows
             return null;
         }
     }
+
+    /// <summary>Walks up from an element: its logical parent, else its visual parent (so a walk leaves a template
+    /// or a popup for the control that holds it).</summary>
+    internal static class Tree
+    {
+        internal static DependencyObject Parent(DependencyObject d)
+        {
+            DependencyObject parent = System.Windows.LogicalTreeHelper.GetParent(d);
+            if (parent == null && (d is Visual || d is System.Windows.Media.Media3D.Visual3D))
+                parent = VisualTreeHelper.GetParent(d);
+            return parent;
+        }
+
+        internal static bool IsUnder(DependencyObject d, DependencyObject ancestor)
+        {
+            for (; d != null; d = Parent(d))
+                if (d == ancestor)
+                    return true;
+            return false;
+        }
+
+        internal static T Ancestor<T>(DependencyObject d) where T : DependencyObject
+        {
+            for (d = d == null ? null : Parent(d); d != null; d = Parent(d))
+                if (d is T)
+                    return (T)d;
+            return null;
+        }
+    }
 }
 
 namespace Infragistics.Windows.Controls
 {
-    /// <summary>A tab control that can show content after its tab headers.</summary>
+    /// <summary>A tab control that shows content after its tab headers (Themes/Generic.xaml).</summary>
     public class XamTabControl : System.Windows.Controls.TabControl
     {
-        public object PostTabItemContent { get; set; }
+        static readonly DependencyProperty PostTabItemContentProperty =
+            DependencyProperty.Register("PostTabItemContent", typeof(object), typeof(XamTabControl));
+
+        static XamTabControl()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(XamTabControl), new FrameworkPropertyMetadata(typeof(XamTabControl)));
+        }
+
+        public object PostTabItemContent
+        {
+            get { return GetValue(PostTabItemContentProperty); }
+            set { SetValue(PostTabItemContentProperty, value); }
+        }
     }
 }
 
