@@ -161,24 +161,40 @@ namespace Infragistics.Windows.Editors
             BindingOperations.ClearBinding(_comboBox, Selector.SelectedIndexProperty);
             BindingOperations.ClearBinding(_comboBox, ComboBox.TextProperty);
             _comboBox.IsEditable = _isEditable;
+            // Only a text that the user types selects the item that it matches.
+            _comboBox.SetBinding(ItemsControl.IsTextSearchEnabledProperty,
+                new Binding { Source = _comboBox, Path = new PropertyPath(IsKeyboardFocusWithinProperty) });
             _comboBox.ItemsSource = _itemsProvider == null ? null : (_itemsProvider.ItemsSource ?? _itemsProvider.Current);
             _comboBox.SetBinding(Selector.SelectedIndexProperty,
                 new Binding { Source = this, Path = new PropertyPath(SelectedIndexProperty), Mode = BindingMode.TwoWay });
             if (_isEditable)
-                _comboBox.SetBinding(ComboBox.TextProperty, new Binding
-                {
-                    Source = this, Path = new PropertyPath(TextProperty), Mode = BindingMode.TwoWay,
-                    UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged
-                });
+                BindText();
+        }
+
+        void BindText()
+        {
+            _comboBox.SetBinding(ComboBox.TextProperty, new Binding
+            {
+                Source = this, Path = new PropertyPath(TextProperty), Mode = BindingMode.TwoWay,
+                UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged
+            });
         }
 
         static void OnSelectedIndexChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             // Clearing the selection keeps the text (typed into an editable combo, or set by 009 before it clears).
+            // The combo box clears its text with a selection that it still holds, so it is cleared while its text
+            // is unbound, then bound again to the editor's text.
             XamComboEditor editor = (XamComboEditor)d;
             object item = editor.SelectedItem;
             if (item != null)
                 editor.Text = item.ToString();
+            else if ((int)e.NewValue < 0 && editor._isEditable && editor._comboBox != null && editor._comboBox.SelectedIndex >= 0)
+            {
+                BindingOperations.ClearBinding(editor._comboBox, ComboBox.TextProperty);
+                editor._comboBox.SetCurrentValue(Selector.SelectedIndexProperty, -1);
+                editor.BindText();
+            }
             editor.RaiseEvent(new RoutedEventArgs(SelectedItemChangedEvent, editor));
         }
     }

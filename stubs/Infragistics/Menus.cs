@@ -286,7 +286,11 @@ namespace Infragistics.Windows.Ribbon
         internal override void OnButtonClick(RoutedEventArgs e)
         {
             if (IsSplit || (Command != null && Items.Count == 0))
+            {
+                // The face's click goes on as this tool's own, which PerformButtonClick raises.
+                e.Handled = true;
                 PerformButtonClick();
+            }
             else
                 base.OnButtonClick(e);
         }
@@ -300,8 +304,10 @@ namespace Infragistics.Windows.Ribbon
                 ToggleDropDown(copy);
         }
 
+        /// <summary>The tool's click reaches its handlers before a segmented state button toggles.</summary>
         void PerformButtonClick()
         {
+            RaiseEvent(new RoutedEventArgs(ButtonBase.ClickEvent, this));
             if (_buttonType == MenuToolButtonType.SegmentedState)
                 IsChecked = !IsChecked;
             if (Click != null)

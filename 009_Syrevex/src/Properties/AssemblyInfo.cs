@@ -17,6 +17,7 @@ using Syrevex.Shared.UI.WPF.IFGuiService;
 [assembly: ServiceClass(typeof(GuiToolTipService), typeof(IGuiToolTipService), true)]
 [assembly: ServiceClass(typeof(GuiTreeHelper), typeof(IGuiTreeHelper), true)]
 [assembly: ServiceClass(typeof(GuiTreeHelperMinimalParentFirst), typeof(IGuiTreeHelperMinimalParentFirst), true)]
+[assembly: ServiceClass(typeof(GuiRibbonLogger), typeof(IGuiRibbonLogger), true)]
 // Not singletons: each lookup makes a new control.
 [assembly: ServiceClass(typeof(ButtonProxy), typeof(IGuiButton), false)]
 [assembly: ServiceClass(typeof(MenuProxy), typeof(IGuiMenu), false)]
