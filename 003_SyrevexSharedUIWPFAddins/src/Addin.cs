@@ -67,7 +67,7 @@ namespace Syrevex.Shared.UI.WPF.Addins
             if (FileSystem.Exists(FilePath))
             {
                 GEOPXAddin Definition = null;
-                if (TryParseInternal<GEOPXAddin>(new Uri(FilePath), out Definition))
+                if (TryParseInternal<GEOPXAddin>(new Uri(Path.GetFullPath(FilePath)), out Definition))
                 {
                     Addin.Definition = Definition;
                     // When the definition has items, exactly one of them must be a GEOPXRibbon, or
@@ -177,6 +177,7 @@ namespace Syrevex.Shared.UI.WPF.Addins
                 }
             }
 
+            NameToCommandLookup.Clear();
             // Only types with a public parameterless constructor are created, and all of them are
             // created before any is registered.
             foreach (IExtensibleCommand Command in Assembly.GetTypes()

@@ -87,6 +87,9 @@ namespace Syrevex.Tests
             addin.Disconnect();
             Assert.Equal(before, TestAddin.Connected);
             Assert.False(addin.IsLoaded);
+            // A second connect finds the commands again rather than reporting them as duplicates.
+            Assert.True(addin.Connect(), addin.ErrorMessage);
+            addin.Disconnect();
         }
 
         [Fact]
