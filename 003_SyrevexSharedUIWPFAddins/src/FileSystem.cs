@@ -65,7 +65,7 @@ namespace Syrevex.Shared.UI.WPF.Addins {
       }
       Result = FormatFolderPath(Result);
       if(Option != SpecialFolderOption.None) {
-        if(Option == SpecialFolderOption.Create && !Directory.Exists(Result)) {
+        if(Option == SpecialFolderOption.Create && !string.IsNullOrEmpty(Result) && !Directory.Exists(Result)) {
           Directory.CreateDirectory(Result);
         }
       }
@@ -149,8 +149,15 @@ namespace Syrevex.Shared.UI.WPF.Addins {
     /// </summary>
     private static bool FindSubFolder(string Root, string Path, int Depth, int MaxDepth) {
       if(Depth <= MaxDepth) {
-        foreach(string SubFolder in Directory.GetDirectories(Root)) {
-          if(Path.Equals(SubFolder, StringComparison.InvariantCultureIgnoreCase)) {
+        string[] SubFolders;
+        try {
+          SubFolders = Directory.GetDirectories(Root);
+        }
+        catch(UnauthorizedAccessException) {
+          return false;
+        }
+        foreach(string SubFolder in SubFolders) {
+          if(FormatFolderPath(Path).Equals(FormatFolderPath(SubFolder), StringComparison.InvariantCultureIgnoreCase)) {
             return true;
           }
           if(FindSubFolder(SubFolder, Path, Depth + 1, MaxDepth)) {
