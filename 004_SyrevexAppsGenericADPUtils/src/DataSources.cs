@@ -326,6 +326,8 @@ namespace Syrevex.Apps.Generic.ADPUtils
                 {
                     // This entry matches on the plug-in service alone, whatever the current model
                     // phase is.
+                    if (_ps != null)
+                        _ps.HardProbe = false;
                     if (_ps != null && _ps.Value)
                     {
                         return result;
@@ -333,8 +335,10 @@ namespace Syrevex.Apps.Generic.ADPUtils
                 }
                 else if (phaseName == "Hard Probe Plug-In")
                 {
-                    // This entry tests HardProbe, not Value, unlike the "Plug-In" entry.
-                    if (_ps != null && _ps.HardProbe)
+                    // This entry sets HardProbe on the plug-in service before reading its Value.
+                    if (_ps != null)
+                        _ps.HardProbe = true;
+                    if (_ps != null && _ps.Value)
                     {
                         return result;
                     }
