@@ -15,15 +15,15 @@ namespace Syrevex.Apps.Generic.ADPUtils
     public class ExternalHyperlink : Hyperlink
     {
         /// <summary>
-        /// Defaults to false, but the constructor sets the backing field to true, so links launch
-        /// until this property is actually changed.
+        /// Defaults to true, matching the backing field that the constructor sets to true, so links
+        /// launch until this property is set to false.
         /// </summary>
         public static readonly DependencyProperty LaunchDefaultBrowserProperty =
             DependencyProperty.RegisterAttached(
             "LaunchDefaultBrowser",
             typeof(bool),
             typeof(ExternalHyperlink),
-            new PropertyMetadata(false, OnLaunchDefaultBrowserChanged));
+            new PropertyMetadata(true, OnLaunchDefaultBrowserChanged));
 
         /// <summary>
         /// Reads the HTTP open command from the registry and takes the first quoted segment as the
@@ -36,7 +36,12 @@ namespace Syrevex.Apps.Generic.ADPUtils
             RegistryKey registryKey =
                 Registry.ClassesRoot.OpenSubKey(execSubKey, false);
 
+            if (registryKey == null)
+                return false;
+
             string value = (string)registryKey.GetValue(null, null);
+            if (value == null)
+                return false;
             // For a command such as "C:\b\browser.exe" -url "%1", the split gives an empty first
             // element and the executable path as the second.
             string[] split = value.Split(new char[] { '"' });
@@ -91,7 +96,10 @@ namespace Syrevex.Apps.Generic.ADPUtils
                         if (isDirectory)
                         {
 
-                            // Throws if the expanded path does not exist.
+                            // Nothing is opened if the expanded path does not exist.
+                            if (!File.Exists(path) && !Directory.Exists(path))
+                                return;
+
                             FileAttributes attr = File.GetAttributes(path);
 
                             isDirectory = ((attr & FileAttributes.Directory) ==
