@@ -27,8 +27,8 @@ namespace Syrevex.Apps.Generic.ADPUtils
         {
             IDockManager dockManager = Svc<IDockManager>.Value;
 
-            // Top level children are areas, their children are panels, and theirs are tiles; only
-            // comments at the area level are skipped.
+            // Top level children are areas, their children are panels, and theirs are tiles;
+            // comments at every level are skipped.
             foreach (XmlNode node1 in element)
             {
                 if (node1 is XmlComment)
@@ -64,6 +64,10 @@ namespace Syrevex.Apps.Generic.ADPUtils
                 // create the panels
                 foreach (XmlNode node2 in node1)
                 {
+                    if (node2 is XmlComment)
+                    {
+                        continue;
+                    }
                     string panelName = utils.GetAttribute(node2, "Name");
 
                     IDockedPanel dockPanel = dockManager.NewPanel(panelName);
@@ -71,6 +75,10 @@ namespace Syrevex.Apps.Generic.ADPUtils
                     // create the tiles and add them to the panel
                     foreach (XmlNode node3 in node2)
                     {
+                        if (node3 is XmlComment)
+                        {
+                            continue;
+                        }
                         // A tile uses either Ref, which hosts an ADP panel, or, when Ref is
                         // missing, Content, which is a well-known object looked up by name.
                         string refName = utils.GetAttribute(node3, "Ref", false);
