@@ -220,7 +220,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
                     path = path.Substring(0, slashIdx + 1);
                     path = path + gaml;
 
-                    processFile(path, utils, entryAssy, gamlModeValue, embedded);
+                    processFile(path, utils, entryAssy, gamlModeValue, false);
                 }
                 //Loop through all assemblies for a custom gaml file
                 foreach (Assembly assy in assys)
@@ -233,7 +233,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
 
                         string fullPath = System.IO.Path.Combine(path, fileAssy.FileName);
 
-                        processFile(fullPath, utils, assy, gamlModeValue, embedded);
+                        processFile(fullPath, utils, assy, gamlModeValue, false);
                     }
                 }
             }
@@ -247,7 +247,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
                     string path = entry.Value;
                     // Registry paths are passed with no assembly, so readers get a null assy for
                     // these files.
-                    processFile(path, utils, null, gamlModeValue, embedded);
+                    processFile(path, utils, null, gamlModeValue, false);
                 }
             }
             //load ext.gamls in the .exe directory:
@@ -255,7 +255,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
             // The search is relative to this assembly's folder, not the entry assembly's.
             string[] extFiles = System.IO.Directory.GetFiles(buildDir, "*.ext.gaml");
             foreach (string file in extFiles)
-                processFile(file, utils, null, gamlModeValue, embedded);
+                processFile(file, utils, null, gamlModeValue, false);
 
             // Load extra gaml files from the extra_components directory (not present in all install configurations)
             string extraComponentsPath = buildDir + "\\extra_components";
@@ -263,7 +263,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
             {
                 string[] extraFiles = System.IO.Directory.GetFiles(extraComponentsPath, "*.ext.gaml");
                 foreach (string file in extraFiles)
-                    processFile(file, utils, null, gamlModeValue, embedded);
+                    processFile(file, utils, null, gamlModeValue, false);
             }
             FinishRead(utils);
         }
