@@ -163,6 +163,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
             mainWindow.Width = _oldWidth;
             mainWindow.Height = _oldHeight;
             mainWindow.StateChanged -= maximizeEvent;
+            maximizeEvent = null;
         }
 
         public static void save()
@@ -186,13 +187,19 @@ namespace Syrevex.Apps.Generic.ADPUtils
             IntItem iheight = new IntItem("WpfDimensions/Height");
             IntItem imaximized = new IntItem("WpfDimensions/Maximized");
 
-            ix.Value = (int)mainWindow.Left;
-            iy.Value = (int)mainWindow.Top;
-            // ActualWidth and ActualHeight are truncated to whole units to fit the integer
-            // settings.
-            iwidth.Value = (int)mainWindow.ActualWidth;
-            iheight.Value = (int)mainWindow.ActualHeight;
-            imaximized.Value = mainWindow.WindowState == WindowState.Maximized ? 1 : 0;
+            bool maximized = mainWindow.WindowState == WindowState.Maximized;
+            System.Windows.Rect bounds = maximized ? mainWindow.RestoreBounds : new System.Windows.Rect(mainWindow.Left, mainWindow.Top, mainWindow.ActualWidth, mainWindow.ActualHeight);
+            // While the window is still maximized from restore, the stored normal bounds stay valid.
+            if (!bounds.IsEmpty && !(maximized && maximizeEvent != null))
+            {
+                ix.Value = (int)bounds.Left;
+                iy.Value = (int)bounds.Top;
+                // The width and height are truncated to whole units to fit the integer
+                // settings.
+                iwidth.Value = (int)bounds.Width;
+                iheight.Value = (int)bounds.Height;
+            }
+            imaximized.Value = maximized ? 1 : 0;
         }
     }
 }
