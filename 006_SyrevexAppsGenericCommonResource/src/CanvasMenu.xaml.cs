@@ -206,6 +206,10 @@ namespace Syrevex.Apps.Generic.CommonResources
 
         void Visit( XmlNode node, MenuItem parent, IGAMLUtils utils )
         {
+            if ( node.NodeType != XmlNodeType.Element )
+            {
+                return;
+            }
             object newitem = null;
             String sName = node.Name;
             if ( sName == "Separator" )
