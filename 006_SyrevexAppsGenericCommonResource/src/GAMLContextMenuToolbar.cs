@@ -140,7 +140,7 @@ namespace Syrevex.Apps.Generic.CommonResources
                 String path;
                 GetClassPath(val,out obj,out path);
                 // Without a source and a path, the attribute is read as a literal boolean. This
-                // always sets IsEnabled, even for the Visibility attribute.
+                // sets the property the attribute names, through the converter if one is given.
                 if( obj != null && path != null)
                 {
                     Binding b = new Binding();
@@ -159,8 +159,10 @@ namespace Syrevex.Apps.Generic.CommonResources
                 else
                 {
                     //Neither obj nor path are defined, must not be a .
-                    control.IsEnabled =
-                        val.Equals("true", StringComparison.InvariantCultureIgnoreCase);
+                    bool literal = val.Equals("true", StringComparison.InvariantCultureIgnoreCase);
+                    control.SetValue(dp, converter != null
+                        ? converter.Convert(literal, dp.PropertyType, null, CultureInfo.InvariantCulture)
+                        : literal);
                 }
             }
         }
