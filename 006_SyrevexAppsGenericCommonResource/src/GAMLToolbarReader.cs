@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -165,9 +166,8 @@ namespace Syrevex.Apps.Generic.CommonResources
         {
             string value = utils.GetAttribute(element, key, required);
             Double doubleValue = 0.0;
-            // TryParse uses the current culture, so "0.5" can fail where the decimal separator is
-            // a comma.
-            if (!Double.TryParse(value, out doubleValue))
+            // TryParse uses the invariant culture, so markup values read the same on every machine.
+            if (!Double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out doubleValue))
             {
                 throw new Exception(String.Format("Attribute \"{0}\" of element \"{1}\" is not a correctly formatted double. Value=\"{2}\"", key, element.Name, value));
             }
