@@ -134,9 +134,12 @@ namespace Syrevex.Apps.Generic.CommonResources
                     handled = true;
 
                     // Save the main window before the application shuts down.
-                    MainWindowState.save();
+                    if (wParam != IntPtr.Zero)
+                    {
+                        MainWindowState.save();
 
-                    Application.Current.Shutdown();
+                        Application.Current.Shutdown();
+                    }
 
                     break;
 
