@@ -124,16 +124,22 @@ namespace Syrevex.Apps.Generic.CommonResources
 
                 mainWindow.Opacity = opacity > 0.99 ? 1.0 : opacity;
 
-                opacity = _ss.Opacity;
-                _ss.Opacity = opacity - 0.1;
+                if (_ss != null)
+                {
+                    opacity = _ss.Opacity;
+                    _ss.Opacity = opacity - 0.1;
+                }
 
                 if (mainWindow.Opacity > 0.99)
                 {
                     // Detaching the owner keeps the hidden splash from being tied to the main
                     // window afterwards. The redraw repaints the 3D view once the window is fully
                     // shown.
-                    _ss.Hide();
-                    _ss.Owner = null;
+                    if (_ss != null)
+                    {
+                        _ss.Hide();
+                        _ss.Owner = null;
+                    }
                     DispatcherTimer testTimer = sender as DispatcherTimer;
                     testTimer.Stop();
                     GfxRenderer.Instance().Redraw(true);
