@@ -129,7 +129,7 @@ namespace Syrevex.Apps.Generic.CommonResources
                     relativePoint.Y >= 0 && relativePoint.Y < element.RenderSize.Height)
                 {
                     ComboBoxItem boxItem = SelectedItem as ComboBoxItem;
-                    if (boxItem != null)
+                    if (boxItem != null && boxItem.IsEnabled)
                     {
                         ICommand command = boxItem.Tag as ICommand;
                         command.Execute(sender);
