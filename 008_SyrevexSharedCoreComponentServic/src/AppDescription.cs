@@ -153,7 +153,7 @@ namespace Syrevex.Shared.Core.ComponentServices
                 string fileName =
                     Path.GetFileNameWithoutExtension(path) +
                     "Net";
-                fileName = Path.ChangeExtension(fileName, ".geoapp");
+                fileName = fileName + ".geoapp";
                 return Path.Combine(dir, fileName);
             }
         }

@@ -16,7 +16,7 @@ namespace Syrevex.Tests
             Directory.CreateDirectory(dir);
             foreach (string file in new[] { "Syrevex.Shared.Core.Application.exe", "Syrevex.Shared.Core.ComponentServices.dll" })
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(dir, file));
-            File.WriteAllText(Path.Combine(dir, "Syrevex.Shared.Core.geoapp"), "<application><components/></application>");
+            File.WriteAllText(Path.Combine(dir, "Syrevex.Shared.Core.ApplicationNet.geoapp"), "<application><components/></application>");
 
             string exe = Path.Combine(dir, "Syrevex.Shared.Core.Application.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;

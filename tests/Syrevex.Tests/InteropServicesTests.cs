@@ -31,7 +31,7 @@ namespace Syrevex.Tests
         public void GeoappListsTheInteropLayerAfterTheShell()
         {
             AppDescription desc = new AppDescription();
-            using (XmlReader reader = XmlReader.Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Syrevex.Shared.Core.geoapp")))
+            using (XmlReader reader = XmlReader.Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Syrevex.Shared.Core.ApplicationNet.geoapp")))
                 desc.LoadXml(reader);
             List<string> names = new List<string>(Array.ConvertAll(desc.ComponentDescriptions, c => c.AssyName));
             Assert.True(names.IndexOf("GeoTheme") >= 0 && names.IndexOf("GeoTheme") < names.IndexOf("Syrevex.Shared.Interop.Services"));

@@ -26,7 +26,7 @@ namespace Syrevex.Tests
         public void GeoappRegistersFrameworkThenGeoTheme()
         {
             AppDescription desc = new AppDescription();
-            using (XmlReader reader = XmlReader.Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Syrevex.Shared.Core.geoapp")))
+            using (XmlReader reader = XmlReader.Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Syrevex.Shared.Core.ApplicationNet.geoapp")))
                 desc.LoadXml(reader);
             List<string> names = new List<string>();
             foreach (ComponentDescription comp in desc.ComponentDescriptions)
