@@ -39,8 +39,10 @@ namespace Syrevex.Shared.Core.ComponentServices
         private static void OnWellKnownObjectAdded(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
             DependencyObject senderObj = sender as DependencyObject;
-            // Clearing the property passes a null name, which the dictionary rejects.
+            // Clearing the property passes a null name; there is nothing to register then.
             string wellKnownName = e.NewValue as string;
+            if (wellKnownName == null)
+                return;
             IWellKnownObjectService wellSvc = Svc<IWellKnownObjectService>.Value;
             wellSvc.RegisterObject(wellKnownName, senderObj);
         }
