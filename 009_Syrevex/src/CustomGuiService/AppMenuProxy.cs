@@ -31,9 +31,11 @@ namespace Syrevex.CustomGuiService
       _footerContainer = new FooterItemsContainer(this);
       // Without these subscriptions, AddControl on either container would add nothing.
       _footerContainer.OnControlAdded += new ControlAdded(_footerContainer_OnControlAdded);
+      _footerContainer.OnControlRemoved += new ControlRemoved(_footerContainer_OnControlRemoved);
 
       _menuContainer = new MenuItemsContainer(this);
       _menuContainer.OnControlAdded += new ControlAdded(_menuContainer_OnControlAdded);
+      _menuContainer.OnControlRemoved += new ControlRemoved(_menuContainer_OnControlRemoved);
     }
 
     void _menuContainer_OnControlAdded(object sender, ControlAddedEventArgs e)
@@ -55,6 +57,21 @@ namespace Syrevex.CustomGuiService
 
       _appMenu.FooterToolbar.Items.Add(e.Control.Control);
       _footerItems.Add(e.Control);
+    }
+
+    void _menuContainer_OnControlRemoved(object sender, ControlRemovedEventArgs e)
+    {
+      _appMenu.Items.Remove(e.Control.Control);
+      _menuItems.Remove(e.Control);
+    }
+
+    void _footerContainer_OnControlRemoved(object sender, ControlRemovedEventArgs e)
+    {
+      if (_appMenu.FooterToolbar != null)
+      {
+        _appMenu.FooterToolbar.Items.Remove(e.Control.Control);
+      }
+      _footerItems.Remove(e.Control);
     }
 
     public System.Windows.Media.ImageSource Image
@@ -129,7 +146,7 @@ namespace Syrevex.CustomGuiService
       public void RemoveControl(string name)
       {
         // Every control with a matching name is passed on, not just the first one.
-        foreach (IGuiControl ctrl in _appMenuProxy._menuItems)
+        foreach (IGuiControl ctrl in new List<IGuiControl>(_appMenuProxy._menuItems))
         {
           if (ctrl.Name == name)
           {
@@ -208,7 +225,7 @@ namespace Syrevex.CustomGuiService
       public void RemoveControl(string name)
       {
         // Every footer control with a matching name is passed on.
-        foreach (IGuiControl ctrl in _appMenuProxy._footerItems)
+        foreach (IGuiControl ctrl in new List<IGuiControl>(_appMenuProxy._footerItems))
         {
           if (ctrl.Name == name)
           {
