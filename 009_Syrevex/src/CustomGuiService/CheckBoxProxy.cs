@@ -124,7 +124,7 @@ namespace Syrevex.CustomGuiService
 		public void BindImage(object source, String path)
 		{
 			this.SetBinding(source, path, typeof(System.Windows.Media.ImageSource), 
-                ButtonTool.CaptionProperty, "Button.BindImage");
+                ButtonTool.LargeImageProperty, "Button.BindImage");
 		}
 
 		/// This property sets the text of the button.
