@@ -185,7 +185,11 @@ namespace Syrevex.CustomGuiService
 			else
 			{
 				// Copied text is dropped unless IsEditable, which is why IsEditable is set first.
-				b.Text = this.Text;
+				// A selected item already supplies the text, so it is only copied without one.
+				if (this.Selected < 0)
+				{
+					b.Text = this.Text;
+				}
 			}
 
 			cb = System.Windows.Data.BindingOperations.GetBinding(this._comboBox, ComboEditorTool.CaptionProperty);
