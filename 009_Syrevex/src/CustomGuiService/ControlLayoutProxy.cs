@@ -100,9 +100,21 @@ namespace Syrevex.CustomGuiService
 		public void RemoveControl(IGuiControl control)
 		{
 			this._controls.Remove(control);
-			// Nested layouts were added by panel, not Control, so removing one leaves its panel in
-			// the children; parent is not cleared either.
-			this._panel.Children.Remove(control.Control);
+			// Nested layouts were added by panel, not Control, so their panel is removed through
+			// ControlObject instead.
+			if (control.Control != null)
+			{
+				this._panel.Children.Remove(control.Control);
+			}
+			else
+			{
+				ControlLayoutProxy proxy = control as ControlLayoutProxy;
+				if (proxy != null)
+				{
+					this._panel.Children.Remove(proxy.ControlObject as System.Windows.UIElement);
+				}
+			}
+			(control as IParentable).Parent = null;
 			if (this.OnControlRemoved != null)
 			{
 				this.OnControlRemoved(this, new ControlRemovedEventArgs(control));
