@@ -26,7 +26,7 @@ namespace Syrevex.CustomGuiService
 
             if (tabControl == control)
             {
-                IGuiHelpProvider help = tabControl as IGuiHelpProvider;
+                IGuiHelpProvider help = tab as IGuiHelpProvider;
                 if (help != null)
                 {
                     _tipId = help.HelpURL;
