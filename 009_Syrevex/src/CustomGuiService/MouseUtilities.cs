@@ -42,12 +42,13 @@ namespace Syrevex.CustomGuiService
                     (System.Windows.Interop.HwndSource)PresentationSource.FromVisual(relativeTo);
 
             ScreenToClient(presentationSource.Handle, ref mouse);
+            Point clientPosition = presentationSource.CompositionTarget.TransformFromDevice.Transform(new Point(mouse.X, mouse.Y));
             GeneralTransform transform = relativeTo.TransformToAncestor(presentationSource.RootVisual);
             Point relativePosition = transform.Transform(new Point(0, 0));
 
             // Example: with the cursor at client (150, 80) and relativeTo offset (100, 50) inside
             // the root, the result is (50, 30).
-            return new Point(mouse.X - relativePosition.X, mouse.Y - relativePosition.Y);
+            return new Point(clientPosition.X - relativePosition.X, clientPosition.Y - relativePosition.Y);
         }
 
         /// <summary>
