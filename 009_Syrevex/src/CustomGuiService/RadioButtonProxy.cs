@@ -122,11 +122,11 @@ namespace Syrevex.CustomGuiService
         }
 
         /// <summary>
-        /// Targets CaptionProperty even though the declared type is ImageSource.
+        /// Targets LargeImageProperty with the declared type ImageSource.
         /// </summary>
         public void BindImage(object source, string path)
         {
-            SetBinding(source, path, typeof(ImageSource), ButtonTool.CaptionProperty, "Button.BindImage");
+            SetBinding(source, path, typeof(ImageSource), ButtonTool.LargeImageProperty, "Button.BindImage");
         }
 
         public virtual string Text
@@ -211,8 +211,9 @@ namespace Syrevex.CustomGuiService
             result.Size = Size;
             result.Checked = Checked;
             result.Image = Image;
-            // Called even when nothing was bound, with a null source and path.
-            result.BindChecked(_checkedSource, _checkedPath);
+            // Called only when a checked source was bound.
+            if (_checkedSource != null)
+                result.BindChecked(_checkedSource, _checkedPath);
 
             Binding commandBinding = BindingOperations.GetBinding(_button, ButtonBase.CommandProperty);
             if (commandBinding != null)
