@@ -111,8 +111,8 @@ namespace Syrevex.CustomGuiService
             ((TabProxy)tab).Parent = this;
             RibbonTabItem item = ((TabProxy)tab).RibbonTabItem;
             _ribbon.Tabs.Add(item);
-            // The handler reselects when the selected tab is hidden. The subscription is made only
-            // here, not in TriggerTabInserted.
+            // The handler reselects when the selected tab is hidden. The subscription is also made
+            // in TriggerTabInserted.
             tab.Control.IsVisibleChanged += new DependencyPropertyChangedEventHandler(Tab_IsVisibleChanged);
             
             if(OnTabbAdded != null)
@@ -156,6 +156,7 @@ namespace Syrevex.CustomGuiService
             ((TabProxy)tab).Parent = this;
             RibbonTabItem item = ((TabProxy)tab).RibbonTabItem;
             _ribbon.Tabs.Insert(loc, item);
+            tab.Control.IsVisibleChanged += new DependencyPropertyChangedEventHandler(Tab_IsVisibleChanged);
             if(OnTabbAdded != null)
             {
                 TabAddedEventArgs eventArgs = new TabAddedEventArgs(tab);
@@ -170,7 +171,7 @@ namespace Syrevex.CustomGuiService
             RibbonTabItem item = ((TabProxy)tab).RibbonTabItem;
             _ribbon.Tabs.Remove(item);
             // A new delegate with the same target and method compares equal, so this unsubscribes
-            // the handler added in TriggerTabAdded.
+            // the handler added in TriggerTabAdded or TriggerTabInserted.
             tab.Control.IsVisibleChanged -= new DependencyPropertyChangedEventHandler(Tab_IsVisibleChanged);
             if(OnTabRemoved != null)
             {
