@@ -276,8 +276,9 @@ namespace Syrevex.CustomGuiService
 
          set
          {
-            var command = _button.Command as IGuiCommand;
+            var command = (_button.Command as IGuiCommand) ?? _checkedCommand;
             if (command != null) command.Parameter = value;
+            if (_uncheckedCommand != null && _uncheckedCommand != command) _uncheckedCommand.Parameter = value;
          }
       }
 
@@ -337,6 +338,10 @@ namespace Syrevex.CustomGuiService
          else if (Command != null)
          {
             clone.Command = Command;
+         }
+         if (UncheckCommand != null)
+         {
+            clone.UncheckCommand = UncheckCommand;
          }
          clone.ExtraCmdText = ExtraCmdText;
          b = BindingOperations.GetBinding(_button, ButtonTool.CaptionProperty);
