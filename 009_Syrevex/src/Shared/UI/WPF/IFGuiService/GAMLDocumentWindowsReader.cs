@@ -82,10 +82,9 @@ namespace Syrevex.Shared.UI.WPF.IFGuiService
                         string paneName = utils.GetAttribute(paneNode, "Ref", true);
                         string header = utils.i18n(utils.GetAttribute(paneNode, "i18n_Text", true));
                         // AllowClose is optional; only the text "false", in any case, prevents
-                        // closing. This reads a null attribute through Equals, so the attribute
-                        // must be present here.
-                        string allowClose = utils.i18n(utils.GetAttribute(paneNode, "AllowClose", false));
-                        cp.AllowClose = !allowClose.Equals("false", StringComparison.InvariantCultureIgnoreCase);
+                        // closing. A missing attribute leaves the pane closable.
+                        string allowClose = utils.GetAttribute(paneNode, "AllowClose", false);
+                        cp.AllowClose = allowClose == null || !utils.i18n(allowClose).Equals("false", StringComparison.InvariantCultureIgnoreCase);
 
                         cp.Header = header;
                         HandleSensitivity(paneNode, utils, cp);
