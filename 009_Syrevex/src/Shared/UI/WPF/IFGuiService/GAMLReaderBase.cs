@@ -44,9 +44,9 @@ namespace Syrevex.Shared.UI.WPF.IFGuiService
                     string wellknown = utils.GetAttribute(element, "WellknownName", false);
                     if (wellknown != null)
                     {
-                        // The well-known lookup result is not kept, so this branch always reaches
-                        // the "No object was created" exception below.
-                        _classFactory.GetWellKnown(wellknown);
+                        // The well-known object becomes the data source; an unknown name throws
+                        // from GetObject, a null object reaches "No object was created" below.
+                        datasource = _classFactory.GetWellKnown(wellknown);
                         sourceattr = "WellknownName";
                     }
                 }
