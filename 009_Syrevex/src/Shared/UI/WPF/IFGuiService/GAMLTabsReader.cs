@@ -226,8 +226,8 @@ namespace Syrevex.Shared.UI.WPF.IFGuiService
 
         /// <summary>
         /// There is one reader instance per element type, and it is shared across recursion. Nested
-        /// elements such as a Menu inside a Menu reuse the same instance, so each reader must
-        /// finish with its own fields before it recurses.
+        /// elements such as a Menu inside a Menu reuse the same instance, so a reader that recurses
+        /// keeps its control in a local and restores its fields and Control after ReadChildNodes.
         /// </summary>
         public GAMLTabsReader()
         {
@@ -877,7 +877,9 @@ namespace Syrevex.Shared.UI.WPF.IFGuiService
                 Control = _layout;
                 string refName = utils.GetAttribute(element, "Ref", false);
 
-                TabsReader.ReadChildNodes(element, utils, assy, null, refName, new ButtonGroupAdapter(_layout));
+                IGuiControlLayout layout = _layout;
+                TabsReader.ReadChildNodes(element, utils, assy, null, refName, new ButtonGroupAdapter(layout));
+                Control = layout;
 
                 _layout = null;
             }
@@ -922,7 +924,9 @@ namespace Syrevex.Shared.UI.WPF.IFGuiService
                     _layout.Type = ControlLayoutType.Vertical;
                 }
 
-                TabsReader.ReadChildNodes(element, utils, assy, null, refName, new ButtonGroupAdapter(_layout));
+                IGuiControlLayout layout = _layout;
+                TabsReader.ReadChildNodes(element, utils, assy, null, refName, new ButtonGroupAdapter(layout));
+                Control = layout;
 
                 _layout = null;
             }
@@ -998,7 +1002,10 @@ namespace Syrevex.Shared.UI.WPF.IFGuiService
 
                 // The menu's i18n_Text, not its name, is passed as the label for unknown child
                 // elements.
-                TabsReader.ReadChildNodes(element, utils, assy, i18nText, refName, new MenuToolControlAdapter(_menu));
+                IGuiMenu menu = _menu;
+                TabsReader.ReadChildNodes(element, utils, assy, i18nText, refName, new MenuToolControlAdapter(menu));
+                _menu = menu;
+                Control = menu;
 
                 // Selected is applied only after the children are read, so the index can refer to
                 // items that have just been added.
