@@ -110,9 +110,11 @@ namespace Syrevex.Customizer
 			if (_node == null)
 				return;
 
-			// For NameOnly, or when the node had no Size, a new Size attribute is appended holding
-			// IconSizeString, which for NameOnly is null.
-			if (_sizeAttribute != null && IconSizeString != null)
+			// NameOnly writes no Size; when the node had no Size, a new Size attribute is appended
+			// holding IconSizeString.
+			if (IconSizeString == null)
+				return;
+			if (_sizeAttribute != null)
 			{
 				_sizeAttribute.Value = IconSizeString;
 			}
@@ -122,6 +124,7 @@ namespace Syrevex.Customizer
 				XmlAttribute attr = doc.CreateAttribute("Size");
 				attr.Value = IconSizeString;
 				_node.Attributes.Append(attr);
+				_sizeAttribute = attr;
 			}
 		}
 	};
