@@ -484,27 +484,37 @@ namespace Syrevex.Customizer
                     return "Oemplus";
                 case "Minus":
                     return "Oemminus";
-                // The readable form accepted here is "Num Pad 0", but GestureKeyStringToReadable
-                // produces "NumPad 0". The two tables do not round-trip NumPad keys.
+                // Both "Num Pad 0" and "NumPad 0", the form GestureKeyStringToReadable
+                // produces, are accepted here.
                 case "Num Pad 0":
+                case "NumPad 0":
                     return "NumPad0";
                 case "Num Pad 1":
+                case "NumPad 1":
                     return "NumPad1";
                 case "Num Pad 2":
+                case "NumPad 2":
                     return "NumPad2";
                 case "Num Pad 3":
+                case "NumPad 3":
                     return "NumPad3";
                 case "Num Pad 4":
+                case "NumPad 4":
                     return "NumPad4";
                 case "Num Pad 5":
+                case "NumPad 5":
                     return "NumPad5";
                 case "Num Pad 6":
+                case "NumPad 6":
                     return "NumPad6";
                 case "Num Pad 7":
+                case "NumPad 7":
                     return "NumPad7";
                 case "Num Pad 8":
+                case "NumPad 8":
                     return "NumPad8";
                 case "Num Pad 9":
+                case "NumPad 9":
                     return "NumPad9";
 
                 default:
