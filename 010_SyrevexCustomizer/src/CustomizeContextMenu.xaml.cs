@@ -938,7 +938,7 @@ namespace Syrevex.Customizer {
 		}
 
 		void OnListKeyDown(object sender, KeyEventArgs e) {
-			if (e.Key == Key.Return) {
+			if (e.Key == Key.Return && AddButton.IsEnabled) {
 				// OnAdd ignores its arguments, so Return in the list behaves exactly like the Add
 				// button.
 				OnAdd(null, null);
@@ -968,7 +968,7 @@ namespace Syrevex.Customizer {
 				CustomCommandItem commandItem = CommandList.SelectedItem as CustomCommandItem;
 				if (CommandItemIsMenu(commandItem)) {
 					TreeViewItem treeViewItem = GuiTree.SelectedItem as TreeViewItem;
-					if (TreeViewItemIsCommand(treeViewItem) && GetTreeViewItemParent(treeViewItem) is TreeView == false) {
+					if ((TreeViewItemIsCommand(treeViewItem) || TreeViewItemIsSeparator(treeViewItem)) && GetTreeViewItemParent(treeViewItem) is TreeView == false) {
 						addEnabled = false;
 					}
 				}
