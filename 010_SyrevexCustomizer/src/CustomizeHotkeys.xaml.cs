@@ -664,8 +664,14 @@ namespace Syrevex.Customizer {
     ///<summary>Executed when restore is clicked. Resets the
     ///inputbindings in the list to the custom loaded bindings.</summary>
     private void OnRestore(object sender, System.Windows.RoutedEventArgs e) {
-      // This rereads _custom, which holds the last loaded or saved document, and discards unsaved
+      // This reloads the custom GAML file, or the defaults when it is absent, and discards unsaved
       // edits. HasUnsavedChanges is not reset here.
+      _custom = new System.Xml.XmlDocument();
+      if (System.IO.File.Exists(_customGamlPath)) {
+        _custom.Load(_customGamlPath);
+      } else {
+        _custom.Load(_gamlPath);
+      }
       InitializeCommandList();
     }
 	}
