@@ -121,7 +121,7 @@ namespace Syrevex.Customizer
                     var name = GAMLUtilities.GetText(tab, false /* useName */, false /* translate */);
                     var translatedName = GAMLUtilities.GetText(tab, false /* useName */, true  /* translate */);
                     TabCombo.Items.Add(translatedName);
-                    _untranslatedComboList.Add(translatedName);           // need to remember this for looking up later
+                    _untranslatedComboList.Add(name);           // need to remember this for looking up later
                 }
             }
             
@@ -1089,10 +1089,13 @@ namespace Syrevex.Customizer
             header.Children.Add(label);
             treeItem.Header = header;
             treeItem.IconSize = imageSize;
-            // Every command node is renamed when its tree item is built, so the same command added
-            // twice carries two distinct Name values.
-            Mangle(node);
+            // Command nodes are renamed when their tree item is built, so the same command added
+            // twice carries two distinct Name values. Script commands keep their Name, which links
+            // them to their data sources.
             treeItem.Node = node;
+            var associatedNodes = GetAssociatedDataSourceNodes(treeItem);
+            if (associatedNodes == null || associatedNodes.Count == 0)
+                Mangle(node);
             return treeItem;
         }
 
