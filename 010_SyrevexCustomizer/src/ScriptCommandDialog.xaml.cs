@@ -38,7 +38,7 @@ namespace Syrevex.Customizer
             _phaseNames.Add("CAD", "CAD"); _phaseControls.Add("CAD",CAD);
             _phaseNames.Add("World", "World"); _phaseControls.Add("World",World);
             _phaseNames.Add("Test", "Test"); _phaseControls.Add("Test",Test);
-            _phaseNames.Add("Ref", ""); _phaseControls.Add("Ref",Ref);
+            _phaseNames.Add("Ref", "Ref"); _phaseControls.Add("Ref",Ref);
             _phaseNames.Add("Result", "Result"); _phaseControls.Add("Result",Result);
 
         }
