@@ -83,7 +83,7 @@ namespace Galvavio.FOPCleaner
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (name ?? string.Empty).GetHashCode() ^ (prefix ?? string.Empty).GetHashCode() ^ (ns ?? string.Empty).GetHashCode() ^ type.GetHashCode();
         }
 
         public string Name
