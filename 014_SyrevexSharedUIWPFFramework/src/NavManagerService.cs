@@ -57,8 +57,10 @@ namespace Syrevex.Shared.UI.WPF.Framework
             {
                 FrameworkElement src = e.OriginalSource as FrameworkElement;
                 NavItem businessData = src.DataContext as NavItem;
-                // Raised without a null check, so a click with no subscriber throws.
-                NavButtonClick(businessData);
+                // Raised only when a subscriber is attached.
+                NavEventHandler handler = NavButtonClick;
+                if (handler != null)
+                    handler(businessData);
             }
             // A Hyperlink is a content element, not a FrameworkElement, so only this branch
             // handles it.
@@ -67,7 +69,9 @@ namespace Syrevex.Shared.UI.WPF.Framework
                 Hyperlink src = e.OriginalSource as Hyperlink;
 
                 NavHyperlink businessData = src.DataContext as NavHyperlink;
-                NavHyperlinkClick(businessData);
+                NavEventHandler linkHandler = NavHyperlinkClick;
+                if (linkHandler != null)
+                    linkHandler(businessData);
             }
         }
        
