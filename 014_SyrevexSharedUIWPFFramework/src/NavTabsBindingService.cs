@@ -37,7 +37,7 @@ namespace Syrevex.Shared.UI.WPF.Framework
         /// </summary>
         private void navMgr_NavButtonClick(NavItem sender)
         {
-            if (_boundTabControl != null)
+            if (_boundTabControl != null && sender != null)
             {
                 if (_tabsMgr == null)
                     throw new Exception("The Tabs Manager must not be null");
