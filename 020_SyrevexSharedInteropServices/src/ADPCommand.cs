@@ -51,28 +51,38 @@ namespace Syrevex.Shared.Interop.Services
         }
 
         /// <summary>
-        /// Loops until no command remains active.
+        /// Loops until no command remains active or the active command does not stop when posted.
         /// </summary>
         public static void StopCmd()
         {
             var c = CommandsActive();
             if (c > 0)
             {
+                string lastRef = null;
                 do
                 {
                     // Each pass stops the currently active command and notifies OnCmdStop
                     // listeners with its reference.
                     string refName = ActiveCommandRef();
+                    if (lastRef != null && refName == lastRef)
+                    {
+                        break;
+                    }
+                    lastRef = refName;
                     if (OnCmdStop != null)
                     {
                         OnCmdStop(refName);
                     }
                     // Stops the command by posting to its dialog item with id -20000; if that item
-                    // never becomes valid, the loop does not end.
+                    // is not valid, the loop ends.
                     VoidItem item = new VoidItem("Dialog/" + refName + "/" + -20000 + "/Pushed");
                     if (item.Valid)
                     {
                         item.Post();
+                    }
+                    else
+                    {
+                        break;
                     }
                 } while (CommandsActive() > 0);
             }
