@@ -169,8 +169,8 @@ namespace Syrevex.Shared.Themes.GeoTheme
 
 
         /// <summary>
-        /// Picks the dictionary whose ThemeName value equals themeStr; with no match nothing
-        /// changes.
+        /// Picks the dictionary whose ThemeName value, without "2k7", equals themeStr; with no
+        /// match nothing changes.
         /// </summary>
         private void setTheme(string themeStr)
         {
@@ -178,7 +178,7 @@ namespace Syrevex.Shared.Themes.GeoTheme
             foreach (string name in svc.Themes.Keys)
             {
                 ThemeName tn = svc.Themes[name]["ThemeName"] as ThemeName;
-                if (tn.Value == themeStr)
+                if (tn.Value.Replace("2k7", "") == themeStr)
                 {
                     _currentDictionary = svc.Themes[name];
                     // Null args are fine here because the handler reads only _comboBox.
@@ -366,7 +366,8 @@ namespace Syrevex.Shared.Themes.GeoTheme
             Color c = this._brush.Color;
             c.B = Convert.ToByte(e.NewValue);
             SolidColorBrush newColor = new SolidColorBrush(c);
-            _currentDictionary[_selectedColor] = newColor;
+            if (_selectedColor != null)
+                _currentDictionary[_selectedColor] = newColor;
             _brush = newColor;
             label1.Background = newColor;
             updateText();
@@ -377,7 +378,8 @@ namespace Syrevex.Shared.Themes.GeoTheme
             Color c = this._brush.Color;
             c.G = Convert.ToByte(e.NewValue);
             SolidColorBrush newColor = new SolidColorBrush(c);
-            _currentDictionary[_selectedColor] = newColor;
+            if (_selectedColor != null)
+                _currentDictionary[_selectedColor] = newColor;
             _brush = newColor;
             label1.Background = newColor;
             updateText();
@@ -388,7 +390,8 @@ namespace Syrevex.Shared.Themes.GeoTheme
             Color c = this._brush.Color;
             c.R = Convert.ToByte(e.NewValue);
             SolidColorBrush newColor = new SolidColorBrush(c);
-            _currentDictionary[_selectedColor] = newColor;
+            if (_selectedColor != null)
+                _currentDictionary[_selectedColor] = newColor;
             _brush = newColor;
             label1.Background = newColor;
             updateText();
@@ -399,7 +402,8 @@ namespace Syrevex.Shared.Themes.GeoTheme
             Color c = this._brush.Color;
             c.A = Convert.ToByte(e.NewValue);
             SolidColorBrush newColor = new SolidColorBrush(c);
-            _currentDictionary[_selectedColor] = newColor;
+            if (_selectedColor != null)
+                _currentDictionary[_selectedColor] = newColor;
             _brush = newColor;
             label1.Background = newColor;
             updateText();
