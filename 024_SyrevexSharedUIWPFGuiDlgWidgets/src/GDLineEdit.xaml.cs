@@ -553,8 +553,8 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
         /// the number string. Otherwise true.</returns>
         private bool ComputeChange(int caretIndex, int decimalIndex, int length, ref double delta)
         {
-            // The caret index counts from the start of the text and length is the full length,
-            // units included. For "123" with the caret at 1, p = 3-1-1 = 1, giving a delta of 10.
+            // The caret index counts from the start of the text and length is the length of the
+            // number, units excluded. For "123" with the caret at 1, p = 3-1-1 = 1, giving a delta of 10.
             if (decimalIndex == -1 && caretIndex > -1)
             {
                 // no decimals but caret is in region then use the precision.
@@ -631,7 +631,7 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
 
                 // compute small change depending on the location of the cursor
                 double delta = 0;
-                if (ComputeChange(cursor, decimalIndex, strLength, ref delta))
+                if (ComputeChange(cursor, decimalIndex, str.Length, ref delta))
                 {
                     _arrows.SmallChange = delta;
                 }
@@ -707,9 +707,9 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
         {
             ValidationErrorEventArgs ve = e as ValidationErrorEventArgs;
 
-            // The counter is skipped entirely here, so errors added or removed during
-            // SetDoubleValueFromCode are never counted.
-            if (_processValidationErrors == false)
+            // Added errors are skipped here, so errors added during SetDoubleValueFromCode are
+            // never counted; removals are still counted.
+            if (_processValidationErrors == false && ve.Action == ValidationErrorEventAction.Added)
                 return;
 
             switch (ve.Action)
