@@ -220,8 +220,17 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
                 }
             }
 
-            // addedList is never filled in this method, so the event always reports an empty added
-            // list.
+            if ( select.Count > 0 )
+            {
+                addedList = new System.Collections.ArrayList( select.Count );
+
+                foreach ( TreeListViewRowData rd in select )
+                {
+                    addedList.Add( rd );
+                }
+            }
+
+            // The event is raised only when rows were removed or added.
             if ( removedList != null || addedList != null )
             {
                 if ( removedList == null )
