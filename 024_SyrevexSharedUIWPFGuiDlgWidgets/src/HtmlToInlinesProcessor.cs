@@ -93,12 +93,13 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
                     for (int i = 0; i < oChunk.iParams; i++)
                     {
                         string param = oChunk.sParams[i];
-                        // Only href is read. A relative or malformed value makes the Uri
-                        // constructor throw, and the exception leaves the whole parse.
+                        // Only href is read. A relative or malformed value is not an absolute
+                        // URI, so the link is left without an address.
                         if (param == "href")
                         {
-                            Uri navUri = new Uri(oChunk.sValues[i]);
-                            hyperlink.NavigateUri = navUri;
+                            Uri navUri;
+                            if (Uri.TryCreate(oChunk.sValues[i], UriKind.Absolute, out navUri))
+                                hyperlink.NavigateUri = navUri;
                         }
                     }
                     span = hyperlink;
