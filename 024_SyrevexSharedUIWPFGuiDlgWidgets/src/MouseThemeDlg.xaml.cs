@@ -173,6 +173,8 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
                 newGesture.MouseAction = System.Windows.Input.MouseAction.MiddleClick;
             else if (rightDown)
                 newGesture.MouseAction = System.Windows.Input.MouseAction.RightClick;
+            else
+                return;
 
             // Stored hotkeys are compared as strings, so they must use MouseGestureConverter's
             // text form, for example "Ctrl+LeftClick".
