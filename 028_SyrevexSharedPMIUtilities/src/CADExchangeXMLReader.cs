@@ -1321,8 +1321,8 @@ namespace Syrevex.Shared.PMIUtilities
             if (s.implicitSpecified == true)
                 implicitField = !s.@implicit;
 
-            // Longitude and latitude ranges use a scale of 1, so they pass through in file units.
-            creator.createSphere(s.id, s.name, pointToArray(s.center), normalToArray(s.xAxis), normalToArray(s.zAxis), (double)s.radius * lengthConversionScale_, rangeToArray(s.longitudeRange, 1), rangeToArray(s.latitudeRange, 1), implicitField);
+            // Longitude and latitude ranges are converted to radians like other angular ranges.
+            creator.createSphere(s.id, s.name, pointToArray(s.center), normalToArray(s.xAxis), normalToArray(s.zAxis), (double)s.radius * lengthConversionScale_, rangeToArray(s.longitudeRange, angularConversionToRadiansScale_), rangeToArray(s.latitudeRange, angularConversionToRadiansScale_), implicitField);
         }
 
         /// <summary>Calls the appropriate functions on the given <see cref="IPMICreator"></see> to create the given parallelPlanes.</summary>
@@ -1387,7 +1387,7 @@ namespace Syrevex.Shared.PMIUtilities
             if ((bool)fi.GetValue(f))
             {
                 FieldInfo fInfo = fType.GetField("implicitField", BindingFlags.NonPublic | BindingFlags.Instance);
-                implicitField = (bool)fInfo.GetValue(f);
+                implicitField = !(bool)fInfo.GetValue(f);
             }
 
             bool created = false;

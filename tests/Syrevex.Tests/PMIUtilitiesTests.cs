@@ -149,6 +149,20 @@ namespace Syrevex.Tests
             Assert.Contains("Sym", reader.getWarningString());
         }
 
+        [Fact]
+        public void CadSphereRangesInDegreesBecomeRadians()
+        {
+            IPMIXMLReader reader = PMIXMLReaderFactory.create(PMIFormat.CADIntegration);
+            Assert.Equal(ReadStatus.Success, reader.readXMLFromString(@"<model><units length=""meters"" angular=""degrees""/><featureSet>
+                <sphere id=""S1""><radius>1</radius><longitudeRange min=""0"" max=""180""/><latitudeRange min=""-90"" max=""90""/></sphere>
+                </featureSet></model>", null));
+            RecordingCreator rec = new RecordingCreator();
+            Assert.Equal(ReadStatus.Success, reader.createFeatures(rec.Creator));
+            object[] args = rec.Args("createSphere");
+            Same(new[] { 0, Math.PI }, args[6]);
+            Same(new[] { -Math.PI / 2, Math.PI / 2 }, args[7]);
+        }
+
         // Constructed and sub features name others by id; they are created once those exist, a
         // nested feature is forced implicit, and one whose reference never appears is reported.
         [Fact]
