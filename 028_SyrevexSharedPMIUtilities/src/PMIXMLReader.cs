@@ -143,6 +143,12 @@ namespace Syrevex.Shared.PMIUtilities
                     validationErrorMessage_ = ex.Message;
                     return;
                 }
+                catch (System.IO.IOException ex)
+                {
+                    validationStatus_ = ReadStatus.XMLLoadFailure;
+                    validationErrorMessage_ = ex.Message;
+                    return;
+                }
                 validationStatus_ = validateXML_(doc1, xsdFile);
                 if (validationStatus_ != ReadStatus.Success)
                 {
