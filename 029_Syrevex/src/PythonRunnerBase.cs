@@ -85,9 +85,8 @@ namespace Syrevex {
         finishedCallback();
       }
 
-      // A callback that registers or unregisters during this loop changes the list and makes the
-      // enumeration throw.
-      foreach (var callback in _callbacks) {
+      // The loop walks a copy of the list, so a callback may register or unregister during it.
+      foreach (var callback in _callbacks.ToArray()) {
         callback();
       }
 
@@ -114,7 +113,7 @@ namespace Syrevex {
         finishedCallback();
       }
 
-      foreach (var callback in _callbacks) {
+      foreach (var callback in _callbacks.ToArray()) {
         callback();
       }
 

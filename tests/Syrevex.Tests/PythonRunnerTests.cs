@@ -41,6 +41,21 @@ namespace Syrevex.Tests
                 "file b.py True True", "completed", "string x True", "completed" }, runner.Log);
         }
 
+        [Fact]
+        public void CallbackMayUnregisterItselfWhileCallbacksRun()
+        {
+            var runner = new Runner();
+            int completed = 0;
+            ScriptFinishedDelegate once = null;
+            once = () => { runner.Log.Add("once"); runner.unregisterScriptFinishedCallback(once); };
+            runner.registerScriptFinishedCallback(once);
+            runner.ScriptCompleted += (s, e) => completed++;
+            Assert.Equal(3, runner.runFile("a.py"));
+            Assert.Equal(4, runner.runString("x"));
+            Assert.Equal(2, completed);
+            Assert.Single(runner.Log.FindAll(l => l == "once"));
+        }
+
         // Only file runs are timed; on shutdown perf.csv gets one line per script, named after its last
         // backslash.
         [Fact]
