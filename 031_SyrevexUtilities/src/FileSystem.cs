@@ -76,7 +76,7 @@ namespace Syrevex.Utilities
                         feedback = string.Empty;
                     break;
                 case SpecialFolderOption.Create:
-                    if (!Directory.Exists(feedback))
+                    if (!string.IsNullOrEmpty(feedback) && !Directory.Exists(feedback))
                         Directory.CreateDirectory(feedback);
                     break;
             }
@@ -157,8 +157,8 @@ namespace Syrevex.Utilities
 
             //convert both paths to normalized full paths
             //this circumvents potential relative path and case mismatch issues
-            string RootFolder = GetNormalPath(System.IO.Path.GetDirectoryName(Root));
-            string PathFolder = GetNormalPath(System.IO.Path.GetDirectoryName(Path));
+            string RootFolder = FormatFolderPath(GetNormalPath(Root));
+            string PathFolder = FormatFolderPath(GetNormalPath(Path));
 
             //first determine whether the Root path is identical to the Path to save time
             if (RootFolder.Equals(PathFolder, StringComparison.InvariantCultureIgnoreCase))
@@ -166,7 +166,7 @@ namespace Syrevex.Utilities
                 if (IncludeRoot) return true;
                 else return false;
             }
-            return FindSubFolder(RootFolder, PathFolder, 0, MaxDepth);
+            return FindSubFolder(RootFolder, PathFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar), 0, MaxDepth);
         }
 
         /// <summary>
@@ -201,7 +201,16 @@ namespace Syrevex.Utilities
         {
             if (Depth <= MaxDepth)
             {
-                foreach (string Directory in System.IO.Directory.GetDirectories(Root))
+                string[] SubFolders;
+                try
+                {
+                    SubFolders = System.IO.Directory.GetDirectories(Root);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    return false;
+                }
+                foreach (string Directory in SubFolders)
                 {
                     if (Path.Equals(Directory, StringComparison.InvariantCultureIgnoreCase))
                     {
