@@ -82,6 +82,7 @@ namespace Syrevex.Utilities
 
         private Dictionary<string, T> _FilePathToCaseLookup = new Dictionary<string, T>();
         private Dictionary<T, string> _CaseToFilePathLookup = new Dictionary<T, string>();
+        private readonly object _SyncRoot = new object();
 
         private List<FileSystemWatcher> _FileWatchers = new List<FileSystemWatcher>();
         private List<FileSystemWatcher> _DirectoryWatchers = new List<FileSystemWatcher>();
@@ -152,7 +153,10 @@ namespace Syrevex.Utilities
             {
                 this._WatchedDirectories.Add(new DirectoryInfo(FolderPath));
 
-                FindAndAddNewCasesToCaseList(FolderPath);
+                lock (_SyncRoot)
+                {
+                    FindAndAddNewCasesToCaseList(FolderPath);
+                }
 
                 FileSystemWatcher FileWatcher = new FileSystemWatcher(FolderPath);
                 FileWatcher.NotifyFilter = NotifyFilters.Size | NotifyFilters.FileName;
@@ -252,38 +256,56 @@ namespace Syrevex.Utilities
         {
             string Path = e.FullPath;
 
-            switch (e.ChangeType)
+            lock (_SyncRoot)
             {
-                case WatcherChangeTypes.Created:
-                    {
-                        AddToCaseList(Path);
-                        break;
-                    }
-                case WatcherChangeTypes.Changed:
-                    {
-                        AddToCaseList(Path, true);
-                        break;
-                    }
-                case WatcherChangeTypes.Deleted:
-                    {
-                        FindAndRemoveDeletedCasesFromCaseList();
-                        break;
-                    }
-                default:
-                    {
-                        break;
-                    }
+                switch (e.ChangeType)
+                {
+                    case WatcherChangeTypes.Created:
+                        {
+                            AddToCaseList(Path);
+                            break;
+                        }
+                    case WatcherChangeTypes.Changed:
+                        {
+                            AddToCaseList(Path, true);
+                            break;
+                        }
+                    case WatcherChangeTypes.Deleted:
+                        {
+                            FindAndRemoveDeletedCasesFromCaseList();
+                            break;
+                        }
+                    case WatcherChangeTypes.Renamed:
+                        {
+                            // Renamed also comes when only the old name matches Filter: the filtered scan
+                            // moves a case to its new name first, then the old path is dropped.
+                            string Folder = System.IO.Path.GetDirectoryName(Path);
+                            if (Directory.Exists(Folder))
+                            {
+                                FindAndAddNewCasesToCaseList(Folder);
+                            }
+                            FindAndRemoveDeletedCasesFromCaseList();
+                            break;
+                        }
+                    default:
+                        {
+                            break;
+                        }
+                }
             }
         }
 
         private void OnSubdirectoryChanged(object sender, FileSystemEventArgs e)
         {
             string Path = e.FullPath;
-            FindAndRemoveDeletedCasesFromCaseList();
-
-            if (Directory.Exists(Path))
+            lock (_SyncRoot)
             {
-                FindAndAddNewCasesToCaseList(Path);
+                FindAndRemoveDeletedCasesFromCaseList();
+
+                if (Directory.Exists(Path))
+                {
+                    FindAndAddNewCasesToCaseList(Path);
+                }
             }
         }
 
@@ -292,7 +314,10 @@ namespace Syrevex.Utilities
             string Path = e.FullPath;
             if (IsWatched(Path))
             {
-                FindAndRemoveDeletedCasesFromCaseList();
+                lock (_SyncRoot)
+                {
+                    FindAndRemoveDeletedCasesFromCaseList();
+                }
             }
         }
 
@@ -301,6 +326,14 @@ namespace Syrevex.Utilities
             T Case = default(T);
             if (Parser.Read(FilePath, out Case))
             {
+                T OldCase;
+                if (_FilePathToCaseLookup.TryGetValue(FilePath, out OldCase) && !EqualityComparer<T>.Default.Equals(OldCase, Case))
+                {
+                    _CaseToFilePathLookup.Remove(OldCase);
+                    _FilePathToCaseLookup.Remove(FilePath);
+                    NotifyCaseDeleted(OldCase);
+                }
+
                 if (!this.Cases.Contains(Case))
                 {
                     _FilePathToCaseLookup.Add(FilePath, Case);

@@ -50,6 +50,11 @@ namespace Syrevex.Tests
                 WaitFor(() => { lock (deleted) return deleted.Contains("a"); });
                 Assert.Equal(new[] { "b", "c" }, manager.Cases.Select(c => c.Id).OrderBy(id => id));
                 Assert.Equal(new[] { "a", "b", "c" }, added);
+                // A file rewritten as another case replaces the case it held.
+                parser.Write(Path.Combine(dir, "b.case"), new Case { Id = "x" });
+                WaitFor(() => { lock (added) return added.Contains("x"); });
+                Assert.Equal(new[] { "c", "x" }, manager.Cases.Select(c => c.Id).OrderBy(id => id));
+                Assert.Equal(new[] { "a", "b" }, deleted);
             }
             finally
             {
