@@ -195,7 +195,10 @@ namespace Syrevex.VoiceCommands
                 DirectoryInfo userSettings = DirectoryFinder.findDir("common");
                 // A settings file in the user folder takes precedence over the one in the install
                 // folder.
-                if (File.Exists(Path.Combine(userSettings.FullName, "VoiceCommands.xml")))
+                if (vcCmds != null)
+                {
+                }
+                else if (File.Exists(Path.Combine(userSettings.FullName, "VoiceCommands.xml")))
                 {
                     vcCmds = VoiceCommandFileReader.Read(Path.Combine(userSettings.FullName, "VoiceCommands.xml"));
                 }
@@ -230,8 +233,10 @@ namespace Syrevex.VoiceCommands
         public void Stop()
         {
             SpeechRecognizer sr = recognizer;
+            SpeechRecognitionEngine engine = sre;
             // Clearing recognizer lets a later enable or property read call Init again, rereading
             // the settings file.
+            vcCmds = null;
             player = null;
             thisGrammar = null;
             thisChoices = null;
@@ -239,6 +244,12 @@ namespace Syrevex.VoiceCommands
             recognizer = null;     
             if (sr != null)
                 sr.Dispose();
+            if (engine != null)
+            {
+                engine.SpeechRecognized -= sre_SpeechRecognized;
+                engine.RecognizeAsyncCancel();
+                engine.Dispose();
+            }
             
         }
 
