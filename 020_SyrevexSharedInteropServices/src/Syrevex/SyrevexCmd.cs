@@ -72,19 +72,19 @@ Dispose(false)	;	}
 	public virtual int Execute (String menuText, [MarshalAs(UnmanagedType.U1)] bool controlPressed)
 	{
 		// Validate always runs first, and a failed check never reaches Execute_.
-		if (!Validate ()) { return 0 & (int)COMMAND_RESULT.CMD_FAILED; }
+		if (!Validate ()) { return (int)COMMAND_RESULT.CMD_FAILED; }
 		return Execute_ (menuText, controlPressed);
 	}
 
 	public virtual int Execute (int parameter)
 	{
-		if (!Validate ()) { return 0 & (int)COMMAND_RESULT.CMD_FAILED; }
+		if (!Validate ()) { return (int)COMMAND_RESULT.CMD_FAILED; }
 		return Execute_ (parameter);
 	}
 
 	public virtual int Execute ()
 	{
-		if (!Validate ()) { return 0 & (int)COMMAND_RESULT.CMD_FAILED; }
+		if (!Validate ()) { return (int)COMMAND_RESULT.CMD_FAILED; }
 		// The parameterless form forwards a parameter of 0.
 		return Execute_ (0);
 	}
