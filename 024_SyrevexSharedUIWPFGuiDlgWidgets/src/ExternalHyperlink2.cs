@@ -14,16 +14,16 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
     public class ExternalHyperlink2 : Hyperlink 
     {
         /// <summary>
-        /// Default true even though the attached property defaults to false; the field only changes
-        /// when the property is set to a different value.
+        /// Default true, like the attached property, so links launch until the property is set
+        /// to false.
         /// </summary>
         private bool _launchDefaultBrowser = true;
         public static readonly DependencyProperty LaunchDefaultBrowserProperty = 
-            DependencyProperty.RegisterAttached("LaunchDefaultBrowser", typeof(bool), typeof(ExternalHyperlink2), new PropertyMetadata(false, OnLaunchDefaultBrowserChanged));
+            DependencyProperty.RegisterAttached("LaunchDefaultBrowser", typeof(bool), typeof(ExternalHyperlink2), new PropertyMetadata(true, OnLaunchDefaultBrowserChanged));
         
         /// <summary>
         /// Returns false and leaves path unchanged when the command has no quoted executable or
-        /// that file does not exist. A missing key or value throws instead.
+        /// that file does not exist, or when the key or its value is missing.
         /// </summary>
         public static bool GetDefaultBrowserPath(ref string path)
         {
@@ -33,9 +33,17 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
             // Open subkey, with no write permissions.
             string keyPath = @"HTTP\shell\open\command";
             RegistryKey registryKey = Registry.ClassesRoot.OpenSubKey(keyPath, false);
+            if (registryKey == null)
+            {
+                return false;
+            }
             // Retrieve the default value from the registry  
             // Remove quotes and return the value without command-line arguments.
             string param1 = (string)registryKey.GetValue(null, null);
+            if (param1 == null)
+            {
+                return false;
+            }
 
             // Split string into chunks based on the double quotation marks so that command-line arguments are not captured.  
             string[] tmp = param1.Split(new Char[] { '\"' });
@@ -85,7 +93,11 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
                         bool isDir = (path.StartsWith(@"file:") != true);
                         if (isDir)
                         {
-                            // GetAttributes throws if the path does not exist.
+                            // Nothing is opened if the expanded path does not exist.
+                            if (!System.IO.File.Exists(path) && !System.IO.Directory.Exists(path))
+                            {
+                                return;
+                            }
                             System.IO.FileAttributes attr = System.IO.File.GetAttributes(path);
                             isDir = ((attr & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory);
                         }
