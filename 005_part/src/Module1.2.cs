@@ -1,33 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using EntMeshIdLary = og;
-using MatrixLary = oq;
-using MatrixLaryHandle = oe;
-using PointerLary = os;
-using PointerLaryHandle = of;
-using ItemLary = oi;
-using LaryItem = nc;
-using MatrixVector = std.iv;
-using MatrixAllocator = std.jo;
-using Vec3d = nl;
-using Point3d = ot;
-using UnitVec3d = mz;
-using Vec3f = ox;
-using UnitVec3f = pb;
-using Vec2f = pc;
-using UnitVec2f = pm;
-using Vec2d = ph;
-using UnitVec2d = pl;
-using UvPoint = pn;
-using UvwPoint = po;
-using FlagCountPair = std.oc;
-using FlagCountResult = std.ps;
-using PairSharedPtr = std.tr1.op;
-using PairPtr = std.tr1.ob;
-using PairRefCount = std.tr1.pt;
-using GeomQuery = rfGeomMath.pq;
-
 internal unsafe partial class Module1
 {
 	internal static EntMeshIdLary* clq(EntMeshIdLary* h, uint _LmpSize)
@@ -130,7 +103,7 @@ internal unsafe partial class Module1
 	/// Capacity in elements: the byte span from the start pointer to the end-of-storage pointer at
 	/// offset 8, shifted right by 7 because each element is 128 bytes. A 1024-byte span gives 8.
 	/// </summary>
-	internal static uint cme(MatrixVector* h)
+	internal static uint cme(std.MatrixVector* h)
 	{
 		return (uint)((*(int*)((byte*)h + 8) - *(int*)h) >> 7);
 	}
@@ -138,7 +111,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Element count: the span up to the last-used pointer at offset 4, divided by 128.
 	/// </summary>
-	internal static uint cmf(MatrixVector* h)
+	internal static uint cmf(std.MatrixVector* h)
 	{
 		return (uint)((*(int*)((byte*)h + 4) - *(int*)h) >> 7);
 	}
@@ -146,7 +119,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The maximum count stays within 32 bits: 0x1FFFFFF * 128 = 0xFFFFFF80 bytes.
 	/// </summary>
-	internal static uint cmg(MatrixVector* h)
+	internal static uint cmg(std.MatrixVector* h)
 	{
 		return 0x1FFFFFF;
 	}
@@ -157,7 +130,7 @@ internal unsafe partial class Module1
 	/// 20. If adding half would pass the 0x1FFFFFF limit the grown value becomes 0, so _Count alone
 	/// is returned.
 	/// </summary>
-	internal static uint cmh(MatrixVector* h, uint _Count)
+	internal static uint cmh(std.MatrixVector* h, uint _Count)
 	{
 		uint size = (uint)((*(int*)((byte*)h + 8) - *(int*)h) >> 7);
 		uint half = size >> 1;
@@ -325,12 +298,12 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static Syrevex._Native.Matrix* cmw(MatrixAllocator* h, uint _Count)
+	internal static Syrevex._Native.Matrix* cmw(std.MatrixAllocator* h, uint _Count)
 	{
 		return cnz(_Count, 0);
 	}
 
-	internal static uint cmx(MatrixAllocator* h)
+	internal static uint cmx(std.MatrixAllocator* h)
 	{
 		return 0x1FFFFFF;
 	}
@@ -537,14 +510,14 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The bool fills one byte, and the count sits at offset 4.
 	/// </summary>
-	internal static FlagCountPair* cnp(FlagCountPair* h, bool* _Val1, uint* _Val2)
+	internal static std.FlagCountPair* cnp(std.FlagCountPair* h, bool* _Val1, uint* _Val2)
 	{
 		*(byte*)h = *(byte*)_Val1;
 		*(uint*)((byte*)h + 4) = *_Val2;
 		return h;
 	}
 
-	internal static bool cns(GeomQuery* h)
+	internal static bool cns(rfGeomMath.GeomQuery* h)
 	{
 		return false;
 	}
@@ -558,37 +531,37 @@ internal unsafe partial class Module1
 	/// h is changed only when _Other holds a reference count and chw succeeds on it. Otherwise h
 	/// keeps what it had.
 	/// </summary>
-	internal static void cnw(PairSharedPtr* h, PairSharedPtr* _Other)
+	internal static void cnw(std.tr1.PairSharedPtr* h, std.tr1.PairSharedPtr* _Other)
 	{
 		std.tr1._Ref_count_base* _Tmp = *(std.tr1._Ref_count_base**)((byte*)_Other + 4);
-		FlagCountPair* _Temp = *(FlagCountPair**)_Other;
+		std.FlagCountPair* _Temp = *(std.FlagCountPair**)_Other;
 
 		if (_Tmp != null && chw(_Tmp))
 			coi(h, _Temp, _Tmp);
 	}
 
-	internal static Syrevex._Native.Matrix* cny(MatrixVector* h, Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Ptr)
+	internal static Syrevex._Native.Matrix* cny(std.MatrixVector* h, Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Ptr)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-		return cpi(_First, _Last, _Ptr, (MatrixAllocator*)((byte*)h + 12), 0, tag);
+		return cpi(_First, _Last, _Ptr, (std.MatrixAllocator*)((byte*)h + 12), 0, tag);
 	}
 
 	/// <summary>
 	/// Swaps both the count pointer at offset 4 and the object pointer at offset 0 without touching
 	/// any count, so ownership is exchanged rather than copied.
 	/// </summary>
-	internal static void cob(PairPtr* h, PairPtr* _Other)
+	internal static void cob(std.tr1.PairPtr* h, std.tr1.PairPtr* _Other)
 	{
 		std.tr1._Ref_count_base* _Tmp;
-		FlagCountPair* _Temp;
+		std.FlagCountPair* _Temp;
 
 		_Tmp = *(std.tr1._Ref_count_base**)((byte*)h + 4);
 		*(std.tr1._Ref_count_base**)((byte*)h + 4) = *(std.tr1._Ref_count_base**)((byte*)_Other + 4);
 		*(std.tr1._Ref_count_base**)((byte*)_Other + 4) = _Tmp;
 
-		_Temp = *(FlagCountPair**)h;
-		*(FlagCountPair**)h = *(FlagCountPair**)_Other;
-		*(FlagCountPair**)_Other = _Temp;
+		_Temp = *(std.FlagCountPair**)h;
+		*(std.FlagCountPair**)h = *(std.FlagCountPair**)_Other;
+		*(std.FlagCountPair**)_Other = _Temp;
 	}
 
 	internal static EntMeshIdLary.iterator* cls(EntMeshIdLary* h, EntMeshIdLary.iterator* i)
@@ -641,18 +614,18 @@ internal unsafe partial class Module1
 		return i;
 	}
 
-	internal static void coh(PairSharedPtr* h, PairSharedPtr* _Right)
+	internal static void coh(std.tr1.PairSharedPtr* h, std.tr1.PairSharedPtr* _Right)
 	{
 		std.tr1._Ref_count_base* _Tmp;
-		FlagCountPair* _Temp;
+		std.FlagCountPair* _Temp;
 
 		_Tmp = *(std.tr1._Ref_count_base**)((byte*)h + 4);
 		*(std.tr1._Ref_count_base**)((byte*)h + 4) = *(std.tr1._Ref_count_base**)((byte*)_Right + 4);
 		*(std.tr1._Ref_count_base**)((byte*)_Right + 4) = _Tmp;
 
-		_Temp = *(FlagCountPair**)h;
-		*(FlagCountPair**)h = *(FlagCountPair**)_Right;
-		*(FlagCountPair**)_Right = _Temp;
+		_Temp = *(std.FlagCountPair**)h;
+		*(std.FlagCountPair**)h = *(std.FlagCountPair**)_Right;
+		*(std.FlagCountPair**)_Right = _Temp;
 	}
 
 	internal static EntMeshIdLary.const_iterator* cog(EntMeshIdLary.const_iterator* h)
@@ -743,7 +716,7 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static FlagCountResult* coo(FlagCountResult* h, bool* _Val1, uint* _Val2)
+	internal static std.FlagCountResult* coo(std.FlagCountResult* h, bool* _Val1, uint* _Val2)
 	{
 		*(byte*)h = *(byte*)_Val1;
 		*(uint*)((byte*)h + 4) = *_Val2;
@@ -754,7 +727,7 @@ internal unsafe partial class Module1
 	/// Both fields are zeroed first so cpb starts from an empty pointer and finds nothing to
 	/// release.
 	/// </summary>
-	internal static PairPtr* cop(PairPtr* h, FlagCountPair* _Px)
+	internal static std.tr1.PairPtr* cop(std.tr1.PairPtr* h, std.FlagCountPair* _Px)
 	{
 		*(int*)h = 0;
 		*(int*)((byte*)h + 4) = 0;
@@ -772,7 +745,7 @@ internal unsafe partial class Module1
 		return _Arg;
 	}
 
-	internal static Syrevex._Native.Matrix* cou(Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Dest, MatrixAllocator* _Al)
+	internal static Syrevex._Native.Matrix* cou(Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Dest, std.MatrixAllocator* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
 		return cpi(_First, _Last, _Dest, _Al, 0, tag);
@@ -785,9 +758,9 @@ internal unsafe partial class Module1
 		*_Right = _Tmp;
 	}
 
-	internal static void cox(FlagCountPair** _Left, FlagCountPair** _Right)
+	internal static void cox(std.FlagCountPair** _Left, std.FlagCountPair** _Right)
 	{
-		FlagCountPair* _Tmp = *_Left;
+		std.FlagCountPair* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
@@ -845,19 +818,19 @@ internal unsafe partial class Module1
 		return _Arg;
 	}
 
-	internal static FlagCountPair** cpk(FlagCountPair** _Arg)
+	internal static std.FlagCountPair** cpk(std.FlagCountPair** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static void cpm(PairRefCount* h)
+	internal static void cpm(std.tr1.PairRefCount* h)
 	{
 		delete(*(void**)((byte*)h + 12));
 	}
 
-	internal static void cpq(PairPtr* h, FlagCountPair* _Px, std.tr1._Ref_count_base* _Rx)
+	internal static void cpq(std.tr1.PairPtr* h, std.FlagCountPair* _Px, std.tr1._Ref_count_base* _Rx)
 	{
-		coi((PairSharedPtr*)h, _Px, _Rx);
+		coi((std.tr1.PairSharedPtr*)h, _Px, _Rx);
 	}
 
 	internal static int* cpr(EntMeshIdLary.iterator* h)

@@ -897,7 +897,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.iv* VectorConstruct(std.iv* h)
+    internal static std.MatrixVector* VectorConstruct(std.MatrixVector* h)
     {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
@@ -905,7 +905,7 @@ internal unsafe partial class Module1
         return h;
     }
 
-    internal static void VectorDestruct(std.iv* h)
+    internal static void VectorDestruct(std.MatrixVector* h)
     {
         if (*(int*)h != 0)
         {

@@ -157,13 +157,13 @@ internal unsafe partial class Module1
     internal static extern global::Syrevex._Native.Matrix* cnz(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void coi(global::std.tr1.op* p0, global::std.oc* p1, global::std.tr1._Ref_count_base* p2);
+    internal static extern void coi(global::std.tr1.PairSharedPtr* p0, global::std.FlagCountPair* p1, global::std.tr1._Ref_count_base* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void cpb(global::std.tr1.ob* p0, global::std.oc* p1);
+    internal static extern void cpb(global::std.tr1.PairPtr* p0, global::std.FlagCountPair* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::Syrevex._Native.Matrix* cpi(global::Syrevex._Native.Matrix* p0, global::Syrevex._Native.Matrix* p1, global::Syrevex._Native.Matrix* p2, global::std.jo* p3, int p4, global::std._Nonscalar_ptr_iterator_tag p5);
+    internal static extern global::Syrevex._Native.Matrix* cpi(global::Syrevex._Native.Matrix* p0, global::Syrevex._Native.Matrix* p1, global::Syrevex._Native.Matrix* p2, global::std.MatrixAllocator* p3, int p4, global::std._Nonscalar_ptr_iterator_tag p5);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void cqw(int p0);
@@ -268,7 +268,7 @@ internal unsafe partial class Module1
     internal static extern global::std.locale.facet* ech();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ede(global::nc* p0, global::nc* p1);
+    internal static extern void ede(global::LaryItem* p0, global::LaryItem* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern char* eib(char* p0, char* p1);

@@ -157,17 +157,17 @@ namespace Microsoft
     }
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mz { }
+internal unsafe struct UnitVec3d { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct nc { }
+internal unsafe struct LaryItem { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct nl { }
+internal unsafe struct Vec3d { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct oe { }
+internal unsafe struct MatrixLaryHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct of { }
+internal unsafe struct PointerLaryHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct og
+internal unsafe struct EntMeshIdLary
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct const_iterator { }
@@ -175,9 +175,9 @@ internal unsafe struct og
     internal unsafe struct iterator { }
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct oi { }
+internal unsafe struct ItemLary { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct oq { }
+internal unsafe struct MatrixLary { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct OrEdge { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -193,25 +193,25 @@ internal unsafe struct OrPath { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct OrPos { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct os { }
+internal unsafe struct PointerLary { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ot { }
+internal unsafe struct Point3d { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ox { }
+internal unsafe struct Vec3f { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pb { }
+internal unsafe struct UnitVec3f { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pc { }
+internal unsafe struct Vec2f { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ph { }
+internal unsafe struct Vec2d { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pl { }
+internal unsafe struct UnitVec2d { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pm { }
+internal unsafe struct UnitVec2f { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pn { }
+internal unsafe struct UvPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct po { }
+internal unsafe struct UvwPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct RFArrayStruct { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -219,7 +219,7 @@ internal unsafe struct RFEntMeshID { }
 namespace rfGeomMath
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct pq { }
+    internal unsafe struct GeomQuery { }
 }
 namespace rfHash
 {
@@ -338,7 +338,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct iu { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct iv { }
+    internal unsafe struct MatrixVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct iw { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -352,7 +352,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct je { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct jo { }
+    internal unsafe struct MatrixAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct locale
     {
@@ -360,9 +360,9 @@ namespace std
         internal unsafe struct facet { }
     }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct oc { }
+    internal unsafe struct FlagCountPair { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct ps { }
+    internal unsafe struct FlagCountResult { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct random_access_iterator_tag { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -377,11 +377,11 @@ namespace std
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         internal unsafe struct _Ref_count_base { }
         [StructLayout(LayoutKind.Sequential, Size = 8)]
-        internal unsafe struct ob { }
+        internal unsafe struct PairPtr { }
         [StructLayout(LayoutKind.Sequential, Size = 8)]
-        internal unsafe struct op { }
+        internal unsafe struct PairSharedPtr { }
         [StructLayout(LayoutKind.Sequential, Size = 8)]
-        internal unsafe struct pt { }
+        internal unsafe struct PairRefCount { }
     }
 }
 namespace Syrevex
