@@ -531,7 +531,7 @@ internal unsafe partial class Module1
 	/// h is changed only when _Other holds a reference count and chw succeeds on it. Otherwise h
 	/// keeps what it had.
 	/// </summary>
-	internal static void cnw(std.tr1.PairSharedPtr* h, std.tr1.PairSharedPtr* _Other)
+	internal static void cnw(std.tr1.PairPtrBase* h, std.tr1.PairPtrBase* _Other)
 	{
 		std.tr1._Ref_count_base* _Tmp = *(std.tr1._Ref_count_base**)((byte*)_Other + 4);
 		std.FlagCountPair* _Temp = *(std.FlagCountPair**)_Other;
@@ -550,7 +550,7 @@ internal unsafe partial class Module1
 	/// Swaps both the count pointer at offset 4 and the object pointer at offset 0 without touching
 	/// any count, so ownership is exchanged rather than copied.
 	/// </summary>
-	internal static void cob(std.tr1.PairPtr* h, std.tr1.PairPtr* _Other)
+	internal static void cob(std.tr1.PairSharedPtr* h, std.tr1.PairSharedPtr* _Other)
 	{
 		std.tr1._Ref_count_base* _Tmp;
 		std.FlagCountPair* _Temp;
@@ -614,7 +614,7 @@ internal unsafe partial class Module1
 		return i;
 	}
 
-	internal static void coh(std.tr1.PairSharedPtr* h, std.tr1.PairSharedPtr* _Right)
+	internal static void coh(std.tr1.PairPtrBase* h, std.tr1.PairPtrBase* _Right)
 	{
 		std.tr1._Ref_count_base* _Tmp;
 		std.FlagCountPair* _Temp;
@@ -727,7 +727,7 @@ internal unsafe partial class Module1
 	/// Both fields are zeroed first so cpb starts from an empty pointer and finds nothing to
 	/// release.
 	/// </summary>
-	internal static std.tr1.PairPtr* cop(std.tr1.PairPtr* h, std.FlagCountPair* _Px)
+	internal static std.tr1.PairSharedPtr* cop(std.tr1.PairSharedPtr* h, std.FlagCountPair* _Px)
 	{
 		*(int*)h = 0;
 		*(int*)((byte*)h + 4) = 0;
@@ -828,9 +828,9 @@ internal unsafe partial class Module1
 		delete(*(void**)((byte*)h + 12));
 	}
 
-	internal static void cpq(std.tr1.PairPtr* h, std.FlagCountPair* _Px, std.tr1._Ref_count_base* _Rx)
+	internal static void cpq(std.tr1.PairSharedPtr* h, std.FlagCountPair* _Px, std.tr1._Ref_count_base* _Rx)
 	{
-		coi((std.tr1.PairSharedPtr*)h, _Px, _Rx);
+		coi((std.tr1.PairPtrBase*)h, _Px, _Rx);
 	}
 
 	internal static int* cpr(EntMeshIdLary.iterator* h)

@@ -377,9 +377,9 @@ namespace std
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         internal unsafe struct _Ref_count_base { }
         [StructLayout(LayoutKind.Sequential, Size = 8)]
-        internal unsafe struct PairPtr { }
-        [StructLayout(LayoutKind.Sequential, Size = 8)]
         internal unsafe struct PairSharedPtr { }
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal unsafe struct PairPtrBase { }
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         internal unsafe struct PairRefCount { }
     }
