@@ -3,18 +3,18 @@ using System.Runtime.CompilerServices;
 
 internal unsafe partial class Module1
 {
-	internal static EntMeshIdLary* clq(EntMeshIdLary* h, uint _LmpSize)
+	internal static EntMeshIdLary* LaryConstruct(EntMeshIdLary* h, uint _LmpSize)
 	{
 		_RFLaryInitStruct(8, _LmpSize, false, (RFArrayStruct*)h);
 		return h;
 	}
 
-	internal static void clr(EntMeshIdLary* h)
+	internal static void LaryDestruct(EntMeshIdLary* h)
 	{
-		cmr(h);
+		LaryClearBlocks(h);
 	}
 
-	internal static EntMeshIdLary.const_iterator* cls(EntMeshIdLary* h, EntMeshIdLary.const_iterator* i)
+	internal static EntMeshIdLary.const_iterator* LaryBegin(EntMeshIdLary* h, EntMeshIdLary.const_iterator* i)
 	{
 		*(EntMeshIdLary**)i = h;
 		*(uint*)((byte*)i + 4) = 0;
@@ -25,7 +25,7 @@ internal unsafe partial class Module1
 	/// Iterators hold the parent at offset 0 and an index at offset 4. The end index is the element
 	/// count at offset 8, and a null parent gives index 0, so begin equals end.
 	/// </summary>
-	internal static EntMeshIdLary.iterator* clt(EntMeshIdLary* h, EntMeshIdLary.iterator* i)
+	internal static EntMeshIdLary.iterator* LaryEnd(EntMeshIdLary* h, EntMeshIdLary.iterator* i)
 	{
 		*(EntMeshIdLary**)i = h;
 
@@ -43,7 +43,7 @@ internal unsafe partial class Module1
 		return i;
 	}
 
-	internal static EntMeshIdLary.const_iterator* clt(EntMeshIdLary* h, EntMeshIdLary.const_iterator* i)
+	internal static EntMeshIdLary.const_iterator* LaryEnd(EntMeshIdLary* h, EntMeshIdLary.const_iterator* i)
 	{
 		*(EntMeshIdLary**)i = h;
 
@@ -60,39 +60,39 @@ internal unsafe partial class Module1
 		return i;
 	}
 
-	internal static void clv(MatrixLaryHandle* h)
+	internal static void LaryDestruct(MatrixLaryHandle* h)
 	{
-		cms((MatrixLary*)h);
+		LaryClearBlocks((MatrixLary*)h);
 	}
 
-	internal static MatrixLary* clw(MatrixLary* h, uint _LmpSize)
+	internal static MatrixLary* LaryConstruct(MatrixLary* h, uint _LmpSize)
 	{
 		_RFLaryInitStruct(128, _LmpSize, false, (RFArrayStruct*)h);
 		return h;
 	}
 
-	internal static void clx(MatrixLary* h)
+	internal static void LaryDestruct(MatrixLary* h)
 	{
-		cms(h);
+		LaryClearBlocks(h);
 	}
 
-	internal static void cly(PointerLaryHandle* h)
+	internal static void LaryDestruct(PointerLaryHandle* h)
 	{
-		cmv((PointerLary*)h);
+		LaryClearBlocks((PointerLary*)h);
 	}
 
-	internal static PointerLary* clz(PointerLary* h, uint _LmpSize)
+	internal static PointerLary* LaryConstruct(PointerLary* h, uint _LmpSize)
 	{
 		_RFLaryInitStruct(4, _LmpSize, false, (RFArrayStruct*)h);
 		return h;
 	}
 
-	internal static void cma(PointerLary* h)
+	internal static void LaryDestruct(PointerLary* h)
 	{
-		cmv(h);
+		LaryClearBlocks(h);
 	}
 
-	internal static EntMeshIdLary.const_iterator* cmc(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
+	internal static EntMeshIdLary.const_iterator* LaryIteratorConstruct(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
 	{
 		*(int*)h = *(int*)_Right;
 		*(int*)((byte*)h + 4) = *(int*)((byte*)_Right + 4);
@@ -169,7 +169,7 @@ internal unsafe partial class Module1
 	/// Builds a copy of _Val in place at _Ptr. If ede throws, the storage goes to the placement
 	/// delete before the exception leaves. A null _Ptr constructs nothing.
 	/// </summary>
-	internal static void cml(ItemLary* h, LaryItem* _Ptr, LaryItem* _Val)
+	internal static void LaryConstructItem(ItemLary* h, LaryItem* _Ptr, LaryItem* _Val)
 	{
 		LaryItem* tempPtr = _Ptr;
 		bool resetGiven = false;
@@ -190,7 +190,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void cmm(ItemLary* h, LaryItem* _Ptr)
+	internal static void LaryDestroyItem(ItemLary* h, LaryItem* _Ptr)
 	{
 	}
 
@@ -218,14 +218,14 @@ internal unsafe partial class Module1
 		return tValue;
 	}
 
-	internal static void cmq(EntMeshIdLary* h, RFEntMeshID* _Ptr) { }
+	internal static void LaryDestroyItem(EntMeshIdLary* h, RFEntMeshID* _Ptr) { }
 
-	internal static void cmr(EntMeshIdLary* h)
+	internal static void LaryClearBlocks(EntMeshIdLary* h)
 	{
 		__RFLaryClearBlocks((RFArrayStruct*)h);
 	}
 
-	internal static void cms(MatrixLary* h)
+	internal static void LaryClearBlocks(MatrixLary* h)
 	{
 		__RFLaryClearBlocks((RFArrayStruct*)h);
 	}
@@ -254,7 +254,7 @@ internal unsafe partial class Module1
 		return tValue;
 	}
 
-	internal static void cmv(PointerLary* h)
+	internal static void LaryClearBlocks(PointerLary* h)
 	{
 		__RFLaryClearBlocks((RFArrayStruct*)h);
 	}
@@ -262,7 +262,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// A null parent forces index 0, so every iterator over no array compares equal.
 	/// </summary>
-	internal static EntMeshIdLary.iterator* cle(EntMeshIdLary.iterator* h, EntMeshIdLary* _ParentPtr, uint _N)
+	internal static EntMeshIdLary.iterator* LaryIteratorConstruct(EntMeshIdLary.iterator* h, EntMeshIdLary* _ParentPtr, uint _N)
 	{
 		*(EntMeshIdLary**)h = _ParentPtr;
 		uint tValue;
@@ -280,7 +280,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static EntMeshIdLary.const_iterator* cmc(EntMeshIdLary.const_iterator* h, EntMeshIdLary* _ParentPtr, uint _N)
+	internal static EntMeshIdLary.const_iterator* LaryIteratorConstruct(EntMeshIdLary.const_iterator* h, EntMeshIdLary* _ParentPtr, uint _N)
 	{
 		*(EntMeshIdLary**)h = _ParentPtr;
 		uint tValue;
@@ -308,9 +308,9 @@ internal unsafe partial class Module1
 		return 0x1FFFFFF;
 	}
 
-	internal static void cmy(MatrixLary* h, RFTMatrix* _Ptr) { }
+	internal static void LaryDestroyItem(MatrixLary* h, RFTMatrix* _Ptr) { }
 
-	internal static void cmz(PointerLary* h, void** _Ptr) { }
+	internal static void LaryDestroyItem(PointerLary* h, void** _Ptr) { }
 
 	internal static Vec3d* cna(Vec3d* h, Point3d* rhs)
 	{
@@ -564,7 +564,7 @@ internal unsafe partial class Module1
 		*(std.FlagCountPair**)_Other = _Temp;
 	}
 
-	internal static EntMeshIdLary.iterator* cls(EntMeshIdLary* h, EntMeshIdLary.iterator* i)
+	internal static EntMeshIdLary.iterator* LaryBegin(EntMeshIdLary* h, EntMeshIdLary.iterator* i)
 	{
 		*(EntMeshIdLary**)i = h;
 		*(uint*)((byte*)i + 4) = 0;
@@ -574,7 +574,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Returns a new iterator _N places past h. h itself is not moved.
 	/// </summary>
-	internal static EntMeshIdLary.iterator* cod(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* i, uint _N)
+	internal static EntMeshIdLary.iterator* LaryIteratorAdd(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* i, uint _N)
 	{
 		EntMeshIdLary* parent = *(EntMeshIdLary**)h;
 		*(EntMeshIdLary**)i = parent;
@@ -596,7 +596,7 @@ internal unsafe partial class Module1
 	/// Iterators differ unless both the index and the parent match. Equal indexes into different
 	/// arrays are not equal.
 	/// </summary>
-	internal static bool coe(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
+	internal static bool LaryIteratorNotEquals(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
 	{
 		return !(*(int*)((byte*)h + 4) == *(int*)((byte*)_Right + 4) && *(int*)h == *(int*)_Right);
 	}
@@ -604,7 +604,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Postfix step: i gets the old position and h moves forward by one.
 	/// </summary>
-	internal static EntMeshIdLary.const_iterator* cog(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* i, int m)
+	internal static EntMeshIdLary.const_iterator* LaryIteratorIncrement(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* i, int m)
 	{
 		*(int*)i = *(int*)h;
 
@@ -628,7 +628,7 @@ internal unsafe partial class Module1
 		*(std.FlagCountPair**)_Right = _Temp;
 	}
 
-	internal static EntMeshIdLary.const_iterator* cog(EntMeshIdLary.const_iterator* h)
+	internal static EntMeshIdLary.const_iterator* LaryIteratorIncrement(EntMeshIdLary.const_iterator* h)
 	{
 		*(int*)((byte*)h + 4) = *(int*)((byte*)h + 4) + 1;
 		return h;
@@ -791,19 +791,19 @@ internal unsafe partial class Module1
 		return Math.Sqrt(v[0] * v[0] + v[1] * v[1]);
 	}
 
-	internal static EntMeshIdLary.iterator* cpc(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* _Src)
+	internal static EntMeshIdLary.iterator* LaryIteratorConstruct(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* _Src)
 	{
 		*(int*)h = *(int*)_Src;
 		*(int*)((byte*)h + 4) = *(int*)((byte*)_Src + 4);
 		return h;
 	}
 
-	internal static std.random_access_iterator_tag* cpd(std.random_access_iterator_tag* h, EntMeshIdLary.iterator* i)
+	internal static std.random_access_iterator_tag* IteratorCategory(std.random_access_iterator_tag* h, EntMeshIdLary.iterator* i)
 	{
 		return h;
 	}
 
-	internal static void cpg(EntMeshIdLary.iterator* _Where, int _Off)
+	internal static void Advance(EntMeshIdLary.iterator* _Where, int _Off)
 	{
 		*(int*)((byte*)_Where + 4) = *(int*)((byte*)_Where + 4) + _Off;
 	}
@@ -847,12 +847,12 @@ internal unsafe partial class Module1
 	/// Adds the distance to *_Off instead of assigning it. With *_Off = 2, first at 3 and last at
 	/// 7, the result is 6.
 	/// </summary>
-	internal static void cpu(EntMeshIdLary.iterator* _First, EntMeshIdLary.iterator* _Last, int* _Off, std.random_access_iterator_tag __unnamed003)
+	internal static void Distance(EntMeshIdLary.iterator* _First, EntMeshIdLary.iterator* _Last, int* _Off, std.random_access_iterator_tag __unnamed003)
 	{
 		*_Off = *_Off + (*(int*)((byte*)_Last + 4) - *(int*)((byte*)_First + 4));
 	}
 
-	internal static void cpv(EntMeshIdLary.iterator* _Where, int _Off, std.random_access_iterator_tag __unnamed002)
+	internal static void Advance(EntMeshIdLary.iterator* _Where, int _Off, std.random_access_iterator_tag __unnamed002)
 	{
 		*(int*)((byte*)_Where + 4) = *(int*)((byte*)_Where + 4) + _Off;
 	}
@@ -860,17 +860,17 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The result is negative when h comes before _Right.
 	/// </summary>
-	internal static int cpx(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* _Right)
+	internal static int LaryIteratorDifference(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* _Right)
 	{
 		return *(int*)((byte*)h + 4) - *(int*)((byte*)_Right + 4);
 	}
 
-	internal static bool cpy(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
+	internal static bool LaryIteratorEquals(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
 	{
 		return *(int*)((byte*)h + 4) == *(int*)((byte*)_Right + 4) && *(int*)h == *(int*)_Right;
 	}
 
-	internal static EntMeshIdLary.const_iterator* cpz(EntMeshIdLary.const_iterator* h, int _Off)
+	internal static EntMeshIdLary.const_iterator* LaryIteratorAddAssign(EntMeshIdLary.const_iterator* h, int _Off)
 	{
 		*(int*)((byte*)h + 4) = *(int*)((byte*)h + 4) + _Off;
 		return h;

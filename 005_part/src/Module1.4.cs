@@ -796,27 +796,27 @@ internal partial class Module1
         return (byte)(*_Keyval1 == *_Keyval2 ? 1 : 0) != 0;
     }
 
-    internal static unsafe void dmv(ace* h)
+    internal static unsafe void LaryDestruct(ace* h)
     {
-        dns((acm*)h);
+        LaryClearBlocks((acm*)h);
     }
 
-    internal static unsafe void dmw(acm* h)
+    internal static unsafe void LaryDestruct(acm* h)
     {
-        dns(h);
+        LaryClearBlocks(h);
     }
 
-    internal static unsafe void dmx(acf* h)
+    internal static unsafe void LaryClearBlocks(acf* h)
     {
         __RFLaryClearBlocks((RFArrayStruct*)h);
     }
 
-    internal static unsafe void dmy(acn* h)
+    internal static unsafe void LaryDestruct(acn* h)
     {
-        dmz(h);
+        LaryClearBlocks(h);
     }
 
-    internal static unsafe void dmz(acn* h)
+    internal static unsafe void LaryClearBlocks(acn* h)
     {
         __RFLaryClearBlocks((RFArrayStruct*)h);
     }
@@ -910,22 +910,22 @@ internal partial class Module1
         return (byte)(*_Left == *_Right ? 1 : 0) != 0;
     }
 
-    internal static unsafe void dnr(ace* h, uint _NewSize, rfHash.acd** _InitVal)
+    internal static unsafe void LarySetSize(ace* h, uint _NewSize, rfHash.acd** _InitVal)
     {
-        doh((acm*)h, _NewSize, _InitVal);
+        LarySetSize((acm*)h, _NewSize, _InitVal);
     }
 
-    internal static unsafe void dns(acm* h)
+    internal static unsafe void LaryClearBlocks(acm* h)
     {
         __RFLaryClearBlocks((RFArrayStruct*)h);
     }
 
-    internal static unsafe void dnt(acf* h)
+    internal static unsafe void LaryDestruct(acf* h)
     {
-        dmz((acn*)h);
+        LaryClearBlocks((acn*)h);
     }
 
-    internal static unsafe void dnv(acn* h, rfHash.acd* _Ptr)
+    internal static unsafe void LaryDestroyItem(acn* h, rfHash.acd* _Ptr)
     {
     }
 
@@ -1026,11 +1026,11 @@ internal partial class Module1
         return _N;
     }
 
-    internal static unsafe void doi(acm* h, rfHash.acd** _Ptr)
+    internal static unsafe void LaryDestroyItem(acm* h, rfHash.acd** _Ptr)
     {
     }
 
-    internal static unsafe uint doj(acf* h)
+    internal static unsafe uint LarySize(acf* h)
     {
         return *(uint*)((byte*)h + 8);
     }
@@ -1088,7 +1088,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe ace* doq(ace* h, uint uLmpSize)
+    internal static unsafe ace* LaryConstruct(ace* h, uint uLmpSize)
     {
         _RFLaryInitStruct(4, uLmpSize, false, (RFArrayStruct*)h);
         return h;
@@ -1121,7 +1121,7 @@ internal partial class Module1
         return i__;
     }
 
-    internal static unsafe void dos(acm* h, rfHash.acd** _Ptr, rfHash.acd** _Val)
+    internal static unsafe void LaryConstructItem(acm* h, rfHash.acd** _Ptr, rfHash.acd** _Val)
     {
 
         if (_Ptr != null)
@@ -1150,17 +1150,17 @@ internal partial class Module1
         return i__;
     }
 
-    internal static unsafe acm* dow(acm* h, uint _LmpSize)
+    internal static unsafe acm* LaryConstruct(acm* h, uint _LmpSize)
     {
         _RFLaryInitStruct(4, _LmpSize, false, (RFArrayStruct*)h);
         return h;
     }
 
     /// <summary>
-    /// Elements are 12 bytes, matching the hash node layout written by dmp. doq and dow use 4-byte
-    /// elements.
+    /// Elements are 12 bytes, matching the hash node layout written by dmp. The ace and acm
+    /// overloads use 4-byte elements.
     /// </summary>
-    internal static unsafe acn* dox(acn* h, uint _LmpSize)
+    internal static unsafe acn* LaryConstruct(acn* h, uint _LmpSize)
     {
         _RFLaryInitStruct(12, _LmpSize, false, (RFArrayStruct*)h);
         return h;

@@ -235,7 +235,7 @@ internal unsafe partial class Module1
     internal static extern void dof(global::rfHash.abt* p0, global::rfHash.aci* p1, global::acj* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void doh(global::acm* p0, uint p1, global::rfHash.acd** p2);
+    internal static extern void LarySetSize(global::acm* p0, uint p1, global::rfHash.acd** p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void doo(global::std.abm* p0);
