@@ -312,7 +312,7 @@ internal unsafe partial class Module1
 
 	internal static void LaryDestroyItem(PointerLary* h, void** _Ptr) { }
 
-	internal static Vec3d* cna(Vec3d* h, Point3d* rhs)
+	internal static Vec3d* Vec3d_Constructor(Vec3d* h, Point3d* rhs)
 	{
 		double* target = (double*)h;
 		double* source = (double*)rhs;
@@ -322,7 +322,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static Vec3d* cna(Vec3d* h, Vec3d* rhs)
+	internal static Vec3d* Vec3d_Constructor(Vec3d* h, Vec3d* rhs)
 	{
 		double* target = (double*)h;
 		double* source = (double*)rhs;
@@ -332,7 +332,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static Vec3d* cna(Vec3d* h, double dX, double dY, double dZ)
+	internal static Vec3d* Vec3d_Constructor(Vec3d* h, double dX, double dY, double dZ)
 	{
 		double* target = (double*)h;
 		target[0] = dX;
@@ -341,7 +341,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static Vec3d* cnb(Vec3d* h, Vec3d* rhs)
+	internal static Vec3d* Vec3d_Assign(Vec3d* h, Vec3d* rhs)
 	{
 		double* target = (double*)h;
 		double* source = (double*)rhs;
@@ -351,7 +351,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static void cnc(Vec3d* h)
+	internal static void Vec3d_Negate(Vec3d* h)
 	{
 		double* v = (double*)h;
 		v[0] = -v[0];
@@ -359,13 +359,13 @@ internal unsafe partial class Module1
 		v[2] = -v[2];
 	}
 
-	internal static double cnd(Vec3d* h)
+	internal static double Vec3d_Length(Vec3d* h)
 	{
 		double* v = (double*)h;
 		return Math.Sqrt(v[0] * v[0] + v[1] * v[1] + v[2] * v[2]);
 	}
 
-	internal static double cne(Vec3d* h, Vec3d* rhs)
+	internal static double Vec3d_Dot(Vec3d* h, Vec3d* rhs)
 	{
 		double* a = (double*)h;
 		double* b = (double*)rhs;
@@ -376,7 +376,7 @@ internal unsafe partial class Module1
 	/// Cross product h × rhs into i. Components are written one at a time, so i must not be h or
 	/// rhs. (1,0,0) × (0,1,0) gives (0,0,1).
 	/// </summary>
-	internal static Vec3d* cnf(Vec3d* h, Vec3d* i, Vec3d* rhs)
+	internal static Vec3d* Vec3d_Cross(Vec3d* h, Vec3d* i, Vec3d* rhs)
 	{
 		double* a = (double*)h;
 		double* b = (double*)rhs;
@@ -392,21 +392,21 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The copy is normalized after it is made, so any nonzero input becomes unit length.
 	/// </summary>
-	internal static UnitVec3d* cng(UnitVec3d* h, Vec3d* rhs)
+	internal static UnitVec3d* UnitVec3d_Constructor(UnitVec3d* h, Vec3d* rhs)
 	{
 		double* target = (double*)h;
 		double* source = (double*)rhs;
 		target[0] = source[0];
 		target[1] = source[1];
 		target[2] = source[2];
-		cok((Vec3d*)h);
+		Vec3d_Normalize((Vec3d*)h);
 		return h;
 	}
 
 	/// <summary>
 	/// The source is already a unit vector, so it is copied without normalizing again.
 	/// </summary>
-	internal static UnitVec3d* cng(UnitVec3d* h, UnitVec3d* rhs)
+	internal static UnitVec3d* UnitVec3d_Constructor(UnitVec3d* h, UnitVec3d* rhs)
 	{
 		double* target = (double*)h;
 		double* source = (double*)rhs;
@@ -416,17 +416,17 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static UnitVec3d* cng(UnitVec3d* h, double dX, double dY, double dZ)
+	internal static UnitVec3d* UnitVec3d_Constructor(UnitVec3d* h, double dX, double dY, double dZ)
 	{
 		double* target = (double*)h;
 		target[0] = dX;
 		target[1] = dY;
 		target[2] = dZ;
-		cok((Vec3d*)h);
+		Vec3d_Normalize((Vec3d*)h);
 		return h;
 	}
 
-	internal static Vec3f* cnh(Vec3f* h, double dX, double dY, double dZ)
+	internal static Vec3f* Vec3f_Constructor(Vec3f* h, double dX, double dY, double dZ)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
@@ -435,17 +435,17 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static UnitVec3f* cni(UnitVec3f* h, double dX, double dY, double dZ)
+	internal static UnitVec3f* UnitVec3f_Constructor(UnitVec3f* h, double dX, double dY, double dZ)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
 		target[1] = (float)dY;
 		target[2] = (float)dZ;
-		col((Vec3f*)h);
+		Vec3f_Normalize((Vec3f*)h);
 		return h;
 	}
 
-	internal static Vec2f* cnj(Vec2f* h, double dX, double dY)
+	internal static Vec2f* Vec2f_Constructor(Vec2f* h, double dX, double dY)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
@@ -453,7 +453,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static Vec2d* cnk(Vec2d* h, double dX, double dY)
+	internal static Vec2d* Vec2d_Constructor(Vec2d* h, double dX, double dY)
 	{
 		double* target = (double*)h;
 		target[0] = dX;
@@ -465,7 +465,7 @@ internal unsafe partial class Module1
 	/// The raw values are stored first so that a near-zero input is kept as given instead of being
 	/// divided by almost nothing.
 	/// </summary>
-	internal static UnitVec2d* cnl(UnitVec2d* h, double dX, double dY)
+	internal static UnitVec2d* UnitVec2d_Constructor(UnitVec2d* h, double dX, double dY)
 	{
 		double* target = (double*)h;
 		target[0] = dX;
@@ -481,16 +481,16 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static UnitVec2f* cnm(UnitVec2f* h, double dX, double dY)
+	internal static UnitVec2f* UnitVec2f_Constructor(UnitVec2f* h, double dX, double dY)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
 		target[1] = (float)dY;
-		com((Vec2f*)h);
+		Vec2f_Normalize((Vec2f*)h);
 		return h;
 	}
 
-	internal static UvPoint* cnn(UvPoint* h, double dX, double dY)
+	internal static UvPoint* UvPoint_Constructor(UvPoint* h, double dX, double dY)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
@@ -498,7 +498,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static UvwPoint* cno(UvwPoint* h, double dX, double dY, double dZ)
+	internal static UvwPoint* UvwPoint_Constructor(UvwPoint* h, double dX, double dY, double dZ)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
@@ -638,7 +638,7 @@ internal unsafe partial class Module1
 	/// Normalizes in place. At length 1e-16 or less it returns false and leaves the vector
 	/// unchanged, so a zero vector stays zero. (3,0,4) becomes (0.6,0,0.8).
 	/// </summary>
-	internal static bool cok(Vec3d* h)
+	internal static bool Vec3d_Normalize(Vec3d* h)
 	{
 		double* v = (double*)h;
 		double m_x = v[0];
@@ -661,7 +661,7 @@ internal unsafe partial class Module1
 	/// The squared sum and its root are rounded to float, so the length and the scaled parts carry
 	/// float precision.
 	/// </summary>
-	internal static bool col(Vec3f* h)
+	internal static bool Vec3f_Normalize(Vec3f* h)
 	{
 		float* v = (float*)h;
 		double m_x = v[0];
@@ -681,7 +681,7 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static bool com(Vec2f* h)
+	internal static bool Vec2f_Normalize(Vec2f* h)
 	{
 		float* v = (float*)h;
 		double m_x = v[0];
@@ -699,7 +699,7 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static bool con(Vec2d* h)
+	internal static bool Vec2d_Normalize(Vec2d* h)
 	{
 		double* v = (double*)h;
 		double m_x = v[0];
@@ -768,7 +768,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The length is rounded to float before it is widened to double.
 	/// </summary>
-	internal static double coy(Vec3f* h)
+	internal static double Vec3f_Length(Vec3f* h)
 	{
 		float* v = (float*)h;
 		double v1 = v[0];
@@ -777,7 +777,7 @@ internal unsafe partial class Module1
 		return (float)Math.Sqrt((double)(float)(v1 * v1 + v2 * v2 + v3 * v3));
 	}
 
-	internal static double coz(Vec2f* h)
+	internal static double Vec2f_Length(Vec2f* h)
 	{
 		float* v = (float*)h;
 		double v1 = v[0];
@@ -785,7 +785,7 @@ internal unsafe partial class Module1
 		return (float)Math.Sqrt((double)(float)(v1 * v1 + v2 * v2));
 	}
 
-	internal static double cpa(Vec2d* h)
+	internal static double Vec2d_Length(Vec2d* h)
 	{
 		double* v = (double*)h;
 		return Math.Sqrt(v[0] * v[0] + v[1] * v[1]);
