@@ -510,7 +510,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The bool fills one byte, and the count sits at offset 4.
 	/// </summary>
-	internal static std.FlagCountPair* cnp(std.FlagCountPair* h, bool* _Val1, uint* _Val2)
+	internal static std.FlagCountPair* FlagCountPair_Constructor(std.FlagCountPair* h, bool* _Val1, uint* _Val2)
 	{
 		*(byte*)h = *(byte*)_Val1;
 		*(uint*)((byte*)h + 4) = *_Val2;
@@ -528,16 +528,16 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// h is changed only when _Other holds a reference count and chw succeeds on it. Otherwise h
-	/// keeps what it had.
+	/// h is changed only when _Other holds a reference count and IncrefIfNonzero succeeds on it.
+	/// Otherwise h keeps what it had.
 	/// </summary>
-	internal static void cnw(std.tr1.PairPtrBase* h, std.tr1.PairPtrBase* _Other)
+	internal static void PairPtrBase_ResetIfAlive(std.tr1.PairPtrBase* h, std.tr1.PairPtrBase* _Other)
 	{
 		std.tr1._Ref_count_base* _Tmp = *(std.tr1._Ref_count_base**)((byte*)_Other + 4);
 		std.FlagCountPair* _Temp = *(std.FlagCountPair**)_Other;
 
-		if (_Tmp != null && chw(_Tmp))
-			coi(h, _Temp, _Tmp);
+		if (_Tmp != null && IncrefIfNonzero(_Tmp))
+			PairPtrBase_Reset(h, _Temp, _Tmp);
 	}
 
 	internal static Syrevex._Native.Matrix* cny(std.MatrixVector* h, Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Ptr)
@@ -550,7 +550,7 @@ internal unsafe partial class Module1
 	/// Swaps both the count pointer at offset 4 and the object pointer at offset 0 without touching
 	/// any count, so ownership is exchanged rather than copied.
 	/// </summary>
-	internal static void cob(std.tr1.PairSharedPtr* h, std.tr1.PairSharedPtr* _Other)
+	internal static void Swap(std.tr1.PairSharedPtr* h, std.tr1.PairSharedPtr* _Other)
 	{
 		std.tr1._Ref_count_base* _Tmp;
 		std.FlagCountPair* _Temp;
@@ -614,7 +614,7 @@ internal unsafe partial class Module1
 		return i;
 	}
 
-	internal static void coh(std.tr1.PairPtrBase* h, std.tr1.PairPtrBase* _Right)
+	internal static void Swap(std.tr1.PairPtrBase* h, std.tr1.PairPtrBase* _Right)
 	{
 		std.tr1._Ref_count_base* _Tmp;
 		std.FlagCountPair* _Temp;
@@ -716,7 +716,7 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static std.FlagCountResult* coo(std.FlagCountResult* h, bool* _Val1, uint* _Val2)
+	internal static std.FlagCountResult* FlagCountResult_Constructor(std.FlagCountResult* h, bool* _Val1, uint* _Val2)
 	{
 		*(byte*)h = *(byte*)_Val1;
 		*(uint*)((byte*)h + 4) = *_Val2;
@@ -724,14 +724,14 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Both fields are zeroed first so cpb starts from an empty pointer and finds nothing to
-	/// release.
+	/// Both fields are zeroed first so PairSharedPtr_Reset starts from an empty pointer and finds
+	/// nothing to release.
 	/// </summary>
-	internal static std.tr1.PairSharedPtr* cop(std.tr1.PairSharedPtr* h, std.FlagCountPair* _Px)
+	internal static std.tr1.PairSharedPtr* PairSharedPtr_Constructor(std.tr1.PairSharedPtr* h, std.FlagCountPair* _Px)
 	{
 		*(int*)h = 0;
 		*(int*)((byte*)h + 4) = 0;
-		cpb(h, _Px);
+		PairSharedPtr_Reset(h, _Px);
 		return h;
 	}
 
@@ -751,14 +751,14 @@ internal unsafe partial class Module1
 		return cpi(_First, _Last, _Dest, _Al, 0, tag);
 	}
 
-	internal static void cow(std.tr1._Ref_count_base** _Left, std.tr1._Ref_count_base** _Right)
+	internal static void Swap(std.tr1._Ref_count_base** _Left, std.tr1._Ref_count_base** _Right)
 	{
 		std.tr1._Ref_count_base* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
 
-	internal static void cox(std.FlagCountPair** _Left, std.FlagCountPair** _Right)
+	internal static void Swap(std.FlagCountPair** _Left, std.FlagCountPair** _Right)
 	{
 		std.FlagCountPair* _Tmp = *_Left;
 		*_Left = *_Right;
@@ -823,14 +823,14 @@ internal unsafe partial class Module1
 		return _Arg;
 	}
 
-	internal static void cpm(std.tr1.PairRefCount* h)
+	internal static void PairRefCount_Destroy(std.tr1.PairRefCount* h)
 	{
 		delete(*(void**)((byte*)h + 12));
 	}
 
-	internal static void cpq(std.tr1.PairSharedPtr* h, std.FlagCountPair* _Px, std.tr1._Ref_count_base* _Rx)
+	internal static void PairSharedPtr_Reset(std.tr1.PairSharedPtr* h, std.FlagCountPair* _Px, std.tr1._Ref_count_base* _Rx)
 	{
-		coi((std.tr1.PairPtrBase*)h, _Px, _Rx);
+		PairPtrBase_Reset((std.tr1.PairPtrBase*)h, _Px, _Rx);
 	}
 
 	internal static int* cpr(EntMeshIdLary.iterator* h)

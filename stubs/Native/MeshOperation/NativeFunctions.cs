@@ -151,16 +151,16 @@ internal unsafe partial class Module1
     internal static extern void caw(global::hq* p0, uint p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern bool chw(global::std.tr1._Ref_count_base* p0);
+    internal static extern bool IncrefIfNonzero(global::std.tr1._Ref_count_base* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern global::Syrevex._Native.Matrix* cnz(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void coi(global::std.tr1.PairPtrBase* p0, global::std.FlagCountPair* p1, global::std.tr1._Ref_count_base* p2);
+    internal static extern void PairPtrBase_Reset(global::std.tr1.PairPtrBase* p0, global::std.FlagCountPair* p1, global::std.tr1._Ref_count_base* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void cpb(global::std.tr1.PairSharedPtr* p0, global::std.FlagCountPair* p1);
+    internal static extern void PairSharedPtr_Reset(global::std.tr1.PairSharedPtr* p0, global::std.FlagCountPair* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern global::Syrevex._Native.Matrix* cpi(global::Syrevex._Native.Matrix* p0, global::Syrevex._Native.Matrix* p1, global::Syrevex._Native.Matrix* p2, global::std.MatrixAllocator* p3, int p4, global::std._Nonscalar_ptr_iterator_tag p5);
