@@ -103,7 +103,7 @@ internal unsafe partial class Module1
 	/// Capacity in elements: the byte span from the start pointer to the end-of-storage pointer at
 	/// offset 8, shifted right by 7 because each element is 128 bytes. A 1024-byte span gives 8.
 	/// </summary>
-	internal static uint cme(std.MatrixVector* h)
+	internal static uint VectorCapacity(std.MatrixVector* h)
 	{
 		return (uint)((*(int*)((byte*)h + 8) - *(int*)h) >> 7);
 	}
@@ -111,7 +111,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Element count: the span up to the last-used pointer at offset 4, divided by 128.
 	/// </summary>
-	internal static uint cmf(std.MatrixVector* h)
+	internal static uint VectorSize(std.MatrixVector* h)
 	{
 		return (uint)((*(int*)((byte*)h + 4) - *(int*)h) >> 7);
 	}
@@ -119,7 +119,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The maximum count stays within 32 bits: 0x1FFFFFF * 128 = 0xFFFFFF80 bytes.
 	/// </summary>
-	internal static uint cmg(std.MatrixVector* h)
+	internal static uint VectorMaxSize(std.MatrixVector* h)
 	{
 		return 0x1FFFFFF;
 	}
@@ -130,7 +130,7 @@ internal unsafe partial class Module1
 	/// 20. If adding half would pass the 0x1FFFFFF limit the grown value becomes 0, so _Count alone
 	/// is returned.
 	/// </summary>
-	internal static uint cmh(std.MatrixVector* h, uint _Count)
+	internal static uint VectorGrowTo(std.MatrixVector* h, uint _Count)
 	{
 		uint size = (uint)((*(int*)((byte*)h + 8) - *(int*)h) >> 7);
 		uint half = size >> 1;
@@ -540,10 +540,10 @@ internal unsafe partial class Module1
 			PairPtrBase_Reset(h, _Temp, _Tmp);
 	}
 
-	internal static Syrevex._Native.Matrix* cny(std.MatrixVector* h, Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Ptr)
+	internal static Syrevex._Native.Matrix* VectorUcopy(std.MatrixVector* h, Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Ptr)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-		return cpi(_First, _Last, _Ptr, (std.MatrixAllocator*)((byte*)h + 12), 0, tag);
+		return UninitCopy(_First, _Last, _Ptr, (std.MatrixAllocator*)((byte*)h + 12), 0, tag);
 	}
 
 	/// <summary>
@@ -745,10 +745,10 @@ internal unsafe partial class Module1
 		return _Arg;
 	}
 
-	internal static Syrevex._Native.Matrix* cou(Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Dest, std.MatrixAllocator* _Al)
+	internal static Syrevex._Native.Matrix* UninitializedCopy(Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Dest, std.MatrixAllocator* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-		return cpi(_First, _Last, _Dest, _Al, 0, tag);
+		return UninitCopy(_First, _Last, _Dest, _Al, 0, tag);
 	}
 
 	internal static void Swap(std.tr1._Ref_count_base** _Left, std.tr1._Ref_count_base** _Right)

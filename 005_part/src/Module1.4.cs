@@ -4,7 +4,7 @@ internal partial class Module1
     /// Appends *_Val to a float vector. The vector holds its first pointer at offset 0, its last
     /// pointer at 4 and its end-of-storage pointer at 8.
     /// </summary>
-    internal static unsafe void ehp(std.iy* h, float* _Val)
+    internal static unsafe void FloatVectorPushBack(std.iy* h, float* _Val)
     {
         uint _Mylast = *(uint*)((byte*)h + 4);
 
@@ -18,7 +18,7 @@ internal partial class Module1
             // The vector is full when last equals end of storage, so one more slot is reserved
             // first.
             if (_Mylast == *(uint*)((byte*)h + 8))
-                bur(h, 1);
+                VectorReserve(h, 1);
 
             // The source is re-derived from the possibly new buffer. Reading through the old _Val
             // here could touch freed memory.
@@ -39,7 +39,7 @@ internal partial class Module1
         else
         {
             if (_Mylast == *(uint*)((byte*)h + 8))
-                bur(h, 1);
+                VectorReserve(h, 1);
 
             float* _Ptr = (float*)*(int*)((byte*)h + 4);
             try
@@ -76,7 +76,7 @@ internal partial class Module1
         return i__;
     }
 
-    internal static unsafe std.abi* dit(std.abi* h)
+    internal static unsafe std.abi* VectorConstruct(std.abi* h)
     {
         *(int*)h = 0;
         *(int*)((byte*)h + 4) = 0;
@@ -86,13 +86,13 @@ internal partial class Module1
 
     /// <summary>
     /// Frees the buffer when there is one and clears all three pointers, so a second call does
-    /// nothing. ebu runs while the buffer is still allocated.
+    /// nothing. OrphanAll runs while the buffer is still allocated.
     /// </summary>
-    internal static unsafe void diu(std.abi* h)
+    internal static unsafe void VectorDestruct(std.abi* h)
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -104,21 +104,21 @@ internal partial class Module1
     /// An empty vector has first equal to last. This also holds for a never-allocated vector, where
     /// both are null.
     /// </summary>
-    internal static unsafe bool div(std.abi* h)
+    internal static unsafe bool VectorEmpty(std.abi* h)
     {
         return (byte)(*(int*)h == *(int*)((byte*)h + 4) ? 1 : 0) != 0;
     }
 
-    internal static unsafe short* diw(std.abi* h, uint _Pos)
+    internal static unsafe short* VectorAt(std.abi* h, uint _Pos)
     {
         return (short*)((int)(_Pos * 2) + *(int*)h);
     }
 
     /// <summary>
-    /// Same append as ehp, but for 2-byte elements. The index shift is therefore 1 and the pointer
-    /// step is 2.
+    /// Same append as FloatVectorPushBack, but for 2-byte elements. The index shift is therefore 1
+    /// and the pointer step is 2.
     /// </summary>
-    internal static unsafe void dix(std.abi* h, short* _Val)
+    internal static unsafe void PushBack(std.abi* h, short* _Val)
     {
         uint _Mylast = *(uint*)((byte*)h + 4);
 
@@ -127,7 +127,7 @@ internal partial class Module1
             int _Idx = (int)_Val - *(int*)h >> 1;
 
             if (_Mylast == *(uint*)((byte*)h + 8))
-                dke(h, 1);
+                VectorReserve(h, 1);
 
             short* _Src = (short*)(_Idx * 2 + *(int*)h);
             short* _Ptr = (short*)*(int*)((byte*)h + 4);
@@ -146,7 +146,7 @@ internal partial class Module1
         else
         {
             if (_Mylast == *(uint*)((byte*)h + 8))
-                dke(h, 1);
+                VectorReserve(h, 1);
 
             short* _Ptr = (short*)*(int*)((byte*)h + 4);
             try
@@ -179,7 +179,7 @@ internal partial class Module1
         return (std.abn*)(*(int*)h + 12);
     }
 
-    internal static unsafe std.abc* djc(std.abc* h)
+    internal static unsafe std.abc* VectorConstruct(std.abc* h)
     {
         *(int*)h = 0;
         *(int*)((byte*)h + 4) = 0;
@@ -188,9 +188,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same append as ehp, for 4-byte unsigned elements, growing through dkr.
+    /// Same append as FloatVectorPushBack, for 4-byte unsigned elements, growing through
+    /// VectorReserve.
     /// </summary>
-    internal static unsafe void djd(std.abc* h, uint* _Val)
+    internal static unsafe void PushBack(std.abc* h, uint* _Val)
     {
         uint _Mylast = *(uint*)((byte*)h + 4);
 
@@ -199,7 +200,7 @@ internal partial class Module1
             int _Idx = (int)_Val - *(int*)h >> 2;
 
             if (_Mylast == *(uint*)((byte*)h + 8))
-                dkr(h, 1);
+                VectorReserve(h, 1);
 
             uint* _Src = (uint*)(_Idx * 4 + *(int*)h);
             uint* _Ptr = (uint*)*(int*)((byte*)h + 4);
@@ -218,7 +219,7 @@ internal partial class Module1
         else
         {
             if (_Mylast == *(uint*)((byte*)h + 8))
-                dkr(h, 1);
+                VectorReserve(h, 1);
 
             uint* _Ptr = (uint*)*(int*)((byte*)h + 4);
             try
@@ -235,11 +236,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dje(std.abc* h)
+    internal static unsafe void VectorDestruct(std.abc* h)
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -247,12 +248,12 @@ internal partial class Module1
         *(int*)((byte*)h + 8) = 0;
     }
 
-    internal static unsafe uint djf(std.abc* h)
+    internal static unsafe uint VectorSize(std.abc* h)
     {
         return (uint)(*(int*)((byte*)h + 4) - *(int*)h >> 2);
     }
 
-    internal static unsafe uint* djg(std.abc* h, uint _Pos)
+    internal static unsafe uint* VectorAt(std.abc* h, uint _Pos)
     {
         return (uint*)((int)(_Pos * 4) + *(int*)h);
     }
@@ -285,13 +286,13 @@ internal partial class Module1
             return false;
     }
 
-    internal static unsafe std.abu* djm(std.iy* h, std.abu* i__)
+    internal static unsafe std.abu* VectorBegin(std.iy* h, std.abu* i__)
     {
         *(int*)i__ = *(int*)h;
         return i__;
     }
 
-    internal static unsafe std.abu* djn(std.iy* h, std.abu* i__)
+    internal static unsafe std.abu* VectorEnd(std.iy* h, std.abu* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
@@ -366,13 +367,13 @@ internal partial class Module1
         return (byte)(*_Left < *_Right ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.aca* dka(std.abi* h, std.aca* i__)
+    internal static unsafe std.aca* VectorBegin(std.abi* h, std.aca* i__)
     {
         *(int*)i__ = *(int*)h;
         return i__;
     }
 
-    internal static unsafe std.aca* dkb(std.abi* h, std.aca* i__)
+    internal static unsafe std.aca* VectorEnd(std.abi* h, std.aca* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
@@ -381,7 +382,7 @@ internal partial class Module1
     /// <summary>
     /// True only when _Ptr lies in [first, last). Slack capacity past last counts as outside.
     /// </summary>
-    internal static unsafe bool dkd(std.abi* h, short* _Ptr)
+    internal static unsafe bool VectorInside(std.abi* h, short* _Ptr)
     {
         int i__;
         if ((uint)_Ptr >= *(uint*)((byte*)h + 4) || *(uint*)h > (uint)_Ptr)
@@ -391,11 +392,11 @@ internal partial class Module1
         return (byte)i__ != 0;
     }
 
-    internal static unsafe void dkf(std.abi* h)
+    internal static unsafe void VectorTidy(std.abi* h)
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -407,7 +408,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.acb* dkh(std.acb* h, std.abp* _Al)
+    internal static unsafe std.acb* ConstructWithAllocator(std.acb* h, std.abp* _Al)
     {
         *(int*)h = 0;
         *(int*)((byte*)h + 4) = 0;
@@ -415,7 +416,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe void dki(std.acb* h)
+    internal static unsafe void EmptyDestructor(std.acb* h)
     {
     }
 
@@ -469,7 +470,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe bool dkq(std.abc* h, uint* _Ptr)
+    internal static unsafe bool VectorInside(std.abc* h, uint* _Ptr)
     {
         int i__;
         if ((uint)_Ptr >= *(uint*)((byte*)h + 4) || *(uint*)h > (uint)_Ptr)
@@ -479,11 +480,11 @@ internal partial class Module1
         return (byte)i__ != 0;
     }
 
-    internal static unsafe void dks(std.abc* h)
+    internal static unsafe void VectorTidy(std.abc* h)
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -495,7 +496,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.acc* dku(std.acc* h, std.abr* _Al)
+    internal static unsafe std.acc* ConstructWithAllocator(std.acc* h, std.abr* _Al)
     {
         *(int*)h = 0;
         *(int*)((byte*)h + 4) = 0;
@@ -503,7 +504,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe void dkv(std.acc* h)
+    internal static unsafe void EmptyDestructor(std.acc* h)
     {
     }
 
@@ -557,12 +558,12 @@ internal partial class Module1
         delete((void*)_Ptr);
     }
 
-    internal static unsafe uint dlp(std.abi* h)
+    internal static unsafe uint VectorCapacity(std.abi* h)
     {
         return (uint)(*(int*)((byte*)h + 8) - *(int*)h >> 1);
     }
 
-    internal static unsafe uint dlr(std.abi* h)
+    internal static unsafe uint VectorSize(std.abi* h)
     {
         return (uint)(*(int*)((byte*)h + 4) - *(int*)h >> 1);
     }
@@ -570,7 +571,7 @@ internal partial class Module1
     /// <summary>
     /// Maximum element count for 2-byte elements.
     /// </summary>
-    internal static unsafe uint dls(std.abi* h)
+    internal static unsafe uint VectorMaxSize(std.abi* h)
     {
         return 2147483647;
     }
@@ -584,7 +585,7 @@ internal partial class Module1
     /// to less than _Count. For example, capacity 10 with _Count 11 gives 15, and with _Count 20 it
     /// gives 20.
     /// </summary>
-    internal static unsafe uint dlu(std.abi* h, uint _Count)
+    internal static unsafe uint VectorGrowTo(std.abi* h, uint _Count)
     {
         uint _Ans;
 
@@ -630,7 +631,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe uint dma(std.abc* h)
+    internal static unsafe uint VectorCapacity(std.abc* h)
     {
         return (uint)(*(int*)((byte*)h + 8) - *(int*)h >> 2);
     }
@@ -638,7 +639,7 @@ internal partial class Module1
     /// <summary>
     /// Maximum element count for 4-byte elements, so the byte total fits in 32 bits.
     /// </summary>
-    internal static unsafe uint dmb(std.abc* h)
+    internal static unsafe uint VectorMaxSize(std.abc* h)
     {
         return 1073741823;
     }
@@ -648,10 +649,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same growth rule as dlu for 4-byte elements. The ceiling is 1073741823, so the byte size
-    /// still fits in 32 bits.
+    /// Same growth rule as the 2-byte VectorGrowTo, for 4-byte elements. The ceiling is 1073741823,
+    /// so the byte size still fits in 32 bits.
     /// </summary>
-    internal static unsafe uint dmd(std.abc* h, uint _Count)
+    internal static unsafe uint VectorGrowTo(std.abc* h, uint _Count)
     {
         uint _Ans;
         uint _Newcapacity = (uint)(*(int*)((byte*)h + 8) - *(int*)h >> 2);
@@ -821,25 +822,25 @@ internal partial class Module1
         __RFLaryClearBlocks((RFArrayStruct*)h);
     }
 
-    internal static unsafe std.abu* dna(std.abu* h, float* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.abu* IteratorConstruct(std.abu* h, float* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)h = (int)_Parg;
         return h;
     }
 
-    internal static unsafe bool dnb(std.aap* h, std.aap* _Right)
+    internal static unsafe bool IteratorNotEquals(std.aap* h, std.aap* _Right)
     {
         return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.aca* dnc(std.aca* h, short* _Parg,
+    internal static unsafe std.aca* IteratorConstruct(std.aca* h, short* _Parg,
         std._Container_base0* _Pvector)
     {
         *(int*)h = (int)_Parg;
         return h;
     }
 
-    internal static unsafe bool dnd(std.aar* h, std.aar* _Right)
+    internal static unsafe bool IteratorNotEquals(std.aar* h, std.aar* _Right)
     {
         return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
@@ -929,25 +930,25 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.aap* dnw(std.aap* h, float* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.aap* IteratorConstruct(std.aap* h, float* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)h = (int)_Parg;
         return h;
     }
 
-    internal static unsafe bool dnx(std.aap* h, std.aap* _Right)
+    internal static unsafe bool IteratorEquals(std.aap* h, std.aap* _Right)
     {
         return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.aar* dny(std.aar* h, short* _Parg,
+    internal static unsafe std.aar* IteratorConstruct(std.aar* h, short* _Parg,
         std._Container_base0* _Pvector)
     {
         *(int*)h = (int)_Parg;
         return h;
     }
 
-    internal static unsafe bool dnz(std.aar* h, std.aar* _Right)
+    internal static unsafe bool IteratorEquals(std.aar* h, std.aar* _Right)
     {
         return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
     }

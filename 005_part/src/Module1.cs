@@ -589,7 +589,7 @@ internal unsafe partial class Module1
         std.iu* pUS = (std.iu*)((nint)h + 16);
         if (*(int*)pUS != 0)
         {
-            ebu((std._Container_base0*)pUS);
+            OrphanAll((std._Container_base0*)pUS);
             delete((void*)*(int*)pUS);
         }
         *(int*)pUS = 0;
@@ -776,7 +776,7 @@ internal unsafe partial class Module1
         // second call does nothing.
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -798,8 +798,8 @@ internal unsafe partial class Module1
         uint endPtr = (uint)(*(int*)((nint)h + 4));
         // This branch is taken when _Val points into the vector's own elements, at or after the
         // first element (offset 0) and before the end (offset 4). The position is kept as an index
-        // and the value is read back through it after bty. The source is still found this way if
-        // bty moves the storage.
+        // and the value is read back through it after VectorReserve. The source is still found this
+        // way if VectorReserve moves the storage.
         if (!((nuint)(nint)_Val >= endPtr) && !((uint)(*(int*)h) > (nuint)(nint)_Val))
         {
             nint index = (nint)_Val - *(int*)h >> 2;
@@ -807,7 +807,7 @@ internal unsafe partial class Module1
             // offset 8.
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bty(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             uint* src = (uint*)(index * 4 + *(int*)h);
@@ -822,7 +822,7 @@ internal unsafe partial class Module1
         {
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bty(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             uint* p = (uint*)*(int*)((nint)h + 4);
@@ -838,7 +838,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -870,7 +870,7 @@ internal unsafe partial class Module1
             nint index = (nint)_Val - *(int*)h >> 2;
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bty(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             uint* src = (uint*)(index * 4 + *(int*)h);
@@ -885,7 +885,7 @@ internal unsafe partial class Module1
         {
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bty(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             uint* p = (uint*)*(int*)((nint)h + 4);
@@ -909,7 +909,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -927,7 +927,7 @@ internal unsafe partial class Module1
 
     internal static void VectorDestruct(std.iw* h)
     {
-        bui(h);
+        VectorTidy(h);
     }
 
     internal static std.ix* VectorConstruct(std.ix* h)
@@ -942,7 +942,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -962,13 +962,13 @@ internal unsafe partial class Module1
     internal static void PushBack(std.iy* h, float* _Val)
     {
         uint endPtr = (uint)(*(int*)((nint)h + 4));
-        // Same aliasing rule as the unsigned-int push_back, with bur asked for growth.
+        // Same aliasing rule as the unsigned-int push_back, with VectorReserve asked for growth.
         if (!((nuint)(nint)_Val >= endPtr) && !((uint)(*(int*)h) > (nuint)(nint)_Val))
         {
             nint index = (nint)_Val - *(int*)h >> 2;
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bur(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             float* srcF = (float*)(index * 4 + *(int*)h);
@@ -983,7 +983,7 @@ internal unsafe partial class Module1
         {
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bur(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             float* p = (float*)*(int*)((nint)h + 4);
@@ -999,7 +999,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -1027,7 +1027,7 @@ internal unsafe partial class Module1
 
     internal static void VectorDestruct(std.iz* h)
     {
-        buz(h);
+        VectorTidy(h);
     }
 
     internal static uint VectorSize(std.iz* h)
@@ -1071,7 +1071,7 @@ internal unsafe partial class Module1
 
     internal static void VectorDestruct(std.jc* h)
     {
-        bvl(h);
+        VectorTidy(h);
     }
 
     internal static uint VectorSize(std.jc* h)

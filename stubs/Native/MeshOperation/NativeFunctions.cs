@@ -130,22 +130,22 @@ internal unsafe partial class Module1
     internal static extern global::std.bs* bsw(global::std.bs* p0, global::std.bs* p1, uint p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void bty(global::std.hh* p0, uint p1);
+    internal static extern void VectorReserve(global::std.hh* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void bui(global::std.iw* p0);
+    internal static extern void VectorTidy(global::std.iw* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void bur(global::std.iy* p0, int p1);
+    internal static extern void VectorReserve(global::std.iy* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void bur(global::std.iy* p0, uint p1);
+    internal static extern void VectorReserve(global::std.iy* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void buz(global::std.iz* p0);
+    internal static extern void VectorTidy(global::std.iz* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void bvl(global::std.jc* p0);
+    internal static extern void VectorTidy(global::std.jc* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void caw(global::hq* p0, uint p1, uint p2);
@@ -163,7 +163,7 @@ internal unsafe partial class Module1
     internal static extern void PairSharedPtr_Reset(global::std.tr1.PairSharedPtr* p0, global::std.FlagCountPair* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::Syrevex._Native.Matrix* cpi(global::Syrevex._Native.Matrix* p0, global::Syrevex._Native.Matrix* p1, global::Syrevex._Native.Matrix* p2, global::std.MatrixAllocator* p3, int p4, global::std._Nonscalar_ptr_iterator_tag p5);
+    internal static extern global::Syrevex._Native.Matrix* UninitCopy(global::Syrevex._Native.Matrix* p0, global::Syrevex._Native.Matrix* p1, global::Syrevex._Native.Matrix* p2, global::std.MatrixAllocator* p3, int p4, global::std._Nonscalar_ptr_iterator_tag p5);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void cqw(int p0);
@@ -214,10 +214,10 @@ internal unsafe partial class Module1
     internal static extern void delete(void* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void dke(global::std.abi* p0, int p1);
+    internal static extern void VectorReserve(global::std.abi* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void dkr(global::std.abc* p0, int p1);
+    internal static extern void VectorReserve(global::std.abc* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern global::rfHash.acd* dkz(global::rfHash.abo* p0, uint* p1);
@@ -259,7 +259,7 @@ internal unsafe partial class Module1
     internal static extern void ebt(global::std.exception* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ebu(global::std._Container_base0* p0);
+    internal static extern void OrphanAll(global::std._Container_base0* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern int ecg();
