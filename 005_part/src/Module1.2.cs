@@ -298,12 +298,12 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static Syrevex._Native.Matrix* cmw(std.MatrixAllocator* h, uint _Count)
+	internal static Syrevex._Native.Matrix* MatrixAllocate(std.MatrixAllocator* h, uint _Count)
 	{
-		return cnz(_Count, 0);
+		return AllocateMatrices(_Count, 0);
 	}
 
-	internal static uint cmx(std.MatrixAllocator* h)
+	internal static uint MatrixMaxSize(std.MatrixAllocator* h)
 	{
 		return 0x1FFFFFF;
 	}

@@ -357,7 +357,7 @@ internal partial class Module1
         return (uint*)((byte*)_Pnode + 12);
     }
 
-    internal static unsafe std.abv* djy(std.abv* h)
+    internal static unsafe std.abv* TrivialConstruct(std.abv* h)
     {
         return h;
     }
@@ -420,12 +420,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.abp* dkj(std.abp* h)
+    internal static unsafe std.abp* TrivialConstruct(std.abp* h)
     {
         return h;
     }
 
-    internal static unsafe std.abp* dkj(std.abp* h, std.abp* i__)
+    internal static unsafe std.abp* TrivialConstruct(std.abp* h, std.abp* i__)
     {
         return h;
     }
@@ -508,12 +508,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.abr* dkw(std.abr* h)
+    internal static unsafe std.abr* TrivialConstruct(std.abr* h)
     {
         return h;
     }
 
-    internal static unsafe std.abr* dkw(std.abr* h, std.abr* i__)
+    internal static unsafe std.abr* TrivialConstruct(std.abr* h, std.abr* i__)
     {
         return h;
     }
@@ -548,12 +548,12 @@ internal partial class Module1
         return (std.abn*)((byte*)_Pnode + 12);
     }
 
-    internal static unsafe std.abv* djy(std.abv* h, std.abv* i__)
+    internal static unsafe std.abv* TrivialConstruct(std.abv* h, std.abv* i__)
     {
         return h;
     }
 
-    internal static unsafe void dln(std.acg* h, std.aby._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void NodeDeallocate(std.acg* h, std.aby._Node* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
@@ -608,7 +608,7 @@ internal partial class Module1
         return _Newcapacity_1;
     }
 
-    internal static unsafe void dlw(std.abp* h, short* _Ptr, uint __unnamed001)
+    internal static unsafe void ShortDeallocate(std.abp* h, short* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
@@ -672,7 +672,7 @@ internal partial class Module1
         return _Newcapacity_1;
     }
 
-    internal static unsafe void dmf(std.abr* h, uint* _Ptr, uint __unnamed001)
+    internal static unsafe void UIntDeallocate(std.abr* h, uint* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
@@ -778,16 +778,16 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe acj* dmq(acj* h)
+    internal static unsafe acj* TrivialConstruct(acj* h)
     {
         return h;
     }
 
-    internal static unsafe void dmr(acj* h)
+    internal static unsafe void EmptyDestructor(acj* h)
     {
     }
 
-    internal static unsafe rfHash.aci* dms(rfHash.aci* h)
+    internal static unsafe rfHash.aci* TrivialConstruct(rfHash.aci* h)
     {
         return h;
     }
@@ -850,22 +850,22 @@ internal partial class Module1
         return (sbyte*)((byte*)_Pnode + 20);
     }
 
-    internal static unsafe std.aby* dnf(std.aby* h, std.aas* _Parg, std.abv* _Al)
+    internal static unsafe std.aby* ConstructWithAllocator(std.aby* h, std.aas* _Parg, std.abv* _Al)
     {
         return h;
     }
 
-    internal static unsafe std.aby._Node* dng(std.acg* h, uint _Count)
+    internal static unsafe std.aby._Node* NodeAllocate(std.acg* h, uint _Count)
     {
-        return dpw(_Count, 0);
+        return AllocateNodes(_Count, 0);
     }
 
-    internal static unsafe short* dnh(std.abp* h, uint _Count)
+    internal static unsafe short* ShortAllocate(std.abp* h, uint _Count)
     {
-        return dpx(_Count, 0);
+        return AllocateShorts(_Count, 0);
     }
 
-    internal static unsafe uint dni(std.abp* h)
+    internal static unsafe uint ShortMaxSize(std.abp* h)
     {
         return 2147483647;
     }
@@ -875,12 +875,12 @@ internal partial class Module1
         return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe uint* dnl(std.abr* h, uint _Count)
+    internal static unsafe uint* UIntAllocate(std.abr* h, uint _Count)
     {
-        return dpy(_Count, 0);
+        return AllocateUInts(_Count, 0);
     }
 
-    internal static unsafe uint dnm(std.abr* h)
+    internal static unsafe uint UIntMaxSize(std.abr* h)
     {
         return 1073741823;
     }
@@ -896,7 +896,7 @@ internal partial class Module1
         return (uint)(*(int*)((byte*)h + 76) - *(int*)((byte*)h + 8));
     }
 
-    internal static unsafe aco* dnp(aco* h)
+    internal static unsafe aco* TrivialConstruct(aco* h)
     {
         return h;
     }

@@ -293,7 +293,7 @@ internal unsafe partial class Module1
     // [std::allocator<wchar_t>::allocate]
     internal static char* WCharAllocate(std.dh* h, uint _Count)
     {
-        return bna(_Count, 0);
+        return AllocateWChars(_Count, 0);
     }
 
     // [std::allocator<wchar_t>::max_size]

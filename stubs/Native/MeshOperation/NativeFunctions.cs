@@ -115,7 +115,7 @@ internal unsafe partial class Module1
     internal static extern global::std.cd* bmj(global::std.cd* p0, char* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern char* bna(uint p0, int p1);
+    internal static extern char* AllocateWChars(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void boo(global::Syrevex._Native.SphereAligner* p0);
@@ -154,7 +154,7 @@ internal unsafe partial class Module1
     internal static extern bool IncrefIfNonzero(global::std.tr1._Ref_count_base* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::Syrevex._Native.Matrix* cnz(uint p0, int p1);
+    internal static extern global::Syrevex._Native.Matrix* AllocateMatrices(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void PairPtrBase_Reset(global::std.tr1.PairPtrBase* p0, global::std.FlagCountPair* p1, global::std.tr1._Ref_count_base* p2);
@@ -241,13 +241,13 @@ internal unsafe partial class Module1
     internal static extern void doo(global::std.abm* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.aby._Node* dpw(uint p0, int p1);
+    internal static extern global::std.aby._Node* AllocateNodes(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern short* dpx(uint p0, int p1);
+    internal static extern short* AllocateShorts(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern uint* dpy(uint p0, int p1);
+    internal static extern uint* AllocateUInts(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void ebd(int p0);
