@@ -64,13 +64,13 @@ internal partial class Module1
         return (uint*)((int)(_Pos * 4) + *(int*)h);
     }
 
-    internal static unsafe std.abh* dip(std.abg* h, std.abh* i__)
+    internal static unsafe std.abh* TreeEnd(std.abg* h, std.abh* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
     }
 
-    internal static unsafe std.aaq* dip(std.abg* h, std.aaq* i__)
+    internal static unsafe std.aaq* TreeEnd(std.abg* h, std.aaq* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
@@ -163,13 +163,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.aaq* diz(std.aaq* h)
+    internal static unsafe std.aaq* IteratorConstruct(std.aaq* h)
     {
         *(int*)h = 0;
         return h;
     }
 
-    internal static unsafe bool dja(std.aaq* h, std.aaq* _Right)
+    internal static unsafe bool IteratorEquals(std.aaq* h, std.aaq* _Right)
     {
         return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
     }
@@ -314,7 +314,7 @@ internal partial class Module1
     /// Frees every node below _Rootnode. A node whose byte at offset 21 is nonzero ends the walk
     /// and is never freed.
     /// </summary>
-    internal static unsafe void djr(std.abg* h, std.aby._Node* _Rootnode)
+    internal static unsafe void TreeErase(std.abg* h, std.aby._Node* _Rootnode)
     {
         std.aby._Node* _Root;
         _Root = _Rootnode;
@@ -323,7 +323,7 @@ internal partial class Module1
             {
                 // The subtree under the offset-8 child is freed by recursion. The offset-0 child
                 // is then walked in the loop, so stack depth follows only the offset-8 chains.
-                djr(h, (std.aby._Node*)*(int*)((byte*)_Root + 8));
+                TreeErase(h, (std.aby._Node*)*(int*)((byte*)_Root + 8));
                 // The next node is read before the current one is deleted, because its memory
                 // cannot be read afterwards.
                 _Root = (std.aby._Node*)*(int*)_Root;
@@ -332,17 +332,17 @@ internal partial class Module1
             } while (*((sbyte*)_Root + 21) == 0);
     }
 
-    internal static unsafe std.aby._Node** djs(std.abg* h)
+    internal static unsafe std.aby._Node** TreeLmost(std.abg* h)
     {
         return (std.aby._Node**)*(int*)((byte*)h + 4);
     }
 
-    internal static unsafe std.aby._Node** djt(std.abg* h)
+    internal static unsafe std.aby._Node** TreeRmost(std.abg* h)
     {
         return (std.aby._Node**)(*(int*)((byte*)h + 4) + 8);
     }
 
-    internal static unsafe std.aby._Node** dju(std.abg* h)
+    internal static unsafe std.aby._Node** TreeRoot(std.abg* h)
     {
         return (std.aby._Node**)(*(int*)((byte*)h + 4) + 4);
     }
@@ -352,7 +352,7 @@ internal partial class Module1
         delete((void*)*(int*)((byte*)h + 4));
     }
 
-    internal static unsafe uint* djx(std.aby._Node* _Pnode)
+    internal static unsafe uint* NodeKey(std.aby._Node* _Pnode)
     {
         return (uint*)((byte*)_Pnode + 12);
     }
@@ -362,7 +362,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe bool djz(std.aas* h, uint* _Left, uint* _Right)
+    internal static unsafe bool Less(std.aas* h, uint* _Left, uint* _Right)
     {
         return (byte)(*_Left < *_Right ? 1 : 0) != 0;
     }
@@ -430,13 +430,13 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe std.aaq* diz(std.aaq* h, std.aby._Node* _Pnode, std.abz* _Plist)
+    internal static unsafe std.aaq* IteratorConstruct(std.aaq* h, std.aby._Node* _Pnode, std.abz* _Plist)
     {
         *(int*)h = (int)_Pnode;
         return h;
     }
 
-    internal static unsafe std.abm* dkk(std.abm* h)
+    internal static unsafe std.abm* IteratorConstruct(std.abm* h)
     {
         *(int*)h = 0;
         return h;
@@ -447,12 +447,12 @@ internal partial class Module1
         return (std.abn*)(*(int*)h + 12);
     }
 
-    internal static unsafe std.aby._Node* dkm(std.abm* h)
+    internal static unsafe std.aby._Node* IteratorNode(std.abm* h)
     {
         return (std.aby._Node*)*(int*)h;
     }
 
-    internal static unsafe std.abh* dkn(std.abh* h, std.aby._Node* _Pnode, std.abz* _Plist)
+    internal static unsafe std.abh* IteratorConstruct(std.abh* h, std.aby._Node* _Pnode, std.abz* _Plist)
     {
         *(int*)h = (int)_Pnode;
         return h;
@@ -463,7 +463,7 @@ internal partial class Module1
         return (std.abn*)(*(int*)h + 12);
     }
 
-    internal static unsafe std.abn* dkp(std.abn* h, uint* _Val1, uint* _Val2)
+    internal static unsafe std.abn* PairConstruct(std.abn* h, uint* _Val1, uint* _Val2)
     {
         *(int*)h = *(int*)_Val1;
         *(int*)((byte*)h + 4) = *(int*)_Val2;
@@ -523,27 +523,27 @@ internal partial class Module1
         return dkz(h, _Key);
     }
 
-    internal static unsafe sbyte* dli(std.aby._Node* _Pnode)
+    internal static unsafe sbyte* NodeIsnil(std.aby._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 21);
     }
 
-    internal static unsafe std.aby._Node** dlj(std.aby._Node* _Pnode)
+    internal static unsafe std.aby._Node** NodeLeft(std.aby._Node* _Pnode)
     {
         return (std.aby._Node**)_Pnode;
     }
 
-    internal static unsafe std.aby._Node** dlk(std.aby._Node* _Pnode)
+    internal static unsafe std.aby._Node** NodeParent(std.aby._Node* _Pnode)
     {
         return (std.aby._Node**)((byte*)_Pnode + 4);
     }
 
-    internal static unsafe std.aby._Node** dll(std.aby._Node* _Pnode)
+    internal static unsafe std.aby._Node** NodeRight(std.aby._Node* _Pnode)
     {
         return (std.aby._Node**)((byte*)_Pnode + 8);
     }
 
-    internal static unsafe std.abn* dlm(std.aby._Node* _Pnode)
+    internal static unsafe std.abn* NodeValue(std.aby._Node* _Pnode)
     {
         return (std.abn*)((byte*)_Pnode + 12);
     }
@@ -618,13 +618,13 @@ internal partial class Module1
         return (std.abn*)(*(int*)h + 12);
     }
 
-    internal static unsafe std.abm* dkk(std.abm* h, std.aby._Node* _Pnode, std.abz* _Plist)
+    internal static unsafe std.abm* IteratorConstruct(std.abm* h, std.aby._Node* _Pnode, std.abz* _Plist)
     {
         *(int*)h = (int)_Pnode;
         return h;
     }
 
-    internal static unsafe std.ach* dly(std.ach* h, uint* _Val1, uint* _Val2)
+    internal static unsafe std.ach* PairConstruct(std.ach* h, uint* _Val1, uint* _Val2)
     {
         *(int*)h = *(int*)_Val1;
         *(int*)((byte*)h + 4) = *(int*)_Val2;
@@ -845,7 +845,7 @@ internal partial class Module1
         return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe sbyte* dne(std.aby._Node* _Pnode)
+    internal static unsafe sbyte* NodeColor(std.aby._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 20);
     }
@@ -870,7 +870,7 @@ internal partial class Module1
         return 2147483647;
     }
 
-    internal static unsafe bool dnk(std.aaq* h, std.aaq* _Right)
+    internal static unsafe bool IteratorNotEquals(std.aaq* h, std.aaq* _Right)
     {
         return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
@@ -906,7 +906,7 @@ internal partial class Module1
         return *_Keyval;
     }
 
-    internal static unsafe bool dnq(std.acp* h, uint* _Left, uint* _Right)
+    internal static unsafe bool EqualTo(std.acp* h, uint* _Left, uint* _Right)
     {
         return (byte)(*_Left == *_Right ? 1 : 0) != 0;
     }
