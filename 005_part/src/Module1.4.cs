@@ -262,11 +262,11 @@ internal partial class Module1
     /// Overwrites the value when the key exists. Otherwise it inserts a new node and then writes
     /// the value into it.
     /// </summary>
-    internal static unsafe void dji(abd* h, uint* key, int* newValue)
+    internal static unsafe void HashSetAt(abd* h, uint* key, int* newValue)
     {
-        rfHash.acd* _Where = dkz((rfHash.abo*)h, key);
+        rfHash.acd* _Where = HashFindNode((rfHash.abo*)h, key);
         if (_Where == null)
-            *(int*)((byte*)dla((rfHash.abo*)h, key, 0) + 8) = *newValue;
+            *(int*)((byte*)HashInsert((rfHash.abo*)h, key, 0) + 8) = *newValue;
         else
             *(int*)((byte*)_Where + 8) = *newValue;
     }
@@ -274,9 +274,9 @@ internal partial class Module1
     /// <summary>
     /// On a miss, *rValue is left unchanged and false is returned.
     /// </summary>
-    internal static unsafe bool djj(abe* h, uint* key, int* rValue)
+    internal static unsafe bool HashLookup(abe* h, uint* key, int* rValue)
     {
-        rfHash.acd* _Where = dkz((rfHash.abo*)h, key);
+        rfHash.acd* _Where = HashFindNode((rfHash.abo*)h, key);
         if (_Where != null)
         {
             *rValue = *(int*)((byte*)_Where + 8);
@@ -518,9 +518,9 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe rfHash.acd* eid(rfHash.abo* h, uint* _Key)
+    internal static unsafe rfHash.acd* HashFind(rfHash.abo* h, uint* _Key)
     {
-        return dkz(h, _Key);
+        return HashFindNode(h, _Key);
     }
 
     internal static unsafe sbyte* NodeIsnil(std.aby._Node* _Pnode)
@@ -677,17 +677,17 @@ internal partial class Module1
         delete((void*)_Ptr);
     }
 
-    internal static unsafe rfHash.abf* dmg(rfHash.abf* h, rfHash.aci* _Traits, acj* _Al)
+    internal static unsafe rfHash.abf* HashConstruct(rfHash.abf* h, rfHash.aci* _Traits, acj* _Al)
     {
-        dof((rfHash.abt*)h, _Traits, _Al);
+        HashBaseConstruct((rfHash.abt*)h, _Traits, _Al);
         return h;
     }
 
     /// <summary>
-    /// The table is empty when the fields at offsets 76 and 8 are equal. dno returns their
+    /// The table is empty when the fields at offsets 76 and 8 are equal. HashCount returns their
     /// difference as the count.
     /// </summary>
-    internal static unsafe bool dmh(rfHash.abo* h)
+    internal static unsafe bool HashEmpty(rfHash.abo* h)
     {
         return (byte)(*(int*)((byte*)h + 76) - *(int*)((byte*)h + 8) == 0 ? 1 : 0) != 0;
     }
@@ -696,7 +696,7 @@ internal partial class Module1
     /// Reports whether the table is sparse enough to shrink. Fewer than 17 buckets, or a factor of
     /// zero or less, always gives false.
     /// </summary>
-    internal static unsafe bool dmi(rfHash.abo* h)
+    internal static unsafe bool HashShouldShrink(rfHash.abo* h)
     {
         uint _Num_buckets = *(uint*)((byte*)h + 4);
         if (_Num_buckets >= 17U && !(*(double*)((byte*)h + 16) <= 0d))
@@ -719,10 +719,10 @@ internal partial class Module1
     /// The target bucket count is buckets × factor × 2, truncated toward zero. For example, 101
     /// buckets at 0.5 gives 101, and at 0.2 gives 40.
     /// </summary>
-    internal static unsafe bool dmj(rfHash.abo* h)
+    internal static unsafe bool HashRebuild(rfHash.abo* h)
     {
         uint _Num_buckets = (uint)(*(uint*)((byte*)h + 4) * *(double*)((byte*)h + 16) * 2d);
-        return dmj(h, _Num_buckets);
+        return HashRebuild(h, _Num_buckets);
     }
 
     internal static unsafe void dmm(rfHash.abt* h, rfHash.acd* _AssocPtr)
@@ -733,21 +733,22 @@ internal partial class Module1
     /// Bucket index is the stored key (node offset 4) modulo the bucket count at offset 0. A bucket
     /// count of 0 throws DivideByZeroException.
     /// </summary>
-    internal static unsafe uint dmn(rfHash.abt* h, rfHash.acd* _Val)
+    internal static unsafe uint HashBucketIndex(rfHash.abt* h, rfHash.acd* _Val)
     {
         return *(uint*)((byte*)_Val + 4) % *(uint*)h;
     }
 
-    internal static unsafe uint dmn(rfHash.abt* h, uint* _Key)
+    internal static unsafe uint HashBucketIndex(rfHash.abt* h, uint* _Key)
     {
         return *_Key % *(uint*)h;
     }
 
     /// <summary>
-    /// Maps the rebuild setting to the factor read by dmi and dmj. Value 0 stores 0, which turns
-    /// the shrink check off. Values 1 and 3 give 0.2 and 0.7, and any other value gives 0.5.
+    /// Maps the rebuild setting to the factor read by HashShouldShrink and HashRebuild. Value 0
+    /// stores 0, which turns the shrink check off. Values 1 and 3 give 0.2 and 0.7, and any other
+    /// value gives 0.5.
     /// </summary>
-    internal static unsafe void dmo(rfHash.abt* h, RFHASH_REBUILD_CONTROL rc)
+    internal static unsafe void HashSetRebuildControl(rfHash.abt* h, RFHASH_REBUILD_CONTROL rc)
     {
         switch (rc)
         {
@@ -770,7 +771,7 @@ internal partial class Module1
     /// Node layout: next pointer at 0, key at 4, value at 8. The value starts at 0 until a caller
     /// sets it.
     /// </summary>
-    internal static unsafe rfHash.acd* dmp(rfHash.acd* h, uint* _Key, rfHash.acd* _Next)
+    internal static unsafe rfHash.acd* HashNodeConstruct(rfHash.acd* h, uint* _Key, rfHash.acd* _Next)
     {
         *(int*)h = (int)_Next;
         *(int*)((byte*)h + 4) = *(int*)_Key;
@@ -885,13 +886,13 @@ internal partial class Module1
         return 1073741823;
     }
 
-    internal static unsafe rfHash.abo* dnn(rfHash.abo* h, rfHash.aci* _Parg, acj* _Al)
+    internal static unsafe rfHash.abo* HashConstruct(rfHash.abo* h, rfHash.aci* _Parg, acj* _Al)
     {
-        dof((rfHash.abt*)h, _Parg, _Al);
+        HashBaseConstruct((rfHash.abt*)h, _Parg, _Al);
         return h;
     }
 
-    internal static unsafe uint dno(rfHash.abo* h)
+    internal static unsafe uint HashCount(rfHash.abo* h)
     {
         return (uint)(*(int*)((byte*)h + 76) - *(int*)((byte*)h + 8));
     }
@@ -968,7 +969,7 @@ internal partial class Module1
     /// Returns the smallest prime strictly greater than _N, or 2 when _N is 0 or 1. For example, 10
     /// gives 11 and 13 gives 17, because 15 is divisible by 3 and is skipped.
     /// </summary>
-    internal static uint dog(uint _N)
+    internal static uint NextPrime(uint _N)
     {
         if (_N < 2)
             return 2;
@@ -1045,9 +1046,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Primality test using the same 30-wheel as dog. Inputs 0, 1 and 2 all return true here.
+    /// Primality test using the same 30-wheel as NextPrime. Inputs 0, 1 and 2 all return true here.
     /// </summary>
-    internal static bool dop(uint _N)
+    internal static bool IsPrime(uint _N)
     {
         if (_N <= 2)
             return true;
@@ -1158,8 +1159,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Elements are 12 bytes, matching the hash node layout written by dmp. The ace and acm
-    /// overloads use 4-byte elements.
+    /// Elements are 12 bytes, matching the hash node layout written by HashNodeConstruct. The ace
+    /// and acm overloads use 4-byte elements.
     /// </summary>
     internal static unsafe acn* LaryConstruct(acn* h, uint _LmpSize)
     {
