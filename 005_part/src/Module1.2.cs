@@ -938,7 +938,7 @@ internal unsafe partial class Module1
 
 	internal static int CreateDirectory(char* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes) => CreateDirectoryW(lpPathName, lpSecurityAttributes);
 
-	internal static void cqf(int hr)
+	internal static void CheckError(int hr)
 	{
 		// Only negative HRESULTs count as failures. Positive success codes pass silently.
 		if (hr < 0)
@@ -951,7 +951,7 @@ internal unsafe partial class Module1
 	/// Both wrappers now share one data block, so its reference count at offset 8 is raised. A null
 	/// block shares nothing and needs no count.
 	/// </summary>
-	internal static _bstr_t* cqg(_bstr_t* h, _bstr_t* s)
+	internal static _bstr_t* BstrT_CopyConstruct(_bstr_t* h, _bstr_t* s)
 	{
 		byte* bstrData = *(byte**)s;
 		*(byte**)h = bstrData;
@@ -962,7 +962,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static void cqh(_bstr_t* pbstr)
+	internal static void BstrT_AddRef(_bstr_t* pbstr)
 	{
 		byte* bstrData = *(byte**)pbstr;
 		if (bstrData != null)
@@ -974,14 +974,14 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Returns the count read after the increment, not the value the interlocked call produced.
 	/// </summary>
-	internal static uint cqi(_bstr_t.Data_t* tData)
+	internal static uint BstrTData_AddRef(_bstr_t.Data_t* tData)
 	{
 		int* v1 = (int*)((byte*)tData + 8);
 		InterlockedIncrement(v1);
 		return (uint)(*v1);
 	}
 
-	internal static _variant_t* cqj(_variant_t* thisptr, _variant_t* varSrc)
+	internal static _variant_t* VariantT_CopyConstruct(_variant_t* thisptr, _variant_t* varSrc)
 	{
 		int v3;
 
@@ -1001,7 +1001,7 @@ internal unsafe partial class Module1
 	/// Multiplies in 64 bits, so overflow is caught before the result is truncated. 0x10000 *
 	/// 0x10000 = 0x100000000 fails, *piResult is left unwritten, and a failure HRESULT is returned.
 	/// </summary>
-	internal static int cqn(uint* piResult, uint iLeft, uint iRight)
+	internal static int AtlMultiply(uint* piResult, uint iLeft, uint iRight)
 	{
 		ulong v3 = (ulong)iLeft * (ulong)iRight;
 		if (v3 > 0xFFFFFFFF)
@@ -1012,7 +1012,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	internal static int cqo(uint* piResult, uint iLeft, uint iRight)
+	internal static int AtlMultiply_1(uint* piResult, uint iLeft, uint iRight)
 	{
 		ulong v3 = (ulong)iLeft * (ulong)iRight;
 		if (v3 > 0xFFFFFFFF)
@@ -1027,7 +1027,7 @@ internal unsafe partial class Module1
 	/// Returns null without allocating when nCount * nSize does not fit in 32 bits, so a wrapped
 	/// small size is never requested.
 	/// </summary>
-	internal static void* cqp(uint nCount, uint nSize)
+	internal static void* AtlCoTaskMemCAlloc(uint nCount, uint nSize)
 	{
 		ulong v3 = (ulong)nCount * (ulong)nSize;
 		if (v3 > 0xFFFFFFFF)
@@ -1041,7 +1041,7 @@ internal unsafe partial class Module1
 	/// On overflow this returns null and does not touch pvMemory, so the caller still owns the old
 	/// block.
 	/// </summary>
-	internal static void* cqq(void* pvMemory, uint nCount, uint nSize)
+	internal static void* AtlCoTaskMemRecalloc(void* pvMemory, uint nCount, uint nSize)
 	{
 		ulong v3 = (ulong)nCount * (ulong)nSize;
 		if (v3 > 0xFFFFFFFF)
@@ -1051,17 +1051,17 @@ internal unsafe partial class Module1
 		return CoTaskMemRealloc(pvMemory, (uint)v3);
 	}
 
-	internal static void* cqr(uint nBytes)
+	internal static void* CrtAllocatorAllocate(uint nBytes)
 	{
 		return malloc(nBytes);
 	}
 
-	internal static void cqs(void* p)
+	internal static void CrtAllocatorFree(void* p)
 	{
 		free(p);
 	}
 
-	internal static uint cqt() => 3;
+	internal static uint _AtlGetConversionACP() => 3;
 
 	internal static int ocslen(char* x) => lstrlenW(x);
 
@@ -1081,9 +1081,9 @@ internal unsafe partial class Module1
 
 	internal static char* T2OLE_EX(char* lp, uint unused) => lp;
 
-	internal static void cqu(uint dwExceptionCode, uint dwExceptionFlags) => RaiseException(dwExceptionCode, dwExceptionFlags, 0, null);
+	internal static void _AtlRaiseException(uint dwExceptionCode, uint dwExceptionFlags) => RaiseException(dwExceptionCode, dwExceptionFlags, 0, null);
 
-	internal static ATL.CAtlException* cqv(ATL.CAtlException* h, int hr)
+	internal static ATL.CAtlException* AtlExceptionConstruct(ATL.CAtlException* h, int hr)
 	{
 		*(int*)h = hr;
 		return h;

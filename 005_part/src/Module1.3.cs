@@ -7,8 +7,8 @@ using ATL;
 internal partial class Module1
 {
     /// <summary>
-    /// Codes 0 and 80 are returned as they are. For 12, the second cqw call runs only if the first
-    /// one returns. Any other code is returned to the caller as 0 after cqw.
+    /// Codes 0 and 80 are returned as they are. For 12, the second AtlThrow call runs only if the
+    /// first one returns. Any other code is returned to the caller as 0 after AtlThrow.
     /// </summary>
     internal static int AtlCrtErrorCheck(int nError)
     {
@@ -18,22 +18,22 @@ internal partial class Module1
             case 80:
                 return nError;
             case 12:
-                cqw(-2147024882);
-                cqw(-2147024809);
+                AtlThrow(-2147024882);
+                AtlThrow(-2147024809);
                 return nError;
             case 22:
             case 34:
-                cqw(-2147024809);
+                AtlThrow(-2147024809);
                 return nError;
             default:
-                cqw(-2147467259);
+                AtlThrow(-2147467259);
                 return 0;
         }
     }
     
     /// <summary>
-    /// Failure shows only through cqw, since this returns nothing. In each case, later cqw calls
-    /// run only if the earlier ones return.
+    /// Failure shows only through AtlThrow, since this returns nothing. In each case, later
+    /// AtlThrow calls run only if the earlier ones return.
     /// </summary>
     internal static unsafe void CheckedMemcpy(void* _S1, uint _S1max, void* _S2, uint _N)
     {
@@ -43,17 +43,17 @@ internal partial class Module1
             case 80:
                 return;
             case 12:
-                cqw(-2147024882);
-                cqw(-2147024809);
-                cqw(-2147467259);
+                AtlThrow(-2147024882);
+                AtlThrow(-2147024809);
+                AtlThrow(-2147467259);
                 return;
             case 22:
             case 34:
-                cqw(-2147024809);
-                cqw(-2147467259);
+                AtlThrow(-2147024809);
+                AtlThrow(-2147467259);
                 return;
             default:
-                cqw(-2147467259);
+                AtlThrow(-2147467259);
                 return;
         }
     }
@@ -67,15 +67,15 @@ internal partial class Module1
             case 80:
                 return nErr;
             case 12:
-                cqw(-2147024882);
-                cqw(-2147024809);
+                AtlThrow(-2147024882);
+                AtlThrow(-2147024809);
                 return nErr;
             case 22:
             case 34:
-                cqw(-2147024809);
+                AtlThrow(-2147024809);
                 return nErr;
             default:
-                cqw(-2147467259);
+                AtlThrow(-2147467259);
                 return 0;
         }
     }
@@ -215,7 +215,7 @@ internal partial class Module1
     }
     
     /// <summary>
-    /// A null source gives a null string. cqw runs only when SysAllocString fails.
+    /// A null source gives a null string. AtlThrow runs only when SysAllocString fails.
     /// </summary>
     internal static unsafe CComBSTR* BstrConstruct(CComBSTR* self, char* pSrc)
     {
@@ -229,14 +229,14 @@ internal partial class Module1
             *((char**) self) = ptr;
             if (ptr == null)
             {
-                cqw(-2147024882);
+                AtlThrow(-2147024882);
             }
         }
         return self;
     }
     
     /// <summary>
-    /// A null source gives a null copy. cqw runs only when a non-null source fails to copy.
+    /// A null source gives a null copy. AtlThrow runs only when a non-null source fails to copy.
     /// </summary>
     [SpecialName]
     internal static unsafe CComBSTR* BstrConstruct(CComBSTR* self, CComBSTR* src)
@@ -254,7 +254,7 @@ internal partial class Module1
         *((char**) self) = ptr;
         if ((*((uint*) src) != 0) && (ptr == null))
         {
-            cqw(-2147024882);
+            AtlThrow(-2147024882);
         }
         return self;
     }
@@ -340,7 +340,7 @@ internal partial class Module1
         {
             *((short*) self) = 10;
             *((int*) ((byte*) self + 8)) = nErr;
-            cqw(nErr);
+            AtlThrow(nErr);
         }
         return self;
     }
@@ -366,7 +366,7 @@ internal partial class Module1
         {
             *((short*) self) = 10;
             *((int*) ((byte*) self + 8)) = nErr;
-            cqw(nErr);
+            AtlThrow(nErr);
         }
     }
     
@@ -409,7 +409,7 @@ internal partial class Module1
     
     internal static unsafe void AtlModuleDestruct(CAtlModule* self)
     {
-        ctx(self);
+        AtlModuleTerm(self);
     }
     
     /// <summary>
@@ -478,7 +478,7 @@ internal partial class Module1
     
     /// <summary>
     /// Both static overloads return the same failure code without touching the registry. Only the
-    /// Dynamic overloads reach cws.
+    /// Dynamic overloads reach AtlModuleUpdateRegistryFromResourceDynamic.
     /// </summary>
     internal static unsafe int ComModuleUpdateRegistryFromResourceStatic(CComModule* self, char* lpszRes, int bRegister, _ATL_REGMAP_ENTRY* pMapEntries)
     {
@@ -492,43 +492,43 @@ internal partial class Module1
     
     internal static unsafe int ComModuleUpdateRegistryFromResourceDynamic(CComModule* self, char* lpszRes, int bRegister, _ATL_REGMAP_ENTRY* pMapEntries)
     {
-        return cws((CAtlModule*) self, lpszRes, bRegister, pMapEntries);
+        return AtlModuleUpdateRegistryFromResourceDynamic((CAtlModule*) self, lpszRes, bRegister, pMapEntries);
     }
     
     internal static unsafe int ComModuleUpdateRegistryFromResourceDynamic(CComModule* self, uint nResID, int bRegister, _ATL_REGMAP_ENTRY* pMapEntries)
     {
-        return cws((CAtlModule*) self, nResID, bRegister, pMapEntries);
+        return AtlModuleUpdateRegistryFromResourceDynamic((CAtlModule*) self, nResID, bRegister, pMapEntries);
     }
     
     /// <summary>
-    /// Reason 1 is process attach and 0 is process detach. On attach, a set beb or a failing cwz
-    /// returns 0, which fails the load, and cxa runs after a failing cwz. Other reasons return 1
-    /// without any action.
+    /// Reason 1 is process attach and 0 is process detach. On attach, a set AtlInitFailed or a
+    /// failing ComModuleInit returns 0, which fails the load, and ComModuleTerm runs after a
+    /// failing ComModuleInit. Other reasons return 1 without any action.
     /// </summary>
     internal static unsafe int ComModuleDllMain(CComModule* self, HINSTANCE__* hInstance, uint dwReason, void* reserved, _ATL_OBJMAP_ENTRY30* pObjMap, _GUID* pLibID)
     {
         if (dwReason == 1)
         {
-            if (beb)
+            if (AtlInitFailed)
             {
                 return 0;
             }
-            if (cwz(self, pObjMap, hInstance, pLibID) < 0)
+            if (ComModuleInit(self, pObjMap, hInstance, pLibID) < 0)
             {
-                cxa(self);
+                ComModuleTerm(self);
                 return 0;
             }
         }
         else if (dwReason == 0)
         {
-            cxa(self);
+            ComModuleTerm(self);
         }
         return 1;
     }
     
     internal static unsafe void SoDestruct(so* self)
     {
-        ctx((CAtlModule*) self);
+        AtlModuleTerm((CAtlModule*) self);
     }
     
     internal static unsafe CRegKey* RegKeyConstruct(CRegKey* self, CAtlTransactionManager* pTM)
@@ -699,7 +699,7 @@ internal partial class Module1
     
     internal static unsafe int ParseBufferAddChar(CRegParser.CParseBuffer* self, char* pch)
     {
-        return cvk(self, pch, 1);
+        return ParseBufferAddString(self, pch, 1);
     }
     
     /// <summary>
@@ -770,7 +770,7 @@ internal partial class Module1
     {
         _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*) ((byte*) self + 16);
         EnterCriticalSection(section);
-        int result = cvf((CExpansionVector*) ((byte*) self + 4));
+        int result = ExpansionVectorClearReplacements((CExpansionVector*) ((byte*) self + 4));
         LeaveCriticalSection(section);
         return result;
     }
@@ -876,7 +876,8 @@ internal partial class Module1
     }
     
     /// <summary>
-    /// A null pointer returns an error code without writing anything. Otherwise beu is reported.
+    /// A null pointer returns an error code without writing anything. Otherwise AtlRegisterPerUser
+    /// is reported.
     /// </summary>
     internal static unsafe int GetPerUserRegistration(bool* pbEnabled)
     {
@@ -884,20 +885,20 @@ internal partial class Module1
         {
             return -2147467261;
         }
-        *pbEnabled = beu;
+        *pbEnabled = AtlRegisterPerUser;
         return 0;
     }
     
     /// <summary>
-    /// Calls cxi only while the field at 12 or the one at 20 is zero. Once both are set, later
-    /// calls do nothing.
+    /// Calls TypeInfoHolderGetTI only while the field at 12 or the one at 20 is zero. Once both are
+    /// set, later calls do nothing.
     /// </summary>
     internal static unsafe int TypeInfoHolderEnsureTypeInfo(CComTypeInfoHolder* self, uint lcid)
     {
         int result = 0;
         if ((*((int*) ((byte*) self + 12)) == 0) || (*((int*) ((byte*) self + 20)) == 0))
         {
-            result = cxi(self, lcid);
+            result = TypeInfoHolderGetTI(self, lcid);
         }
         return result;
     }
@@ -908,17 +909,17 @@ internal partial class Module1
     }
     
     /// <summary>
-    /// Offset 40 holds the cookie passed to cxb. A value other than -16843010 (0xFEFEFEFE) there
-    /// makes cqw run before advising.
+    /// Offset 40 holds the cookie passed to AtlAdvise. A value other than -16843010 (0xFEFEFEFE)
+    /// there makes AtlThrow run before advising.
     /// </summary>
     internal static unsafe int DispEventAdvise(_IDispEvent* self, IUnknown* pUnk, _GUID* piid)
     {
         uint* cookie = (uint*) ((byte*) self + 40);
         if (*((int*) cookie) != -16843010)
         {
-            cqw(-2147467259);
+            AtlThrow(-2147467259);
         }
-        return cxb(pUnk, (IUnknown*) self, piid, cookie);
+        return AtlAdvise(pUnk, (IUnknown*) self, piid, cookie);
     }
     
     internal static unsafe tm* LocalTime(long* _Time)
@@ -951,8 +952,8 @@ internal partial class Module1
     }
     
     /// <summary>
-    /// Flags 11, 12 and 13 set axv and leave axt false. Flag 200 sets both to true. Flag 180 and
-    /// any other value change nothing, and the result is always 0.
+    /// Flags 11, 12 and 13 set SinkNotified and leave axt false. Flag 200 sets both to true. Flag
+    /// 180 and any other value change nothing, and the result is always 0.
     /// </summary>
     internal static unsafe int SinkObjOnNotify(Syrevex._Native.CSinkObj* self, uint flag)
     {
@@ -962,7 +963,7 @@ internal partial class Module1
             case 12:
             case 13:
                 axt = false;
-                axv = true;
+                SinkNotified = true;
                 break;
 
             case 180:
@@ -970,25 +971,26 @@ internal partial class Module1
 
             case 200:
                 axt = true;
-                axv = true;
+                SinkNotified = true;
                 break;
         }
         return 0;
     }
     
     /// <summary>
-    /// Polls axv every 50 ms with no timeout, so it blocks until some notification sets axv.
-    /// Nothing here clears axv, so once it is set, later calls return at once.
+    /// Polls SinkNotified every 50 ms with no timeout, so it blocks until some notification sets
+    /// SinkNotified. Nothing here clears SinkNotified, so once it is set, later calls return at
+    /// once.
     /// </summary>
     internal static void WaitForSinkNotification()
     {
-        if (!axv)
+        if (!SinkNotified)
         {
             do
             {
                 Sleep(50);
             }
-            while (!axv);
+            while (!SinkNotified);
         }
     }
     
@@ -1028,7 +1030,7 @@ internal partial class Module1
     
     internal static unsafe so* SoConstruct(so* self)
     {
-        ctw((CAtlModule*) self);
+        AtlModuleConstruct((CAtlModule*) self);
         return self;
     }
     

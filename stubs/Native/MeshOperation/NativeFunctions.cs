@@ -7,10 +7,10 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static bool beb;
-    internal static bool beu;
+    internal static bool AtlInitFailed;
+    internal static bool AtlRegisterPerUser;
     internal static bool axt;
-    internal static bool axv;
+    internal static bool SinkNotified;
 
     [DllImport("user32.dll")]
     internal static extern char* CharNextW(char* p0);
@@ -166,40 +166,40 @@ internal unsafe partial class Module1
     internal static extern global::Syrevex._Native.Matrix* UninitCopy(global::Syrevex._Native.Matrix* p0, global::Syrevex._Native.Matrix* p1, global::Syrevex._Native.Matrix* p2, global::std.MatrixAllocator* p3, int p4, global::std._Nonscalar_ptr_iterator_tag p5);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void cqw(int p0);
+    internal static extern void AtlThrow(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void ctv();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ctw(global::CAtlModule* p0);
+    internal static extern void AtlModuleConstruct(global::CAtlModule* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ctx(global::CAtlModule* p0);
+    internal static extern void AtlModuleTerm(global::CAtlModule* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cvf(global::CExpansionVector* p0);
+    internal static extern int ExpansionVectorClearReplacements(global::CExpansionVector* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cvk(global::CRegParser.CParseBuffer* p0, char* p1, int p2);
+    internal static extern int ParseBufferAddString(global::CRegParser.CParseBuffer* p0, char* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cws(global::CAtlModule* p0, char* p1, int p2, global::_ATL_REGMAP_ENTRY* p3);
+    internal static extern int AtlModuleUpdateRegistryFromResourceDynamic(global::CAtlModule* p0, char* p1, int p2, global::_ATL_REGMAP_ENTRY* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cws(global::CAtlModule* p0, uint p1, int p2, global::_ATL_REGMAP_ENTRY* p3);
+    internal static extern int AtlModuleUpdateRegistryFromResourceDynamic(global::CAtlModule* p0, uint p1, int p2, global::_ATL_REGMAP_ENTRY* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cwz(global::CComModule* p0, global::_ATL_OBJMAP_ENTRY30* p1, global::HINSTANCE__* p2, global::_GUID* p3);
+    internal static extern int ComModuleInit(global::CComModule* p0, global::_ATL_OBJMAP_ENTRY30* p1, global::HINSTANCE__* p2, global::_GUID* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void cxa(global::CComModule* p0);
+    internal static extern void ComModuleTerm(global::CComModule* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cxb(global::IUnknown* p0, global::IUnknown* p1, global::_GUID* p2, uint* p3);
+    internal static extern int AtlAdvise(global::IUnknown* p0, global::IUnknown* p1, global::_GUID* p2, uint* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cxi(global::CComTypeInfoHolder* p0, uint p1);
+    internal static extern int TypeInfoHolderGetTI(global::CComTypeInfoHolder* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void cyd();
