@@ -166,8 +166,8 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Builds a copy of _Val in place at _Ptr. If ede throws, the storage goes to the placement
-	/// delete before the exception leaves. A null _Ptr constructs nothing.
+	/// Builds a copy of _Val in place at _Ptr. If LaryItem_CopyConstruct throws, the storage goes
+	/// to the placement delete before the exception leaves. A null _Ptr constructs nothing.
 	/// </summary>
 	internal static void LaryConstructItem(ItemLary* h, LaryItem* _Ptr, LaryItem* _Val)
 	{
@@ -180,7 +180,7 @@ internal unsafe partial class Module1
 				resetGiven = true;
 				return;
 			}
-			ede(_Ptr, _Val);
+			LaryItem_CopyConstruct(_Ptr, _Val);
 			resetGiven = true;
 		}
 		finally

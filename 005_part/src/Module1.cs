@@ -46,29 +46,29 @@ internal unsafe partial class Module1
     // [std::runtime_error::~runtime_error]
     internal static void RuntimeErrorDestructor(std.runtime_error* h)
     {
-        ebt((std.exception*)h);
+        ExceptionDestructor((std.exception*)h);
     }
 
     // [std::locale::locale] - locale(const locale& _Right)
     internal static std.locale* LocaleConstruct(std.locale* h, std.locale* _Right)
     {
-        // The copy takes _Right's pointer and passes that same value to ebd.
+        // The copy takes _Right's pointer and passes that same value to FacetIncref.
         int i = *(int*)_Right;
         *(int*)h = i;
-        ebd(i);
+        FacetIncref(i);
         return h;
     }
 
     // [std::system_error::~system_error]
     internal static void SystemErrorDestructor(std.system_error* h)
     {
-        ebt((std.exception*)h);
+        ExceptionDestructor((std.exception*)h);
     }
 
     // [std::ios_base::failure::~failure]
     internal static void FailureDestructor(std.ios_base.failure* h)
     {
-        ebt((std.exception*)h);
+        ExceptionDestructor((std.exception*)h);
     }
 
     // [GeoID::GeoID] - default constructor
@@ -218,9 +218,9 @@ internal unsafe partial class Module1
         *(int*)((nint)h + 20) = 7;
         *(int*)((nint)h + 16) = 0;
         *(short*)h = 0;
-        // h is set to the empty inline state before bmj fills it. uint.MaxValue as the count takes
-        // everything from position 0 of _Right.
-        bmj(h, _Right, 0u, uint.MaxValue);
+        // h is set to the empty inline state before WString_Assign fills it. uint.MaxValue as the
+        // count takes everything from position 0 of _Right.
+        WString_Assign(h, _Right, 0u, uint.MaxValue);
         return h;
     }
 
@@ -395,14 +395,14 @@ internal unsafe partial class Module1
     // [std::range_error::~range_error]
     internal static void RangeErrorDestructor(std.range_error* h)
     {
-        ebt((std.exception*)h);
+        ExceptionDestructor((std.exception*)h);
     }
 
     // [std::locale::locale] - default constructor
     internal static std.locale* LocaleConstruct(std.locale* h)
     {
-        *(int*)h = ecg();
-        ebd((std.locale.facet*)ech());
+        *(int*)h = LocaleInit();
+        FacetIncref((std.locale.facet*)LocaleGetGlobal());
         return h;
     }
 
@@ -615,8 +615,9 @@ internal unsafe partial class Module1
     // [MultiAligner::~MultiAligner]
     internal static void MultiAligner_Destructor(Syrevex._Native.MultiAligner* h)
     {
-        // The MultiAligner is passed to boo as a SphereAligner at the same address.
-        boo((Syrevex._Native.SphereAligner*)h);
+        // The MultiAligner is passed to SphereAligner_Destructor as a SphereAligner at the same
+        // address.
+        SphereAligner_Destructor((Syrevex._Native.SphereAligner*)h);
     }
 
     // [std::basic_string<char>::basic_string] - empty
@@ -635,7 +636,7 @@ internal unsafe partial class Module1
         *(int*)((nint)h + 16) = 0;
         *(sbyte*)h = 0;
         sbyte* p = _Ptr;
-        // An empty C string skips the loop and passes a count of 0 to bsw.
+        // An empty C string skips the loop and passes a count of 0 to String_Assign.
         if (*_Ptr != 0)
         {
             do
@@ -645,7 +646,7 @@ internal unsafe partial class Module1
         }
 
         int count = (int)((nint)p - (nint)_Ptr);
-        bsw(h, _Ptr, (uint)count);
+        String_Assign(h, _Ptr, (uint)count);
         return h;
     }
 
@@ -706,7 +707,7 @@ internal unsafe partial class Module1
         }
 
         uint count = (uint)(int)((nint)p - (nint)_Ptr >> 1);
-        bmj(h, _Ptr, count);
+        WString_Assign(h, _Ptr, count);
         return h;
     }
 
@@ -723,7 +724,7 @@ internal unsafe partial class Module1
         }
 
         uint count = (uint)(int)((nint)p - (nint)_Ptr >> 1);
-        return bmj(h, _Ptr, count);
+        return WString_Assign(h, _Ptr, count);
     }
 
     internal static IRealPArrayFactory* GetFactory(hs* h)
@@ -1124,7 +1125,7 @@ internal unsafe partial class Module1
         *(int*)((nint)h + 16) = 0;
         *(sbyte*)h = 0;
         // Same as the wide copy: empty inline state first, then all of _Right from position 0.
-        bsw(h, _Right, 0u, uint.MaxValue);
+        String_Assign(h, _Right, 0u, uint.MaxValue);
         return h;
     }
 
@@ -1171,7 +1172,7 @@ internal unsafe partial class Module1
     // [std::basic_string<char>::operator=]
     internal static std.bs* String_OperatorAssign(std.bs* h, std.bs* _Right)
     {
-        return bsw(h, _Right, 0u, uint.MaxValue);
+        return String_Assign(h, _Right, 0u, uint.MaxValue);
     }
 
     // [std::basic_string<char>::assign] - from a C string
@@ -1187,7 +1188,7 @@ internal unsafe partial class Module1
         }
 
         int count = (int)((nint)p - (nint)_Ptr);
-        return bsw(h, _Ptr, (uint)count);
+        return String_Assign(h, _Ptr, (uint)count);
     }
 
     // [std::basic_string<char>] - pointer to the characters
@@ -1280,7 +1281,7 @@ internal unsafe partial class Module1
     // [std::basic_string<wchar_t>::operator=]
     internal static std.cd* WString_OperatorAssign(std.cd* h, std.cd* _Right)
     {
-        return bmj(h, _Right, 0u, uint.MaxValue);
+        return WString_Assign(h, _Right, 0u, uint.MaxValue);
     }
 
     // [std::basic_string<wchar_t>::assign] - from a C string
@@ -1296,6 +1297,6 @@ internal unsafe partial class Module1
         }
 
         uint count = (uint)(int)((nint)p - (nint)_Ptr >> 1);
-        return bmj(h, _Ptr, count);
+        return WString_Assign(h, _Ptr, count);
     }
 }

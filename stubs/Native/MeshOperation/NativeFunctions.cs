@@ -109,25 +109,25 @@ internal unsafe partial class Module1
     internal static extern long _time64(long* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.cd* bmj(global::std.cd* p0, global::std.cd* p1, uint p2, uint p3);
+    internal static extern global::std.cd* WString_Assign(global::std.cd* p0, global::std.cd* p1, uint p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.cd* bmj(global::std.cd* p0, char* p1, uint p2);
+    internal static extern global::std.cd* WString_Assign(global::std.cd* p0, char* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern char* AllocateWChars(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void boo(global::Syrevex._Native.SphereAligner* p0);
+    internal static extern void SphereAligner_Destructor(global::Syrevex._Native.SphereAligner* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void brr(global::std.je* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.bs* bsw(global::std.bs* p0, sbyte* p1, uint p2);
+    internal static extern global::std.bs* String_Assign(global::std.bs* p0, sbyte* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.bs* bsw(global::std.bs* p0, global::std.bs* p1, uint p2, uint p3);
+    internal static extern global::std.bs* String_Assign(global::std.bs* p0, global::std.bs* p1, uint p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void VectorReserve(global::std.hh* p0, uint p1);
@@ -250,25 +250,25 @@ internal unsafe partial class Module1
     internal static extern uint* AllocateUInts(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ebd(int p0);
+    internal static extern void FacetIncref(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ebd(global::std.locale.facet* p0);
+    internal static extern void FacetIncref(global::std.locale.facet* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ebt(global::std.exception* p0);
+    internal static extern void ExceptionDestructor(global::std.exception* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void OrphanAll(global::std._Container_base0* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int ecg();
+    internal static extern int LocaleInit();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.locale.facet* ech();
+    internal static extern global::std.locale.facet* LocaleGetGlobal();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ede(global::LaryItem* p0, global::LaryItem* p1);
+    internal static extern void LaryItem_CopyConstruct(global::LaryItem* p0, global::LaryItem* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern char* eib(char* p0, char* p1);
