@@ -213,7 +213,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::basic_string] - copy constructor
-    internal static std.cd* WString_CopyConstruct(std.cd* h, std.cd* _Right)
+    internal static std.wstring* WString_CopyConstruct(std.wstring* h, std.wstring* _Right)
     {
         *(int*)((nint)h + 20) = 7;
         *(int*)((nint)h + 16) = 0;
@@ -225,7 +225,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::_Tidy] - deallocate and reset
-    internal static void WString_Tidy(std.cd* h)
+    internal static void WString_Tidy(std.wstring* h)
     {
         // A capacity of 8 or more means a heap buffer. Afterwards the string is empty, with inline
         // capacity 7 and a terminator at offset 0.
@@ -239,7 +239,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::size]
-    internal static uint std_basic_string_size(std.cd* h)
+    internal static uint std_basic_string_size(std.wstring* h)
     {
         return (uint)(*(int*)((nint)h + 16));
     }
@@ -264,7 +264,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::_Eos]
-    internal static void basic_string_Eos(std.cd* h, uint _Newsize)
+    internal static void basic_string_Eos(std.wstring* h, uint _Newsize)
     {
         *(int*)((nint)h + 16) = (int)_Newsize;
         char* _Ptr;
@@ -284,7 +284,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::max_size]
-    internal static uint basic_string_max_size(std.cd* h)
+    internal static uint basic_string_max_size(std.wstring* h)
     {
         // This is one below the allocator limit in WCharMaxSize, leaving room for the terminator.
         return 2147483646u;
@@ -621,7 +621,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::basic_string] - empty
-    internal static std.bs* String_Construct(std.bs* h)
+    internal static std.@string* String_Construct(std.@string* h)
     {
         *(int*)((nint)h + 20) = 15;
         *(int*)((nint)h + 16) = 0;
@@ -630,7 +630,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::basic_string] - from a C string
-    internal static std.bs* String_Construct(std.bs* h, sbyte* _Ptr)
+    internal static std.@string* String_Construct(std.@string* h, sbyte* _Ptr)
     {
         *(int*)((nint)h + 20) = 15;
         *(int*)((nint)h + 16) = 0;
@@ -651,7 +651,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::basic_string] - move constructor
-    internal static std.bs* String_MoveConstruct(std.bs* h, std.bs* _Right)
+    internal static std.@string* String_MoveConstruct(std.@string* h, std.@string* _Right)
     {
         *(int*)((nint)h + 20) = 15;
         *(int*)((nint)h + 16) = 0;
@@ -663,7 +663,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::_Tidy] - deallocate and reset
-    internal static void String_Tidy(std.bs* h)
+    internal static void String_Tidy(std.@string* h)
     {
         // Same rule for narrow strings, with the inline limit at 15 characters.
         if (16u <= (uint)(*(int*)((nint)h + 20)))
@@ -676,13 +676,13 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::size]
-    internal static uint String_Size(std.bs* h)
+    internal static uint String_Size(std.@string* h)
     {
         return (uint)(*(int*)((nint)h + 16));
     }
 
     // [std::basic_string<wchar_t>::basic_string] - empty
-    internal static std.cd* WString_Construct(std.cd* h)
+    internal static std.wstring* WString_Construct(std.wstring* h)
     {
         *(int*)((nint)h + 20) = 7;
         *(int*)((nint)h + 16) = 0;
@@ -691,7 +691,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::basic_string] - from a C string
-    internal static std.cd* WString_Construct(std.cd* h, char* _Ptr)
+    internal static std.wstring* WString_Construct(std.wstring* h, char* _Ptr)
     {
         *(int*)((nint)h + 20) = 7;
         *(int*)((nint)h + 16) = 0;
@@ -712,7 +712,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::operator=] - from a C string
-    internal static std.cd* WString_OperatorAssign(std.cd* h, char* _Ptr)
+    internal static std.wstring* WString_OperatorAssign(std.wstring* h, char* _Ptr)
     {
         char* p = _Ptr;
         if (*(short*)_Ptr != '\0')
@@ -733,7 +733,7 @@ internal unsafe partial class Module1
     }
 
     // [std::codecvt::do_unshift]
-    internal static int DoUnshift(std.it* h, int* __unnamed000, sbyte* _First2, sbyte* __unnamed002, sbyte** _Mid2)
+    internal static int DoUnshift(std.codecvt* h, int* __unnamed000, sbyte* _First2, sbyte* __unnamed002, sbyte** _Mid2)
     {
         *_Mid2 = _First2;
         // There is no shift state to end: _Mid2 is set to the start of the output, no bytes are
@@ -743,7 +743,7 @@ internal unsafe partial class Module1
 
     // [std::codecvt::do_always_noconv]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool DoAlwaysNoconv(std.it* h)
+    internal static bool DoAlwaysNoconv(std.codecvt* h)
     {
         // Returning false tells callers that conversion is always needed, so characters are never
         // passed through unchanged.
@@ -751,13 +751,13 @@ internal unsafe partial class Module1
     }
 
     // [std::codecvt::do_max_length]
-    internal static int DoMaxLength(std.it* h)
+    internal static int DoMaxLength(std.codecvt* h)
     {
         return 6;
     }
 
     // [std::codecvt::do_encoding]
-    internal static int DoEncoding(std.it* h)
+    internal static int DoEncoding(std.codecvt* h)
     {
         // 0 marks an encoding whose character width is not fixed.
         return 0;
@@ -1119,7 +1119,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::basic_string] - copy constructor
-    internal static std.bs* String_CopyConstruct(std.bs* h, std.bs* _Right)
+    internal static std.@string* String_CopyConstruct(std.@string* h, std.@string* _Right)
     {
         *(int*)((nint)h + 20) = 15;
         *(int*)((nint)h + 16) = 0;
@@ -1130,7 +1130,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::assign] - move assignment
-    internal static std.bs* String_AssignMove(std.bs* h, std.bs* _Right)
+    internal static std.@string* String_AssignMove(std.@string* h, std.@string* _Right)
     {
         // A string moved onto itself is left untouched. Without this check its own heap buffer
         // would be freed before being taken over.
@@ -1170,13 +1170,13 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::operator=]
-    internal static std.bs* String_OperatorAssign(std.bs* h, std.bs* _Right)
+    internal static std.@string* String_OperatorAssign(std.@string* h, std.@string* _Right)
     {
         return String_Assign(h, _Right, 0u, uint.MaxValue);
     }
 
     // [std::basic_string<char>::assign] - from a C string
-    internal static std.bs* String_AssignCStr(std.bs* h, sbyte* _Ptr)
+    internal static std.@string* String_AssignCStr(std.@string* h, sbyte* _Ptr)
     {
         sbyte* p = _Ptr;
         if (*_Ptr != 0)
@@ -1192,7 +1192,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>] - pointer to the characters
-    internal static std.dj* String_GetPointer(std.bs* h, std.dj* i)
+    internal static std.dj* String_GetPointer(std.@string* h, std.dj* i)
     {
         sbyte* _Ptr;
         // A capacity of 16 or more selects the heap pointer at offset 0. Below that the characters
@@ -1231,7 +1231,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::basic_string] - move constructor
-    internal static std.cd* WString_MoveConstruct(std.cd* h, std.cd* _Right)
+    internal static std.wstring* WString_MoveConstruct(std.wstring* h, std.wstring* _Right)
     {
         *(int*)((nint)h + 20) = 7;
         *(int*)((nint)h + 16) = 0;
@@ -1243,7 +1243,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::assign] - move assignment
-    internal static std.cd* WString_AssignMove(std.cd* h, std.cd* _Right)
+    internal static std.wstring* WString_AssignMove(std.wstring* h, std.wstring* _Right)
     {
         // Same self-move guard as the narrow string: the buffer must not be released before it is
         // read.
@@ -1279,13 +1279,13 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::operator=]
-    internal static std.cd* WString_OperatorAssign(std.cd* h, std.cd* _Right)
+    internal static std.wstring* WString_OperatorAssign(std.wstring* h, std.wstring* _Right)
     {
         return WString_Assign(h, _Right, 0u, uint.MaxValue);
     }
 
     // [std::basic_string<wchar_t>::assign] - from a C string
-    internal static std.cd* WString_AssignCStr(std.cd* h, char* _Ptr)
+    internal static std.wstring* WString_AssignCStr(std.wstring* h, char* _Ptr)
     {
         char* p = _Ptr;
         if (*(short*)_Ptr != '\0')

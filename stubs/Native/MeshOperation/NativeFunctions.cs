@@ -109,10 +109,10 @@ internal unsafe partial class Module1
     internal static extern long _time64(long* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.cd* WString_Assign(global::std.cd* p0, global::std.cd* p1, uint p2, uint p3);
+    internal static extern global::std.wstring* WString_Assign(global::std.wstring* p0, global::std.wstring* p1, uint p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.cd* WString_Assign(global::std.cd* p0, char* p1, uint p2);
+    internal static extern global::std.wstring* WString_Assign(global::std.wstring* p0, char* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern char* AllocateWChars(uint p0, int p1);
@@ -124,10 +124,10 @@ internal unsafe partial class Module1
     internal static extern void brr(global::std.je* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.bs* String_Assign(global::std.bs* p0, sbyte* p1, uint p2);
+    internal static extern global::std.@string* String_Assign(global::std.@string* p0, sbyte* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.bs* String_Assign(global::std.bs* p0, global::std.bs* p1, uint p2, uint p3);
+    internal static extern global::std.@string* String_Assign(global::std.@string* p0, global::std.@string* p1, uint p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void VectorReserve(global::std.hh* p0, uint p1);

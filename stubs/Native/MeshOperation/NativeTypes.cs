@@ -308,9 +308,9 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct br { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct bs { }
+    internal unsafe struct @string { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct cd { }
+    internal unsafe struct wstring { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct df { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -334,7 +334,7 @@ namespace std
         internal unsafe struct failure { }
     }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct it { }
+    internal unsafe struct codecvt { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct iu { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
