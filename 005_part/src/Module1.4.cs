@@ -4,7 +4,7 @@ internal partial class Module1
     /// Appends *_Val to a float vector. The vector holds its first pointer at offset 0, its last
     /// pointer at 4 and its end-of-storage pointer at 8.
     /// </summary>
-    internal static unsafe void FloatVectorPushBack(std.iy* h, float* _Val)
+    internal static unsafe void FloatVectorPushBack(std.FloatVector* h, float* _Val)
     {
         uint _Mylast = *(uint*)((byte*)h + 4);
 
@@ -59,7 +59,7 @@ internal partial class Module1
     /// <summary>
     /// No bounds check is made, so _Pos must be below the element count.
     /// </summary>
-    internal static unsafe uint* eho(std.hh* h, uint _Pos)
+    internal static unsafe uint* eho(std.UIntVector* h, uint _Pos)
     {
         return (uint*)((int)(_Pos * 4) + *(int*)h);
     }
@@ -76,7 +76,7 @@ internal partial class Module1
         return i__;
     }
 
-    internal static unsafe std.abi* VectorConstruct(std.abi* h)
+    internal static unsafe std.ShortVector* VectorConstruct(std.ShortVector* h)
     {
         *(int*)h = 0;
         *(int*)((byte*)h + 4) = 0;
@@ -88,7 +88,7 @@ internal partial class Module1
     /// Frees the buffer when there is one and clears all three pointers, so a second call does
     /// nothing. OrphanAll runs while the buffer is still allocated.
     /// </summary>
-    internal static unsafe void VectorDestruct(std.abi* h)
+    internal static unsafe void VectorDestruct(std.ShortVector* h)
     {
         if (*(int*)h != 0)
         {
@@ -104,12 +104,12 @@ internal partial class Module1
     /// An empty vector has first equal to last. This also holds for a never-allocated vector, where
     /// both are null.
     /// </summary>
-    internal static unsafe bool VectorEmpty(std.abi* h)
+    internal static unsafe bool VectorEmpty(std.ShortVector* h)
     {
         return (byte)(*(int*)h == *(int*)((byte*)h + 4) ? 1 : 0) != 0;
     }
 
-    internal static unsafe short* VectorAt(std.abi* h, uint _Pos)
+    internal static unsafe short* VectorAt(std.ShortVector* h, uint _Pos)
     {
         return (short*)((int)(_Pos * 2) + *(int*)h);
     }
@@ -118,7 +118,7 @@ internal partial class Module1
     /// Same append as FloatVectorPushBack, but for 2-byte elements. The index shift is therefore 1
     /// and the pointer step is 2.
     /// </summary>
-    internal static unsafe void PushBack(std.abi* h, short* _Val)
+    internal static unsafe void PushBack(std.ShortVector* h, short* _Val)
     {
         uint _Mylast = *(uint*)((byte*)h + 4);
 
@@ -286,13 +286,13 @@ internal partial class Module1
             return false;
     }
 
-    internal static unsafe std.abu* VectorBegin(std.iy* h, std.abu* i__)
+    internal static unsafe std.abu* VectorBegin(std.FloatVector* h, std.abu* i__)
     {
         *(int*)i__ = *(int*)h;
         return i__;
     }
 
-    internal static unsafe std.abu* VectorEnd(std.iy* h, std.abu* i__)
+    internal static unsafe std.abu* VectorEnd(std.FloatVector* h, std.abu* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
@@ -367,13 +367,13 @@ internal partial class Module1
         return (byte)(*_Left < *_Right ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.aca* VectorBegin(std.abi* h, std.aca* i__)
+    internal static unsafe std.aca* VectorBegin(std.ShortVector* h, std.aca* i__)
     {
         *(int*)i__ = *(int*)h;
         return i__;
     }
 
-    internal static unsafe std.aca* VectorEnd(std.abi* h, std.aca* i__)
+    internal static unsafe std.aca* VectorEnd(std.ShortVector* h, std.aca* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
@@ -382,7 +382,7 @@ internal partial class Module1
     /// <summary>
     /// True only when _Ptr lies in [first, last). Slack capacity past last counts as outside.
     /// </summary>
-    internal static unsafe bool VectorInside(std.abi* h, short* _Ptr)
+    internal static unsafe bool VectorInside(std.ShortVector* h, short* _Ptr)
     {
         int i__;
         if ((uint)_Ptr >= *(uint*)((byte*)h + 4) || *(uint*)h > (uint)_Ptr)
@@ -392,7 +392,7 @@ internal partial class Module1
         return (byte)i__ != 0;
     }
 
-    internal static unsafe void VectorTidy(std.abi* h)
+    internal static unsafe void VectorTidy(std.ShortVector* h)
     {
         if (*(int*)h != 0)
         {
@@ -404,11 +404,11 @@ internal partial class Module1
         *(int*)((byte*)h + 8) = 0;
     }
 
-    internal static unsafe void dkg(std.abi* h, short* i__, short* m)
+    internal static unsafe void dkg(std.ShortVector* h, short* i__, short* m)
     {
     }
 
-    internal static unsafe std.acb* ConstructWithAllocator(std.acb* h, std.abp* _Al)
+    internal static unsafe std.acb* ConstructWithAllocator(std.acb* h, std.ShortAllocator* _Al)
     {
         *(int*)h = 0;
         *(int*)((byte*)h + 4) = 0;
@@ -420,12 +420,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.abp* TrivialConstruct(std.abp* h)
+    internal static unsafe std.ShortAllocator* TrivialConstruct(std.ShortAllocator* h)
     {
         return h;
     }
 
-    internal static unsafe std.abp* TrivialConstruct(std.abp* h, std.abp* i__)
+    internal static unsafe std.ShortAllocator* TrivialConstruct(std.ShortAllocator* h, std.ShortAllocator* i__)
     {
         return h;
     }
@@ -496,7 +496,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.acc* ConstructWithAllocator(std.acc* h, std.abr* _Al)
+    internal static unsafe std.acc* ConstructWithAllocator(std.acc* h, std.UIntAllocator* _Al)
     {
         *(int*)h = 0;
         *(int*)((byte*)h + 4) = 0;
@@ -508,12 +508,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.abr* TrivialConstruct(std.abr* h)
+    internal static unsafe std.UIntAllocator* TrivialConstruct(std.UIntAllocator* h)
     {
         return h;
     }
 
-    internal static unsafe std.abr* TrivialConstruct(std.abr* h, std.abr* i__)
+    internal static unsafe std.UIntAllocator* TrivialConstruct(std.UIntAllocator* h, std.UIntAllocator* i__)
     {
         return h;
     }
@@ -553,17 +553,17 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe void NodeDeallocate(std.acg* h, std.aby._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void NodeDeallocate(std.NodeAllocator* h, std.aby._Node* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe uint VectorCapacity(std.abi* h)
+    internal static unsafe uint VectorCapacity(std.ShortVector* h)
     {
         return (uint)(*(int*)((byte*)h + 8) - *(int*)h >> 1);
     }
 
-    internal static unsafe uint VectorSize(std.abi* h)
+    internal static unsafe uint VectorSize(std.ShortVector* h)
     {
         return (uint)(*(int*)((byte*)h + 4) - *(int*)h >> 1);
     }
@@ -571,12 +571,12 @@ internal partial class Module1
     /// <summary>
     /// Maximum element count for 2-byte elements.
     /// </summary>
-    internal static unsafe uint VectorMaxSize(std.abi* h)
+    internal static unsafe uint VectorMaxSize(std.ShortVector* h)
     {
         return 2147483647;
     }
 
-    internal static unsafe void dlt(std.abi* h, short* _First, short* _Last)
+    internal static unsafe void dlt(std.ShortVector* h, short* _First, short* _Last)
     {
     }
 
@@ -585,7 +585,7 @@ internal partial class Module1
     /// to less than _Count. For example, capacity 10 with _Count 11 gives 15, and with _Count 20 it
     /// gives 20.
     /// </summary>
-    internal static unsafe uint VectorGrowTo(std.abi* h, uint _Count)
+    internal static unsafe uint VectorGrowTo(std.ShortVector* h, uint _Count)
     {
         uint _Ans;
 
@@ -608,7 +608,7 @@ internal partial class Module1
         return _Newcapacity_1;
     }
 
-    internal static unsafe void ShortDeallocate(std.abp* h, short* _Ptr, uint __unnamed001)
+    internal static unsafe void ShortDeallocate(std.ShortAllocator* h, short* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
@@ -672,7 +672,7 @@ internal partial class Module1
         return _Newcapacity_1;
     }
 
-    internal static unsafe void UIntDeallocate(std.abr* h, uint* _Ptr, uint __unnamed001)
+    internal static unsafe void UIntDeallocate(std.UIntAllocator* h, uint* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
@@ -856,17 +856,17 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe std.aby._Node* NodeAllocate(std.acg* h, uint _Count)
+    internal static unsafe std.aby._Node* NodeAllocate(std.NodeAllocator* h, uint _Count)
     {
         return AllocateNodes(_Count, 0);
     }
 
-    internal static unsafe short* ShortAllocate(std.abp* h, uint _Count)
+    internal static unsafe short* ShortAllocate(std.ShortAllocator* h, uint _Count)
     {
         return AllocateShorts(_Count, 0);
     }
 
-    internal static unsafe uint ShortMaxSize(std.abp* h)
+    internal static unsafe uint ShortMaxSize(std.ShortAllocator* h)
     {
         return 2147483647;
     }
@@ -876,12 +876,12 @@ internal partial class Module1
         return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe uint* UIntAllocate(std.abr* h, uint _Count)
+    internal static unsafe uint* UIntAllocate(std.UIntAllocator* h, uint _Count)
     {
         return AllocateUInts(_Count, 0);
     }
 
-    internal static unsafe uint UIntMaxSize(std.abr* h)
+    internal static unsafe uint UIntMaxSize(std.UIntAllocator* h)
     {
         return 1073741823;
     }

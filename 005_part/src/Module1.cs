@@ -244,12 +244,12 @@ internal unsafe partial class Module1
         return (uint)(*(int*)((nint)h + 16));
     }
 
-    internal static std.df* TrivialAssign(std.df* h, std.df* i)
+    internal static std.CharAllocator* TrivialAssign(std.CharAllocator* h, std.CharAllocator* i)
     {
         return h;
     }
 
-    internal static std.dn* ConstructWithAllocator(std.dn* h, std.dh* _Al)
+    internal static std.dn* ConstructWithAllocator(std.dn* h, std.WCharAllocator* _Al)
     {
         return h;
     }
@@ -258,7 +258,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static std.dh* TrivialAssign(std.dh* h, std.dh* i)
+    internal static std.WCharAllocator* TrivialAssign(std.WCharAllocator* h, std.WCharAllocator* i)
     {
         return h;
     }
@@ -278,7 +278,7 @@ internal unsafe partial class Module1
     }
 
     // [std::allocator<wchar_t>::deallocate]
-    internal static void WCharDeallocate(std.dh* h, char* _Ptr, uint __unnamed001)
+    internal static void WCharDeallocate(std.WCharAllocator* h, char* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
@@ -291,13 +291,13 @@ internal unsafe partial class Module1
     }
 
     // [std::allocator<wchar_t>::allocate]
-    internal static char* WCharAllocate(std.dh* h, uint _Count)
+    internal static char* WCharAllocate(std.WCharAllocator* h, uint _Count)
     {
         return AllocateWChars(_Count, 0);
     }
 
     // [std::allocator<wchar_t>::max_size]
-    internal static uint WCharMaxSize(std.dh* h)
+    internal static uint WCharMaxSize(std.WCharAllocator* h)
     {
         return 2147483647u;
     }
@@ -785,7 +785,7 @@ internal unsafe partial class Module1
         *(int*)((nint)h + 8) = 0;
     }
 
-    internal static std.hh* VectorConstruct(std.hh* h)
+    internal static std.UIntVector* VectorConstruct(std.UIntVector* h)
     {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
@@ -794,7 +794,7 @@ internal unsafe partial class Module1
     }
 
     // [std::vector<unsigned int>::push_back]
-    internal static void PushBack(std.hh* h, uint* _Val)
+    internal static void PushBack(std.UIntVector* h, uint* _Val)
     {
         uint endPtr = (uint)(*(int*)((nint)h + 4));
         // This branch is taken when _Val points into the vector's own elements, at or after the
@@ -835,7 +835,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void VectorDestruct(std.hh* h)
+    internal static void VectorDestruct(std.UIntVector* h)
     {
         if (*(int*)h != 0)
         {
@@ -847,13 +847,13 @@ internal unsafe partial class Module1
         *(int*)((nint)h + 8) = 0;
     }
 
-    internal static uint VectorSize(std.hh* h)
+    internal static uint VectorSize(std.UIntVector* h)
     {
         // The byte distance shifted right by 2 counts 4-byte elements; 20 bytes give 5.
         return (uint)(*(int*)((nint)h + 4) - *(int*)h >> 2);
     }
 
-    internal static uint* VectorAt(std.hh* h, uint _Pos)
+    internal static uint* VectorAt(std.UIntVector* h, uint _Pos)
     {
         // The caller keeps _Pos below VectorSize. The address is the first element plus _Pos times
         // 4.
@@ -861,7 +861,7 @@ internal unsafe partial class Module1
     }
 
     // [std::vector<unsigned int>::emplace_back]
-    internal static void EmplaceBack(std.hh* h, uint* _Val)
+    internal static void EmplaceBack(std.UIntVector* h, uint* _Val)
     {
         // Same rule as push_back: a value taken from inside the vector is read back by index after
         // any growth.
@@ -951,7 +951,7 @@ internal unsafe partial class Module1
         *(int*)((nint)h + 8) = 0;
     }
 
-    internal static std.iy* VectorConstruct(std.iy* h)
+    internal static std.FloatVector* VectorConstruct(std.FloatVector* h)
     {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
@@ -960,7 +960,7 @@ internal unsafe partial class Module1
     }
 
     // [std::vector<float>::push_back]
-    internal static void PushBack(std.iy* h, float* _Val)
+    internal static void PushBack(std.FloatVector* h, float* _Val)
     {
         uint endPtr = (uint)(*(int*)((nint)h + 4));
         // Same aliasing rule as the unsigned-int push_back, with VectorReserve asked for growth.
@@ -996,7 +996,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void VectorDestruct(std.iy* h)
+    internal static void VectorDestruct(std.FloatVector* h)
     {
         if (*(int*)h != 0)
         {
@@ -1008,12 +1008,12 @@ internal unsafe partial class Module1
         *(int*)((nint)h + 8) = 0;
     }
 
-    internal static uint VectorSize(std.iy* h)
+    internal static uint VectorSize(std.FloatVector* h)
     {
         return (uint)(*(int*)((nint)h + 4) - *(int*)h >> 2);
     }
 
-    internal static float* VectorAt(std.iy* h, uint _Pos)
+    internal static float* VectorAt(std.FloatVector* h, uint _Pos)
     {
         return (float*)((int)(_Pos * 4u) + *(int*)h);
     }
@@ -1210,7 +1210,7 @@ internal unsafe partial class Module1
         return i;
     }
 
-    internal static std.dk* ConstructWithAllocator(std.dk* h, std.df* _Al)
+    internal static std.dk* ConstructWithAllocator(std.dk* h, std.CharAllocator* _Al)
     {
         return h;
     }
@@ -1219,13 +1219,13 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static std.df* TrivialConstruct(std.df* h)
+    internal static std.CharAllocator* TrivialConstruct(std.CharAllocator* h)
     {
         return h;
     }
 
     // [std::allocator<char>::deallocate]
-    internal static void CharDeallocate(std.df* h, sbyte* _Ptr, uint __unnamed001)
+    internal static void CharDeallocate(std.CharAllocator* h, sbyte* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }

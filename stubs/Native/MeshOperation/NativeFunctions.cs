@@ -130,16 +130,16 @@ internal unsafe partial class Module1
     internal static extern global::std.@string* String_Assign(global::std.@string* p0, global::std.@string* p1, uint p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void VectorReserve(global::std.hh* p0, uint p1);
+    internal static extern void VectorReserve(global::std.UIntVector* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void VectorTidy(global::std.iw* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void VectorReserve(global::std.iy* p0, int p1);
+    internal static extern void VectorReserve(global::std.FloatVector* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void VectorReserve(global::std.iy* p0, uint p1);
+    internal static extern void VectorReserve(global::std.FloatVector* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void VectorTidy(global::std.iz* p0);
@@ -214,7 +214,7 @@ internal unsafe partial class Module1
     internal static extern void delete(void* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void VectorReserve(global::std.abi* p0, int p1);
+    internal static extern void VectorReserve(global::std.ShortVector* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void VectorReserve(global::std.abc* p0, int p1);

@@ -270,15 +270,15 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abh { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abi { }
+    internal unsafe struct ShortVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abm { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abn { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abp { }
+    internal unsafe struct ShortAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abr { }
+    internal unsafe struct UIntAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abu { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -298,7 +298,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct acc { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acg { }
+    internal unsafe struct NodeAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct ach { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -312,9 +312,9 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct wstring { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct df { }
+    internal unsafe struct CharAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct dh { }
+    internal unsafe struct WCharAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct dj { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -324,7 +324,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct exception { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct hh { }
+    internal unsafe struct UIntVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct hj { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -344,7 +344,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct ix { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct iy { }
+    internal unsafe struct FloatVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct iz { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
