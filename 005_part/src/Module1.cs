@@ -727,7 +727,7 @@ internal unsafe partial class Module1
         return WString_Assign(h, _Ptr, count);
     }
 
-    internal static IRealPArrayFactory* GetFactory(hs* h)
+    internal static IRealPArrayFactory* GetFactory(RealPArrayFactoryHolder* h)
     {
         return (IRealPArrayFactory*)*(int*)((nint)h + 4);
     }
@@ -1018,7 +1018,7 @@ internal unsafe partial class Module1
         return (float*)((int)(_Pos * 4u) + *(int*)h);
     }
 
-    internal static std.iz* VectorConstruct(std.iz* h)
+    internal static std.GeoScanHolderVector* VectorConstruct(std.GeoScanHolderVector* h)
     {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
@@ -1026,43 +1026,43 @@ internal unsafe partial class Module1
         return h;
     }
 
-    internal static void VectorDestruct(std.iz* h)
+    internal static void VectorDestruct(std.GeoScanHolderVector* h)
     {
         VectorTidy(h);
     }
 
-    internal static uint VectorSize(std.iz* h)
+    internal static uint VectorSize(std.GeoScanHolderVector* h)
     {
         // Elements are 12 bytes, so the byte distance between offsets 4 and 0 is divided by 12; 36
         // bytes give 3 elements.
         return (uint)((*(int*)((nint)h + 4) - *(int*)h) / 12);
     }
 
-    internal static ja* VectorAt(std.iz* h, uint _Pos)
+    internal static GeoScanHolder* VectorAt(std.GeoScanHolderVector* h, uint _Pos)
     {
         // The caller keeps _Pos below VectorSize. The element is _Pos times 12 bytes from the
         // first.
-        return (ja*)((int)(_Pos * 12u) + *(int*)h);
+        return (GeoScanHolder*)((int)(_Pos * 12u) + *(int*)h);
     }
 
-    internal static IGeoScan* GetScan(ja* h)
+    internal static IGeoScan* GetScan(GeoScanHolder* h)
     {
         // The scan pointer is read from byte offset 4 of the element. GetScan2 reads the same
         // slot.
         return (IGeoScan*)*(int*)((nint)h + 4);
     }
 
-    internal static IGeoScan* GetScan2(ja* h)
+    internal static IGeoScan* GetScan2(GeoScanHolder* h)
     {
         return (IGeoScan*)*(int*)((nint)h + 4);
     }
 
-    internal static IDetectSphereTargets* GetSphereTargetDetector(jb* h)
+    internal static IDetectSphereTargets* GetSphereTargetDetector(SphereTargetDetectorHolder* h)
     {
         return (IDetectSphereTargets*)*(int*)((nint)h + 4);
     }
 
-    internal static std.jc* VectorConstruct(std.jc* h)
+    internal static std.GeoMeshHolderVector* VectorConstruct(std.GeoMeshHolderVector* h)
     {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
@@ -1070,37 +1070,37 @@ internal unsafe partial class Module1
         return h;
     }
 
-    internal static void VectorDestruct(std.jc* h)
+    internal static void VectorDestruct(std.GeoMeshHolderVector* h)
     {
         VectorTidy(h);
     }
 
-    internal static uint VectorSize(std.jc* h)
+    internal static uint VectorSize(std.GeoMeshHolderVector* h)
     {
         return (uint)((*(int*)((nint)h + 4) - *(int*)h) / 12);
     }
 
-    internal static jd* VectorAt(std.jc* h, uint _Pos)
+    internal static GeoMeshHolder* VectorAt(std.GeoMeshHolderVector* h, uint _Pos)
     {
-        return (jd*)((int)(_Pos * 12u) + *(int*)h);
+        return (GeoMeshHolder*)((int)(_Pos * 12u) + *(int*)h);
     }
 
-    internal static IGeoMeshBuilder* GetMeshBuilder(jf* h)
+    internal static IGeoMeshBuilder* GetMeshBuilder(GeoMeshBuilderHolder* h)
     {
         return (IGeoMeshBuilder*)*(int*)((nint)h + 4);
     }
 
-    internal static IGeoMesh* GetMesh(jd* h)
+    internal static IGeoMesh* GetMesh(GeoMeshHolder* h)
     {
         return (IGeoMesh*)*(int*)((nint)h + 4);
     }
 
-    internal static IAlignPtSet* GetAlignPtSet(jh* h)
+    internal static IAlignPtSet* GetAlignPtSet(AlignPtSetHolder* h)
     {
         return (IAlignPtSet*)*(int*)((nint)h + 4);
     }
 
-    internal static ITargetAligner* GetTargetAligner(ji* h)
+    internal static ITargetAligner* GetTargetAligner(TargetAlignerHolder* h)
     {
         return (ITargetAligner*)*(int*)((nint)h + 4);
     }

@@ -142,10 +142,10 @@ internal unsafe partial class Module1
     internal static extern void VectorReserve(global::std.FloatVector* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void VectorTidy(global::std.iz* p0);
+    internal static extern void VectorTidy(global::std.GeoScanHolderVector* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void VectorTidy(global::std.jc* p0);
+    internal static extern void VectorTidy(global::std.GeoMeshHolderVector* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void caw(global::hq* p0, uint p1, uint p2);

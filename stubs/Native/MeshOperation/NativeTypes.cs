@@ -117,7 +117,7 @@ internal unsafe struct ho { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct hq { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct hs { }
+internal unsafe struct RealPArrayFactoryHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct IAlignPtSet { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -137,17 +137,17 @@ internal unsafe struct ITargetAligner { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct IUnknown { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ja { }
+internal unsafe struct GeoScanHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct jb { }
+internal unsafe struct SphereTargetDetectorHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct jd { }
+internal unsafe struct GeoMeshHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct jf { }
+internal unsafe struct GeoMeshBuilderHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct jh { }
+internal unsafe struct AlignPtSetHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ji { }
+internal unsafe struct TargetAlignerHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct jj { }
 namespace Microsoft
@@ -346,9 +346,9 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct FloatVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct iz { }
+    internal unsafe struct GeoScanHolderVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct jc { }
+    internal unsafe struct GeoMeshHolderVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct je { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
