@@ -64,13 +64,13 @@ internal partial class Module1
         return (uint*)((int)(_Pos * 4) + *(int*)h);
     }
 
-    internal static unsafe std.abh* TreeEnd(std.abg* h, std.abh* i__)
+    internal static unsafe std.abh* TreeEnd(std.UIntMap* h, std.abh* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
     }
 
-    internal static unsafe std.aaq* TreeEnd(std.abg* h, std.aaq* i__)
+    internal static unsafe std.aaq* TreeEnd(std.UIntMap* h, std.aaq* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
@@ -174,9 +174,9 @@ internal partial class Module1
         return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.abn* djb(std.abm* h)
+    internal static unsafe std.UIntMapValue* djb(std.abm* h)
     {
-        return (std.abn*)(*(int*)h + 12);
+        return (std.UIntMapValue*)(*(int*)h + 12);
     }
 
     internal static unsafe std.abc* VectorConstruct(std.abc* h)
@@ -298,13 +298,13 @@ internal partial class Module1
         return i__;
     }
 
-    internal static unsafe std.abh* djq(std.abg* h, std.abh* i__, uint* _Keyval)
+    internal static unsafe std.abh* djq(std.UIntMap* h, std.abh* i__, uint* _Keyval)
     {
         *(int*)i__ = (int)eie(h, _Keyval);
         return i__;
     }
 
-    internal static unsafe std.aaq* djq(std.abg* h, std.aaq* i__, uint* _Keyval)
+    internal static unsafe std.aaq* djq(std.UIntMap* h, std.aaq* i__, uint* _Keyval)
     {
         *(int*)i__ = (int)dlg(h, _Keyval);
         return i__;
@@ -314,7 +314,7 @@ internal partial class Module1
     /// Frees every node below _Rootnode. A node whose byte at offset 21 is nonzero ends the walk
     /// and is never freed.
     /// </summary>
-    internal static unsafe void TreeErase(std.abg* h, std.aby._Node* _Rootnode)
+    internal static unsafe void TreeErase(std.UIntMap* h, std.aby._Node* _Rootnode)
     {
         std.aby._Node* _Root;
         _Root = _Rootnode;
@@ -332,17 +332,17 @@ internal partial class Module1
             } while (*((sbyte*)_Root + 21) == 0);
     }
 
-    internal static unsafe std.aby._Node** TreeLmost(std.abg* h)
+    internal static unsafe std.aby._Node** TreeLmost(std.UIntMap* h)
     {
         return (std.aby._Node**)*(int*)((byte*)h + 4);
     }
 
-    internal static unsafe std.aby._Node** TreeRmost(std.abg* h)
+    internal static unsafe std.aby._Node** TreeRmost(std.UIntMap* h)
     {
         return (std.aby._Node**)(*(int*)((byte*)h + 4) + 8);
     }
 
-    internal static unsafe std.aby._Node** TreeRoot(std.abg* h)
+    internal static unsafe std.aby._Node** TreeRoot(std.UIntMap* h)
     {
         return (std.aby._Node**)(*(int*)((byte*)h + 4) + 4);
     }
@@ -362,7 +362,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe bool Less(std.aas* h, uint* _Left, uint* _Right)
+    internal static unsafe bool Less(std.less* h, uint* _Left, uint* _Right)
     {
         return (byte)(*_Left < *_Right ? 1 : 0) != 0;
     }
@@ -442,9 +442,9 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe std.abn* dkl(std.abm* h)
+    internal static unsafe std.UIntMapValue* dkl(std.abm* h)
     {
-        return (std.abn*)(*(int*)h + 12);
+        return (std.UIntMapValue*)(*(int*)h + 12);
     }
 
     internal static unsafe std.aby._Node* IteratorNode(std.abm* h)
@@ -458,12 +458,12 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe std.abn* dko(std.abh* h)
+    internal static unsafe std.UIntMapValue* dko(std.abh* h)
     {
-        return (std.abn*)(*(int*)h + 12);
+        return (std.UIntMapValue*)(*(int*)h + 12);
     }
 
-    internal static unsafe std.abn* PairConstruct(std.abn* h, uint* _Val1, uint* _Val2)
+    internal static unsafe std.UIntMapValue* PairConstruct(std.UIntMapValue* h, uint* _Val1, uint* _Val2)
     {
         *(int*)h = *(int*)_Val1;
         *(int*)((byte*)h + 4) = *(int*)_Val2;
@@ -543,9 +543,9 @@ internal partial class Module1
         return (std.aby._Node**)((byte*)_Pnode + 8);
     }
 
-    internal static unsafe std.abn* NodeValue(std.aby._Node* _Pnode)
+    internal static unsafe std.UIntMapValue* NodeValue(std.aby._Node* _Pnode)
     {
-        return (std.abn*)((byte*)_Pnode + 12);
+        return (std.UIntMapValue*)((byte*)_Pnode + 12);
     }
 
     internal static unsafe std.abv* TrivialConstruct(std.abv* h, std.abv* i__)
@@ -613,9 +613,9 @@ internal partial class Module1
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.abn* dlx(std.aaq* h)
+    internal static unsafe std.UIntMapValue* dlx(std.aaq* h)
     {
-        return (std.abn*)(*(int*)h + 12);
+        return (std.UIntMapValue*)(*(int*)h + 12);
     }
 
     internal static unsafe std.abm* IteratorConstruct(std.abm* h, std.aby._Node* _Pnode, std.abz* _Plist)
@@ -851,7 +851,7 @@ internal partial class Module1
         return (sbyte*)((byte*)_Pnode + 20);
     }
 
-    internal static unsafe std.aby* ConstructWithAllocator(std.aby* h, std.aas* _Parg, std.abv* _Al)
+    internal static unsafe std.aby* ConstructWithAllocator(std.aby* h, std.less* _Parg, std.abv* _Al)
     {
         return h;
     }
@@ -907,7 +907,7 @@ internal partial class Module1
         return *_Keyval;
     }
 
-    internal static unsafe bool EqualTo(std.acp* h, uint* _Left, uint* _Right)
+    internal static unsafe bool EqualTo(std.equal_to* h, uint* _Left, uint* _Right)
     {
         return (byte)(*_Left == *_Right ? 1 : 0) != 0;
     }
@@ -954,7 +954,7 @@ internal partial class Module1
         return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.acq* doe(std.acq* h, std.aas _Parg)
+    internal static unsafe std.acq* doe(std.acq* h, std.less _Parg)
     {
         return h;
     }

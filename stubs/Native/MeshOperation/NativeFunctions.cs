@@ -226,7 +226,7 @@ internal unsafe partial class Module1
     internal static extern byte* HashInsert(global::rfHash.abo* p0, uint* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int dlg(global::std.abg* p0, uint* p1);
+    internal static extern int dlg(global::std.UIntMap* p0, uint* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern bool HashRebuild(global::rfHash.abo* p0, uint p1);
@@ -274,7 +274,7 @@ internal unsafe partial class Module1
     internal static extern char* eib(char* p0, char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int eie(global::std.abg* p0, uint* p1);
+    internal static extern int eie(global::std.UIntMap* p0, uint* p1);
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern void free(void* p0);

@@ -262,11 +262,11 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct aar { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct aas { }
+    internal unsafe struct less { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abc { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abg { }
+    internal unsafe struct UIntMap { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abh { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -274,7 +274,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abm { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abn { }
+    internal unsafe struct UIntMapValue { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct ShortAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -302,7 +302,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct ach { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acp { }
+    internal unsafe struct equal_to { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct acq { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
