@@ -264,9 +264,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void HashSetAt(abd* h, uint* key, int* newValue)
     {
-        rfHash.acd* _Where = HashFindNode((rfHash.abo*)h, key);
+        rfHash.HashNode* _Where = HashFindNode((rfHash.HashTable*)h, key);
         if (_Where == null)
-            *(int*)((byte*)HashInsert((rfHash.abo*)h, key, 0) + 8) = *newValue;
+            *(int*)((byte*)HashInsert((rfHash.HashTable*)h, key, 0) + 8) = *newValue;
         else
             *(int*)((byte*)_Where + 8) = *newValue;
     }
@@ -276,7 +276,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool HashLookup(abe* h, uint* key, int* rValue)
     {
-        rfHash.acd* _Where = HashFindNode((rfHash.abo*)h, key);
+        rfHash.HashNode* _Where = HashFindNode((rfHash.HashTable*)h, key);
         if (_Where != null)
         {
             *rValue = *(int*)((byte*)_Where + 8);
@@ -518,7 +518,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe rfHash.acd* HashFind(rfHash.abo* h, uint* _Key)
+    internal static unsafe rfHash.HashNode* HashFind(rfHash.HashTable* h, uint* _Key)
     {
         return HashFindNode(h, _Key);
     }
@@ -677,9 +677,9 @@ internal partial class Module1
         delete((void*)_Ptr);
     }
 
-    internal static unsafe rfHash.abf* HashConstruct(rfHash.abf* h, rfHash.aci* _Traits, acj* _Al)
+    internal static unsafe rfHash.abf* HashConstruct(rfHash.abf* h, rfHash.HashTraits* _Traits, acj* _Al)
     {
-        HashBaseConstruct((rfHash.abt*)h, _Traits, _Al);
+        HashBaseConstruct((rfHash.HashTableBase*)h, _Traits, _Al);
         return h;
     }
 
@@ -687,7 +687,7 @@ internal partial class Module1
     /// The table is empty when the fields at offsets 76 and 8 are equal. HashCount returns their
     /// difference as the count.
     /// </summary>
-    internal static unsafe bool HashEmpty(rfHash.abo* h)
+    internal static unsafe bool HashEmpty(rfHash.HashTable* h)
     {
         return (byte)(*(int*)((byte*)h + 76) - *(int*)((byte*)h + 8) == 0 ? 1 : 0) != 0;
     }
@@ -696,7 +696,7 @@ internal partial class Module1
     /// Reports whether the table is sparse enough to shrink. Fewer than 17 buckets, or a factor of
     /// zero or less, always gives false.
     /// </summary>
-    internal static unsafe bool HashShouldShrink(rfHash.abo* h)
+    internal static unsafe bool HashShouldShrink(rfHash.HashTable* h)
     {
         uint _Num_buckets = *(uint*)((byte*)h + 4);
         if (_Num_buckets >= 17U && !(*(double*)((byte*)h + 16) <= 0d))
@@ -719,13 +719,13 @@ internal partial class Module1
     /// The target bucket count is buckets × factor × 2, truncated toward zero. For example, 101
     /// buckets at 0.5 gives 101, and at 0.2 gives 40.
     /// </summary>
-    internal static unsafe bool HashRebuild(rfHash.abo* h)
+    internal static unsafe bool HashRebuild(rfHash.HashTable* h)
     {
         uint _Num_buckets = (uint)(*(uint*)((byte*)h + 4) * *(double*)((byte*)h + 16) * 2d);
         return HashRebuild(h, _Num_buckets);
     }
 
-    internal static unsafe void dmm(rfHash.abt* h, rfHash.acd* _AssocPtr)
+    internal static unsafe void dmm(rfHash.HashTableBase* h, rfHash.HashNode* _AssocPtr)
     {
     }
 
@@ -733,12 +733,12 @@ internal partial class Module1
     /// Bucket index is the stored key (node offset 4) modulo the bucket count at offset 0. A bucket
     /// count of 0 throws DivideByZeroException.
     /// </summary>
-    internal static unsafe uint HashBucketIndex(rfHash.abt* h, rfHash.acd* _Val)
+    internal static unsafe uint HashBucketIndex(rfHash.HashTableBase* h, rfHash.HashNode* _Val)
     {
         return *(uint*)((byte*)_Val + 4) % *(uint*)h;
     }
 
-    internal static unsafe uint HashBucketIndex(rfHash.abt* h, uint* _Key)
+    internal static unsafe uint HashBucketIndex(rfHash.HashTableBase* h, uint* _Key)
     {
         return *_Key % *(uint*)h;
     }
@@ -748,7 +748,7 @@ internal partial class Module1
     /// stores 0, which turns the shrink check off. Values 1 and 3 give 0.2 and 0.7, and any other
     /// value gives 0.5.
     /// </summary>
-    internal static unsafe void HashSetRebuildControl(rfHash.abt* h, RFHASH_REBUILD_CONTROL rc)
+    internal static unsafe void HashSetRebuildControl(rfHash.HashTableBase* h, RFHASH_REBUILD_CONTROL rc)
     {
         switch (rc)
         {
@@ -771,7 +771,7 @@ internal partial class Module1
     /// Node layout: next pointer at 0, key at 4, value at 8. The value starts at 0 until a caller
     /// sets it.
     /// </summary>
-    internal static unsafe rfHash.acd* HashNodeConstruct(rfHash.acd* h, uint* _Key, rfHash.acd* _Next)
+    internal static unsafe rfHash.HashNode* HashNodeConstruct(rfHash.HashNode* h, uint* _Key, rfHash.HashNode* _Next)
     {
         *(int*)h = (int)_Next;
         *(int*)((byte*)h + 4) = *(int*)_Key;
@@ -788,22 +788,22 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe rfHash.aci* TrivialConstruct(rfHash.aci* h)
+    internal static unsafe rfHash.HashTraits* TrivialConstruct(rfHash.HashTraits* h)
     {
         return h;
     }
 
-    internal static unsafe bool dmt(rfHash.aci* h, uint* _Keyval1, uint* _Keyval2)
+    internal static unsafe bool dmt(rfHash.HashTraits* h, uint* _Keyval1, uint* _Keyval2)
     {
         return (byte)(*_Keyval1 == *_Keyval2 ? 1 : 0) != 0;
     }
 
     internal static unsafe void LaryDestruct(ace* h)
     {
-        LaryClearBlocks((acm*)h);
+        LaryClearBlocks((HashNodePtrLary*)h);
     }
 
-    internal static unsafe void LaryDestruct(acm* h)
+    internal static unsafe void LaryDestruct(HashNodePtrLary* h)
     {
         LaryClearBlocks(h);
     }
@@ -813,12 +813,12 @@ internal partial class Module1
         __RFLaryClearBlocks((RFArrayStruct*)h);
     }
 
-    internal static unsafe void LaryDestruct(acn* h)
+    internal static unsafe void LaryDestruct(HashNodeLary* h)
     {
         LaryClearBlocks(h);
     }
 
-    internal static unsafe void LaryClearBlocks(acn* h)
+    internal static unsafe void LaryClearBlocks(HashNodeLary* h)
     {
         __RFLaryClearBlocks((RFArrayStruct*)h);
     }
@@ -886,13 +886,13 @@ internal partial class Module1
         return 1073741823;
     }
 
-    internal static unsafe rfHash.abo* HashConstruct(rfHash.abo* h, rfHash.aci* _Parg, acj* _Al)
+    internal static unsafe rfHash.HashTable* HashConstruct(rfHash.HashTable* h, rfHash.HashTraits* _Parg, acj* _Al)
     {
-        HashBaseConstruct((rfHash.abt*)h, _Parg, _Al);
+        HashBaseConstruct((rfHash.HashTableBase*)h, _Parg, _Al);
         return h;
     }
 
-    internal static unsafe uint HashCount(rfHash.abo* h)
+    internal static unsafe uint HashCount(rfHash.HashTable* h)
     {
         return (uint)(*(int*)((byte*)h + 76) - *(int*)((byte*)h + 8));
     }
@@ -902,7 +902,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe uint dmt(rfHash.aci* h, uint* _Keyval)
+    internal static unsafe uint dmt(rfHash.HashTraits* h, uint* _Keyval)
     {
         return *_Keyval;
     }
@@ -912,22 +912,22 @@ internal partial class Module1
         return (byte)(*_Left == *_Right ? 1 : 0) != 0;
     }
 
-    internal static unsafe void LarySetSize(ace* h, uint _NewSize, rfHash.acd** _InitVal)
+    internal static unsafe void LarySetSize(ace* h, uint _NewSize, rfHash.HashNode** _InitVal)
     {
-        LarySetSize((acm*)h, _NewSize, _InitVal);
+        LarySetSize((HashNodePtrLary*)h, _NewSize, _InitVal);
     }
 
-    internal static unsafe void LaryClearBlocks(acm* h)
+    internal static unsafe void LaryClearBlocks(HashNodePtrLary* h)
     {
         __RFLaryClearBlocks((RFArrayStruct*)h);
     }
 
     internal static unsafe void LaryDestruct(acf* h)
     {
-        LaryClearBlocks((acn*)h);
+        LaryClearBlocks((HashNodeLary*)h);
     }
 
-    internal static unsafe void LaryDestroyItem(acn* h, rfHash.acd* _Ptr)
+    internal static unsafe void LaryDestroyItem(HashNodeLary* h, rfHash.HashNode* _Ptr)
     {
     }
 
@@ -1028,7 +1028,7 @@ internal partial class Module1
         return _N;
     }
 
-    internal static unsafe void LaryDestroyItem(acm* h, rfHash.acd** _Ptr)
+    internal static unsafe void LaryDestroyItem(HashNodePtrLary* h, rfHash.HashNode** _Ptr)
     {
     }
 
@@ -1101,7 +1101,7 @@ internal partial class Module1
     /// 1 shifted left by the value at 32, with 0 meaning 0. For example, 5 gives 32. Otherwise it
     /// is the product of the fields at 32 and 16, which wraps on overflow.
     /// </summary>
-    internal static unsafe uint dor(acm* h)
+    internal static unsafe uint dor(HashNodePtrLary* h)
     {
 
         uint i__;
@@ -1123,14 +1123,14 @@ internal partial class Module1
         return i__;
     }
 
-    internal static unsafe void LaryConstructItem(acm* h, rfHash.acd** _Ptr, rfHash.acd** _Val)
+    internal static unsafe void LaryConstructItem(HashNodePtrLary* h, rfHash.HashNode** _Ptr, rfHash.HashNode** _Val)
     {
 
         if (_Ptr != null)
             *_Ptr = *_Val;
     }
 
-    internal static unsafe uint dou(acn* h)
+    internal static unsafe uint dou(HashNodeLary* h)
     {
 
         uint i__;
@@ -1152,7 +1152,7 @@ internal partial class Module1
         return i__;
     }
 
-    internal static unsafe acm* LaryConstruct(acm* h, uint _LmpSize)
+    internal static unsafe HashNodePtrLary* LaryConstruct(HashNodePtrLary* h, uint _LmpSize)
     {
         _RFLaryInitStruct(4, _LmpSize, false, (RFArrayStruct*)h);
         return h;
@@ -1160,9 +1160,9 @@ internal partial class Module1
 
     /// <summary>
     /// Elements are 12 bytes, matching the hash node layout written by HashNodeConstruct. The ace
-    /// and acm overloads use 4-byte elements.
+    /// and HashNodePtrLary overloads use 4-byte elements.
     /// </summary>
-    internal static unsafe acn* LaryConstruct(acn* h, uint _LmpSize)
+    internal static unsafe HashNodeLary* LaryConstruct(HashNodeLary* h, uint _LmpSize)
     {
         _RFLaryInitStruct(12, _LmpSize, false, (RFArrayStruct*)h);
         return h;

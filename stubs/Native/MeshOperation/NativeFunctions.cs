@@ -220,22 +220,22 @@ internal unsafe partial class Module1
     internal static extern void VectorReserve(global::std.abc* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::rfHash.acd* HashFindNode(global::rfHash.abo* p0, uint* p1);
+    internal static extern global::rfHash.HashNode* HashFindNode(global::rfHash.HashTable* p0, uint* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern byte* HashInsert(global::rfHash.abo* p0, uint* p1, int p2);
+    internal static extern byte* HashInsert(global::rfHash.HashTable* p0, uint* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern int dlg(global::std.UIntMap* p0, uint* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern bool HashRebuild(global::rfHash.abo* p0, uint p1);
+    internal static extern bool HashRebuild(global::rfHash.HashTable* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void HashBaseConstruct(global::rfHash.abt* p0, global::rfHash.aci* p1, global::acj* p2);
+    internal static extern void HashBaseConstruct(global::rfHash.HashTableBase* p0, global::rfHash.HashTraits* p1, global::acj* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void LarySetSize(global::acm* p0, uint p1, global::rfHash.acd** p2);
+    internal static extern void LarySetSize(global::HashNodePtrLary* p0, uint p1, global::rfHash.HashNode** p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void doo(global::std.abm* p0);

@@ -48,9 +48,9 @@ internal unsafe struct acf { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct acj { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct acm { }
+internal unsafe struct HashNodePtrLary { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct acn { }
+internal unsafe struct HashNodeLary { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct aco { }
 namespace ATL
@@ -226,13 +226,13 @@ namespace rfHash
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abf { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abo { }
+    internal unsafe struct HashTable { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abt { }
+    internal unsafe struct HashTableBase { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acd { }
+    internal unsafe struct HashNode { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct aci { }
+    internal unsafe struct HashTraits { }
 }
 internal enum RFHASH_REBUILD_CONTROL {  }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
