@@ -186,7 +186,7 @@ internal unsafe partial class Module1
 		finally
 		{
 			if (!resetGiven)
-				delete((void*)tempPtr, (void*)_Ptr);
+				delete(tempPtr, _Ptr);
 		}
 	}
 

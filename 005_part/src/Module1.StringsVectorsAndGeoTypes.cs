@@ -5,7 +5,7 @@ internal unsafe partial class Module1
     // [std::exception_ptr::operator=] - _Exception_ptr& operator=(const _Exception_ptr& _Rhs)
     internal static std._Exception_ptr* ExceptionPtrAssign(std._Exception_ptr* h, std._Exception_ptr* _Rhs)
     {
-        __ExceptionPtrCopy((void*)h, (void*)_Rhs);
+        __ExceptionPtrCopy(h, _Rhs);
         return h;
     }
 
@@ -14,13 +14,13 @@ internal unsafe partial class Module1
     {
         // _N << 1 turns a count of 2-byte characters into bytes, so 5 characters move 10 bytes.
         // memmove lets the two ranges overlap.
-        return (char*)memmove((void*)_S1, (void*)_S2, _N << 1);
+        return (char*)memmove(_S1, _S2, _N << 1);
     }
 
     // [std::wmemmove] - copies _Count wide chars from _First2 to _First1
     internal static char* wmemmove_1(char* _First1, char* _First2, uint _Count)
     {
-        return (char*)memmove((void*)_First1, (void*)_First2, _Count << 1);
+        return (char*)memmove(_First1, _First2, _Count << 1);
     }
 
     // [std::char_traits<unsigned short>::assign] - copies one wide char
@@ -178,7 +178,7 @@ internal unsafe partial class Module1
     internal static void RegisterExitHandler1()
     {
         // ExitHandler1 is registered to run at process exit; its body is empty.
-        _atexit_m((delegate*<void>)&ExitHandler1);
+        _atexit_m(&ExitHandler1);
     }
 
     internal static void ExitHandler1()
@@ -187,7 +187,7 @@ internal unsafe partial class Module1
 
     internal static void RegisterExitHandler2()
     {
-        _atexit_m((delegate*<void>)&ExitHandler2);
+        _atexit_m(&ExitHandler2);
     }
 
     internal static void ExitHandler2()
@@ -196,7 +196,7 @@ internal unsafe partial class Module1
 
     internal static void RegisterExitHandler3()
     {
-        _atexit_m((delegate*<void>)&ExitHandler3);
+        _atexit_m(&ExitHandler3);
     }
 
     internal static void ExitHandler3()
@@ -280,7 +280,7 @@ internal unsafe partial class Module1
     // [std::allocator<wchar_t>::deallocate]
     internal static void WCharDeallocate(std.WCharAllocator* h, char* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     // [std::basic_string<wchar_t>::max_size]
@@ -378,7 +378,7 @@ internal unsafe partial class Module1
     // [std::char_traits<char>::move]
     internal static sbyte* char_traits_move_2(sbyte* _First1, sbyte* _First2, uint _Count)
     {
-        return (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
+        return (sbyte*)memmove(_First1, _First2, _Count);
     }
 
     // [std::char_traits<char>::assign]
@@ -1152,7 +1152,7 @@ internal unsafe partial class Module1
             // its own cleanup cannot free the block h now owns.
             if ((uint)(*(int*)((nint)_Right + 20)) < 16u)
             {
-                memmove((void*)h, (void*)_Right, (uint)(*(int*)((nint)_Right + 16) + 1));
+                memmove(h, _Right, (uint)(*(int*)((nint)_Right + 16) + 1));
             }
             else
             {
@@ -1227,7 +1227,7 @@ internal unsafe partial class Module1
     // [std::allocator<char>::deallocate]
     internal static void CharDeallocate(std.CharAllocator* h, sbyte* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     // [std::basic_string<wchar_t>::basic_string] - move constructor
@@ -1261,7 +1261,7 @@ internal unsafe partial class Module1
             // pointer is handed over and _Right is reset to empty.
             if (((uint)(*(int*)((nint)_Right + 20)) < 8u))
             {
-                memmove((void*)h, (void*)_Right, (uint)(*(int*)((nint)_Right + 16) * 2 + 2));
+                memmove(h, _Right, (uint)(*(int*)((nint)_Right + 16) * 2 + 2));
             }
             else
             {

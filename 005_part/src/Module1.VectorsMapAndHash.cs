@@ -31,7 +31,7 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 4;
@@ -49,7 +49,7 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 4;
@@ -138,7 +138,7 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 2;
@@ -156,7 +156,7 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 2;
@@ -211,7 +211,7 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 4;
@@ -229,7 +229,7 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 4;
@@ -327,7 +327,7 @@ internal partial class Module1
                 // The next node is read before the current one is deleted, because its memory
                 // cannot be read afterwards.
                 _Root = (std.aby._Node*)*(int*)_Root;
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = _Root;
             } while (*((sbyte*)_Root + 21) == 0);
     }
@@ -555,7 +555,7 @@ internal partial class Module1
 
     internal static unsafe void NodeDeallocate(std.NodeAllocator* h, std.aby._Node* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe uint VectorCapacity(std.ShortVector* h)
@@ -610,7 +610,7 @@ internal partial class Module1
 
     internal static unsafe void ShortDeallocate(std.ShortAllocator* h, short* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe std.UIntMapValue* dlx(std.aaq* h)
@@ -674,7 +674,7 @@ internal partial class Module1
 
     internal static unsafe void UIntDeallocate(std.UIntAllocator* h, uint* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe rfHash.abf* HashConstruct(rfHash.abf* h, rfHash.HashTraits* _Traits, acj* _Al)
