@@ -106,7 +106,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool VectorEmpty(std.ShortVector* h)
     {
-        return (byte)(*(int*)h == *(int*)((byte*)h + 4) ? 1 : 0) != 0;
+        return *(int*)h == *(int*)((byte*)h + 4);
     }
 
     internal static unsafe short* VectorAt(std.ShortVector* h, uint _Pos)
@@ -171,7 +171,7 @@ internal partial class Module1
 
     internal static unsafe bool IteratorEquals(std.aaq* h, std.aaq* _Right)
     {
-        return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)h == *(int*)_Right;
     }
 
     internal static unsafe std.UIntMapValue* djb(std.abm* h)
@@ -364,7 +364,7 @@ internal partial class Module1
 
     internal static unsafe bool Less(std.less* h, uint* _Left, uint* _Right)
     {
-        return (byte)(*_Left < *_Right ? 1 : 0) != 0;
+        return *_Left < *_Right;
     }
 
     internal static unsafe std.aca* VectorBegin(std.ShortVector* h, std.aca* i__)
@@ -689,7 +689,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool HashEmpty(rfHash.HashTable* h)
     {
-        return (byte)(*(int*)((byte*)h + 76) - *(int*)((byte*)h + 8) == 0 ? 1 : 0) != 0;
+        return *(int*)((byte*)h + 76) - *(int*)((byte*)h + 8) == 0;
     }
 
     /// <summary>
@@ -795,7 +795,7 @@ internal partial class Module1
 
     internal static unsafe bool dmt(rfHash.HashTraits* h, uint* _Keyval1, uint* _Keyval2)
     {
-        return (byte)(*_Keyval1 == *_Keyval2 ? 1 : 0) != 0;
+        return *_Keyval1 == *_Keyval2;
     }
 
     internal static unsafe void LaryDestruct(ace* h)
@@ -831,7 +831,7 @@ internal partial class Module1
 
     internal static unsafe bool IteratorNotEquals(std.aap* h, std.aap* _Right)
     {
-        return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)h != *(int*)_Right;
     }
 
     internal static unsafe std.aca* IteratorConstruct(std.aca* h, short* _Parg,
@@ -843,7 +843,7 @@ internal partial class Module1
 
     internal static unsafe bool IteratorNotEquals(std.aar* h, std.aar* _Right)
     {
-        return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)h != *(int*)_Right;
     }
 
     internal static unsafe sbyte* NodeColor(std.aby._Node* _Pnode)
@@ -873,7 +873,7 @@ internal partial class Module1
 
     internal static unsafe bool IteratorNotEquals(std.aaq* h, std.aaq* _Right)
     {
-        return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)h != *(int*)_Right;
     }
 
     internal static unsafe uint* UIntAllocate(std.UIntAllocator* h, uint _Count)
@@ -909,7 +909,7 @@ internal partial class Module1
 
     internal static unsafe bool EqualTo(std.equal_to* h, uint* _Left, uint* _Right)
     {
-        return (byte)(*_Left == *_Right ? 1 : 0) != 0;
+        return *_Left == *_Right;
     }
 
     internal static unsafe void LarySetSize(ace* h, uint _NewSize, rfHash.HashNode** _InitVal)
@@ -939,7 +939,7 @@ internal partial class Module1
 
     internal static unsafe bool IteratorEquals(std.aap* h, std.aap* _Right)
     {
-        return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)h == *(int*)_Right;
     }
 
     internal static unsafe std.aar* IteratorConstruct(std.aar* h, short* _Parg,
@@ -951,7 +951,7 @@ internal partial class Module1
 
     internal static unsafe bool IteratorEquals(std.aar* h, std.aar* _Right)
     {
-        return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)h == *(int*)_Right;
     }
 
     internal static unsafe std.acq* doe(std.acq* h, std.less _Parg)
