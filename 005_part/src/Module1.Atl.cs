@@ -994,7 +994,7 @@ internal partial class Module1
         }
     }
     
-    internal static unsafe _ATL_SAFE_ALLOCA_IMPL.tc* SafeAllocaConstruct(_ATL_SAFE_ALLOCA_IMPL.tc* self)
+    internal static unsafe _ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* SafeAllocaConstruct(_ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* self)
     {
         *((void**) self) = null;
         return self;
@@ -1006,24 +1006,24 @@ internal partial class Module1
         return self;
     }
     
-    internal static unsafe IUnknown* ComPtrGet(tf* self)
+    internal static unsafe IUnknown* ComPtrGet(CComPtr* self)
     {
         return *((IUnknown**) self);
     }
     
-    internal static unsafe IUnknown** ComPtrAddress(tf* self)
+    internal static unsafe IUnknown** ComPtrAddress(CComPtr* self)
     {
         return (IUnknown**) self;
     }
     
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ComPtrNotEquals(tf* self, IUnknown* pT)
+    internal static unsafe bool ComPtrNotEquals(CComPtr* self, IUnknown* pT)
     {
         return (*((IUnknown**) self) != pT);
     }
     
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ComPtrEquals(tf* self, IUnknown* pT)
+    internal static unsafe bool ComPtrEquals(CComPtr* self, IUnknown* pT)
     {
         return (*((IUnknown**) self) == pT);
     }

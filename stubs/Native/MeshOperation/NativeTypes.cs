@@ -14,7 +14,7 @@ internal unsafe struct _ATL_REGMAP_ENTRY { }
 namespace _ATL_SAFE_ALLOCA_IMPL
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct tc { }
+    internal unsafe struct CAtlSafeAllocBufferManager { }
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct _bstr_t
@@ -405,7 +405,7 @@ namespace Syrevex
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct tagVARIANT { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct tf { }
+internal unsafe struct CComPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct tl { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
