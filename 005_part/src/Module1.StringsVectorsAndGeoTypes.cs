@@ -532,16 +532,16 @@ internal unsafe partial class Module1
     }
 
     // copies a native 4x4 matrix into the managed matrix
-    internal static void CopyMatrix(a.hg* transform, Syrevex.MeshOperation.Matrix4x4 converted)
+    internal static void CopyMatrix(NativeMatrix4x4* transform, Syrevex.MeshOperation.Matrix4x4 converted)
     {
         // The native matrix is 16 consecutive doubles in row order. q steps 8 bytes per element
         // and p carries on from where the row ended, so element [1][2] is read from byte 48. mat
         // must have 4 rows of at least 4 entries.
-        a.hg* q;
+        NativeMatrix4x4* q;
         int col;
         int row = 0;
         double[][] mat = converted.mat;
-        a.hg* p = transform;
+        NativeMatrix4x4* p = transform;
         do
         {
             col = 0;
@@ -550,7 +550,7 @@ internal unsafe partial class Module1
             {
                 mat[row][col] = *(double*)q;
                 col = col + 1;
-                q = (a.hg*)((nint)q + 8);
+                q = (NativeMatrix4x4*)((nint)q + 8);
             } while (col != 4);
             row = row + 1;
             p = q;
@@ -558,14 +558,14 @@ internal unsafe partial class Module1
     }
 
     // copies the managed matrix into a native 4x4 matrix
-    internal static void CopyMatrix(Syrevex.MeshOperation.Matrix4x4 transform, a.hg* converted)
+    internal static void CopyMatrix(Syrevex.MeshOperation.Matrix4x4 transform, NativeMatrix4x4* converted)
     {
         // Reverse of the copy above, with the same row order and byte offsets.
-        a.hg* q;
+        NativeMatrix4x4* q;
         int col;
         int row = 0;
         double[][] mat = transform.mat;
-        a.hg* p = converted;
+        NativeMatrix4x4* p = converted;
         do
         {
             col = 0;
@@ -574,7 +574,7 @@ internal unsafe partial class Module1
             {
                 *(double*)q = mat[row][col];
                 col = col + 1;
-                q = (a.hg*)((nint)q + 8);
+                q = (NativeMatrix4x4*)((nint)q + 8);
             } while (col != 4);
             row = row + 1;
             p = q;

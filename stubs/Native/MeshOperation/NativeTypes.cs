@@ -32,11 +32,8 @@ internal unsafe struct _RTL_CRITICAL_SECTION { }
 internal unsafe struct _SECURITY_ATTRIBUTES { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct _variant_t { }
-namespace a
-{
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct hg { }
-}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct NativeMatrix4x4 { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct abd { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
