@@ -793,7 +793,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe bool dmt(rfHash.HashTraits* h, uint* _Keyval1, uint* _Keyval2)
+    internal static unsafe bool HashTraitsKeysEqual(rfHash.HashTraits* h, uint* _Keyval1, uint* _Keyval2)
     {
         return *_Keyval1 == *_Keyval2;
     }
@@ -902,7 +902,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe uint dmt(rfHash.HashTraits* h, uint* _Keyval)
+    internal static unsafe uint HashTraitsHash(rfHash.HashTraits* h, uint* _Keyval)
     {
         return *_Keyval;
     }
