@@ -17,8 +17,8 @@ internal unsafe partial class Module1
         return (char*)memmove(_S1, _S2, _N << 1);
     }
 
-    // [std::wmemmove] - copies _Count wide chars from _First2 to _First1
-    internal static char* wmemmove_1(char* _First1, char* _First2, uint _Count)
+    // [std::char_traits<unsigned short>::move] - copies _Count wide chars from _First2 to _First1
+    internal static char* char_traits_move(char* _First1, char* _First2, uint _Count)
     {
         return (char*)memmove(_First1, _First2, _Count << 1);
     }
@@ -332,7 +332,7 @@ internal unsafe partial class Module1
     }
 
     // [std::char_traits<unsigned short>::length]
-    internal static uint char_traits_length_1(char* _First)
+    internal static uint char_traits_length(char* _First)
     {
         char* start = _First;
         char* cur = _First;
@@ -363,7 +363,7 @@ internal unsafe partial class Module1
     }
 
     // [std::char_traits<char>::length]
-    internal static uint char_traits_length_2(sbyte* _First)
+    internal static uint char_traits_length(sbyte* _First)
     {
         sbyte* start = _First;
         sbyte* cur = _First;
@@ -376,13 +376,13 @@ internal unsafe partial class Module1
     }
 
     // [std::char_traits<char>::move]
-    internal static sbyte* char_traits_move_2(sbyte* _First1, sbyte* _First2, uint _Count)
+    internal static sbyte* char_traits_move(sbyte* _First1, sbyte* _First2, uint _Count)
     {
         return (sbyte*)memmove(_First1, _First2, _Count);
     }
 
     // [std::char_traits<char>::assign]
-    internal static void char_traits_assign_2(sbyte* _Left, sbyte* _Right)
+    internal static void char_traits_assign(sbyte* _Left, sbyte* _Right)
     {
         *_Left = *_Right;
     }
