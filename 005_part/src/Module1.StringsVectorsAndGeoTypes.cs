@@ -249,12 +249,12 @@ internal unsafe partial class Module1
         return h;
     }
 
-    internal static std.dn* ConstructWithAllocator(std.dn* h, std.WCharAllocator* _Al)
+    internal static std.WStringVal* ConstructWithAllocator(std.WStringVal* h, std.WCharAllocator* _Al)
     {
         return h;
     }
 
-    internal static void EmptyDestructor(std.dn* h)
+    internal static void EmptyDestructor(std.WStringVal* h)
     {
     }
 
@@ -1210,12 +1210,12 @@ internal unsafe partial class Module1
         return i;
     }
 
-    internal static std.dk* ConstructWithAllocator(std.dk* h, std.CharAllocator* _Al)
+    internal static std.StringVal* ConstructWithAllocator(std.StringVal* h, std.CharAllocator* _Al)
     {
         return h;
     }
 
-    internal static void EmptyDestructor(std.dk* h)
+    internal static void EmptyDestructor(std.StringVal* h)
     {
     }
 

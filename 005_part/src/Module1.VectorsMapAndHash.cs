@@ -357,7 +357,7 @@ internal partial class Module1
         return (uint*)((byte*)_Pnode + 12);
     }
 
-    internal static unsafe std.abv* TrivialConstruct(std.abv* h)
+    internal static unsafe std.UIntMapAllocator* TrivialConstruct(std.UIntMapAllocator* h)
     {
         return h;
     }
@@ -548,7 +548,7 @@ internal partial class Module1
         return (std.UIntMapValue*)((byte*)_Pnode + 12);
     }
 
-    internal static unsafe std.abv* TrivialConstruct(std.abv* h, std.abv* i__)
+    internal static unsafe std.UIntMapAllocator* TrivialConstruct(std.UIntMapAllocator* h, std.UIntMapAllocator* i__)
     {
         return h;
     }
@@ -851,7 +851,7 @@ internal partial class Module1
         return (sbyte*)((byte*)_Pnode + 20);
     }
 
-    internal static unsafe std.aby* ConstructWithAllocator(std.aby* h, std.less* _Parg, std.abv* _Al)
+    internal static unsafe std.aby* ConstructWithAllocator(std.aby* h, std.less* _Parg, std.UIntMapAllocator* _Al)
     {
         return h;
     }

@@ -279,7 +279,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abu { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abv { }
+    internal unsafe struct UIntMapAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct aby
     {
@@ -315,9 +315,9 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct dj { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct dk { }
+    internal unsafe struct StringVal { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct dn { }
+    internal unsafe struct WStringVal { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct exception { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
