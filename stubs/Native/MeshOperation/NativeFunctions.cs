@@ -7,10 +7,10 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static bool beb;
-    internal static bool beu;
+    internal static bool AtlInitFailed;
+    internal static bool AtlRegisterPerUser;
     internal static bool axt;
-    internal static bool axv;
+    internal static bool SinkNotified;
 
     [DllImport("user32.dll")]
     internal static extern char* CharNextW(char* p0);
@@ -109,97 +109,97 @@ internal unsafe partial class Module1
     internal static extern long _time64(long* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.cd* bmj(global::std.cd* p0, global::std.cd* p1, uint p2, uint p3);
+    internal static extern global::std.wstring* WString_Assign(global::std.wstring* p0, global::std.wstring* p1, uint p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.cd* bmj(global::std.cd* p0, char* p1, uint p2);
+    internal static extern global::std.wstring* WString_Assign(global::std.wstring* p0, char* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern char* bna(uint p0, int p1);
+    internal static extern char* AllocateWChars(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void boo(global::Syrevex._Native.SphereAligner* p0);
+    internal static extern void SphereAligner_Destructor(global::Syrevex._Native.SphereAligner* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void brr(global::std.je* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.bs* bsw(global::std.bs* p0, sbyte* p1, uint p2);
+    internal static extern global::std.@string* String_Assign(global::std.@string* p0, sbyte* p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.bs* bsw(global::std.bs* p0, global::std.bs* p1, uint p2, uint p3);
+    internal static extern global::std.@string* String_Assign(global::std.@string* p0, global::std.@string* p1, uint p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void bty(global::std.hh* p0, uint p1);
+    internal static extern void VectorReserve(global::std.UIntVector* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void bui(global::std.iw* p0);
+    internal static extern void VectorTidy(global::std.iw* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void bur(global::std.iy* p0, int p1);
+    internal static extern void VectorReserve(global::std.FloatVector* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void bur(global::std.iy* p0, uint p1);
+    internal static extern void VectorReserve(global::std.FloatVector* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void buz(global::std.iz* p0);
+    internal static extern void VectorTidy(global::std.GeoScanHolderVector* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void bvl(global::std.jc* p0);
+    internal static extern void VectorTidy(global::std.GeoMeshHolderVector* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void caw(global::hq* p0, uint p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern bool chw(global::std.tr1._Ref_count_base* p0);
+    internal static extern bool IncrefIfNonzero(global::std.tr1._Ref_count_base* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::Syrevex._Native.Matrix* cnz(uint p0, int p1);
+    internal static extern global::Syrevex._Native.Matrix* AllocateMatrices(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void coi(global::std.tr1.op* p0, global::std.oc* p1, global::std.tr1._Ref_count_base* p2);
+    internal static extern void PairPtrBase_Reset(global::std.tr1.PairPtrBase* p0, global::std.FlagCountPair* p1, global::std.tr1._Ref_count_base* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void cpb(global::std.tr1.ob* p0, global::std.oc* p1);
+    internal static extern void PairSharedPtr_Reset(global::std.tr1.PairSharedPtr* p0, global::std.FlagCountPair* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::Syrevex._Native.Matrix* cpi(global::Syrevex._Native.Matrix* p0, global::Syrevex._Native.Matrix* p1, global::Syrevex._Native.Matrix* p2, global::std.jo* p3, int p4, global::std._Nonscalar_ptr_iterator_tag p5);
+    internal static extern global::Syrevex._Native.Matrix* UninitCopy(global::Syrevex._Native.Matrix* p0, global::Syrevex._Native.Matrix* p1, global::Syrevex._Native.Matrix* p2, global::std.MatrixAllocator* p3, int p4, global::std._Nonscalar_ptr_iterator_tag p5);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void cqw(int p0);
+    internal static extern void AtlThrow(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void ctv();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ctw(global::CAtlModule* p0);
+    internal static extern void AtlModuleConstruct(global::CAtlModule* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ctx(global::CAtlModule* p0);
+    internal static extern void AtlModuleTerm(global::CAtlModule* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cvf(global::CExpansionVector* p0);
+    internal static extern int ExpansionVectorClearReplacements(global::CExpansionVector* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cvk(global::CRegParser.CParseBuffer* p0, char* p1, int p2);
+    internal static extern int ParseBufferAddString(global::CRegParser.CParseBuffer* p0, char* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cws(global::CAtlModule* p0, char* p1, int p2, global::_ATL_REGMAP_ENTRY* p3);
+    internal static extern int AtlModuleUpdateRegistryFromResourceDynamic(global::CAtlModule* p0, char* p1, int p2, global::_ATL_REGMAP_ENTRY* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cws(global::CAtlModule* p0, uint p1, int p2, global::_ATL_REGMAP_ENTRY* p3);
+    internal static extern int AtlModuleUpdateRegistryFromResourceDynamic(global::CAtlModule* p0, uint p1, int p2, global::_ATL_REGMAP_ENTRY* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cwz(global::CComModule* p0, global::_ATL_OBJMAP_ENTRY30* p1, global::HINSTANCE__* p2, global::_GUID* p3);
+    internal static extern int ComModuleInit(global::CComModule* p0, global::_ATL_OBJMAP_ENTRY30* p1, global::HINSTANCE__* p2, global::_GUID* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void cxa(global::CComModule* p0);
+    internal static extern void ComModuleTerm(global::CComModule* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cxb(global::IUnknown* p0, global::IUnknown* p1, global::_GUID* p2, uint* p3);
+    internal static extern int AtlAdvise(global::IUnknown* p0, global::IUnknown* p1, global::_GUID* p2, uint* p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int cxi(global::CComTypeInfoHolder* p0, uint p1);
+    internal static extern int TypeInfoHolderGetTI(global::CComTypeInfoHolder* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void cyd();
@@ -214,67 +214,67 @@ internal unsafe partial class Module1
     internal static extern void delete(void* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void dke(global::std.abi* p0, int p1);
+    internal static extern void VectorReserve(global::std.ShortVector* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void dkr(global::std.abc* p0, int p1);
+    internal static extern void VectorReserve(global::std.abc* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::rfHash.acd* dkz(global::rfHash.abo* p0, uint* p1);
+    internal static extern global::rfHash.HashNode* HashFindNode(global::rfHash.HashTable* p0, uint* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern byte* dla(global::rfHash.abo* p0, uint* p1, int p2);
+    internal static extern byte* HashInsert(global::rfHash.HashTable* p0, uint* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int dlg(global::std.abg* p0, uint* p1);
+    internal static extern int dlg(global::std.UIntMap* p0, uint* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern bool dmj(global::rfHash.abo* p0, uint p1);
+    internal static extern bool HashRebuild(global::rfHash.HashTable* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void dof(global::rfHash.abt* p0, global::rfHash.aci* p1, global::acj* p2);
+    internal static extern void HashBaseConstruct(global::rfHash.HashTableBase* p0, global::rfHash.HashTraits* p1, global::acj* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void doh(global::acm* p0, uint p1, global::rfHash.acd** p2);
+    internal static extern void LarySetSize(global::HashNodePtrLary* p0, uint p1, global::rfHash.HashNode** p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void doo(global::std.abm* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.aby._Node* dpw(uint p0, int p1);
+    internal static extern global::std.aby._Node* AllocateNodes(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern short* dpx(uint p0, int p1);
+    internal static extern short* AllocateShorts(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern uint* dpy(uint p0, int p1);
+    internal static extern uint* AllocateUInts(uint p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ebd(int p0);
+    internal static extern void FacetIncref(int p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ebd(global::std.locale.facet* p0);
+    internal static extern void FacetIncref(global::std.locale.facet* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ebt(global::std.exception* p0);
+    internal static extern void ExceptionDestructor(global::std.exception* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ebu(global::std._Container_base0* p0);
+    internal static extern void OrphanAll(global::std._Container_base0* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int ecg();
+    internal static extern int LocaleInit();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::std.locale.facet* ech();
+    internal static extern global::std.locale.facet* LocaleGetGlobal();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ede(global::nc* p0, global::nc* p1);
+    internal static extern void LaryItem_CopyConstruct(global::LaryItem* p0, global::LaryItem* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern char* eib(char* p0, char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int eie(global::std.abg* p0, uint* p1);
+    internal static extern int eie(global::std.UIntMap* p0, uint* p1);
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern void free(void* p0);

@@ -14,7 +14,7 @@ internal unsafe struct _ATL_REGMAP_ENTRY { }
 namespace _ATL_SAFE_ALLOCA_IMPL
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct tc { }
+    internal unsafe struct CAtlSafeAllocBufferManager { }
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct _bstr_t
@@ -32,11 +32,8 @@ internal unsafe struct _RTL_CRITICAL_SECTION { }
 internal unsafe struct _SECURITY_ATTRIBUTES { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct _variant_t { }
-namespace a
-{
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct hg { }
-}
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal unsafe struct NativeMatrix4x4 { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct abd { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -48,9 +45,9 @@ internal unsafe struct acf { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct acj { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct acm { }
+internal unsafe struct HashNodePtrLary { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct acn { }
+internal unsafe struct HashNodeLary { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct aco { }
 namespace ATL
@@ -117,7 +114,7 @@ internal unsafe struct ho { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct hq { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct hs { }
+internal unsafe struct RealPArrayFactoryHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct IAlignPtSet { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -137,17 +134,17 @@ internal unsafe struct ITargetAligner { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct IUnknown { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ja { }
+internal unsafe struct GeoScanHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct jb { }
+internal unsafe struct SphereTargetDetectorHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct jd { }
+internal unsafe struct GeoMeshHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct jf { }
+internal unsafe struct GeoMeshBuilderHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct jh { }
+internal unsafe struct AlignPtSetHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ji { }
+internal unsafe struct TargetAlignerHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct jj { }
 namespace Microsoft
@@ -157,17 +154,17 @@ namespace Microsoft
     }
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mz { }
+internal unsafe struct UnitVec3d { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct nc { }
+internal unsafe struct LaryItem { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct nl { }
+internal unsafe struct Vec3d { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct oe { }
+internal unsafe struct MatrixLaryHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct of { }
+internal unsafe struct PointerLaryHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct og
+internal unsafe struct EntMeshIdLary
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct const_iterator { }
@@ -175,9 +172,9 @@ internal unsafe struct og
     internal unsafe struct iterator { }
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct oi { }
+internal unsafe struct ItemLary { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct oq { }
+internal unsafe struct MatrixLary { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct OrEdge { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -193,25 +190,25 @@ internal unsafe struct OrPath { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct OrPos { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct os { }
+internal unsafe struct PointerLary { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ot { }
+internal unsafe struct Point3d { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ox { }
+internal unsafe struct Vec3f { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pb { }
+internal unsafe struct UnitVec3f { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pc { }
+internal unsafe struct Vec2f { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ph { }
+internal unsafe struct Vec2d { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pl { }
+internal unsafe struct UnitVec2d { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pm { }
+internal unsafe struct UnitVec2f { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pn { }
+internal unsafe struct UvPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct po { }
+internal unsafe struct UvwPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct RFArrayStruct { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -219,20 +216,20 @@ internal unsafe struct RFEntMeshID { }
 namespace rfGeomMath
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct pq { }
+    internal unsafe struct GeomQuery { }
 }
 namespace rfHash
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abf { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abo { }
+    internal unsafe struct HashTable { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abt { }
+    internal unsafe struct HashTableBase { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acd { }
+    internal unsafe struct HashNode { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct aci { }
+    internal unsafe struct HashTraits { }
 }
 internal enum RFHASH_REBUILD_CONTROL {  }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -262,27 +259,27 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct aar { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct aas { }
+    internal unsafe struct less { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abc { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abg { }
+    internal unsafe struct UIntMap { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abh { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abi { }
+    internal unsafe struct ShortVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abm { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abn { }
+    internal unsafe struct UIntMapValue { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abp { }
+    internal unsafe struct ShortAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abr { }
+    internal unsafe struct UIntAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct abu { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct abv { }
+    internal unsafe struct UIntMapAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct aby
     {
@@ -298,33 +295,33 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct acc { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acg { }
+    internal unsafe struct NodeAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct ach { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acp { }
+    internal unsafe struct equal_to { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct acq { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct br { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct bs { }
+    internal unsafe struct @string { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct cd { }
+    internal unsafe struct wstring { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct df { }
+    internal unsafe struct CharAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct dh { }
+    internal unsafe struct WCharAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct dj { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct dk { }
+    internal unsafe struct StringVal { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct dn { }
+    internal unsafe struct WStringVal { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct exception { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct hh { }
+    internal unsafe struct UIntVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct hj { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -334,25 +331,25 @@ namespace std
         internal unsafe struct failure { }
     }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct it { }
+    internal unsafe struct codecvt { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct iu { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct iv { }
+    internal unsafe struct MatrixVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct iw { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct ix { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct iy { }
+    internal unsafe struct FloatVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct iz { }
+    internal unsafe struct GeoScanHolderVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct jc { }
+    internal unsafe struct GeoMeshHolderVector { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct je { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct jo { }
+    internal unsafe struct MatrixAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct locale
     {
@@ -360,9 +357,9 @@ namespace std
         internal unsafe struct facet { }
     }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct oc { }
+    internal unsafe struct FlagCountPair { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct ps { }
+    internal unsafe struct FlagCountResult { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct random_access_iterator_tag { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -377,11 +374,11 @@ namespace std
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         internal unsafe struct _Ref_count_base { }
         [StructLayout(LayoutKind.Sequential, Size = 8)]
-        internal unsafe struct ob { }
+        internal unsafe struct PairSharedPtr { }
         [StructLayout(LayoutKind.Sequential, Size = 8)]
-        internal unsafe struct op { }
+        internal unsafe struct PairPtrBase { }
         [StructLayout(LayoutKind.Sequential, Size = 8)]
-        internal unsafe struct pt { }
+        internal unsafe struct PairRefCount { }
     }
 }
 namespace Syrevex
@@ -405,7 +402,7 @@ namespace Syrevex
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct tagVARIANT { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct tf { }
+internal unsafe struct CComPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct tl { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]

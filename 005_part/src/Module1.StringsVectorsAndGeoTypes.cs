@@ -5,7 +5,7 @@ internal unsafe partial class Module1
     // [std::exception_ptr::operator=] - _Exception_ptr& operator=(const _Exception_ptr& _Rhs)
     internal static std._Exception_ptr* ExceptionPtrAssign(std._Exception_ptr* h, std._Exception_ptr* _Rhs)
     {
-        __ExceptionPtrCopy((void*)h, (void*)_Rhs);
+        __ExceptionPtrCopy(h, _Rhs);
         return h;
     }
 
@@ -14,13 +14,13 @@ internal unsafe partial class Module1
     {
         // _N << 1 turns a count of 2-byte characters into bytes, so 5 characters move 10 bytes.
         // memmove lets the two ranges overlap.
-        return (char*)memmove((void*)_S1, (void*)_S2, _N << 1);
+        return (char*)memmove(_S1, _S2, _N << 1);
     }
 
-    // [std::wmemmove] - copies _Count wide chars from _First2 to _First1
-    internal static char* wmemmove_1(char* _First1, char* _First2, uint _Count)
+    // [std::char_traits<unsigned short>::move] - copies _Count wide chars from _First2 to _First1
+    internal static char* char_traits_move(char* _First1, char* _First2, uint _Count)
     {
-        return (char*)memmove((void*)_First1, (void*)_First2, _Count << 1);
+        return (char*)memmove(_First1, _First2, _Count << 1);
     }
 
     // [std::char_traits<unsigned short>::assign] - copies one wide char
@@ -46,29 +46,29 @@ internal unsafe partial class Module1
     // [std::runtime_error::~runtime_error]
     internal static void RuntimeErrorDestructor(std.runtime_error* h)
     {
-        ebt((std.exception*)h);
+        ExceptionDestructor((std.exception*)h);
     }
 
     // [std::locale::locale] - locale(const locale& _Right)
     internal static std.locale* LocaleConstruct(std.locale* h, std.locale* _Right)
     {
-        // The copy takes _Right's pointer and passes that same value to ebd.
+        // The copy takes _Right's pointer and passes that same value to FacetIncref.
         int i = *(int*)_Right;
         *(int*)h = i;
-        ebd(i);
+        FacetIncref(i);
         return h;
     }
 
     // [std::system_error::~system_error]
     internal static void SystemErrorDestructor(std.system_error* h)
     {
-        ebt((std.exception*)h);
+        ExceptionDestructor((std.exception*)h);
     }
 
     // [std::ios_base::failure::~failure]
     internal static void FailureDestructor(std.ios_base.failure* h)
     {
-        ebt((std.exception*)h);
+        ExceptionDestructor((std.exception*)h);
     }
 
     // [GeoID::GeoID] - default constructor
@@ -178,7 +178,7 @@ internal unsafe partial class Module1
     internal static void RegisterExitHandler1()
     {
         // ExitHandler1 is registered to run at process exit; its body is empty.
-        _atexit_m((delegate*<void>)&ExitHandler1);
+        _atexit_m(&ExitHandler1);
     }
 
     internal static void ExitHandler1()
@@ -187,7 +187,7 @@ internal unsafe partial class Module1
 
     internal static void RegisterExitHandler2()
     {
-        _atexit_m((delegate*<void>)&ExitHandler2);
+        _atexit_m(&ExitHandler2);
     }
 
     internal static void ExitHandler2()
@@ -196,7 +196,7 @@ internal unsafe partial class Module1
 
     internal static void RegisterExitHandler3()
     {
-        _atexit_m((delegate*<void>)&ExitHandler3);
+        _atexit_m(&ExitHandler3);
     }
 
     internal static void ExitHandler3()
@@ -213,19 +213,19 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::basic_string] - copy constructor
-    internal static std.cd* WString_CopyConstruct(std.cd* h, std.cd* _Right)
+    internal static std.wstring* WString_CopyConstruct(std.wstring* h, std.wstring* _Right)
     {
         *(int*)((nint)h + 20) = 7;
         *(int*)((nint)h + 16) = 0;
         *(short*)h = 0;
-        // h is set to the empty inline state before bmj fills it. uint.MaxValue as the count takes
-        // everything from position 0 of _Right.
-        bmj(h, _Right, 0u, uint.MaxValue);
+        // h is set to the empty inline state before WString_Assign fills it. uint.MaxValue as the
+        // count takes everything from position 0 of _Right.
+        WString_Assign(h, _Right, 0u, uint.MaxValue);
         return h;
     }
 
     // [std::basic_string<wchar_t>::_Tidy] - deallocate and reset
-    internal static void WString_Tidy(std.cd* h)
+    internal static void WString_Tidy(std.wstring* h)
     {
         // A capacity of 8 or more means a heap buffer. Afterwards the string is empty, with inline
         // capacity 7 and a terminator at offset 0.
@@ -239,32 +239,32 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::size]
-    internal static uint std_basic_string_size(std.cd* h)
+    internal static uint std_basic_string_size(std.wstring* h)
     {
         return (uint)(*(int*)((nint)h + 16));
     }
 
-    internal static std.df* TrivialAssign(std.df* h, std.df* i)
+    internal static std.CharAllocator* TrivialAssign(std.CharAllocator* h, std.CharAllocator* i)
     {
         return h;
     }
 
-    internal static std.dn* ConstructWithAllocator(std.dn* h, std.dh* _Al)
+    internal static std.WStringVal* ConstructWithAllocator(std.WStringVal* h, std.WCharAllocator* _Al)
     {
         return h;
     }
 
-    internal static void EmptyDestructor(std.dn* h)
+    internal static void EmptyDestructor(std.WStringVal* h)
     {
     }
 
-    internal static std.dh* TrivialAssign(std.dh* h, std.dh* i)
+    internal static std.WCharAllocator* TrivialAssign(std.WCharAllocator* h, std.WCharAllocator* i)
     {
         return h;
     }
 
     // [std::basic_string<wchar_t>::_Eos]
-    internal static void basic_string_Eos(std.cd* h, uint _Newsize)
+    internal static void basic_string_Eos(std.wstring* h, uint _Newsize)
     {
         *(int*)((nint)h + 16) = (int)_Newsize;
         char* _Ptr;
@@ -278,26 +278,26 @@ internal unsafe partial class Module1
     }
 
     // [std::allocator<wchar_t>::deallocate]
-    internal static void WCharDeallocate(std.dh* h, char* _Ptr, uint __unnamed001)
+    internal static void WCharDeallocate(std.WCharAllocator* h, char* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     // [std::basic_string<wchar_t>::max_size]
-    internal static uint basic_string_max_size(std.cd* h)
+    internal static uint basic_string_max_size(std.wstring* h)
     {
         // This is one below the allocator limit in WCharMaxSize, leaving room for the terminator.
         return 2147483646u;
     }
 
     // [std::allocator<wchar_t>::allocate]
-    internal static char* WCharAllocate(std.dh* h, uint _Count)
+    internal static char* WCharAllocate(std.WCharAllocator* h, uint _Count)
     {
-        return bna(_Count, 0);
+        return AllocateWChars(_Count, 0);
     }
 
     // [std::allocator<wchar_t>::max_size]
-    internal static uint WCharMaxSize(std.dh* h)
+    internal static uint WCharMaxSize(std.WCharAllocator* h)
     {
         return 2147483647u;
     }
@@ -332,7 +332,7 @@ internal unsafe partial class Module1
     }
 
     // [std::char_traits<unsigned short>::length]
-    internal static uint char_traits_length_1(char* _First)
+    internal static uint char_traits_length(char* _First)
     {
         char* start = _First;
         char* cur = _First;
@@ -363,7 +363,7 @@ internal unsafe partial class Module1
     }
 
     // [std::char_traits<char>::length]
-    internal static uint char_traits_length_2(sbyte* _First)
+    internal static uint char_traits_length(sbyte* _First)
     {
         sbyte* start = _First;
         sbyte* cur = _First;
@@ -376,13 +376,13 @@ internal unsafe partial class Module1
     }
 
     // [std::char_traits<char>::move]
-    internal static sbyte* char_traits_move_2(sbyte* _First1, sbyte* _First2, uint _Count)
+    internal static sbyte* char_traits_move(sbyte* _First1, sbyte* _First2, uint _Count)
     {
-        return (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
+        return (sbyte*)memmove(_First1, _First2, _Count);
     }
 
     // [std::char_traits<char>::assign]
-    internal static void char_traits_assign_2(sbyte* _Left, sbyte* _Right)
+    internal static void char_traits_assign(sbyte* _Left, sbyte* _Right)
     {
         *_Left = *_Right;
     }
@@ -395,14 +395,14 @@ internal unsafe partial class Module1
     // [std::range_error::~range_error]
     internal static void RangeErrorDestructor(std.range_error* h)
     {
-        ebt((std.exception*)h);
+        ExceptionDestructor((std.exception*)h);
     }
 
     // [std::locale::locale] - default constructor
     internal static std.locale* LocaleConstruct(std.locale* h)
     {
-        *(int*)h = ecg();
-        ebd((std.locale.facet*)ech());
+        *(int*)h = LocaleInit();
+        FacetIncref((std.locale.facet*)LocaleGetGlobal());
         return h;
     }
 
@@ -532,16 +532,16 @@ internal unsafe partial class Module1
     }
 
     // copies a native 4x4 matrix into the managed matrix
-    internal static void CopyMatrix(a.hg* transform, Syrevex.MeshOperation.Matrix4x4 converted)
+    internal static void CopyMatrix(NativeMatrix4x4* transform, Syrevex.MeshOperation.Matrix4x4 converted)
     {
         // The native matrix is 16 consecutive doubles in row order. q steps 8 bytes per element
         // and p carries on from where the row ended, so element [1][2] is read from byte 48. mat
         // must have 4 rows of at least 4 entries.
-        a.hg* q;
+        NativeMatrix4x4* q;
         int col;
         int row = 0;
         double[][] mat = converted.mat;
-        a.hg* p = transform;
+        NativeMatrix4x4* p = transform;
         do
         {
             col = 0;
@@ -550,7 +550,7 @@ internal unsafe partial class Module1
             {
                 mat[row][col] = *(double*)q;
                 col = col + 1;
-                q = (a.hg*)((nint)q + 8);
+                q = (NativeMatrix4x4*)((nint)q + 8);
             } while (col != 4);
             row = row + 1;
             p = q;
@@ -558,14 +558,14 @@ internal unsafe partial class Module1
     }
 
     // copies the managed matrix into a native 4x4 matrix
-    internal static void CopyMatrix(Syrevex.MeshOperation.Matrix4x4 transform, a.hg* converted)
+    internal static void CopyMatrix(Syrevex.MeshOperation.Matrix4x4 transform, NativeMatrix4x4* converted)
     {
         // Reverse of the copy above, with the same row order and byte offsets.
-        a.hg* q;
+        NativeMatrix4x4* q;
         int col;
         int row = 0;
         double[][] mat = transform.mat;
-        a.hg* p = converted;
+        NativeMatrix4x4* p = converted;
         do
         {
             col = 0;
@@ -574,7 +574,7 @@ internal unsafe partial class Module1
             {
                 *(double*)q = mat[row][col];
                 col = col + 1;
-                q = (a.hg*)((nint)q + 8);
+                q = (NativeMatrix4x4*)((nint)q + 8);
             } while (col != 4);
             row = row + 1;
             p = q;
@@ -589,7 +589,7 @@ internal unsafe partial class Module1
         std.iu* pUS = (std.iu*)((nint)h + 16);
         if (*(int*)pUS != 0)
         {
-            ebu((std._Container_base0*)pUS);
+            OrphanAll((std._Container_base0*)pUS);
             delete((void*)*(int*)pUS);
         }
         *(int*)pUS = 0;
@@ -615,12 +615,13 @@ internal unsafe partial class Module1
     // [MultiAligner::~MultiAligner]
     internal static void MultiAligner_Destructor(Syrevex._Native.MultiAligner* h)
     {
-        // The MultiAligner is passed to boo as a SphereAligner at the same address.
-        boo((Syrevex._Native.SphereAligner*)h);
+        // The MultiAligner is passed to SphereAligner_Destructor as a SphereAligner at the same
+        // address.
+        SphereAligner_Destructor((Syrevex._Native.SphereAligner*)h);
     }
 
     // [std::basic_string<char>::basic_string] - empty
-    internal static std.bs* String_Construct(std.bs* h)
+    internal static std.@string* String_Construct(std.@string* h)
     {
         *(int*)((nint)h + 20) = 15;
         *(int*)((nint)h + 16) = 0;
@@ -629,13 +630,13 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::basic_string] - from a C string
-    internal static std.bs* String_Construct(std.bs* h, sbyte* _Ptr)
+    internal static std.@string* String_Construct(std.@string* h, sbyte* _Ptr)
     {
         *(int*)((nint)h + 20) = 15;
         *(int*)((nint)h + 16) = 0;
         *(sbyte*)h = 0;
         sbyte* p = _Ptr;
-        // An empty C string skips the loop and passes a count of 0 to bsw.
+        // An empty C string skips the loop and passes a count of 0 to String_Assign.
         if (*_Ptr != 0)
         {
             do
@@ -645,12 +646,12 @@ internal unsafe partial class Module1
         }
 
         int count = (int)((nint)p - (nint)_Ptr);
-        bsw(h, _Ptr, (uint)count);
+        String_Assign(h, _Ptr, (uint)count);
         return h;
     }
 
     // [std::basic_string<char>::basic_string] - move constructor
-    internal static std.bs* String_MoveConstruct(std.bs* h, std.bs* _Right)
+    internal static std.@string* String_MoveConstruct(std.@string* h, std.@string* _Right)
     {
         *(int*)((nint)h + 20) = 15;
         *(int*)((nint)h + 16) = 0;
@@ -662,7 +663,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::_Tidy] - deallocate and reset
-    internal static void String_Tidy(std.bs* h)
+    internal static void String_Tidy(std.@string* h)
     {
         // Same rule for narrow strings, with the inline limit at 15 characters.
         if (16u <= (uint)(*(int*)((nint)h + 20)))
@@ -675,13 +676,13 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::size]
-    internal static uint String_Size(std.bs* h)
+    internal static uint String_Size(std.@string* h)
     {
         return (uint)(*(int*)((nint)h + 16));
     }
 
     // [std::basic_string<wchar_t>::basic_string] - empty
-    internal static std.cd* WString_Construct(std.cd* h)
+    internal static std.wstring* WString_Construct(std.wstring* h)
     {
         *(int*)((nint)h + 20) = 7;
         *(int*)((nint)h + 16) = 0;
@@ -690,7 +691,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::basic_string] - from a C string
-    internal static std.cd* WString_Construct(std.cd* h, char* _Ptr)
+    internal static std.wstring* WString_Construct(std.wstring* h, char* _Ptr)
     {
         *(int*)((nint)h + 20) = 7;
         *(int*)((nint)h + 16) = 0;
@@ -706,12 +707,12 @@ internal unsafe partial class Module1
         }
 
         uint count = (uint)(int)((nint)p - (nint)_Ptr >> 1);
-        bmj(h, _Ptr, count);
+        WString_Assign(h, _Ptr, count);
         return h;
     }
 
     // [std::basic_string<wchar_t>::operator=] - from a C string
-    internal static std.cd* WString_OperatorAssign(std.cd* h, char* _Ptr)
+    internal static std.wstring* WString_OperatorAssign(std.wstring* h, char* _Ptr)
     {
         char* p = _Ptr;
         if (*(short*)_Ptr != '\0')
@@ -723,16 +724,16 @@ internal unsafe partial class Module1
         }
 
         uint count = (uint)(int)((nint)p - (nint)_Ptr >> 1);
-        return bmj(h, _Ptr, count);
+        return WString_Assign(h, _Ptr, count);
     }
 
-    internal static IRealPArrayFactory* GetFactory(hs* h)
+    internal static IRealPArrayFactory* GetFactory(RealPArrayFactoryHolder* h)
     {
         return (IRealPArrayFactory*)*(int*)((nint)h + 4);
     }
 
     // [std::codecvt::do_unshift]
-    internal static int DoUnshift(std.it* h, int* __unnamed000, sbyte* _First2, sbyte* __unnamed002, sbyte** _Mid2)
+    internal static int DoUnshift(std.codecvt* h, int* __unnamed000, sbyte* _First2, sbyte* __unnamed002, sbyte** _Mid2)
     {
         *_Mid2 = _First2;
         // There is no shift state to end: _Mid2 is set to the start of the output, no bytes are
@@ -742,7 +743,7 @@ internal unsafe partial class Module1
 
     // [std::codecvt::do_always_noconv]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool DoAlwaysNoconv(std.it* h)
+    internal static bool DoAlwaysNoconv(std.codecvt* h)
     {
         // Returning false tells callers that conversion is always needed, so characters are never
         // passed through unchanged.
@@ -750,13 +751,13 @@ internal unsafe partial class Module1
     }
 
     // [std::codecvt::do_max_length]
-    internal static int DoMaxLength(std.it* h)
+    internal static int DoMaxLength(std.codecvt* h)
     {
         return 6;
     }
 
     // [std::codecvt::do_encoding]
-    internal static int DoEncoding(std.it* h)
+    internal static int DoEncoding(std.codecvt* h)
     {
         // 0 marks an encoding whose character width is not fixed.
         return 0;
@@ -776,7 +777,7 @@ internal unsafe partial class Module1
         // second call does nothing.
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -784,7 +785,7 @@ internal unsafe partial class Module1
         *(int*)((nint)h + 8) = 0;
     }
 
-    internal static std.hh* VectorConstruct(std.hh* h)
+    internal static std.UIntVector* VectorConstruct(std.UIntVector* h)
     {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
@@ -793,13 +794,13 @@ internal unsafe partial class Module1
     }
 
     // [std::vector<unsigned int>::push_back]
-    internal static void PushBack(std.hh* h, uint* _Val)
+    internal static void PushBack(std.UIntVector* h, uint* _Val)
     {
         uint endPtr = (uint)(*(int*)((nint)h + 4));
         // This branch is taken when _Val points into the vector's own elements, at or after the
         // first element (offset 0) and before the end (offset 4). The position is kept as an index
-        // and the value is read back through it after bty. The source is still found this way if
-        // bty moves the storage.
+        // and the value is read back through it after VectorReserve. The source is still found this
+        // way if VectorReserve moves the storage.
         if (!((nuint)(nint)_Val >= endPtr) && !((uint)(*(int*)h) > (nuint)(nint)_Val))
         {
             nint index = (nint)_Val - *(int*)h >> 2;
@@ -807,7 +808,7 @@ internal unsafe partial class Module1
             // offset 8.
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bty(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             uint* src = (uint*)(index * 4 + *(int*)h);
@@ -822,7 +823,7 @@ internal unsafe partial class Module1
         {
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bty(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             uint* p = (uint*)*(int*)((nint)h + 4);
@@ -834,11 +835,11 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void VectorDestruct(std.hh* h)
+    internal static void VectorDestruct(std.UIntVector* h)
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -846,13 +847,13 @@ internal unsafe partial class Module1
         *(int*)((nint)h + 8) = 0;
     }
 
-    internal static uint VectorSize(std.hh* h)
+    internal static uint VectorSize(std.UIntVector* h)
     {
         // The byte distance shifted right by 2 counts 4-byte elements; 20 bytes give 5.
         return (uint)(*(int*)((nint)h + 4) - *(int*)h >> 2);
     }
 
-    internal static uint* VectorAt(std.hh* h, uint _Pos)
+    internal static uint* VectorAt(std.UIntVector* h, uint _Pos)
     {
         // The caller keeps _Pos below VectorSize. The address is the first element plus _Pos times
         // 4.
@@ -860,7 +861,7 @@ internal unsafe partial class Module1
     }
 
     // [std::vector<unsigned int>::emplace_back]
-    internal static void EmplaceBack(std.hh* h, uint* _Val)
+    internal static void EmplaceBack(std.UIntVector* h, uint* _Val)
     {
         // Same rule as push_back: a value taken from inside the vector is read back by index after
         // any growth.
@@ -870,7 +871,7 @@ internal unsafe partial class Module1
             nint index = (nint)_Val - *(int*)h >> 2;
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bty(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             uint* src = (uint*)(index * 4 + *(int*)h);
@@ -885,7 +886,7 @@ internal unsafe partial class Module1
         {
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bty(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             uint* p = (uint*)*(int*)((nint)h + 4);
@@ -897,7 +898,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.iv* VectorConstruct(std.iv* h)
+    internal static std.MatrixVector* VectorConstruct(std.MatrixVector* h)
     {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
@@ -905,11 +906,11 @@ internal unsafe partial class Module1
         return h;
     }
 
-    internal static void VectorDestruct(std.iv* h)
+    internal static void VectorDestruct(std.MatrixVector* h)
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -927,7 +928,7 @@ internal unsafe partial class Module1
 
     internal static void VectorDestruct(std.iw* h)
     {
-        bui(h);
+        VectorTidy(h);
     }
 
     internal static std.ix* VectorConstruct(std.ix* h)
@@ -942,7 +943,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -950,7 +951,7 @@ internal unsafe partial class Module1
         *(int*)((nint)h + 8) = 0;
     }
 
-    internal static std.iy* VectorConstruct(std.iy* h)
+    internal static std.FloatVector* VectorConstruct(std.FloatVector* h)
     {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
@@ -959,16 +960,16 @@ internal unsafe partial class Module1
     }
 
     // [std::vector<float>::push_back]
-    internal static void PushBack(std.iy* h, float* _Val)
+    internal static void PushBack(std.FloatVector* h, float* _Val)
     {
         uint endPtr = (uint)(*(int*)((nint)h + 4));
-        // Same aliasing rule as the unsigned-int push_back, with bur asked for growth.
+        // Same aliasing rule as the unsigned-int push_back, with VectorReserve asked for growth.
         if (!((nuint)(nint)_Val >= endPtr) && !((uint)(*(int*)h) > (nuint)(nint)_Val))
         {
             nint index = (nint)_Val - *(int*)h >> 2;
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bur(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             float* srcF = (float*)(index * 4 + *(int*)h);
@@ -983,7 +984,7 @@ internal unsafe partial class Module1
         {
             if ((int)endPtr == *(int*)((nint)h + 8))
             {
-                bur(h, 1u);
+                VectorReserve(h, 1u);
             }
 
             float* p = (float*)*(int*)((nint)h + 4);
@@ -995,11 +996,11 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void VectorDestruct(std.iy* h)
+    internal static void VectorDestruct(std.FloatVector* h)
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -1007,17 +1008,17 @@ internal unsafe partial class Module1
         *(int*)((nint)h + 8) = 0;
     }
 
-    internal static uint VectorSize(std.iy* h)
+    internal static uint VectorSize(std.FloatVector* h)
     {
         return (uint)(*(int*)((nint)h + 4) - *(int*)h >> 2);
     }
 
-    internal static float* VectorAt(std.iy* h, uint _Pos)
+    internal static float* VectorAt(std.FloatVector* h, uint _Pos)
     {
         return (float*)((int)(_Pos * 4u) + *(int*)h);
     }
 
-    internal static std.iz* VectorConstruct(std.iz* h)
+    internal static std.GeoScanHolderVector* VectorConstruct(std.GeoScanHolderVector* h)
     {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
@@ -1025,43 +1026,43 @@ internal unsafe partial class Module1
         return h;
     }
 
-    internal static void VectorDestruct(std.iz* h)
+    internal static void VectorDestruct(std.GeoScanHolderVector* h)
     {
-        buz(h);
+        VectorTidy(h);
     }
 
-    internal static uint VectorSize(std.iz* h)
+    internal static uint VectorSize(std.GeoScanHolderVector* h)
     {
         // Elements are 12 bytes, so the byte distance between offsets 4 and 0 is divided by 12; 36
         // bytes give 3 elements.
         return (uint)((*(int*)((nint)h + 4) - *(int*)h) / 12);
     }
 
-    internal static ja* VectorAt(std.iz* h, uint _Pos)
+    internal static GeoScanHolder* VectorAt(std.GeoScanHolderVector* h, uint _Pos)
     {
         // The caller keeps _Pos below VectorSize. The element is _Pos times 12 bytes from the
         // first.
-        return (ja*)((int)(_Pos * 12u) + *(int*)h);
+        return (GeoScanHolder*)((int)(_Pos * 12u) + *(int*)h);
     }
 
-    internal static IGeoScan* GetScan(ja* h)
+    internal static IGeoScan* GetScan(GeoScanHolder* h)
     {
         // The scan pointer is read from byte offset 4 of the element. GetScan2 reads the same
         // slot.
         return (IGeoScan*)*(int*)((nint)h + 4);
     }
 
-    internal static IGeoScan* GetScan2(ja* h)
+    internal static IGeoScan* GetScan2(GeoScanHolder* h)
     {
         return (IGeoScan*)*(int*)((nint)h + 4);
     }
 
-    internal static IDetectSphereTargets* GetSphereTargetDetector(jb* h)
+    internal static IDetectSphereTargets* GetSphereTargetDetector(SphereTargetDetectorHolder* h)
     {
         return (IDetectSphereTargets*)*(int*)((nint)h + 4);
     }
 
-    internal static std.jc* VectorConstruct(std.jc* h)
+    internal static std.GeoMeshHolderVector* VectorConstruct(std.GeoMeshHolderVector* h)
     {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
@@ -1069,37 +1070,37 @@ internal unsafe partial class Module1
         return h;
     }
 
-    internal static void VectorDestruct(std.jc* h)
+    internal static void VectorDestruct(std.GeoMeshHolderVector* h)
     {
-        bvl(h);
+        VectorTidy(h);
     }
 
-    internal static uint VectorSize(std.jc* h)
+    internal static uint VectorSize(std.GeoMeshHolderVector* h)
     {
         return (uint)((*(int*)((nint)h + 4) - *(int*)h) / 12);
     }
 
-    internal static jd* VectorAt(std.jc* h, uint _Pos)
+    internal static GeoMeshHolder* VectorAt(std.GeoMeshHolderVector* h, uint _Pos)
     {
-        return (jd*)((int)(_Pos * 12u) + *(int*)h);
+        return (GeoMeshHolder*)((int)(_Pos * 12u) + *(int*)h);
     }
 
-    internal static IGeoMeshBuilder* GetMeshBuilder(jf* h)
+    internal static IGeoMeshBuilder* GetMeshBuilder(GeoMeshBuilderHolder* h)
     {
         return (IGeoMeshBuilder*)*(int*)((nint)h + 4);
     }
 
-    internal static IGeoMesh* GetMesh(jd* h)
+    internal static IGeoMesh* GetMesh(GeoMeshHolder* h)
     {
         return (IGeoMesh*)*(int*)((nint)h + 4);
     }
 
-    internal static IAlignPtSet* GetAlignPtSet(jh* h)
+    internal static IAlignPtSet* GetAlignPtSet(AlignPtSetHolder* h)
     {
         return (IAlignPtSet*)*(int*)((nint)h + 4);
     }
 
-    internal static ITargetAligner* GetTargetAligner(ji* h)
+    internal static ITargetAligner* GetTargetAligner(TargetAlignerHolder* h)
     {
         return (ITargetAligner*)*(int*)((nint)h + 4);
     }
@@ -1118,18 +1119,18 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::basic_string] - copy constructor
-    internal static std.bs* String_CopyConstruct(std.bs* h, std.bs* _Right)
+    internal static std.@string* String_CopyConstruct(std.@string* h, std.@string* _Right)
     {
         *(int*)((nint)h + 20) = 15;
         *(int*)((nint)h + 16) = 0;
         *(sbyte*)h = 0;
         // Same as the wide copy: empty inline state first, then all of _Right from position 0.
-        bsw(h, _Right, 0u, uint.MaxValue);
+        String_Assign(h, _Right, 0u, uint.MaxValue);
         return h;
     }
 
     // [std::basic_string<char>::assign] - move assignment
-    internal static std.bs* String_AssignMove(std.bs* h, std.bs* _Right)
+    internal static std.@string* String_AssignMove(std.@string* h, std.@string* _Right)
     {
         // A string moved onto itself is left untouched. Without this check its own heap buffer
         // would be freed before being taken over.
@@ -1151,7 +1152,7 @@ internal unsafe partial class Module1
             // its own cleanup cannot free the block h now owns.
             if ((uint)(*(int*)((nint)_Right + 20)) < 16u)
             {
-                memmove((void*)h, (void*)_Right, (uint)(*(int*)((nint)_Right + 16) + 1));
+                memmove(h, _Right, (uint)(*(int*)((nint)_Right + 16) + 1));
             }
             else
             {
@@ -1169,13 +1170,13 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<char>::operator=]
-    internal static std.bs* String_OperatorAssign(std.bs* h, std.bs* _Right)
+    internal static std.@string* String_OperatorAssign(std.@string* h, std.@string* _Right)
     {
-        return bsw(h, _Right, 0u, uint.MaxValue);
+        return String_Assign(h, _Right, 0u, uint.MaxValue);
     }
 
     // [std::basic_string<char>::assign] - from a C string
-    internal static std.bs* String_AssignCStr(std.bs* h, sbyte* _Ptr)
+    internal static std.@string* String_AssignCStr(std.@string* h, sbyte* _Ptr)
     {
         sbyte* p = _Ptr;
         if (*_Ptr != 0)
@@ -1187,11 +1188,11 @@ internal unsafe partial class Module1
         }
 
         int count = (int)((nint)p - (nint)_Ptr);
-        return bsw(h, _Ptr, (uint)count);
+        return String_Assign(h, _Ptr, (uint)count);
     }
 
     // [std::basic_string<char>] - pointer to the characters
-    internal static std.dj* String_GetPointer(std.bs* h, std.dj* i)
+    internal static std.dj* String_GetPointer(std.@string* h, std.dj* i)
     {
         sbyte* _Ptr;
         // A capacity of 16 or more selects the heap pointer at offset 0. Below that the characters
@@ -1209,28 +1210,28 @@ internal unsafe partial class Module1
         return i;
     }
 
-    internal static std.dk* ConstructWithAllocator(std.dk* h, std.df* _Al)
+    internal static std.StringVal* ConstructWithAllocator(std.StringVal* h, std.CharAllocator* _Al)
     {
         return h;
     }
 
-    internal static void EmptyDestructor(std.dk* h)
+    internal static void EmptyDestructor(std.StringVal* h)
     {
     }
 
-    internal static std.df* TrivialConstruct(std.df* h)
+    internal static std.CharAllocator* TrivialConstruct(std.CharAllocator* h)
     {
         return h;
     }
 
     // [std::allocator<char>::deallocate]
-    internal static void CharDeallocate(std.df* h, sbyte* _Ptr, uint __unnamed001)
+    internal static void CharDeallocate(std.CharAllocator* h, sbyte* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     // [std::basic_string<wchar_t>::basic_string] - move constructor
-    internal static std.cd* WString_MoveConstruct(std.cd* h, std.cd* _Right)
+    internal static std.wstring* WString_MoveConstruct(std.wstring* h, std.wstring* _Right)
     {
         *(int*)((nint)h + 20) = 7;
         *(int*)((nint)h + 16) = 0;
@@ -1242,7 +1243,7 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::assign] - move assignment
-    internal static std.cd* WString_AssignMove(std.cd* h, std.cd* _Right)
+    internal static std.wstring* WString_AssignMove(std.wstring* h, std.wstring* _Right)
     {
         // Same self-move guard as the narrow string: the buffer must not be released before it is
         // read.
@@ -1260,7 +1261,7 @@ internal unsafe partial class Module1
             // pointer is handed over and _Right is reset to empty.
             if (((uint)(*(int*)((nint)_Right + 20)) < 8u))
             {
-                memmove((void*)h, (void*)_Right, (uint)(*(int*)((nint)_Right + 16) * 2 + 2));
+                memmove(h, _Right, (uint)(*(int*)((nint)_Right + 16) * 2 + 2));
             }
             else
             {
@@ -1278,13 +1279,13 @@ internal unsafe partial class Module1
     }
 
     // [std::basic_string<wchar_t>::operator=]
-    internal static std.cd* WString_OperatorAssign(std.cd* h, std.cd* _Right)
+    internal static std.wstring* WString_OperatorAssign(std.wstring* h, std.wstring* _Right)
     {
-        return bmj(h, _Right, 0u, uint.MaxValue);
+        return WString_Assign(h, _Right, 0u, uint.MaxValue);
     }
 
     // [std::basic_string<wchar_t>::assign] - from a C string
-    internal static std.cd* WString_AssignCStr(std.cd* h, char* _Ptr)
+    internal static std.wstring* WString_AssignCStr(std.wstring* h, char* _Ptr)
     {
         char* p = _Ptr;
         if (*(short*)_Ptr != '\0')
@@ -1296,6 +1297,6 @@ internal unsafe partial class Module1
         }
 
         uint count = (uint)(int)((nint)p - (nint)_Ptr >> 1);
-        return bmj(h, _Ptr, count);
+        return WString_Assign(h, _Ptr, count);
     }
 }

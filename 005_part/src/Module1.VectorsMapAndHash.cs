@@ -4,7 +4,7 @@ internal partial class Module1
     /// Appends *_Val to a float vector. The vector holds its first pointer at offset 0, its last
     /// pointer at 4 and its end-of-storage pointer at 8.
     /// </summary>
-    internal static unsafe void ehp(std.iy* h, float* _Val)
+    internal static unsafe void FloatVectorPushBack(std.FloatVector* h, float* _Val)
     {
         uint _Mylast = *(uint*)((byte*)h + 4);
 
@@ -18,7 +18,7 @@ internal partial class Module1
             // The vector is full when last equals end of storage, so one more slot is reserved
             // first.
             if (_Mylast == *(uint*)((byte*)h + 8))
-                bur(h, 1);
+                VectorReserve(h, 1);
 
             // The source is re-derived from the possibly new buffer. Reading through the old _Val
             // here could touch freed memory.
@@ -31,7 +31,7 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 4;
@@ -39,7 +39,7 @@ internal partial class Module1
         else
         {
             if (_Mylast == *(uint*)((byte*)h + 8))
-                bur(h, 1);
+                VectorReserve(h, 1);
 
             float* _Ptr = (float*)*(int*)((byte*)h + 4);
             try
@@ -49,7 +49,7 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 4;
@@ -59,24 +59,24 @@ internal partial class Module1
     /// <summary>
     /// No bounds check is made, so _Pos must be below the element count.
     /// </summary>
-    internal static unsafe uint* eho(std.hh* h, uint _Pos)
+    internal static unsafe uint* eho(std.UIntVector* h, uint _Pos)
     {
         return (uint*)((int)(_Pos * 4) + *(int*)h);
     }
 
-    internal static unsafe std.abh* dip(std.abg* h, std.abh* i__)
+    internal static unsafe std.abh* TreeEnd(std.UIntMap* h, std.abh* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
     }
 
-    internal static unsafe std.aaq* dip(std.abg* h, std.aaq* i__)
+    internal static unsafe std.aaq* TreeEnd(std.UIntMap* h, std.aaq* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
     }
 
-    internal static unsafe std.abi* dit(std.abi* h)
+    internal static unsafe std.ShortVector* VectorConstruct(std.ShortVector* h)
     {
         *(int*)h = 0;
         *(int*)((byte*)h + 4) = 0;
@@ -86,13 +86,13 @@ internal partial class Module1
 
     /// <summary>
     /// Frees the buffer when there is one and clears all three pointers, so a second call does
-    /// nothing. ebu runs while the buffer is still allocated.
+    /// nothing. OrphanAll runs while the buffer is still allocated.
     /// </summary>
-    internal static unsafe void diu(std.abi* h)
+    internal static unsafe void VectorDestruct(std.ShortVector* h)
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -104,21 +104,21 @@ internal partial class Module1
     /// An empty vector has first equal to last. This also holds for a never-allocated vector, where
     /// both are null.
     /// </summary>
-    internal static unsafe bool div(std.abi* h)
+    internal static unsafe bool VectorEmpty(std.ShortVector* h)
     {
-        return (byte)(*(int*)h == *(int*)((byte*)h + 4) ? 1 : 0) != 0;
+        return *(int*)h == *(int*)((byte*)h + 4);
     }
 
-    internal static unsafe short* diw(std.abi* h, uint _Pos)
+    internal static unsafe short* VectorAt(std.ShortVector* h, uint _Pos)
     {
         return (short*)((int)(_Pos * 2) + *(int*)h);
     }
 
     /// <summary>
-    /// Same append as ehp, but for 2-byte elements. The index shift is therefore 1 and the pointer
-    /// step is 2.
+    /// Same append as FloatVectorPushBack, but for 2-byte elements. The index shift is therefore 1
+    /// and the pointer step is 2.
     /// </summary>
-    internal static unsafe void dix(std.abi* h, short* _Val)
+    internal static unsafe void PushBack(std.ShortVector* h, short* _Val)
     {
         uint _Mylast = *(uint*)((byte*)h + 4);
 
@@ -127,7 +127,7 @@ internal partial class Module1
             int _Idx = (int)_Val - *(int*)h >> 1;
 
             if (_Mylast == *(uint*)((byte*)h + 8))
-                dke(h, 1);
+                VectorReserve(h, 1);
 
             short* _Src = (short*)(_Idx * 2 + *(int*)h);
             short* _Ptr = (short*)*(int*)((byte*)h + 4);
@@ -138,7 +138,7 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 2;
@@ -146,7 +146,7 @@ internal partial class Module1
         else
         {
             if (_Mylast == *(uint*)((byte*)h + 8))
-                dke(h, 1);
+                VectorReserve(h, 1);
 
             short* _Ptr = (short*)*(int*)((byte*)h + 4);
             try
@@ -156,30 +156,30 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 2;
         }
     }
 
-    internal static unsafe std.aaq* diz(std.aaq* h)
+    internal static unsafe std.aaq* IteratorConstruct(std.aaq* h)
     {
         *(int*)h = 0;
         return h;
     }
 
-    internal static unsafe bool dja(std.aaq* h, std.aaq* _Right)
+    internal static unsafe bool IteratorEquals(std.aaq* h, std.aaq* _Right)
     {
-        return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)h == *(int*)_Right;
     }
 
-    internal static unsafe std.abn* djb(std.abm* h)
+    internal static unsafe std.UIntMapValue* djb(std.abm* h)
     {
-        return (std.abn*)(*(int*)h + 12);
+        return (std.UIntMapValue*)(*(int*)h + 12);
     }
 
-    internal static unsafe std.abc* djc(std.abc* h)
+    internal static unsafe std.abc* VectorConstruct(std.abc* h)
     {
         *(int*)h = 0;
         *(int*)((byte*)h + 4) = 0;
@@ -188,9 +188,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same append as ehp, for 4-byte unsigned elements, growing through dkr.
+    /// Same append as FloatVectorPushBack, for 4-byte unsigned elements, growing through
+    /// VectorReserve.
     /// </summary>
-    internal static unsafe void djd(std.abc* h, uint* _Val)
+    internal static unsafe void PushBack(std.abc* h, uint* _Val)
     {
         uint _Mylast = *(uint*)((byte*)h + 4);
 
@@ -199,7 +200,7 @@ internal partial class Module1
             int _Idx = (int)_Val - *(int*)h >> 2;
 
             if (_Mylast == *(uint*)((byte*)h + 8))
-                dkr(h, 1);
+                VectorReserve(h, 1);
 
             uint* _Src = (uint*)(_Idx * 4 + *(int*)h);
             uint* _Ptr = (uint*)*(int*)((byte*)h + 4);
@@ -210,7 +211,7 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 4;
@@ -218,7 +219,7 @@ internal partial class Module1
         else
         {
             if (_Mylast == *(uint*)((byte*)h + 8))
-                dkr(h, 1);
+                VectorReserve(h, 1);
 
             uint* _Ptr = (uint*)*(int*)((byte*)h + 4);
             try
@@ -228,18 +229,18 @@ internal partial class Module1
             }
             catch
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
                 throw;
             }
             *(int*)((byte*)h + 4) += 4;
         }
     }
 
-    internal static unsafe void dje(std.abc* h)
+    internal static unsafe void VectorDestruct(std.abc* h)
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -247,12 +248,12 @@ internal partial class Module1
         *(int*)((byte*)h + 8) = 0;
     }
 
-    internal static unsafe uint djf(std.abc* h)
+    internal static unsafe uint VectorSize(std.abc* h)
     {
         return (uint)(*(int*)((byte*)h + 4) - *(int*)h >> 2);
     }
 
-    internal static unsafe uint* djg(std.abc* h, uint _Pos)
+    internal static unsafe uint* VectorAt(std.abc* h, uint _Pos)
     {
         return (uint*)((int)(_Pos * 4) + *(int*)h);
     }
@@ -261,11 +262,11 @@ internal partial class Module1
     /// Overwrites the value when the key exists. Otherwise it inserts a new node and then writes
     /// the value into it.
     /// </summary>
-    internal static unsafe void dji(abd* h, uint* key, int* newValue)
+    internal static unsafe void HashSetAt(abd* h, uint* key, int* newValue)
     {
-        rfHash.acd* _Where = dkz((rfHash.abo*)h, key);
+        rfHash.HashNode* _Where = HashFindNode((rfHash.HashTable*)h, key);
         if (_Where == null)
-            *(int*)((byte*)dla((rfHash.abo*)h, key, 0) + 8) = *newValue;
+            *(int*)((byte*)HashInsert((rfHash.HashTable*)h, key, 0) + 8) = *newValue;
         else
             *(int*)((byte*)_Where + 8) = *newValue;
     }
@@ -273,9 +274,9 @@ internal partial class Module1
     /// <summary>
     /// On a miss, *rValue is left unchanged and false is returned.
     /// </summary>
-    internal static unsafe bool djj(abe* h, uint* key, int* rValue)
+    internal static unsafe bool HashLookup(abe* h, uint* key, int* rValue)
     {
-        rfHash.acd* _Where = dkz((rfHash.abo*)h, key);
+        rfHash.HashNode* _Where = HashFindNode((rfHash.HashTable*)h, key);
         if (_Where != null)
         {
             *rValue = *(int*)((byte*)_Where + 8);
@@ -285,25 +286,25 @@ internal partial class Module1
             return false;
     }
 
-    internal static unsafe std.abu* djm(std.iy* h, std.abu* i__)
+    internal static unsafe std.abu* VectorBegin(std.FloatVector* h, std.abu* i__)
     {
         *(int*)i__ = *(int*)h;
         return i__;
     }
 
-    internal static unsafe std.abu* djn(std.iy* h, std.abu* i__)
+    internal static unsafe std.abu* VectorEnd(std.FloatVector* h, std.abu* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
     }
 
-    internal static unsafe std.abh* djq(std.abg* h, std.abh* i__, uint* _Keyval)
+    internal static unsafe std.abh* djq(std.UIntMap* h, std.abh* i__, uint* _Keyval)
     {
         *(int*)i__ = (int)eie(h, _Keyval);
         return i__;
     }
 
-    internal static unsafe std.aaq* djq(std.abg* h, std.aaq* i__, uint* _Keyval)
+    internal static unsafe std.aaq* djq(std.UIntMap* h, std.aaq* i__, uint* _Keyval)
     {
         *(int*)i__ = (int)dlg(h, _Keyval);
         return i__;
@@ -313,7 +314,7 @@ internal partial class Module1
     /// Frees every node below _Rootnode. A node whose byte at offset 21 is nonzero ends the walk
     /// and is never freed.
     /// </summary>
-    internal static unsafe void djr(std.abg* h, std.aby._Node* _Rootnode)
+    internal static unsafe void TreeErase(std.UIntMap* h, std.aby._Node* _Rootnode)
     {
         std.aby._Node* _Root;
         _Root = _Rootnode;
@@ -322,26 +323,26 @@ internal partial class Module1
             {
                 // The subtree under the offset-8 child is freed by recursion. The offset-0 child
                 // is then walked in the loop, so stack depth follows only the offset-8 chains.
-                djr(h, (std.aby._Node*)*(int*)((byte*)_Root + 8));
+                TreeErase(h, (std.aby._Node*)*(int*)((byte*)_Root + 8));
                 // The next node is read before the current one is deleted, because its memory
                 // cannot be read afterwards.
                 _Root = (std.aby._Node*)*(int*)_Root;
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = _Root;
             } while (*((sbyte*)_Root + 21) == 0);
     }
 
-    internal static unsafe std.aby._Node** djs(std.abg* h)
+    internal static unsafe std.aby._Node** TreeLmost(std.UIntMap* h)
     {
         return (std.aby._Node**)*(int*)((byte*)h + 4);
     }
 
-    internal static unsafe std.aby._Node** djt(std.abg* h)
+    internal static unsafe std.aby._Node** TreeRmost(std.UIntMap* h)
     {
         return (std.aby._Node**)(*(int*)((byte*)h + 4) + 8);
     }
 
-    internal static unsafe std.aby._Node** dju(std.abg* h)
+    internal static unsafe std.aby._Node** TreeRoot(std.UIntMap* h)
     {
         return (std.aby._Node**)(*(int*)((byte*)h + 4) + 4);
     }
@@ -351,28 +352,28 @@ internal partial class Module1
         delete((void*)*(int*)((byte*)h + 4));
     }
 
-    internal static unsafe uint* djx(std.aby._Node* _Pnode)
+    internal static unsafe uint* NodeKey(std.aby._Node* _Pnode)
     {
         return (uint*)((byte*)_Pnode + 12);
     }
 
-    internal static unsafe std.abv* djy(std.abv* h)
+    internal static unsafe std.UIntMapAllocator* TrivialConstruct(std.UIntMapAllocator* h)
     {
         return h;
     }
 
-    internal static unsafe bool djz(std.aas* h, uint* _Left, uint* _Right)
+    internal static unsafe bool Less(std.less* h, uint* _Left, uint* _Right)
     {
-        return (byte)(*_Left < *_Right ? 1 : 0) != 0;
+        return *_Left < *_Right;
     }
 
-    internal static unsafe std.aca* dka(std.abi* h, std.aca* i__)
+    internal static unsafe std.aca* VectorBegin(std.ShortVector* h, std.aca* i__)
     {
         *(int*)i__ = *(int*)h;
         return i__;
     }
 
-    internal static unsafe std.aca* dkb(std.abi* h, std.aca* i__)
+    internal static unsafe std.aca* VectorEnd(std.ShortVector* h, std.aca* i__)
     {
         *(int*)i__ = *(int*)((byte*)h + 4);
         return i__;
@@ -381,7 +382,7 @@ internal partial class Module1
     /// <summary>
     /// True only when _Ptr lies in [first, last). Slack capacity past last counts as outside.
     /// </summary>
-    internal static unsafe bool dkd(std.abi* h, short* _Ptr)
+    internal static unsafe bool VectorInside(std.ShortVector* h, short* _Ptr)
     {
         int i__;
         if ((uint)_Ptr >= *(uint*)((byte*)h + 4) || *(uint*)h > (uint)_Ptr)
@@ -391,11 +392,11 @@ internal partial class Module1
         return (byte)i__ != 0;
     }
 
-    internal static unsafe void dkf(std.abi* h)
+    internal static unsafe void VectorTidy(std.ShortVector* h)
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -403,11 +404,11 @@ internal partial class Module1
         *(int*)((byte*)h + 8) = 0;
     }
 
-    internal static unsafe void dkg(std.abi* h, short* i__, short* m)
+    internal static unsafe void dkg(std.ShortVector* h, short* i__, short* m)
     {
     }
 
-    internal static unsafe std.acb* dkh(std.acb* h, std.abp* _Al)
+    internal static unsafe std.acb* ConstructWithAllocator(std.acb* h, std.ShortAllocator* _Al)
     {
         *(int*)h = 0;
         *(int*)((byte*)h + 4) = 0;
@@ -415,61 +416,61 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe void dki(std.acb* h)
+    internal static unsafe void EmptyDestructor(std.acb* h)
     {
     }
 
-    internal static unsafe std.abp* dkj(std.abp* h)
-    {
-        return h;
-    }
-
-    internal static unsafe std.abp* dkj(std.abp* h, std.abp* i__)
+    internal static unsafe std.ShortAllocator* TrivialConstruct(std.ShortAllocator* h)
     {
         return h;
     }
 
-    internal static unsafe std.aaq* diz(std.aaq* h, std.aby._Node* _Pnode, std.abz* _Plist)
+    internal static unsafe std.ShortAllocator* TrivialConstruct(std.ShortAllocator* h, std.ShortAllocator* i__)
+    {
+        return h;
+    }
+
+    internal static unsafe std.aaq* IteratorConstruct(std.aaq* h, std.aby._Node* _Pnode, std.abz* _Plist)
     {
         *(int*)h = (int)_Pnode;
         return h;
     }
 
-    internal static unsafe std.abm* dkk(std.abm* h)
+    internal static unsafe std.abm* IteratorConstruct(std.abm* h)
     {
         *(int*)h = 0;
         return h;
     }
 
-    internal static unsafe std.abn* dkl(std.abm* h)
+    internal static unsafe std.UIntMapValue* dkl(std.abm* h)
     {
-        return (std.abn*)(*(int*)h + 12);
+        return (std.UIntMapValue*)(*(int*)h + 12);
     }
 
-    internal static unsafe std.aby._Node* dkm(std.abm* h)
+    internal static unsafe std.aby._Node* IteratorNode(std.abm* h)
     {
         return (std.aby._Node*)*(int*)h;
     }
 
-    internal static unsafe std.abh* dkn(std.abh* h, std.aby._Node* _Pnode, std.abz* _Plist)
+    internal static unsafe std.abh* IteratorConstruct(std.abh* h, std.aby._Node* _Pnode, std.abz* _Plist)
     {
         *(int*)h = (int)_Pnode;
         return h;
     }
 
-    internal static unsafe std.abn* dko(std.abh* h)
+    internal static unsafe std.UIntMapValue* dko(std.abh* h)
     {
-        return (std.abn*)(*(int*)h + 12);
+        return (std.UIntMapValue*)(*(int*)h + 12);
     }
 
-    internal static unsafe std.abn* dkp(std.abn* h, uint* _Val1, uint* _Val2)
+    internal static unsafe std.UIntMapValue* PairConstruct(std.UIntMapValue* h, uint* _Val1, uint* _Val2)
     {
         *(int*)h = *(int*)_Val1;
         *(int*)((byte*)h + 4) = *(int*)_Val2;
         return h;
     }
 
-    internal static unsafe bool dkq(std.abc* h, uint* _Ptr)
+    internal static unsafe bool VectorInside(std.abc* h, uint* _Ptr)
     {
         int i__;
         if ((uint)_Ptr >= *(uint*)((byte*)h + 4) || *(uint*)h > (uint)_Ptr)
@@ -479,11 +480,11 @@ internal partial class Module1
         return (byte)i__ != 0;
     }
 
-    internal static unsafe void dks(std.abc* h)
+    internal static unsafe void VectorTidy(std.abc* h)
     {
         if (*(int*)h != 0)
         {
-            ebu((std._Container_base0*)h);
+            OrphanAll((std._Container_base0*)h);
             delete((void*)*(int*)h);
         }
         *(int*)h = 0;
@@ -495,7 +496,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.acc* dku(std.acc* h, std.abr* _Al)
+    internal static unsafe std.acc* ConstructWithAllocator(std.acc* h, std.UIntAllocator* _Al)
     {
         *(int*)h = 0;
         *(int*)((byte*)h + 4) = 0;
@@ -503,66 +504,66 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe void dkv(std.acc* h)
+    internal static unsafe void EmptyDestructor(std.acc* h)
     {
     }
 
-    internal static unsafe std.abr* dkw(std.abr* h)
-    {
-        return h;
-    }
-
-    internal static unsafe std.abr* dkw(std.abr* h, std.abr* i__)
+    internal static unsafe std.UIntAllocator* TrivialConstruct(std.UIntAllocator* h)
     {
         return h;
     }
 
-    internal static unsafe rfHash.acd* eid(rfHash.abo* h, uint* _Key)
+    internal static unsafe std.UIntAllocator* TrivialConstruct(std.UIntAllocator* h, std.UIntAllocator* i__)
     {
-        return dkz(h, _Key);
+        return h;
     }
 
-    internal static unsafe sbyte* dli(std.aby._Node* _Pnode)
+    internal static unsafe rfHash.HashNode* HashFind(rfHash.HashTable* h, uint* _Key)
+    {
+        return HashFindNode(h, _Key);
+    }
+
+    internal static unsafe sbyte* NodeIsnil(std.aby._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 21);
     }
 
-    internal static unsafe std.aby._Node** dlj(std.aby._Node* _Pnode)
+    internal static unsafe std.aby._Node** NodeLeft(std.aby._Node* _Pnode)
     {
         return (std.aby._Node**)_Pnode;
     }
 
-    internal static unsafe std.aby._Node** dlk(std.aby._Node* _Pnode)
+    internal static unsafe std.aby._Node** NodeParent(std.aby._Node* _Pnode)
     {
         return (std.aby._Node**)((byte*)_Pnode + 4);
     }
 
-    internal static unsafe std.aby._Node** dll(std.aby._Node* _Pnode)
+    internal static unsafe std.aby._Node** NodeRight(std.aby._Node* _Pnode)
     {
         return (std.aby._Node**)((byte*)_Pnode + 8);
     }
 
-    internal static unsafe std.abn* dlm(std.aby._Node* _Pnode)
+    internal static unsafe std.UIntMapValue* NodeValue(std.aby._Node* _Pnode)
     {
-        return (std.abn*)((byte*)_Pnode + 12);
+        return (std.UIntMapValue*)((byte*)_Pnode + 12);
     }
 
-    internal static unsafe std.abv* djy(std.abv* h, std.abv* i__)
+    internal static unsafe std.UIntMapAllocator* TrivialConstruct(std.UIntMapAllocator* h, std.UIntMapAllocator* i__)
     {
         return h;
     }
 
-    internal static unsafe void dln(std.acg* h, std.aby._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void NodeDeallocate(std.NodeAllocator* h, std.aby._Node* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
-    internal static unsafe uint dlp(std.abi* h)
+    internal static unsafe uint VectorCapacity(std.ShortVector* h)
     {
         return (uint)(*(int*)((byte*)h + 8) - *(int*)h >> 1);
     }
 
-    internal static unsafe uint dlr(std.abi* h)
+    internal static unsafe uint VectorSize(std.ShortVector* h)
     {
         return (uint)(*(int*)((byte*)h + 4) - *(int*)h >> 1);
     }
@@ -570,12 +571,12 @@ internal partial class Module1
     /// <summary>
     /// Maximum element count for 2-byte elements.
     /// </summary>
-    internal static unsafe uint dls(std.abi* h)
+    internal static unsafe uint VectorMaxSize(std.ShortVector* h)
     {
         return 2147483647;
     }
 
-    internal static unsafe void dlt(std.abi* h, short* _First, short* _Last)
+    internal static unsafe void dlt(std.ShortVector* h, short* _First, short* _Last)
     {
     }
 
@@ -584,7 +585,7 @@ internal partial class Module1
     /// to less than _Count. For example, capacity 10 with _Count 11 gives 15, and with _Count 20 it
     /// gives 20.
     /// </summary>
-    internal static unsafe uint dlu(std.abi* h, uint _Count)
+    internal static unsafe uint VectorGrowTo(std.ShortVector* h, uint _Count)
     {
         uint _Ans;
 
@@ -607,30 +608,30 @@ internal partial class Module1
         return _Newcapacity_1;
     }
 
-    internal static unsafe void dlw(std.abp* h, short* _Ptr, uint __unnamed001)
+    internal static unsafe void ShortDeallocate(std.ShortAllocator* h, short* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
-    internal static unsafe std.abn* dlx(std.aaq* h)
+    internal static unsafe std.UIntMapValue* dlx(std.aaq* h)
     {
-        return (std.abn*)(*(int*)h + 12);
+        return (std.UIntMapValue*)(*(int*)h + 12);
     }
 
-    internal static unsafe std.abm* dkk(std.abm* h, std.aby._Node* _Pnode, std.abz* _Plist)
+    internal static unsafe std.abm* IteratorConstruct(std.abm* h, std.aby._Node* _Pnode, std.abz* _Plist)
     {
         *(int*)h = (int)_Pnode;
         return h;
     }
 
-    internal static unsafe std.ach* dly(std.ach* h, uint* _Val1, uint* _Val2)
+    internal static unsafe std.ach* PairConstruct(std.ach* h, uint* _Val1, uint* _Val2)
     {
         *(int*)h = *(int*)_Val1;
         *(int*)((byte*)h + 4) = *(int*)_Val2;
         return h;
     }
 
-    internal static unsafe uint dma(std.abc* h)
+    internal static unsafe uint VectorCapacity(std.abc* h)
     {
         return (uint)(*(int*)((byte*)h + 8) - *(int*)h >> 2);
     }
@@ -638,7 +639,7 @@ internal partial class Module1
     /// <summary>
     /// Maximum element count for 4-byte elements, so the byte total fits in 32 bits.
     /// </summary>
-    internal static unsafe uint dmb(std.abc* h)
+    internal static unsafe uint VectorMaxSize(std.abc* h)
     {
         return 1073741823;
     }
@@ -648,10 +649,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same growth rule as dlu for 4-byte elements. The ceiling is 1073741823, so the byte size
-    /// still fits in 32 bits.
+    /// Same growth rule as the 2-byte VectorGrowTo, for 4-byte elements. The ceiling is 1073741823,
+    /// so the byte size still fits in 32 bits.
     /// </summary>
-    internal static unsafe uint dmd(std.abc* h, uint _Count)
+    internal static unsafe uint VectorGrowTo(std.abc* h, uint _Count)
     {
         uint _Ans;
         uint _Newcapacity = (uint)(*(int*)((byte*)h + 8) - *(int*)h >> 2);
@@ -671,31 +672,31 @@ internal partial class Module1
         return _Newcapacity_1;
     }
 
-    internal static unsafe void dmf(std.abr* h, uint* _Ptr, uint __unnamed001)
+    internal static unsafe void UIntDeallocate(std.UIntAllocator* h, uint* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
-    internal static unsafe rfHash.abf* dmg(rfHash.abf* h, rfHash.aci* _Traits, acj* _Al)
+    internal static unsafe rfHash.abf* HashConstruct(rfHash.abf* h, rfHash.HashTraits* _Traits, acj* _Al)
     {
-        dof((rfHash.abt*)h, _Traits, _Al);
+        HashBaseConstruct((rfHash.HashTableBase*)h, _Traits, _Al);
         return h;
     }
 
     /// <summary>
-    /// The table is empty when the fields at offsets 76 and 8 are equal. dno returns their
+    /// The table is empty when the fields at offsets 76 and 8 are equal. HashCount returns their
     /// difference as the count.
     /// </summary>
-    internal static unsafe bool dmh(rfHash.abo* h)
+    internal static unsafe bool HashEmpty(rfHash.HashTable* h)
     {
-        return (byte)(*(int*)((byte*)h + 76) - *(int*)((byte*)h + 8) == 0 ? 1 : 0) != 0;
+        return *(int*)((byte*)h + 76) - *(int*)((byte*)h + 8) == 0;
     }
 
     /// <summary>
     /// Reports whether the table is sparse enough to shrink. Fewer than 17 buckets, or a factor of
     /// zero or less, always gives false.
     /// </summary>
-    internal static unsafe bool dmi(rfHash.abo* h)
+    internal static unsafe bool HashShouldShrink(rfHash.HashTable* h)
     {
         uint _Num_buckets = *(uint*)((byte*)h + 4);
         if (_Num_buckets >= 17U && !(*(double*)((byte*)h + 16) <= 0d))
@@ -718,13 +719,13 @@ internal partial class Module1
     /// The target bucket count is buckets × factor × 2, truncated toward zero. For example, 101
     /// buckets at 0.5 gives 101, and at 0.2 gives 40.
     /// </summary>
-    internal static unsafe bool dmj(rfHash.abo* h)
+    internal static unsafe bool HashRebuild(rfHash.HashTable* h)
     {
         uint _Num_buckets = (uint)(*(uint*)((byte*)h + 4) * *(double*)((byte*)h + 16) * 2d);
-        return dmj(h, _Num_buckets);
+        return HashRebuild(h, _Num_buckets);
     }
 
-    internal static unsafe void dmm(rfHash.abt* h, rfHash.acd* _AssocPtr)
+    internal static unsafe void dmm(rfHash.HashTableBase* h, rfHash.HashNode* _AssocPtr)
     {
     }
 
@@ -732,21 +733,22 @@ internal partial class Module1
     /// Bucket index is the stored key (node offset 4) modulo the bucket count at offset 0. A bucket
     /// count of 0 throws DivideByZeroException.
     /// </summary>
-    internal static unsafe uint dmn(rfHash.abt* h, rfHash.acd* _Val)
+    internal static unsafe uint HashBucketIndex(rfHash.HashTableBase* h, rfHash.HashNode* _Val)
     {
         return *(uint*)((byte*)_Val + 4) % *(uint*)h;
     }
 
-    internal static unsafe uint dmn(rfHash.abt* h, uint* _Key)
+    internal static unsafe uint HashBucketIndex(rfHash.HashTableBase* h, uint* _Key)
     {
         return *_Key % *(uint*)h;
     }
 
     /// <summary>
-    /// Maps the rebuild setting to the factor read by dmi and dmj. Value 0 stores 0, which turns
-    /// the shrink check off. Values 1 and 3 give 0.2 and 0.7, and any other value gives 0.5.
+    /// Maps the rebuild setting to the factor read by HashShouldShrink and HashRebuild. Value 0
+    /// stores 0, which turns the shrink check off. Values 1 and 3 give 0.2 and 0.7, and any other
+    /// value gives 0.5.
     /// </summary>
-    internal static unsafe void dmo(rfHash.abt* h, RFHASH_REBUILD_CONTROL rc)
+    internal static unsafe void HashSetRebuildControl(rfHash.HashTableBase* h, RFHASH_REBUILD_CONTROL rc)
     {
         switch (rc)
         {
@@ -769,7 +771,7 @@ internal partial class Module1
     /// Node layout: next pointer at 0, key at 4, value at 8. The value starts at 0 until a caller
     /// sets it.
     /// </summary>
-    internal static unsafe rfHash.acd* dmp(rfHash.acd* h, uint* _Key, rfHash.acd* _Next)
+    internal static unsafe rfHash.HashNode* HashNodeConstruct(rfHash.HashNode* h, uint* _Key, rfHash.HashNode* _Next)
     {
         *(int*)h = (int)_Next;
         *(int*)((byte*)h + 4) = *(int*)_Key;
@@ -777,182 +779,182 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe acj* dmq(acj* h)
+    internal static unsafe acj* TrivialConstruct(acj* h)
     {
         return h;
     }
 
-    internal static unsafe void dmr(acj* h)
+    internal static unsafe void EmptyDestructor(acj* h)
     {
     }
 
-    internal static unsafe rfHash.aci* dms(rfHash.aci* h)
+    internal static unsafe rfHash.HashTraits* TrivialConstruct(rfHash.HashTraits* h)
     {
         return h;
     }
 
-    internal static unsafe bool dmt(rfHash.aci* h, uint* _Keyval1, uint* _Keyval2)
+    internal static unsafe bool HashTraitsKeysEqual(rfHash.HashTraits* h, uint* _Keyval1, uint* _Keyval2)
     {
-        return (byte)(*_Keyval1 == *_Keyval2 ? 1 : 0) != 0;
+        return *_Keyval1 == *_Keyval2;
     }
 
-    internal static unsafe void dmv(ace* h)
+    internal static unsafe void LaryDestruct(ace* h)
     {
-        dns((acm*)h);
+        LaryClearBlocks((HashNodePtrLary*)h);
     }
 
-    internal static unsafe void dmw(acm* h)
+    internal static unsafe void LaryDestruct(HashNodePtrLary* h)
     {
-        dns(h);
+        LaryClearBlocks(h);
     }
 
-    internal static unsafe void dmx(acf* h)
-    {
-        __RFLaryClearBlocks((RFArrayStruct*)h);
-    }
-
-    internal static unsafe void dmy(acn* h)
-    {
-        dmz(h);
-    }
-
-    internal static unsafe void dmz(acn* h)
+    internal static unsafe void LaryClearBlocks(acf* h)
     {
         __RFLaryClearBlocks((RFArrayStruct*)h);
     }
 
-    internal static unsafe std.abu* dna(std.abu* h, float* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe void LaryDestruct(HashNodeLary* h)
+    {
+        LaryClearBlocks(h);
+    }
+
+    internal static unsafe void LaryClearBlocks(HashNodeLary* h)
+    {
+        __RFLaryClearBlocks((RFArrayStruct*)h);
+    }
+
+    internal static unsafe std.abu* IteratorConstruct(std.abu* h, float* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)h = (int)_Parg;
         return h;
     }
 
-    internal static unsafe bool dnb(std.aap* h, std.aap* _Right)
+    internal static unsafe bool IteratorNotEquals(std.aap* h, std.aap* _Right)
     {
-        return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)h != *(int*)_Right;
     }
 
-    internal static unsafe std.aca* dnc(std.aca* h, short* _Parg,
+    internal static unsafe std.aca* IteratorConstruct(std.aca* h, short* _Parg,
         std._Container_base0* _Pvector)
     {
         *(int*)h = (int)_Parg;
         return h;
     }
 
-    internal static unsafe bool dnd(std.aar* h, std.aar* _Right)
+    internal static unsafe bool IteratorNotEquals(std.aar* h, std.aar* _Right)
     {
-        return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)h != *(int*)_Right;
     }
 
-    internal static unsafe sbyte* dne(std.aby._Node* _Pnode)
+    internal static unsafe sbyte* NodeColor(std.aby._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 20);
     }
 
-    internal static unsafe std.aby* dnf(std.aby* h, std.aas* _Parg, std.abv* _Al)
+    internal static unsafe std.aby* ConstructWithAllocator(std.aby* h, std.less* _Parg, std.UIntMapAllocator* _Al)
     {
         return h;
     }
 
-    internal static unsafe std.aby._Node* dng(std.acg* h, uint _Count)
+    internal static unsafe std.aby._Node* NodeAllocate(std.NodeAllocator* h, uint _Count)
     {
-        return dpw(_Count, 0);
+        return AllocateNodes(_Count, 0);
     }
 
-    internal static unsafe short* dnh(std.abp* h, uint _Count)
+    internal static unsafe short* ShortAllocate(std.ShortAllocator* h, uint _Count)
     {
-        return dpx(_Count, 0);
+        return AllocateShorts(_Count, 0);
     }
 
-    internal static unsafe uint dni(std.abp* h)
+    internal static unsafe uint ShortMaxSize(std.ShortAllocator* h)
     {
         return 2147483647;
     }
 
-    internal static unsafe bool dnk(std.aaq* h, std.aaq* _Right)
+    internal static unsafe bool IteratorNotEquals(std.aaq* h, std.aaq* _Right)
     {
-        return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)h != *(int*)_Right;
     }
 
-    internal static unsafe uint* dnl(std.abr* h, uint _Count)
+    internal static unsafe uint* UIntAllocate(std.UIntAllocator* h, uint _Count)
     {
-        return dpy(_Count, 0);
+        return AllocateUInts(_Count, 0);
     }
 
-    internal static unsafe uint dnm(std.abr* h)
+    internal static unsafe uint UIntMaxSize(std.UIntAllocator* h)
     {
         return 1073741823;
     }
 
-    internal static unsafe rfHash.abo* dnn(rfHash.abo* h, rfHash.aci* _Parg, acj* _Al)
+    internal static unsafe rfHash.HashTable* HashConstruct(rfHash.HashTable* h, rfHash.HashTraits* _Parg, acj* _Al)
     {
-        dof((rfHash.abt*)h, _Parg, _Al);
+        HashBaseConstruct((rfHash.HashTableBase*)h, _Parg, _Al);
         return h;
     }
 
-    internal static unsafe uint dno(rfHash.abo* h)
+    internal static unsafe uint HashCount(rfHash.HashTable* h)
     {
         return (uint)(*(int*)((byte*)h + 76) - *(int*)((byte*)h + 8));
     }
 
-    internal static unsafe aco* dnp(aco* h)
+    internal static unsafe aco* TrivialConstruct(aco* h)
     {
         return h;
     }
 
-    internal static unsafe uint dmt(rfHash.aci* h, uint* _Keyval)
+    internal static unsafe uint HashTraitsHash(rfHash.HashTraits* h, uint* _Keyval)
     {
         return *_Keyval;
     }
 
-    internal static unsafe bool dnq(std.acp* h, uint* _Left, uint* _Right)
+    internal static unsafe bool EqualTo(std.equal_to* h, uint* _Left, uint* _Right)
     {
-        return (byte)(*_Left == *_Right ? 1 : 0) != 0;
+        return *_Left == *_Right;
     }
 
-    internal static unsafe void dnr(ace* h, uint _NewSize, rfHash.acd** _InitVal)
+    internal static unsafe void LarySetSize(ace* h, uint _NewSize, rfHash.HashNode** _InitVal)
     {
-        doh((acm*)h, _NewSize, _InitVal);
+        LarySetSize((HashNodePtrLary*)h, _NewSize, _InitVal);
     }
 
-    internal static unsafe void dns(acm* h)
+    internal static unsafe void LaryClearBlocks(HashNodePtrLary* h)
     {
         __RFLaryClearBlocks((RFArrayStruct*)h);
     }
 
-    internal static unsafe void dnt(acf* h)
+    internal static unsafe void LaryDestruct(acf* h)
     {
-        dmz((acn*)h);
+        LaryClearBlocks((HashNodeLary*)h);
     }
 
-    internal static unsafe void dnv(acn* h, rfHash.acd* _Ptr)
+    internal static unsafe void LaryDestroyItem(HashNodeLary* h, rfHash.HashNode* _Ptr)
     {
     }
 
-    internal static unsafe std.aap* dnw(std.aap* h, float* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.aap* IteratorConstruct(std.aap* h, float* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)h = (int)_Parg;
         return h;
     }
 
-    internal static unsafe bool dnx(std.aap* h, std.aap* _Right)
+    internal static unsafe bool IteratorEquals(std.aap* h, std.aap* _Right)
     {
-        return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)h == *(int*)_Right;
     }
 
-    internal static unsafe std.aar* dny(std.aar* h, short* _Parg,
+    internal static unsafe std.aar* IteratorConstruct(std.aar* h, short* _Parg,
         std._Container_base0* _Pvector)
     {
         *(int*)h = (int)_Parg;
         return h;
     }
 
-    internal static unsafe bool dnz(std.aar* h, std.aar* _Right)
+    internal static unsafe bool IteratorEquals(std.aar* h, std.aar* _Right)
     {
-        return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)h == *(int*)_Right;
     }
 
-    internal static unsafe std.acq* doe(std.acq* h, std.aas _Parg)
+    internal static unsafe std.acq* doe(std.acq* h, std.less _Parg)
     {
         return h;
     }
@@ -967,7 +969,7 @@ internal partial class Module1
     /// Returns the smallest prime strictly greater than _N, or 2 when _N is 0 or 1. For example, 10
     /// gives 11 and 13 gives 17, because 15 is divisible by 3 and is skipped.
     /// </summary>
-    internal static uint dog(uint _N)
+    internal static uint NextPrime(uint _N)
     {
         if (_N < 2)
             return 2;
@@ -1026,11 +1028,11 @@ internal partial class Module1
         return _N;
     }
 
-    internal static unsafe void doi(acm* h, rfHash.acd** _Ptr)
+    internal static unsafe void LaryDestroyItem(HashNodePtrLary* h, rfHash.HashNode** _Ptr)
     {
     }
 
-    internal static unsafe uint doj(acf* h)
+    internal static unsafe uint LarySize(acf* h)
     {
         return *(uint*)((byte*)h + 8);
     }
@@ -1044,9 +1046,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Primality test using the same 30-wheel as dog. Inputs 0, 1 and 2 all return true here.
+    /// Primality test using the same 30-wheel as NextPrime. Inputs 0, 1 and 2 all return true here.
     /// </summary>
-    internal static bool dop(uint _N)
+    internal static bool IsPrime(uint _N)
     {
         if (_N <= 2)
             return true;
@@ -1088,7 +1090,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe ace* doq(ace* h, uint uLmpSize)
+    internal static unsafe ace* LaryConstruct(ace* h, uint uLmpSize)
     {
         _RFLaryInitStruct(4, uLmpSize, false, (RFArrayStruct*)h);
         return h;
@@ -1099,7 +1101,7 @@ internal partial class Module1
     /// 1 shifted left by the value at 32, with 0 meaning 0. For example, 5 gives 32. Otherwise it
     /// is the product of the fields at 32 and 16, which wraps on overflow.
     /// </summary>
-    internal static unsafe uint dor(acm* h)
+    internal static unsafe uint dor(HashNodePtrLary* h)
     {
 
         uint i__;
@@ -1121,14 +1123,14 @@ internal partial class Module1
         return i__;
     }
 
-    internal static unsafe void dos(acm* h, rfHash.acd** _Ptr, rfHash.acd** _Val)
+    internal static unsafe void LaryConstructItem(HashNodePtrLary* h, rfHash.HashNode** _Ptr, rfHash.HashNode** _Val)
     {
 
         if (_Ptr != null)
             *_Ptr = *_Val;
     }
 
-    internal static unsafe uint dou(acn* h)
+    internal static unsafe uint dou(HashNodeLary* h)
     {
 
         uint i__;
@@ -1150,17 +1152,17 @@ internal partial class Module1
         return i__;
     }
 
-    internal static unsafe acm* dow(acm* h, uint _LmpSize)
+    internal static unsafe HashNodePtrLary* LaryConstruct(HashNodePtrLary* h, uint _LmpSize)
     {
         _RFLaryInitStruct(4, _LmpSize, false, (RFArrayStruct*)h);
         return h;
     }
 
     /// <summary>
-    /// Elements are 12 bytes, matching the hash node layout written by dmp. doq and dow use 4-byte
-    /// elements.
+    /// Elements are 12 bytes, matching the hash node layout written by HashNodeConstruct. The ace
+    /// and HashNodePtrLary overloads use 4-byte elements.
     /// </summary>
-    internal static unsafe acn* dox(acn* h, uint _LmpSize)
+    internal static unsafe HashNodeLary* LaryConstruct(HashNodeLary* h, uint _LmpSize)
     {
         _RFLaryInitStruct(12, _LmpSize, false, (RFArrayStruct*)h);
         return h;

@@ -1,47 +1,20 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using EntMeshIdLary = og;
-using MatrixLary = oq;
-using MatrixLaryHandle = oe;
-using PointerLary = os;
-using PointerLaryHandle = of;
-using ItemLary = oi;
-using LaryItem = nc;
-using MatrixVector = std.iv;
-using MatrixAllocator = std.jo;
-using Vec3d = nl;
-using Point3d = ot;
-using UnitVec3d = mz;
-using Vec3f = ox;
-using UnitVec3f = pb;
-using Vec2f = pc;
-using UnitVec2f = pm;
-using Vec2d = ph;
-using UnitVec2d = pl;
-using UvPoint = pn;
-using UvwPoint = po;
-using FlagCountPair = std.oc;
-using FlagCountResult = std.ps;
-using PairSharedPtr = std.tr1.op;
-using PairPtr = std.tr1.ob;
-using PairRefCount = std.tr1.pt;
-using GeomQuery = rfGeomMath.pq;
-
 internal unsafe partial class Module1
 {
-	internal static EntMeshIdLary* clq(EntMeshIdLary* h, uint _LmpSize)
+	internal static EntMeshIdLary* LaryConstruct(EntMeshIdLary* h, uint _LmpSize)
 	{
 		_RFLaryInitStruct(8, _LmpSize, false, (RFArrayStruct*)h);
 		return h;
 	}
 
-	internal static void clr(EntMeshIdLary* h)
+	internal static void LaryDestruct(EntMeshIdLary* h)
 	{
-		cmr(h);
+		LaryClearBlocks(h);
 	}
 
-	internal static EntMeshIdLary.const_iterator* cls(EntMeshIdLary* h, EntMeshIdLary.const_iterator* i)
+	internal static EntMeshIdLary.const_iterator* LaryBegin(EntMeshIdLary* h, EntMeshIdLary.const_iterator* i)
 	{
 		*(EntMeshIdLary**)i = h;
 		*(uint*)((byte*)i + 4) = 0;
@@ -52,7 +25,7 @@ internal unsafe partial class Module1
 	/// Iterators hold the parent at offset 0 and an index at offset 4. The end index is the element
 	/// count at offset 8, and a null parent gives index 0, so begin equals end.
 	/// </summary>
-	internal static EntMeshIdLary.iterator* clt(EntMeshIdLary* h, EntMeshIdLary.iterator* i)
+	internal static EntMeshIdLary.iterator* LaryEnd(EntMeshIdLary* h, EntMeshIdLary.iterator* i)
 	{
 		*(EntMeshIdLary**)i = h;
 
@@ -70,7 +43,7 @@ internal unsafe partial class Module1
 		return i;
 	}
 
-	internal static EntMeshIdLary.const_iterator* clt(EntMeshIdLary* h, EntMeshIdLary.const_iterator* i)
+	internal static EntMeshIdLary.const_iterator* LaryEnd(EntMeshIdLary* h, EntMeshIdLary.const_iterator* i)
 	{
 		*(EntMeshIdLary**)i = h;
 
@@ -87,39 +60,39 @@ internal unsafe partial class Module1
 		return i;
 	}
 
-	internal static void clv(MatrixLaryHandle* h)
+	internal static void LaryDestruct(MatrixLaryHandle* h)
 	{
-		cms((MatrixLary*)h);
+		LaryClearBlocks((MatrixLary*)h);
 	}
 
-	internal static MatrixLary* clw(MatrixLary* h, uint _LmpSize)
+	internal static MatrixLary* LaryConstruct(MatrixLary* h, uint _LmpSize)
 	{
 		_RFLaryInitStruct(128, _LmpSize, false, (RFArrayStruct*)h);
 		return h;
 	}
 
-	internal static void clx(MatrixLary* h)
+	internal static void LaryDestruct(MatrixLary* h)
 	{
-		cms(h);
+		LaryClearBlocks(h);
 	}
 
-	internal static void cly(PointerLaryHandle* h)
+	internal static void LaryDestruct(PointerLaryHandle* h)
 	{
-		cmv((PointerLary*)h);
+		LaryClearBlocks((PointerLary*)h);
 	}
 
-	internal static PointerLary* clz(PointerLary* h, uint _LmpSize)
+	internal static PointerLary* LaryConstruct(PointerLary* h, uint _LmpSize)
 	{
 		_RFLaryInitStruct(4, _LmpSize, false, (RFArrayStruct*)h);
 		return h;
 	}
 
-	internal static void cma(PointerLary* h)
+	internal static void LaryDestruct(PointerLary* h)
 	{
-		cmv(h);
+		LaryClearBlocks(h);
 	}
 
-	internal static EntMeshIdLary.const_iterator* cmc(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
+	internal static EntMeshIdLary.const_iterator* LaryIteratorConstruct(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
 	{
 		*(int*)h = *(int*)_Right;
 		*(int*)((byte*)h + 4) = *(int*)((byte*)_Right + 4);
@@ -130,7 +103,7 @@ internal unsafe partial class Module1
 	/// Capacity in elements: the byte span from the start pointer to the end-of-storage pointer at
 	/// offset 8, shifted right by 7 because each element is 128 bytes. A 1024-byte span gives 8.
 	/// </summary>
-	internal static uint cme(MatrixVector* h)
+	internal static uint VectorCapacity(std.MatrixVector* h)
 	{
 		return (uint)((*(int*)((byte*)h + 8) - *(int*)h) >> 7);
 	}
@@ -138,7 +111,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Element count: the span up to the last-used pointer at offset 4, divided by 128.
 	/// </summary>
-	internal static uint cmf(MatrixVector* h)
+	internal static uint VectorSize(std.MatrixVector* h)
 	{
 		return (uint)((*(int*)((byte*)h + 4) - *(int*)h) >> 7);
 	}
@@ -146,7 +119,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The maximum count stays within 32 bits: 0x1FFFFFF * 128 = 0xFFFFFF80 bytes.
 	/// </summary>
-	internal static uint cmg(MatrixVector* h)
+	internal static uint VectorMaxSize(std.MatrixVector* h)
 	{
 		return 0x1FFFFFF;
 	}
@@ -157,7 +130,7 @@ internal unsafe partial class Module1
 	/// 20. If adding half would pass the 0x1FFFFFF limit the grown value becomes 0, so _Count alone
 	/// is returned.
 	/// </summary>
-	internal static uint cmh(MatrixVector* h, uint _Count)
+	internal static uint VectorGrowTo(std.MatrixVector* h, uint _Count)
 	{
 		uint size = (uint)((*(int*)((byte*)h + 8) - *(int*)h) >> 7);
 		uint half = size >> 1;
@@ -193,10 +166,10 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Builds a copy of _Val in place at _Ptr. If ede throws, the storage goes to the placement
-	/// delete before the exception leaves. A null _Ptr constructs nothing.
+	/// Builds a copy of _Val in place at _Ptr. If LaryItem_CopyConstruct throws, the storage goes
+	/// to the placement delete before the exception leaves. A null _Ptr constructs nothing.
 	/// </summary>
-	internal static void cml(ItemLary* h, LaryItem* _Ptr, LaryItem* _Val)
+	internal static void LaryConstructItem(ItemLary* h, LaryItem* _Ptr, LaryItem* _Val)
 	{
 		LaryItem* tempPtr = _Ptr;
 		bool resetGiven = false;
@@ -207,17 +180,17 @@ internal unsafe partial class Module1
 				resetGiven = true;
 				return;
 			}
-			ede(_Ptr, _Val);
+			LaryItem_CopyConstruct(_Ptr, _Val);
 			resetGiven = true;
 		}
 		finally
 		{
 			if (!resetGiven)
-				delete((void*)tempPtr, (void*)_Ptr);
+				delete(tempPtr, _Ptr);
 		}
 	}
 
-	internal static void cmm(ItemLary* h, LaryItem* _Ptr)
+	internal static void LaryDestroyItem(ItemLary* h, LaryItem* _Ptr)
 	{
 	}
 
@@ -245,14 +218,14 @@ internal unsafe partial class Module1
 		return tValue;
 	}
 
-	internal static void cmq(EntMeshIdLary* h, RFEntMeshID* _Ptr) { }
+	internal static void LaryDestroyItem(EntMeshIdLary* h, RFEntMeshID* _Ptr) { }
 
-	internal static void cmr(EntMeshIdLary* h)
+	internal static void LaryClearBlocks(EntMeshIdLary* h)
 	{
 		__RFLaryClearBlocks((RFArrayStruct*)h);
 	}
 
-	internal static void cms(MatrixLary* h)
+	internal static void LaryClearBlocks(MatrixLary* h)
 	{
 		__RFLaryClearBlocks((RFArrayStruct*)h);
 	}
@@ -281,7 +254,7 @@ internal unsafe partial class Module1
 		return tValue;
 	}
 
-	internal static void cmv(PointerLary* h)
+	internal static void LaryClearBlocks(PointerLary* h)
 	{
 		__RFLaryClearBlocks((RFArrayStruct*)h);
 	}
@@ -289,7 +262,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// A null parent forces index 0, so every iterator over no array compares equal.
 	/// </summary>
-	internal static EntMeshIdLary.iterator* cle(EntMeshIdLary.iterator* h, EntMeshIdLary* _ParentPtr, uint _N)
+	internal static EntMeshIdLary.iterator* LaryIteratorConstruct(EntMeshIdLary.iterator* h, EntMeshIdLary* _ParentPtr, uint _N)
 	{
 		*(EntMeshIdLary**)h = _ParentPtr;
 		uint tValue;
@@ -307,7 +280,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static EntMeshIdLary.const_iterator* cmc(EntMeshIdLary.const_iterator* h, EntMeshIdLary* _ParentPtr, uint _N)
+	internal static EntMeshIdLary.const_iterator* LaryIteratorConstruct(EntMeshIdLary.const_iterator* h, EntMeshIdLary* _ParentPtr, uint _N)
 	{
 		*(EntMeshIdLary**)h = _ParentPtr;
 		uint tValue;
@@ -325,21 +298,21 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static Syrevex._Native.Matrix* cmw(MatrixAllocator* h, uint _Count)
+	internal static Syrevex._Native.Matrix* MatrixAllocate(std.MatrixAllocator* h, uint _Count)
 	{
-		return cnz(_Count, 0);
+		return AllocateMatrices(_Count, 0);
 	}
 
-	internal static uint cmx(MatrixAllocator* h)
+	internal static uint MatrixMaxSize(std.MatrixAllocator* h)
 	{
 		return 0x1FFFFFF;
 	}
 
-	internal static void cmy(MatrixLary* h, RFTMatrix* _Ptr) { }
+	internal static void LaryDestroyItem(MatrixLary* h, RFTMatrix* _Ptr) { }
 
-	internal static void cmz(PointerLary* h, void** _Ptr) { }
+	internal static void LaryDestroyItem(PointerLary* h, void** _Ptr) { }
 
-	internal static Vec3d* cna(Vec3d* h, Point3d* rhs)
+	internal static Vec3d* Vec3d_Constructor(Vec3d* h, Point3d* rhs)
 	{
 		double* target = (double*)h;
 		double* source = (double*)rhs;
@@ -349,7 +322,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static Vec3d* cna(Vec3d* h, Vec3d* rhs)
+	internal static Vec3d* Vec3d_Constructor(Vec3d* h, Vec3d* rhs)
 	{
 		double* target = (double*)h;
 		double* source = (double*)rhs;
@@ -359,7 +332,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static Vec3d* cna(Vec3d* h, double dX, double dY, double dZ)
+	internal static Vec3d* Vec3d_Constructor(Vec3d* h, double dX, double dY, double dZ)
 	{
 		double* target = (double*)h;
 		target[0] = dX;
@@ -368,7 +341,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static Vec3d* cnb(Vec3d* h, Vec3d* rhs)
+	internal static Vec3d* Vec3d_Assign(Vec3d* h, Vec3d* rhs)
 	{
 		double* target = (double*)h;
 		double* source = (double*)rhs;
@@ -378,7 +351,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static void cnc(Vec3d* h)
+	internal static void Vec3d_Negate(Vec3d* h)
 	{
 		double* v = (double*)h;
 		v[0] = -v[0];
@@ -386,13 +359,13 @@ internal unsafe partial class Module1
 		v[2] = -v[2];
 	}
 
-	internal static double cnd(Vec3d* h)
+	internal static double Vec3d_Length(Vec3d* h)
 	{
 		double* v = (double*)h;
 		return Math.Sqrt(v[0] * v[0] + v[1] * v[1] + v[2] * v[2]);
 	}
 
-	internal static double cne(Vec3d* h, Vec3d* rhs)
+	internal static double Vec3d_Dot(Vec3d* h, Vec3d* rhs)
 	{
 		double* a = (double*)h;
 		double* b = (double*)rhs;
@@ -403,7 +376,7 @@ internal unsafe partial class Module1
 	/// Cross product h × rhs into i. Components are written one at a time, so i must not be h or
 	/// rhs. (1,0,0) × (0,1,0) gives (0,0,1).
 	/// </summary>
-	internal static Vec3d* cnf(Vec3d* h, Vec3d* i, Vec3d* rhs)
+	internal static Vec3d* Vec3d_Cross(Vec3d* h, Vec3d* i, Vec3d* rhs)
 	{
 		double* a = (double*)h;
 		double* b = (double*)rhs;
@@ -419,21 +392,21 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The copy is normalized after it is made, so any nonzero input becomes unit length.
 	/// </summary>
-	internal static UnitVec3d* cng(UnitVec3d* h, Vec3d* rhs)
+	internal static UnitVec3d* UnitVec3d_Constructor(UnitVec3d* h, Vec3d* rhs)
 	{
 		double* target = (double*)h;
 		double* source = (double*)rhs;
 		target[0] = source[0];
 		target[1] = source[1];
 		target[2] = source[2];
-		cok((Vec3d*)h);
+		Vec3d_Normalize((Vec3d*)h);
 		return h;
 	}
 
 	/// <summary>
 	/// The source is already a unit vector, so it is copied without normalizing again.
 	/// </summary>
-	internal static UnitVec3d* cng(UnitVec3d* h, UnitVec3d* rhs)
+	internal static UnitVec3d* UnitVec3d_Constructor(UnitVec3d* h, UnitVec3d* rhs)
 	{
 		double* target = (double*)h;
 		double* source = (double*)rhs;
@@ -443,17 +416,17 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static UnitVec3d* cng(UnitVec3d* h, double dX, double dY, double dZ)
+	internal static UnitVec3d* UnitVec3d_Constructor(UnitVec3d* h, double dX, double dY, double dZ)
 	{
 		double* target = (double*)h;
 		target[0] = dX;
 		target[1] = dY;
 		target[2] = dZ;
-		cok((Vec3d*)h);
+		Vec3d_Normalize((Vec3d*)h);
 		return h;
 	}
 
-	internal static Vec3f* cnh(Vec3f* h, double dX, double dY, double dZ)
+	internal static Vec3f* Vec3f_Constructor(Vec3f* h, double dX, double dY, double dZ)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
@@ -462,17 +435,17 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static UnitVec3f* cni(UnitVec3f* h, double dX, double dY, double dZ)
+	internal static UnitVec3f* UnitVec3f_Constructor(UnitVec3f* h, double dX, double dY, double dZ)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
 		target[1] = (float)dY;
 		target[2] = (float)dZ;
-		col((Vec3f*)h);
+		Vec3f_Normalize((Vec3f*)h);
 		return h;
 	}
 
-	internal static Vec2f* cnj(Vec2f* h, double dX, double dY)
+	internal static Vec2f* Vec2f_Constructor(Vec2f* h, double dX, double dY)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
@@ -480,7 +453,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static Vec2d* cnk(Vec2d* h, double dX, double dY)
+	internal static Vec2d* Vec2d_Constructor(Vec2d* h, double dX, double dY)
 	{
 		double* target = (double*)h;
 		target[0] = dX;
@@ -492,7 +465,7 @@ internal unsafe partial class Module1
 	/// The raw values are stored first so that a near-zero input is kept as given instead of being
 	/// divided by almost nothing.
 	/// </summary>
-	internal static UnitVec2d* cnl(UnitVec2d* h, double dX, double dY)
+	internal static UnitVec2d* UnitVec2d_Constructor(UnitVec2d* h, double dX, double dY)
 	{
 		double* target = (double*)h;
 		target[0] = dX;
@@ -508,16 +481,16 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static UnitVec2f* cnm(UnitVec2f* h, double dX, double dY)
+	internal static UnitVec2f* UnitVec2f_Constructor(UnitVec2f* h, double dX, double dY)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
 		target[1] = (float)dY;
-		com((Vec2f*)h);
+		Vec2f_Normalize((Vec2f*)h);
 		return h;
 	}
 
-	internal static UvPoint* cnn(UvPoint* h, double dX, double dY)
+	internal static UvPoint* UvPoint_Constructor(UvPoint* h, double dX, double dY)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
@@ -525,7 +498,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static UvwPoint* cno(UvwPoint* h, double dX, double dY, double dZ)
+	internal static UvwPoint* UvwPoint_Constructor(UvwPoint* h, double dX, double dY, double dZ)
 	{
 		float* target = (float*)h;
 		target[0] = (float)dX;
@@ -537,14 +510,14 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The bool fills one byte, and the count sits at offset 4.
 	/// </summary>
-	internal static FlagCountPair* cnp(FlagCountPair* h, bool* _Val1, uint* _Val2)
+	internal static std.FlagCountPair* FlagCountPair_Constructor(std.FlagCountPair* h, bool* _Val1, uint* _Val2)
 	{
 		*(byte*)h = *(byte*)_Val1;
 		*(uint*)((byte*)h + 4) = *_Val2;
 		return h;
 	}
 
-	internal static bool cns(GeomQuery* h)
+	internal static bool cns(rfGeomMath.GeomQuery* h)
 	{
 		return false;
 	}
@@ -555,43 +528,43 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// h is changed only when _Other holds a reference count and chw succeeds on it. Otherwise h
-	/// keeps what it had.
+	/// h is changed only when _Other holds a reference count and IncrefIfNonzero succeeds on it.
+	/// Otherwise h keeps what it had.
 	/// </summary>
-	internal static void cnw(PairSharedPtr* h, PairSharedPtr* _Other)
+	internal static void PairPtrBase_ResetIfAlive(std.tr1.PairPtrBase* h, std.tr1.PairPtrBase* _Other)
 	{
 		std.tr1._Ref_count_base* _Tmp = *(std.tr1._Ref_count_base**)((byte*)_Other + 4);
-		FlagCountPair* _Temp = *(FlagCountPair**)_Other;
+		std.FlagCountPair* _Temp = *(std.FlagCountPair**)_Other;
 
-		if (_Tmp != null && chw(_Tmp))
-			coi(h, _Temp, _Tmp);
+		if (_Tmp != null && IncrefIfNonzero(_Tmp))
+			PairPtrBase_Reset(h, _Temp, _Tmp);
 	}
 
-	internal static Syrevex._Native.Matrix* cny(MatrixVector* h, Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Ptr)
+	internal static Syrevex._Native.Matrix* VectorUcopy(std.MatrixVector* h, Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Ptr)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-		return cpi(_First, _Last, _Ptr, (MatrixAllocator*)((byte*)h + 12), 0, tag);
+		return UninitCopy(_First, _Last, _Ptr, (std.MatrixAllocator*)((byte*)h + 12), 0, tag);
 	}
 
 	/// <summary>
 	/// Swaps both the count pointer at offset 4 and the object pointer at offset 0 without touching
 	/// any count, so ownership is exchanged rather than copied.
 	/// </summary>
-	internal static void cob(PairPtr* h, PairPtr* _Other)
+	internal static void Swap(std.tr1.PairSharedPtr* h, std.tr1.PairSharedPtr* _Other)
 	{
 		std.tr1._Ref_count_base* _Tmp;
-		FlagCountPair* _Temp;
+		std.FlagCountPair* _Temp;
 
 		_Tmp = *(std.tr1._Ref_count_base**)((byte*)h + 4);
 		*(std.tr1._Ref_count_base**)((byte*)h + 4) = *(std.tr1._Ref_count_base**)((byte*)_Other + 4);
 		*(std.tr1._Ref_count_base**)((byte*)_Other + 4) = _Tmp;
 
-		_Temp = *(FlagCountPair**)h;
-		*(FlagCountPair**)h = *(FlagCountPair**)_Other;
-		*(FlagCountPair**)_Other = _Temp;
+		_Temp = *(std.FlagCountPair**)h;
+		*(std.FlagCountPair**)h = *(std.FlagCountPair**)_Other;
+		*(std.FlagCountPair**)_Other = _Temp;
 	}
 
-	internal static EntMeshIdLary.iterator* cls(EntMeshIdLary* h, EntMeshIdLary.iterator* i)
+	internal static EntMeshIdLary.iterator* LaryBegin(EntMeshIdLary* h, EntMeshIdLary.iterator* i)
 	{
 		*(EntMeshIdLary**)i = h;
 		*(uint*)((byte*)i + 4) = 0;
@@ -601,7 +574,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Returns a new iterator _N places past h. h itself is not moved.
 	/// </summary>
-	internal static EntMeshIdLary.iterator* cod(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* i, uint _N)
+	internal static EntMeshIdLary.iterator* LaryIteratorAdd(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* i, uint _N)
 	{
 		EntMeshIdLary* parent = *(EntMeshIdLary**)h;
 		*(EntMeshIdLary**)i = parent;
@@ -623,7 +596,7 @@ internal unsafe partial class Module1
 	/// Iterators differ unless both the index and the parent match. Equal indexes into different
 	/// arrays are not equal.
 	/// </summary>
-	internal static bool coe(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
+	internal static bool LaryIteratorNotEquals(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
 	{
 		return !(*(int*)((byte*)h + 4) == *(int*)((byte*)_Right + 4) && *(int*)h == *(int*)_Right);
 	}
@@ -631,7 +604,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Postfix step: i gets the old position and h moves forward by one.
 	/// </summary>
-	internal static EntMeshIdLary.const_iterator* cog(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* i, int m)
+	internal static EntMeshIdLary.const_iterator* LaryIteratorIncrement(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* i, int m)
 	{
 		*(int*)i = *(int*)h;
 
@@ -641,21 +614,21 @@ internal unsafe partial class Module1
 		return i;
 	}
 
-	internal static void coh(PairSharedPtr* h, PairSharedPtr* _Right)
+	internal static void Swap(std.tr1.PairPtrBase* h, std.tr1.PairPtrBase* _Right)
 	{
 		std.tr1._Ref_count_base* _Tmp;
-		FlagCountPair* _Temp;
+		std.FlagCountPair* _Temp;
 
 		_Tmp = *(std.tr1._Ref_count_base**)((byte*)h + 4);
 		*(std.tr1._Ref_count_base**)((byte*)h + 4) = *(std.tr1._Ref_count_base**)((byte*)_Right + 4);
 		*(std.tr1._Ref_count_base**)((byte*)_Right + 4) = _Tmp;
 
-		_Temp = *(FlagCountPair**)h;
-		*(FlagCountPair**)h = *(FlagCountPair**)_Right;
-		*(FlagCountPair**)_Right = _Temp;
+		_Temp = *(std.FlagCountPair**)h;
+		*(std.FlagCountPair**)h = *(std.FlagCountPair**)_Right;
+		*(std.FlagCountPair**)_Right = _Temp;
 	}
 
-	internal static EntMeshIdLary.const_iterator* cog(EntMeshIdLary.const_iterator* h)
+	internal static EntMeshIdLary.const_iterator* LaryIteratorIncrement(EntMeshIdLary.const_iterator* h)
 	{
 		*(int*)((byte*)h + 4) = *(int*)((byte*)h + 4) + 1;
 		return h;
@@ -665,7 +638,7 @@ internal unsafe partial class Module1
 	/// Normalizes in place. At length 1e-16 or less it returns false and leaves the vector
 	/// unchanged, so a zero vector stays zero. (3,0,4) becomes (0.6,0,0.8).
 	/// </summary>
-	internal static bool cok(Vec3d* h)
+	internal static bool Vec3d_Normalize(Vec3d* h)
 	{
 		double* v = (double*)h;
 		double m_x = v[0];
@@ -688,7 +661,7 @@ internal unsafe partial class Module1
 	/// The squared sum and its root are rounded to float, so the length and the scaled parts carry
 	/// float precision.
 	/// </summary>
-	internal static bool col(Vec3f* h)
+	internal static bool Vec3f_Normalize(Vec3f* h)
 	{
 		float* v = (float*)h;
 		double m_x = v[0];
@@ -708,7 +681,7 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static bool com(Vec2f* h)
+	internal static bool Vec2f_Normalize(Vec2f* h)
 	{
 		float* v = (float*)h;
 		double m_x = v[0];
@@ -726,7 +699,7 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static bool con(Vec2d* h)
+	internal static bool Vec2d_Normalize(Vec2d* h)
 	{
 		double* v = (double*)h;
 		double m_x = v[0];
@@ -743,7 +716,7 @@ internal unsafe partial class Module1
 		return true;
 	}
 
-	internal static FlagCountResult* coo(FlagCountResult* h, bool* _Val1, uint* _Val2)
+	internal static std.FlagCountResult* FlagCountResult_Constructor(std.FlagCountResult* h, bool* _Val1, uint* _Val2)
 	{
 		*(byte*)h = *(byte*)_Val1;
 		*(uint*)((byte*)h + 4) = *_Val2;
@@ -751,14 +724,14 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Both fields are zeroed first so cpb starts from an empty pointer and finds nothing to
-	/// release.
+	/// Both fields are zeroed first so PairSharedPtr_Reset starts from an empty pointer and finds
+	/// nothing to release.
 	/// </summary>
-	internal static PairPtr* cop(PairPtr* h, FlagCountPair* _Px)
+	internal static std.tr1.PairSharedPtr* PairSharedPtr_Constructor(std.tr1.PairSharedPtr* h, std.FlagCountPair* _Px)
 	{
 		*(int*)h = 0;
 		*(int*)((byte*)h + 4) = 0;
-		cpb(h, _Px);
+		PairSharedPtr_Reset(h, _Px);
 		return h;
 	}
 
@@ -772,22 +745,22 @@ internal unsafe partial class Module1
 		return _Arg;
 	}
 
-	internal static Syrevex._Native.Matrix* cou(Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Dest, MatrixAllocator* _Al)
+	internal static Syrevex._Native.Matrix* UninitializedCopy(Syrevex._Native.Matrix* _First, Syrevex._Native.Matrix* _Last, Syrevex._Native.Matrix* _Dest, std.MatrixAllocator* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-		return cpi(_First, _Last, _Dest, _Al, 0, tag);
+		return UninitCopy(_First, _Last, _Dest, _Al, 0, tag);
 	}
 
-	internal static void cow(std.tr1._Ref_count_base** _Left, std.tr1._Ref_count_base** _Right)
+	internal static void Swap(std.tr1._Ref_count_base** _Left, std.tr1._Ref_count_base** _Right)
 	{
 		std.tr1._Ref_count_base* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
 
-	internal static void cox(FlagCountPair** _Left, FlagCountPair** _Right)
+	internal static void Swap(std.FlagCountPair** _Left, std.FlagCountPair** _Right)
 	{
-		FlagCountPair* _Tmp = *_Left;
+		std.FlagCountPair* _Tmp = *_Left;
 		*_Left = *_Right;
 		*_Right = _Tmp;
 	}
@@ -795,7 +768,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The length is rounded to float before it is widened to double.
 	/// </summary>
-	internal static double coy(Vec3f* h)
+	internal static double Vec3f_Length(Vec3f* h)
 	{
 		float* v = (float*)h;
 		double v1 = v[0];
@@ -804,7 +777,7 @@ internal unsafe partial class Module1
 		return (float)Math.Sqrt((double)(float)(v1 * v1 + v2 * v2 + v3 * v3));
 	}
 
-	internal static double coz(Vec2f* h)
+	internal static double Vec2f_Length(Vec2f* h)
 	{
 		float* v = (float*)h;
 		double v1 = v[0];
@@ -812,25 +785,25 @@ internal unsafe partial class Module1
 		return (float)Math.Sqrt((double)(float)(v1 * v1 + v2 * v2));
 	}
 
-	internal static double cpa(Vec2d* h)
+	internal static double Vec2d_Length(Vec2d* h)
 	{
 		double* v = (double*)h;
 		return Math.Sqrt(v[0] * v[0] + v[1] * v[1]);
 	}
 
-	internal static EntMeshIdLary.iterator* cpc(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* _Src)
+	internal static EntMeshIdLary.iterator* LaryIteratorConstruct(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* _Src)
 	{
 		*(int*)h = *(int*)_Src;
 		*(int*)((byte*)h + 4) = *(int*)((byte*)_Src + 4);
 		return h;
 	}
 
-	internal static std.random_access_iterator_tag* cpd(std.random_access_iterator_tag* h, EntMeshIdLary.iterator* i)
+	internal static std.random_access_iterator_tag* IteratorCategory(std.random_access_iterator_tag* h, EntMeshIdLary.iterator* i)
 	{
 		return h;
 	}
 
-	internal static void cpg(EntMeshIdLary.iterator* _Where, int _Off)
+	internal static void Advance(EntMeshIdLary.iterator* _Where, int _Off)
 	{
 		*(int*)((byte*)_Where + 4) = *(int*)((byte*)_Where + 4) + _Off;
 	}
@@ -845,19 +818,19 @@ internal unsafe partial class Module1
 		return _Arg;
 	}
 
-	internal static FlagCountPair** cpk(FlagCountPair** _Arg)
+	internal static std.FlagCountPair** cpk(std.FlagCountPair** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static void cpm(PairRefCount* h)
+	internal static void PairRefCount_Destroy(std.tr1.PairRefCount* h)
 	{
 		delete(*(void**)((byte*)h + 12));
 	}
 
-	internal static void cpq(PairPtr* h, FlagCountPair* _Px, std.tr1._Ref_count_base* _Rx)
+	internal static void PairSharedPtr_Reset(std.tr1.PairSharedPtr* h, std.FlagCountPair* _Px, std.tr1._Ref_count_base* _Rx)
 	{
-		coi((PairSharedPtr*)h, _Px, _Rx);
+		PairPtrBase_Reset((std.tr1.PairPtrBase*)h, _Px, _Rx);
 	}
 
 	internal static int* cpr(EntMeshIdLary.iterator* h)
@@ -874,12 +847,12 @@ internal unsafe partial class Module1
 	/// Adds the distance to *_Off instead of assigning it. With *_Off = 2, first at 3 and last at
 	/// 7, the result is 6.
 	/// </summary>
-	internal static void cpu(EntMeshIdLary.iterator* _First, EntMeshIdLary.iterator* _Last, int* _Off, std.random_access_iterator_tag __unnamed003)
+	internal static void Distance(EntMeshIdLary.iterator* _First, EntMeshIdLary.iterator* _Last, int* _Off, std.random_access_iterator_tag __unnamed003)
 	{
 		*_Off = *_Off + (*(int*)((byte*)_Last + 4) - *(int*)((byte*)_First + 4));
 	}
 
-	internal static void cpv(EntMeshIdLary.iterator* _Where, int _Off, std.random_access_iterator_tag __unnamed002)
+	internal static void Advance(EntMeshIdLary.iterator* _Where, int _Off, std.random_access_iterator_tag __unnamed002)
 	{
 		*(int*)((byte*)_Where + 4) = *(int*)((byte*)_Where + 4) + _Off;
 	}
@@ -887,17 +860,17 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The result is negative when h comes before _Right.
 	/// </summary>
-	internal static int cpx(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* _Right)
+	internal static int LaryIteratorDifference(EntMeshIdLary.iterator* h, EntMeshIdLary.iterator* _Right)
 	{
 		return *(int*)((byte*)h + 4) - *(int*)((byte*)_Right + 4);
 	}
 
-	internal static bool cpy(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
+	internal static bool LaryIteratorEquals(EntMeshIdLary.const_iterator* h, EntMeshIdLary.const_iterator* _Right)
 	{
 		return *(int*)((byte*)h + 4) == *(int*)((byte*)_Right + 4) && *(int*)h == *(int*)_Right;
 	}
 
-	internal static EntMeshIdLary.const_iterator* cpz(EntMeshIdLary.const_iterator* h, int _Off)
+	internal static EntMeshIdLary.const_iterator* LaryIteratorAddAssign(EntMeshIdLary.const_iterator* h, int _Off)
 	{
 		*(int*)((byte*)h + 4) = *(int*)((byte*)h + 4) + _Off;
 		return h;
@@ -965,7 +938,7 @@ internal unsafe partial class Module1
 
 	internal static int CreateDirectory(char* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes) => CreateDirectoryW(lpPathName, lpSecurityAttributes);
 
-	internal static void cqf(int hr)
+	internal static void CheckError(int hr)
 	{
 		// Only negative HRESULTs count as failures. Positive success codes pass silently.
 		if (hr < 0)
@@ -978,7 +951,7 @@ internal unsafe partial class Module1
 	/// Both wrappers now share one data block, so its reference count at offset 8 is raised. A null
 	/// block shares nothing and needs no count.
 	/// </summary>
-	internal static _bstr_t* cqg(_bstr_t* h, _bstr_t* s)
+	internal static _bstr_t* BstrT_CopyConstruct(_bstr_t* h, _bstr_t* s)
 	{
 		byte* bstrData = *(byte**)s;
 		*(byte**)h = bstrData;
@@ -989,7 +962,7 @@ internal unsafe partial class Module1
 		return h;
 	}
 
-	internal static void cqh(_bstr_t* pbstr)
+	internal static void BstrT_AddRef(_bstr_t* pbstr)
 	{
 		byte* bstrData = *(byte**)pbstr;
 		if (bstrData != null)
@@ -1001,14 +974,14 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Returns the count read after the increment, not the value the interlocked call produced.
 	/// </summary>
-	internal static uint cqi(_bstr_t.Data_t* tData)
+	internal static uint BstrTData_AddRef(_bstr_t.Data_t* tData)
 	{
 		int* v1 = (int*)((byte*)tData + 8);
 		InterlockedIncrement(v1);
 		return (uint)(*v1);
 	}
 
-	internal static _variant_t* cqj(_variant_t* thisptr, _variant_t* varSrc)
+	internal static _variant_t* VariantT_CopyConstruct(_variant_t* thisptr, _variant_t* varSrc)
 	{
 		int v3;
 
@@ -1028,7 +1001,7 @@ internal unsafe partial class Module1
 	/// Multiplies in 64 bits, so overflow is caught before the result is truncated. 0x10000 *
 	/// 0x10000 = 0x100000000 fails, *piResult is left unwritten, and a failure HRESULT is returned.
 	/// </summary>
-	internal static int cqn(uint* piResult, uint iLeft, uint iRight)
+	internal static int AtlMultiply(uint* piResult, uint iLeft, uint iRight)
 	{
 		ulong v3 = (ulong)iLeft * (ulong)iRight;
 		if (v3 > 0xFFFFFFFF)
@@ -1039,7 +1012,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	internal static int cqo(uint* piResult, uint iLeft, uint iRight)
+	internal static int AtlMultiply_1(uint* piResult, uint iLeft, uint iRight)
 	{
 		ulong v3 = (ulong)iLeft * (ulong)iRight;
 		if (v3 > 0xFFFFFFFF)
@@ -1054,7 +1027,7 @@ internal unsafe partial class Module1
 	/// Returns null without allocating when nCount * nSize does not fit in 32 bits, so a wrapped
 	/// small size is never requested.
 	/// </summary>
-	internal static void* cqp(uint nCount, uint nSize)
+	internal static void* AtlCoTaskMemCAlloc(uint nCount, uint nSize)
 	{
 		ulong v3 = (ulong)nCount * (ulong)nSize;
 		if (v3 > 0xFFFFFFFF)
@@ -1068,7 +1041,7 @@ internal unsafe partial class Module1
 	/// On overflow this returns null and does not touch pvMemory, so the caller still owns the old
 	/// block.
 	/// </summary>
-	internal static void* cqq(void* pvMemory, uint nCount, uint nSize)
+	internal static void* AtlCoTaskMemRecalloc(void* pvMemory, uint nCount, uint nSize)
 	{
 		ulong v3 = (ulong)nCount * (ulong)nSize;
 		if (v3 > 0xFFFFFFFF)
@@ -1078,17 +1051,17 @@ internal unsafe partial class Module1
 		return CoTaskMemRealloc(pvMemory, (uint)v3);
 	}
 
-	internal static void* cqr(uint nBytes)
+	internal static void* CrtAllocatorAllocate(uint nBytes)
 	{
 		return malloc(nBytes);
 	}
 
-	internal static void cqs(void* p)
+	internal static void CrtAllocatorFree(void* p)
 	{
 		free(p);
 	}
 
-	internal static uint cqt() => 3;
+	internal static uint _AtlGetConversionACP() => 3;
 
 	internal static int ocslen(char* x) => lstrlenW(x);
 
@@ -1108,9 +1081,9 @@ internal unsafe partial class Module1
 
 	internal static char* T2OLE_EX(char* lp, uint unused) => lp;
 
-	internal static void cqu(uint dwExceptionCode, uint dwExceptionFlags) => RaiseException(dwExceptionCode, dwExceptionFlags, 0, null);
+	internal static void _AtlRaiseException(uint dwExceptionCode, uint dwExceptionFlags) => RaiseException(dwExceptionCode, dwExceptionFlags, 0, null);
 
-	internal static ATL.CAtlException* cqv(ATL.CAtlException* h, int hr)
+	internal static ATL.CAtlException* AtlExceptionConstruct(ATL.CAtlException* h, int hr)
 	{
 		*(int*)h = hr;
 		return h;
