@@ -100,7 +100,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ITextualAnnotationInfo GetTextualAnnotationInfo(cj* a)
+  internal static unsafe ITextualAnnotationInfo GetTextualAnnotationInfo(TextualAnnotationInfoHandle* a)
   {
     // The native slot holds a 64-bit GCHandle value; the slot must have been filled by
     // AllocTextualAnnotationInfo and not yet freed, or FromIntPtr throws.
@@ -111,7 +111,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe cj* SetTextualAnnotationInfo(cj* a, ITextualAnnotationInfo t)
+  internal static unsafe TextualAnnotationInfoHandle* SetTextualAnnotationInfo(TextualAnnotationInfoHandle* a, ITextualAnnotationInfo t)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -124,7 +124,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeTextualAnnotationInfo(cj* a)
+  internal static unsafe void FreeTextualAnnotationInfo(TextualAnnotationInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -136,7 +136,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe cj* AllocTextualAnnotationInfo(cj* a)
+  internal static unsafe TextualAnnotationInfoHandle* AllocTextualAnnotationInfo(TextualAnnotationInfoHandle* a)
   {
     // Allocates an empty normal handle; Get returns null until Set stores an object, and the
     // handle keeps that object alive for the garbage collector until Free.
@@ -146,7 +146,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe IMeasureFeaturesAnnotationInfo GetMeasureFeaturesAnnotationInfo(ck* a)
+  internal static unsafe IMeasureFeaturesAnnotationInfo GetMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -155,7 +155,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe ck* SetMeasureFeaturesAnnotationInfo(ck* a, IMeasureFeaturesAnnotationInfo t)
+  internal static unsafe MeasureFeaturesAnnotationInfoHandle* SetMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a, IMeasureFeaturesAnnotationInfo t)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -166,7 +166,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeMeasureFeaturesAnnotationInfo(ck* a)
+  internal static unsafe void FreeMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -176,7 +176,7 @@ internal partial class Module1
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe ck* AllocMeasureFeaturesAnnotationInfo(ck* a)
+  internal static unsafe MeasureFeaturesAnnotationInfoHandle* AllocMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a)
   {
     IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
     *(long*) a = (long) (void*) ptr;
@@ -184,7 +184,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ICompareFeaturesAnnotationInfo GetCompareFeaturesAnnotationInfo(cl* a)
+  internal static unsafe ICompareFeaturesAnnotationInfo GetCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -193,7 +193,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe cl* SetCompareFeaturesAnnotationInfo(cl* a, ICompareFeaturesAnnotationInfo t)
+  internal static unsafe CompareFeaturesAnnotationInfoHandle* SetCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a, ICompareFeaturesAnnotationInfo t)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -204,7 +204,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeCompareFeaturesAnnotationInfo(cl* a)
+  internal static unsafe void FreeCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -214,7 +214,7 @@ internal partial class Module1
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe cl* AllocCompareFeaturesAnnotationInfo(cl* a)
+  internal static unsafe CompareFeaturesAnnotationInfoHandle* AllocCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a)
   {
     IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
     *(long*) a = (long) (void*) ptr;
@@ -222,7 +222,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe IAnnotationFontInfo GetAnnotationFontInfo(cm* a)
+  internal static unsafe IAnnotationFontInfo GetAnnotationFontInfo(AnnotationFontInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -231,7 +231,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe cm* SetAnnotationFontInfo(cm* a, IAnnotationFontInfo t)
+  internal static unsafe AnnotationFontInfoHandle* SetAnnotationFontInfo(AnnotationFontInfoHandle* a, IAnnotationFontInfo t)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -242,7 +242,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeAnnotationFontInfo(cm* a)
+  internal static unsafe void FreeAnnotationFontInfo(AnnotationFontInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -252,7 +252,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe cm* AllocAnnotationFontInfo(cm* a)
+  internal static unsafe AnnotationFontInfoHandle* AllocAnnotationFontInfo(AnnotationFontInfoHandle* a)
   {
     IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
     *(long*) a = (long) (void*) ptr;
@@ -260,7 +260,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe IDeviationAnnotationInfo GetDeviationAnnotationInfo(cn* a)
+  internal static unsafe IDeviationAnnotationInfo GetDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -269,7 +269,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe cn* SetDeviationAnnotationInfo(cn* a, IDeviationAnnotationInfo t)
+  internal static unsafe DeviationAnnotationInfoHandle* SetDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a, IDeviationAnnotationInfo t)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -280,7 +280,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeDeviationAnnotationInfo(cn* a)
+  internal static unsafe void FreeDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -290,7 +290,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe cn* AllocDeviationAnnotationInfo(cn* a)
+  internal static unsafe DeviationAnnotationInfoHandle* AllocDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a)
   {
     IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
     *(long*) a = (long) (void*) ptr;
@@ -434,7 +434,7 @@ internal partial class Module1
     return (ICallbackObject*) *(long*) a;
   }
 
-  internal static unsafe ICallbackObjectInternal* GetCallbackObjectInternal(fw* a)
+  internal static unsafe ICallbackObjectInternal* GetCallbackObjectInternal(CallbackObjectInternalHandle* a)
   {
     return (ICallbackObjectInternal*) *(long*) a;
   }
@@ -531,18 +531,18 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe IGeoSubject* GetSubject(he* a)
+  internal static unsafe IGeoSubject* GetSubject(SubjectHandle* a)
   {
     return (IGeoSubject*) *(long*) a;
   }
 
-  internal static unsafe IGeoSubject* PeekSubject(he* a)
+  internal static unsafe IGeoSubject* PeekSubject(SubjectHandle* a)
   {
     return (IGeoSubject*) *(long*) a;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe DropdownList GetDropdownList(hf* a)
+  internal static unsafe DropdownList GetDropdownList(DropdownListHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -551,7 +551,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeDropdownList(hf* a)
+  internal static unsafe void FreeDropdownList(DropdownListHandle* a)
   {
     long* pointer1 = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer1);
@@ -559,7 +559,7 @@ internal partial class Module1
     *(long*) a = 0L;
   }
 
-  internal static unsafe hf* AllocDropdownList(hf* a, DropdownList t)
+  internal static unsafe DropdownListHandle* AllocDropdownList(DropdownListHandle* a, DropdownList t)
   {
     // Unlike the other Alloc helpers, this stores the given list at once, so Get returns it
     // directly without a Set.
@@ -610,7 +610,7 @@ internal partial class Module1
     return (GeoString*) a;
   }
 
-  internal static unsafe IUnitServiceV2* GetUnitService(ie* a)
+  internal static unsafe IUnitServiceV2* GetUnitService(UnitServiceHandle* a)
   {
     return (IUnitServiceV2*) *(long*) a;
   }
@@ -645,7 +645,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe HardProbeInfo GetHardProbeInfo(iz* a)
+  internal static unsafe HardProbeInfo GetHardProbeInfo(HardProbeInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -653,7 +653,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe HardProbeInfo PeekHardProbeInfo(iz* a)
+  internal static unsafe HardProbeInfo PeekHardProbeInfo(HardProbeInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -662,7 +662,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe iz* SetHardProbeInfo(iz* a, HardProbeInfo t)
+  internal static unsafe HardProbeInfoHandle* SetHardProbeInfo(HardProbeInfoHandle* a, HardProbeInfo t)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -673,7 +673,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeHardProbeInfo(iz* a)
+  internal static unsafe void FreeHardProbeInfo(HardProbeInfoHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -683,7 +683,7 @@ internal partial class Module1
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe iz* AllocHardProbeInfo(iz* a)
+  internal static unsafe HardProbeInfoHandle* AllocHardProbeInfo(HardProbeInfoHandle* a)
   {
     IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
     *(long*) a = (long) (void*) ptr;
@@ -899,7 +899,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ExcelExportSvcManaged GetExcelExportService(kq* a)
+  internal static unsafe ExcelExportSvcManaged GetExcelExportService(ExcelExportServiceHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -907,7 +907,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ExcelExportSvcManaged PeekExcelExportService(kq* a)
+  internal static unsafe ExcelExportSvcManaged PeekExcelExportService(ExcelExportServiceHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -916,7 +916,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe kq* SetExcelExportService(kq* a, ExcelExportSvcManaged t)
+  internal static unsafe ExcelExportServiceHandle* SetExcelExportService(ExcelExportServiceHandle* a, ExcelExportSvcManaged t)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -927,7 +927,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeExcelExportService(kq* a)
+  internal static unsafe void FreeExcelExportService(ExcelExportServiceHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -935,7 +935,7 @@ internal partial class Module1
     *(long*) a = 0L;
   }
 
-  internal static unsafe kq* AllocExcelExportService(kq* a, ExcelExportSvcManaged t)
+  internal static unsafe ExcelExportServiceHandle* AllocExcelExportService(ExcelExportServiceHandle* a, ExcelExportSvcManaged t)
   {
     // Stores the export service object at allocation time; the handle keeps it reachable until
     // FreeExcelExportService runs.
@@ -945,7 +945,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe TablePanel GetTablePanel(kr* a)
+  internal static unsafe TablePanel GetTablePanel(TablePanelHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -953,7 +953,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe TablePanel PeekTablePanel(kr* a)
+  internal static unsafe TablePanel PeekTablePanel(TablePanelHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -962,7 +962,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe kr* SetTablePanel(kr* a, TablePanel t)
+  internal static unsafe TablePanelHandle* SetTablePanel(TablePanelHandle* a, TablePanel t)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -973,7 +973,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeTablePanel(kr* a)
+  internal static unsafe void FreeTablePanel(TablePanelHandle* a)
   {
     long* pointer = (long*) a;
     System.IntPtr target = new System.IntPtr(*pointer);
@@ -983,7 +983,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe kr* AllocTablePanel(kr* a)
+  internal static unsafe TablePanelHandle* AllocTablePanel(TablePanelHandle* a)
   {
     IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
     *(long*) a = (long) (void*) ptr;

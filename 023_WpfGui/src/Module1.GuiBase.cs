@@ -19,7 +19,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type GetCollapsedDelegate(mm* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type GetCollapsedDelegate(CollapsedHandlerHandle* self)
 	{
 		// The first 8 bytes of the native block hold a GCHandle. A zero there means no handle, and
 		// casting zero to GCHandle throws.
@@ -29,7 +29,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type ReadCollapsedDelegate(mm* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type ReadCollapsedDelegate(CollapsedHandlerHandle* self)
 	{
 		// Same read as GetCollapsedDelegate; the handle keeps the delegate reachable while native
 		// code holds the block.
@@ -40,7 +40,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mm* SetCollapsedDelegate(mm* self, Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type handler)
+	internal static unsafe CollapsedHandlerHandle* SetCollapsedDelegate(CollapsedHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -51,7 +51,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeCollapsedHandle(mm* self)
+	internal static unsafe void FreeCollapsedHandle(CollapsedHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -63,7 +63,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mm* AllocCollapsedHandle(mm* self)
+	internal static unsafe CollapsedHandlerHandle* AllocCollapsedHandle(CollapsedHandlerHandle* self)
 	{
 		// Allocates a handle with no target; Set must run before Get returns a usable delegate.
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
@@ -101,7 +101,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type GetContextMenuDelegate(mk* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type GetContextMenuDelegate(ContextMenuHandlerHandle* self)
 	{
 		// Same handle layout as the collapsed handler: 8 bytes at the start of the block.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -110,7 +110,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type ReadContextMenuDelegate(mk* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type ReadContextMenuDelegate(ContextMenuHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -119,7 +119,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mk* SetContextMenuDelegate(mk* self, Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type handler)
+	internal static unsafe ContextMenuHandlerHandle* SetContextMenuDelegate(ContextMenuHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -129,7 +129,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeContextMenuHandle(mk* self)
+	internal static unsafe void FreeContextMenuHandle(ContextMenuHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -140,7 +140,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mk* AllocContextMenuHandle(mk* self)
+	internal static unsafe ContextMenuHandlerHandle* AllocContextMenuHandle(ContextMenuHandlerHandle* self)
 	{
 		// The target stays null until SetContextMenuDelegate runs.
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
@@ -261,7 +261,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type GetDragDropDelegate(ma* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type GetDragDropDelegate(DragDropHandlerHandle* self)
 	{
 		// The drag-drop handler uses the same GCHandle slot layout.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -270,7 +270,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type ReadDragDropDelegate(ma* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type ReadDragDropDelegate(DragDropHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -279,7 +279,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ma* SetDragDropDelegate(ma* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type handler)
+	internal static unsafe DragDropHandlerHandle* SetDragDropDelegate(DragDropHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -289,7 +289,7 @@ internal static partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeDragDropHandle(ma* self)
+	internal static unsafe void FreeDragDropHandle(DragDropHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -300,7 +300,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ma* AllocDragDropHandle(ma* self)
+	internal static unsafe DragDropHandlerHandle* AllocDragDropHandle(DragDropHandlerHandle* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(long*)self = (long)intPtr.ToPointer();
@@ -308,7 +308,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type GetDragEnterDelegate(md* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type GetDragEnterDelegate(DragEnterHandlerHandle* self)
 	{
 		// The drag-enter handler uses the same slot layout.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -317,7 +317,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type ReadDragEnterDelegate(md* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type ReadDragEnterDelegate(DragEnterHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -326,7 +326,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe md* SetDragEnterDelegate(md* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type handler)
+	internal static unsafe DragEnterHandlerHandle* SetDragEnterDelegate(DragEnterHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -336,7 +336,7 @@ internal static partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeDragEnterHandle(md* self)
+	internal static unsafe void FreeDragEnterHandle(DragEnterHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -346,7 +346,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe md* AllocDragEnterHandle(md* self)
+	internal static unsafe DragEnterHandlerHandle* AllocDragEnterHandle(DragEnterHandlerHandle* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(long*)self = (long)intPtr.ToPointer();
@@ -354,7 +354,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type GetDragLeaveDelegate(mc* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type GetDragLeaveDelegate(DragLeaveHandlerHandle* self)
 	{
 		// The drag-leave handler uses the same slot layout.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -363,7 +363,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type ReadDragLeaveDelegate(mc* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type ReadDragLeaveDelegate(DragLeaveHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -372,7 +372,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mc* SetDragLeaveDelegate(mc* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type handler)
+	internal static unsafe DragLeaveHandlerHandle* SetDragLeaveDelegate(DragLeaveHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -382,7 +382,7 @@ internal static partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeDragLeaveHandle(mc* self)
+	internal static unsafe void FreeDragLeaveHandle(DragLeaveHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -392,7 +392,7 @@ internal static partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal static unsafe mc* AllocDragLeaveHandle(mc* self)
+	internal static unsafe DragLeaveHandlerHandle* AllocDragLeaveHandle(DragLeaveHandlerHandle* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(long*)self = (long)intPtr.ToPointer();
@@ -400,7 +400,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type GetDragMoveDelegate(mb* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type GetDragMoveDelegate(DragMoveHandlerHandle* self)
 	{
 		// The drag-move handler uses the same slot layout.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -409,7 +409,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type ReadDragMoveDelegate(mb* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type ReadDragMoveDelegate(DragMoveHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -418,7 +418,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mb* SetDragMoveDelegate(mb* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type handler)
+	internal static unsafe DragMoveHandlerHandle* SetDragMoveDelegate(DragMoveHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -428,7 +428,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeDragMoveHandle(mb* self)
+	internal static unsafe void FreeDragMoveHandle(DragMoveHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -438,7 +438,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mb* AllocDragMoveHandle(mb* self)
+	internal static unsafe DragMoveHandlerHandle* AllocDragMoveHandle(DragMoveHandlerHandle* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(long*)self = (long)intPtr.ToPointer();
@@ -446,7 +446,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type GetExpandedDelegate(mn* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type GetExpandedDelegate(ExpandedHandlerHandle* self)
 	{
 		// The expanded handler uses the same slot layout.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -455,7 +455,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type ReadExpandedDelegate(mn* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type ReadExpandedDelegate(ExpandedHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -464,7 +464,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mn* SetExpandedDelegate(mn* self, Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type handler)
+	internal static unsafe ExpandedHandlerHandle* SetExpandedDelegate(ExpandedHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -474,7 +474,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeExpandedHandle(mn* self)
+	internal static unsafe void FreeExpandedHandle(ExpandedHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -484,7 +484,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mn* AllocExpandedHandle(mn* self)
+	internal static unsafe ExpandedHandlerHandle* AllocExpandedHandle(ExpandedHandlerHandle* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(long*)self = (long)intPtr.ToPointer();
@@ -614,7 +614,7 @@ internal static partial class Module1
 	/// <summary>
 	/// Reads the first 8 bytes of the block as the receiver pointer.
 	/// </summary>
-	internal static unsafe IGuiReceiver* GetReceiverPointer(pb* self)
+	internal static unsafe IGuiReceiver* GetReceiverPointer(ReceiverHandle* self)
 	{
 		return (IGuiReceiver*)*(long*)self;
 	}
@@ -636,7 +636,7 @@ internal static partial class Module1
 		return result;
 	}
 
-	internal static unsafe IGuiReceiver* ReadReceiverPointer(pb* self)
+	internal static unsafe IGuiReceiver* ReadReceiverPointer(ReceiverHandle* self)
 	{
 		return (IGuiReceiver*)*(long*)self;
 	}

@@ -17,19 +17,19 @@ internal unsafe struct CanvasMenuHandlerStartupTask { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct CheckBoxCellHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct cj { }
+internal unsafe struct TextualAnnotationInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ck { }
+internal unsafe struct MeasureFeaturesAnnotationInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct cl { }
+internal unsafe struct CompareFeaturesAnnotationInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ClickedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct cm { }
+internal unsafe struct AnnotationFontInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct CmdHandler { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct cn { }
+internal unsafe struct DeviationAnnotationInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ColorMaterialsHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -55,7 +55,7 @@ internal unsafe struct FileSaveHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct fn { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct fw { }
+internal unsafe struct CallbackObjectInternalHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct fy { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -112,9 +112,9 @@ internal unsafe struct GuiTableHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct guiWPFInternalComponentCustomizer { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct he { }
+internal unsafe struct SubjectHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct hf { }
+internal unsafe struct DropdownListHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct HighlightHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -136,7 +136,7 @@ internal unsafe struct ICmdHandler { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct IDlgErrorSuppressor { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ie { }
+internal unsafe struct UnitServiceHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct IEditMaterialDialog { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -255,15 +255,15 @@ internal unsafe struct ItemRenamedHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct IUnitServiceV2 { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct iz { }
+internal unsafe struct HardProbeInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct kf { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct kh { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct kq { }
+internal unsafe struct ExcelExportServiceHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct kr { }
+internal unsafe struct TablePanelHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct LayoutServiceHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -273,21 +273,21 @@ internal unsafe struct LightDialogHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ListCellHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ma { }
+internal unsafe struct DragDropHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct MaterialSceneHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mb { }
+internal unsafe struct DragMoveHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mc { }
+internal unsafe struct DragLeaveHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct md { }
+internal unsafe struct DragEnterHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mk { }
+internal unsafe struct ContextMenuHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mm { }
+internal unsafe struct CollapsedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mn { }
+internal unsafe struct ExpandedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct MouseActionsHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -430,7 +430,7 @@ internal unsafe struct OptionsV2Handle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ou { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pb { }
+internal unsafe struct ReceiverHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct PressedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
