@@ -370,12 +370,12 @@ internal partial class Module1
 
   internal static unsafe void ReleaseNativeBlock72(NativeBlock72* a)
   {
-    Module1.mkf((fy*) a);
+    Module1.DestroyNativeList((NativeListBase*) a);
   }
 
   internal static unsafe void ReleaseNativeBlock55(NativeBlock55* a)
   {
-    Module1.mkf((fy*) a);
+    Module1.DestroyNativeList((NativeListBase*) a);
   }
 
   internal static unsafe void RegisterMggCleanup()
@@ -419,9 +419,9 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe void ReleaseNativeList(fn* a)
+  internal static unsafe void ReleaseNativeList(NativeList* a)
   {
-    Module1.mkf((fy*) a);
+    Module1.DestroyNativeList((NativeListBase*) a);
   }
 
   internal static unsafe ICallbackObject* GetCallbackObject(NativeBlock111* a)
@@ -459,9 +459,9 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe fn* ConstructNativeList(fn* a, int size, int dummy)
+  internal static unsafe NativeList* ConstructNativeList(NativeList* a, int size, int dummy)
   {
-    Module1.mki((fy*) a, size);
+    Module1.InitNativeList((NativeListBase*) a, size);
     return a;
   }
 
@@ -575,28 +575,28 @@ internal partial class Module1
 
   internal static unsafe void ReleaseNativeBlock73(NativeBlock73* a)
   {
-    Module1.mrm((ib*) a);
+    Module1.DestroyNativeArray((NativeArrayBase*) a);
   }
 
   internal static unsafe void ReleaseNativeBlock59(NativeBlock59* a)
   {
-    Module1.mrm((ib*) a);
+    Module1.DestroyNativeArray((NativeArrayBase*) a);
   }
 
-  internal static unsafe void ReleaseNativeArray(hu* a)
+  internal static unsafe void ReleaseNativeArray(NativeArray* a)
   {
-    Module1.mrm((ib*) a);
+    Module1.DestroyNativeArray((NativeArrayBase*) a);
   }
 
-  internal static unsafe hu* ConstructNativeArray(hu* a, int size, int dummy)
+  internal static unsafe NativeArray* ConstructNativeArray(NativeArray* a, int size, int dummy)
   {
-    Module1.mrs((ib*) a, size);
+    Module1.InitNativeArray((NativeArrayBase*) a, size);
     return a;
   }
 
-  internal static unsafe hx* ConstructPointerArray(hx* a, int size, int dummy)
+  internal static unsafe PointerArray* ConstructPointerArray(PointerArray* a, int size, int dummy)
   {
-    Module1.mrq((ia*) a, size);
+    Module1.InitPointerArray((PointerArrayBase*) a, size);
     return a;
   }
 
@@ -714,7 +714,7 @@ internal partial class Module1
 
   internal static unsafe GeoString* GetStringAt(NativeBlock59* a, int index)
   {
-    return Module1.mwg((ib*) a, index);
+    return Module1.NativeArrayStringAt((NativeArrayBase*) a, index);
   }
 
   internal static unsafe GeoString* PassString(GeoString* _Arg)
@@ -838,9 +838,9 @@ internal partial class Module1
     return (IGeoTest*) *(long*) a;
   }
 
-  internal static unsafe kh* ConstructTestList(kh* a, int size, int dummy)
+  internal static unsafe TestList* ConstructTestList(TestList* a, int size, int dummy)
   {
-    Module1.mzx((kf*) a, size);
+    Module1.InitTestList((TestListBase*) a, size);
     return a;
   }
 

@@ -184,7 +184,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseTextBuffer(NativeBlock24F* self)
 	{
-		nlo((NativeBlock93*)self);
+		DestroyBuffer((NativeBlock93*)self);
 	}
 
 	internal static void NoOpI()
@@ -197,7 +197,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseTextBufferB(NativeBlock24E* self)
 	{
-		nlo((NativeBlock93*)self);
+		DestroyBuffer((NativeBlock93*)self);
 	}
 
 	internal static unsafe void NoOpK(Syrevex.Shared.Interop.Services.WpfGui.WpfCursorManager.Initializer* self)
@@ -210,22 +210,22 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseListStorage(NativeBlock95* self)
 	{
-		nlk(self);
+		DestroyListStorage(self);
 	}
 
 	internal static unsafe void ReleaseBuffer(NativeBlock93* self)
 	{
-		nlo(self);
+		DestroyBuffer(self);
 	}
 
 	internal static unsafe nu.Item* GetListItemRef(NativeBlock68* self, int index)
 	{
-		return umc((oa*)self, index);
+		return ItemArrayAt((ItemArrayBase*)self, index);
 	}
 
-	internal static unsafe nx* InitListWithSize(nx* self, int size, int dummy)
+	internal static unsafe ItemArray* InitListWithSize(ItemArray* self, int size, int dummy)
 	{
-		nmm((oa*)self, size);
+		InitItemArray((ItemArrayBase*)self, size);
 		return self;
 	}
 
@@ -550,7 +550,7 @@ internal static partial class Module1
 
 	internal static unsafe IFilterType** GetFilterTypeRef(NativeBlock61* self, int index)
 	{
-		return nsh((ou*)self, index);
+		return FilterTypeListItemAt((FilterTypeListBase*)self, index);
 	}
 
 	internal static unsafe IFilterType** PassThroughFilterType(IFilterType** filterType)
@@ -675,7 +675,7 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseBitmapSource(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase.BitmapSourceWrapper* self)
 	{
-		oki((qi*)self);
+		DestroyBitmapSourceWrapperBase((BitmapSourceWrapperBase*)self);
 	}
 
 	internal static unsafe void NoOpZ(IGuiBase* self)
@@ -692,7 +692,7 @@ internal static partial class Module1
 	/// </summary>
 	internal static unsafe void* DeleteBitmapSource(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase.BitmapSourceWrapper* self, uint flags)
 	{
-		oki((qi*)self);
+		DestroyBitmapSourceWrapperBase((BitmapSourceWrapperBase*)self);
 		if ((flags & 1u) != 0u)
 		{
 			delete(self, 8uL);
@@ -958,12 +958,12 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseItemList(NativeBlock85* self)
 	{
-		orj((rm*)self);
+		DestroyGuiItemList((GuiItemListBase*)self);
 	}
 
 	internal static unsafe void ReleaseItemListB(NativeBlock67* self)
 	{
-		orj((rm*)self);
+		DestroyGuiItemList((GuiItemListBase*)self);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

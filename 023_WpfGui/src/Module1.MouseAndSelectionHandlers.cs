@@ -628,12 +628,12 @@ internal partial class Module1
     {
         // Releases through the shared base reference type; the block is reinterpreted, not
         // converted.
-        smt((GeoBaseRef*)(void*)self);
+        DestroyGeoBaseRef((GeoBaseRef*)(void*)self);
     }
 
     internal unsafe static void ReleaseGeoObjectRef(NativeBlock58* self)
     {
-        smt((GeoBaseRef*)(void*)self);
+        DestroyGeoBaseRef((GeoBaseRef*)(void*)self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -645,7 +645,7 @@ internal partial class Module1
 
     internal unsafe static void ReleaseGeoBufferRef(GeoBufferRef* self)
     {
-        smt((GeoBaseRef*)(void*)self);
+        DestroyGeoBaseRef((GeoBaseRef*)(void*)self);
     }
 
     [SecurityCritical]
@@ -686,17 +686,17 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The index is passed to smw unchecked; range rules, if any, are those of smw.
+    /// The index is passed to GeoBaseRefStringAt unchecked; range rules, if any, are its own.
     /// </summary>
     internal unsafe static GeoString* GetGeoStringAt(NativeBlock58* self, int index)
     {
-        return smw((GeoBaseRef*)(void*)self, index);
+        return GeoBaseRefStringAt((GeoBaseRef*)(void*)self, index);
     }
 
     internal unsafe static GeoBufferRef* ResizeGeoBuffer(GeoBufferRef* self, int size, int dummy)
     {
         // Only size is used; the third argument is ignored.
-        smv((GeoBaseRef*)(void*)self, size);
+        ResizeGeoBaseRef((GeoBaseRef*)(void*)self, size);
         return self;
     }
 

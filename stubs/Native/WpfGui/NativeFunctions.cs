@@ -72,28 +72,28 @@ internal unsafe partial class Module1
     internal static extern void mfw(global::CanvasMenuHandler* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mkf(global::fy* p0);
+    internal static extern void DestroyNativeList(global::NativeListBase* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mki(global::fy* p0, int p1);
+    internal static extern void InitNativeList(global::NativeListBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mrm(global::ib* p0);
+    internal static extern void DestroyNativeArray(global::NativeArrayBase* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mrq(global::ia* p0, int p1);
+    internal static extern void InitPointerArray(global::PointerArrayBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mrs(global::ib* p0, int p1);
+    internal static extern void InitNativeArray(global::NativeArrayBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::GeoString* mwg(global::ib* p0, int p1);
+    internal static extern global::GeoString* NativeArrayStringAt(global::NativeArrayBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern global::IGeoClcBinary* mxa();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mzx(global::kf* p0, int p1);
+    internal static extern void InitTestList(global::TestListBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern bool nft(global::GeoCString* p0, sbyte* p1);
@@ -102,25 +102,25 @@ internal unsafe partial class Module1
     internal static extern void nho(global::GeoColor* p0, global::GeoColor* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void nlk(global::NativeBlock95* p0);
+    internal static extern void DestroyListStorage(global::NativeBlock95* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void nlo(global::NativeBlock93* p0);
+    internal static extern void DestroyBuffer(global::NativeBlock93* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void nmm(global::oa* p0, int p1);
+    internal static extern void InitItemArray(global::ItemArrayBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::IFilterType** nsh(global::ou* p0, int p1);
+    internal static extern global::IFilterType** FilterTypeListItemAt(global::FilterTypeListBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern bool oaa(global::Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* p0, bool p1, bool p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void oki(global::qi* p0);
+    internal static extern void DestroyBitmapSourceWrapperBase(global::BitmapSourceWrapperBase* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void orj(global::rm* p0);
+    internal static extern void DestroyGuiItemList(global::GuiItemListBase* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void* qaq(ulong p0);
@@ -135,13 +135,13 @@ internal unsafe partial class Module1
     internal static extern void sgp(global::Syrevex.Shared.Interop.Services.WpfGui.WpfMouseThemeDlg* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void smt(global::GeoBaseRef* p0);
+    internal static extern void DestroyGeoBaseRef(global::GeoBaseRef* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void smv(global::GeoBaseRef* p0, int p1);
+    internal static extern void ResizeGeoBaseRef(global::GeoBaseRef* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::GeoString* smw(global::GeoBaseRef* p0, int p1);
+    internal static extern global::GeoString* GeoBaseRefStringAt(global::GeoBaseRef* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void sow(global::GeoBoundsRef* p0, global::GeoBoundsRef* p1);
@@ -168,7 +168,7 @@ internal unsafe partial class Module1
     internal static extern void ssr(global::GeoString* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::nu.Item* umc(global::oa* p0, int p1);
+    internal static extern global::nu.Item* ItemArrayAt(global::ItemArrayBase* p0, int p1);
 
     [DllImport("msvcrt.dll")]
     internal static extern int ungetc(byte p0, global::_iobuf* p1);

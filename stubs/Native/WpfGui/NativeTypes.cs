@@ -53,11 +53,11 @@ internal unsafe struct FastHostHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct FileSaveHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct fn { }
+internal unsafe struct NativeList { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct CallbackObjectInternalHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct fy { }
+internal unsafe struct NativeListBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct GeoBaseRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -118,13 +118,13 @@ internal unsafe struct DropdownListHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct HighlightHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct hu { }
+internal unsafe struct NativeArray { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct hx { }
+internal unsafe struct PointerArray { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ia { }
+internal unsafe struct PointerArrayBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ib { }
+internal unsafe struct NativeArrayBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ICallbackObject { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -257,9 +257,9 @@ internal unsafe struct IUnitServiceV2 { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct HardProbeInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct kf { }
+internal unsafe struct TestListBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct kh { }
+internal unsafe struct TestList { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ExcelExportServiceHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -408,9 +408,9 @@ namespace nu
     internal unsafe struct Item { }
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct nx { }
+internal unsafe struct ItemArray { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct oa { }
+internal unsafe struct ItemArrayBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ob { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -428,17 +428,17 @@ internal unsafe struct OptionsMapHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct OptionsV2Handle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ou { }
+internal unsafe struct FilterTypeListBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ReceiverHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct PressedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct qi { }
+internal unsafe struct BitmapSourceWrapperBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ReleasedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct rm { }
+internal unsafe struct GuiItemListBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct SelectionChangedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
