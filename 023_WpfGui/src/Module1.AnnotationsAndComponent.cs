@@ -306,7 +306,7 @@ internal partial class Module1
   [SpecialName]
   internal static unsafe GeoID* AssignId(GeoID* a, GeoID* other)
   {
-    Module1.mdr(a, other);
+    Module1.CopyGeoId(a, other);
     return a;
   }
 
@@ -319,7 +319,7 @@ internal partial class Module1
 
   internal static unsafe void ReleaseUnknown(IGeoUnknown* a)
   {
-    Module1.ssg((GeoShared*) a);
+    Module1.ReleaseShared((GeoShared*) a);
   }
 
   internal static unsafe void ReleaseItemFactory(GeoItemFactory* a)
@@ -332,7 +332,7 @@ internal partial class Module1
 
   internal static unsafe void ReleaseStdPath(GeoStdPath* a)
   {
-    Module1.ssd((GeoFileName*) a);
+    Module1.ReleaseFileName((GeoFileName*) a);
   }
 
   internal static unsafe void ReleaseCallbackObject(ICallbackObject* a)
@@ -407,7 +407,7 @@ internal partial class Module1
     {
       // A null allocation skips construction but still counts as success, so nothing is freed.
       if (menuHandlerPtr != null)
-        Module1.mfw(menuHandlerPtr, 1);
+        Module1.ConstructCanvasMenuHandler(menuHandlerPtr, 1);
       flag = true;
     }
     finally
@@ -570,7 +570,7 @@ internal partial class Module1
 
   internal static unsafe void ReleaseStringAdaptor(GeoStringAdaptor* a)
   {
-    Module1.ssa((GeoString*) a);
+    Module1.ReleaseString((GeoString*) a);
   }
 
   internal static unsafe void ReleaseNativeBlock73(NativeBlock73* a)
@@ -617,13 +617,13 @@ internal partial class Module1
 
   internal static unsafe GeoStringAdaptor* AssignString(GeoStringAdaptor* a, double x)
   {
-    Module1.ssr((GeoString*) a, x);
+    Module1.AssignGeoString((GeoString*) a, x);
     return a;
   }
 
   internal static unsafe GeoStringAdaptor* AssignString(GeoStringAdaptor* a, GeoString* x)
   {
-    Module1.ssr((GeoString*) a, x);
+    Module1.AssignGeoString((GeoString*) a, x);
     return a;
   }
 
@@ -708,7 +708,7 @@ internal partial class Module1
 
   internal static unsafe GeoStringAdaptor* AssignString(GeoStringAdaptor* a, int x)
   {
-    Module1.ssr((GeoString*) a, x);
+    Module1.AssignGeoString((GeoString*) a, x);
     return a;
   }
 
@@ -750,7 +750,7 @@ internal partial class Module1
 
   internal static unsafe void InitClassFactory()
   {
-    Module1.g_classFact = (IGeoClassFactory*) Module1.sry();
+    Module1.g_classFact = (IGeoClassFactory*) Module1.CreateDefaultClassFactory();
   }
 
   internal static unsafe void ReleaseInternalComponentCustomizer(guiWPFInternalComponentCustomizer* a)
@@ -771,7 +771,7 @@ internal partial class Module1
 
   internal static unsafe IGeoClcBinary* GetClcBinary(GeoStaticBaseComponent* a)
   {
-    return Module1.mxa();
+    return Module1.GetModuleClcBinary();
   }
 
   internal static unsafe sbyte* GetComponentName(GeoStaticBaseComponent* a)
@@ -1122,7 +1122,7 @@ internal partial class Module1
     // Compares a against the character pointer held in the first eight bytes of A_0.
     long* numPtr = (long*) A_0;
     long num = *numPtr;
-    return Module1.nft(a, (sbyte*) num);
+    return Module1.CStringEqualsChars(a, (sbyte*) num);
   }
 
   internal static unsafe GeoCString* AsCString(GeoGuiID* a)

@@ -96,7 +96,7 @@ internal static partial class Module1
 	[SpecialName]
 	internal static unsafe GeoColor* CopyColorOperator(GeoColor* self, GeoColor* other)
 	{
-		nho(self, other);
+		CopyGeoColor(self, other);
 		return self;
 	}
 

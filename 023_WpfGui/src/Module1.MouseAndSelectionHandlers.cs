@@ -324,12 +324,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Every dialog event is forwarded to sgp for this dialog; sender and event data are not passed
-    /// on.
+    /// Every dialog event is forwarded to HandleMouseThemeDlgEvent for this dialog; sender and event
+    /// data are not passed on.
     /// </summary>
     internal unsafe static void OnMouseThemeDlgEvent(Syrevex.Shared.Interop.Services.WpfGui.WpfMouseThemeDlg* self, object sender, EventArgs e)
     {
-        sgp(self);
+        HandleMouseThemeDlgEvent(self);
     }
 
     [SecuritySafeCritical]
@@ -747,8 +747,8 @@ internal partial class Module1
     [SpecialName]
     internal unsafe static GeoBounds* AssignGeoBounds(GeoBounds* self, GeoBounds* source)
     {
-        // Copying goes through sow on the shared bounds reference type.
-        sow((GeoBoundsRef*)(void*)self, (GeoBoundsRef*)(void*)source);
+        // Copying goes through CopyGeoBoundsRef on the shared bounds reference type.
+        CopyGeoBoundsRef((GeoBoundsRef*)(void*)self, (GeoBoundsRef*)(void*)source);
         return self;
     }
 

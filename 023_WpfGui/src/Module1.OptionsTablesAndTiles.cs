@@ -281,11 +281,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Passes the block straight to rir. Any cleanup done there happens within this call.
+    /// Passes the block straight to DestroyNativeBlock92. Any cleanup done there happens within this call.
     /// </summary>
     internal unsafe static void ForwardExitCleanup(NativeBlock92* self)
     {
-        rir(self);
+        DestroyNativeBlock92(self);
     }
 
     internal unsafe static void ResetGuiStub(NativeBlock101* self)
@@ -827,11 +827,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Hands the block to rza. This method adds nothing else.
+    /// Hands the block to DestroyNativeBlock91. This method adds nothing else.
     /// </summary>
     internal unsafe static void ReleaseTrendDlgHandle(NativeBlock91* self)
     {
-        rza(self);
+        DestroyNativeBlock91(self);
     }
 
     /// <summary>

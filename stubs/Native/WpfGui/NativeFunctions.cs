@@ -63,13 +63,13 @@ internal unsafe partial class Module1
     internal static extern int g_EntryPoint(int* p0, global::IGeoComponent** p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mdr(global::GeoID* p0, global::GeoID* p1);
+    internal static extern void CopyGeoId(global::GeoID* p0, global::GeoID* p1);
 
     [DllImport("msvcrt.dll")]
     internal static extern sbyte* memmove(sbyte* p0, sbyte* p1, ulong p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mfw(global::CanvasMenuHandler* p0, int p1);
+    internal static extern void ConstructCanvasMenuHandler(global::CanvasMenuHandler* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void DestroyNativeList(global::NativeListBase* p0);
@@ -90,16 +90,16 @@ internal unsafe partial class Module1
     internal static extern global::GeoString* NativeArrayStringAt(global::NativeArrayBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::IGeoClcBinary* mxa();
+    internal static extern global::IGeoClcBinary* GetModuleClcBinary();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void InitTestList(global::TestListBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern bool nft(global::GeoCString* p0, sbyte* p1);
+    internal static extern bool CStringEqualsChars(global::GeoCString* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void nho(global::GeoColor* p0, global::GeoColor* p1);
+    internal static extern void CopyGeoColor(global::GeoColor* p0, global::GeoColor* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void DestroyListStorage(global::NativeBlock95* p0);
@@ -126,13 +126,13 @@ internal unsafe partial class Module1
     internal static extern void* qaq(ulong p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void rir(global::NativeBlock92* p0);
+    internal static extern void DestroyNativeBlock92(global::NativeBlock92* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void rza(global::NativeBlock91* p0);
+    internal static extern void DestroyNativeBlock91(global::NativeBlock91* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void sgp(global::Syrevex.Shared.Interop.Services.WpfGui.WpfMouseThemeDlg* p0);
+    internal static extern void HandleMouseThemeDlgEvent(global::Syrevex.Shared.Interop.Services.WpfGui.WpfMouseThemeDlg* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void DestroyGeoBaseRef(global::GeoBaseRef* p0);
@@ -144,28 +144,28 @@ internal unsafe partial class Module1
     internal static extern global::GeoString* GeoBaseRefStringAt(global::GeoBaseRef* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void sow(global::GeoBoundsRef* p0, global::GeoBoundsRef* p1);
+    internal static extern void CopyGeoBoundsRef(global::GeoBoundsRef* p0, global::GeoBoundsRef* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::IGeoClassFactory* sry();
+    internal static extern global::IGeoClassFactory* CreateDefaultClassFactory();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssa(global::GeoString* p0);
+    internal static extern void ReleaseString(global::GeoString* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssd(global::GeoFileName* p0);
+    internal static extern void ReleaseFileName(global::GeoFileName* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssg(global::GeoShared* p0);
+    internal static extern void ReleaseShared(global::GeoShared* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssr(global::GeoString* p0, double p1);
+    internal static extern void AssignGeoString(global::GeoString* p0, double p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssr(global::GeoString* p0, global::GeoString* p1);
+    internal static extern void AssignGeoString(global::GeoString* p0, global::GeoString* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssr(global::GeoString* p0, int p1);
+    internal static extern void AssignGeoString(global::GeoString* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern global::nu.Item* ItemArrayAt(global::ItemArrayBase* p0, int p1);
