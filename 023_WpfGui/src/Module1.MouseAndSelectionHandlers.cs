@@ -887,12 +887,12 @@ internal partial class Module1
         // maximum value instead; counts at or below it are doubled, e.g. 10 chars gives 20 bytes.
         ulong allocationSize = ((9223372036854775807uL >= _Count) ? (byteCount) : (unchecked(0xFFFFFFFFFFFFFFFFuL)));
         char* result;
-        // Requests of 4096 bytes or more go through qaq, smaller nonzero ones through Allocate;
+        // Requests of 4096 bytes or more go through AllocateLargeBlock, smaller nonzero ones through Allocate;
         // e.g. 2048 chars is 4096 bytes and takes the first path, 2047 chars is 4094 bytes and
         // takes the second.
         if (allocationSize >= 4096)
         {
-            result = (char*)(void*)qaq(allocationSize);
+            result = (char*)AllocateLargeBlock(allocationSize);
         }
         else if (allocationSize != 0)
         {

@@ -47,12 +47,6 @@ internal unsafe partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void delete(void* p0, ulong p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void delete(global::Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase.BitmapSourceWrapper* p0, ulong p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void delete(global::GeoFontInfo* p0, ulong p1);
-
     [DllImport("msvcrt.dll")]
     internal static extern int fgetc(global::_iobuf* p0);
 
@@ -121,9 +115,6 @@ internal unsafe partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void DestroyGuiItemList(global::GuiItemListBase* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void* qaq(ulong p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void DestroyNativeBlock92(global::NativeBlock92* p0);
