@@ -13,18 +13,18 @@ using System.Windows.Media;
 
 internal partial class Module1
 {
-  internal static unsafe void RegisterLwsCleanup()
+  internal static unsafe void RegisterDeviationRendererStaticCleanup()
   {
     // Queues the cleanup to run at process exit through the module's atexit list; entries run in
     // reverse order of registration.
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupLws);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupDeviationRendererStatic);
   }
 
-  internal static void CleanupLws()
+  internal static void CleanupDeviationRendererStatic()
   {
   }
 
-  internal static void InitLwu()
+  internal static void InitDeviationRendererStatics()
   {
   }
 
@@ -36,16 +36,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterLxlCleanup()
+  internal static unsafe void RegisterCompareFeaturesRendererStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupLxl);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupCompareFeaturesRendererStatic);
   }
 
-  internal static void CleanupLxl()
+  internal static void CleanupCompareFeaturesRendererStatic()
   {
   }
 
-  internal static void InitLxn()
+  internal static void InitCompareFeaturesRendererStatics()
   {
   }
 
@@ -57,16 +57,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterLyhCleanup()
+  internal static unsafe void RegisterMeasureFeaturesRendererStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupLyh);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupMeasureFeaturesRendererStatic);
   }
 
-  internal static void CleanupLyh()
+  internal static void CleanupMeasureFeaturesRendererStatic()
   {
   }
 
-  internal static void InitLyj()
+  internal static void InitMeasureFeaturesRendererStatics()
   {
   }
 
@@ -78,16 +78,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterLzbCleanup()
+  internal static unsafe void RegisterTextualRendererStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupLzb);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupTextualRendererStatic);
   }
 
-  internal static void CleanupLzb()
+  internal static void CleanupTextualRendererStatic()
   {
   }
 
-  internal static void InitLzd()
+  internal static void InitTextualRendererStatics()
   {
   }
 
@@ -351,16 +351,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterMfsCleanup()
+  internal static unsafe void RegisterCanvasMenuHandlerStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupMfs);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupCanvasMenuHandlerStatic);
   }
 
-  internal static void CleanupMfs()
+  internal static void CleanupCanvasMenuHandlerStatic()
   {
   }
 
-  internal static void InitMfu()
+  internal static void InitCanvasMenuHandlerStatics()
   {
   }
 
@@ -378,16 +378,16 @@ internal partial class Module1
     Module1.DestroyNativeList((NativeListBase*) a);
   }
 
-  internal static unsafe void RegisterMggCleanup()
+  internal static unsafe void RegisterCanvasMenuStartupTaskStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupMgg);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupCanvasMenuStartupTaskStatic);
   }
 
-  internal static void CleanupMgg()
+  internal static void CleanupCanvasMenuStartupTaskStatic()
   {
   }
 
-  internal static void InitMgi()
+  internal static void InitCanvasMenuStartupTaskStatics()
   {
   }
 
@@ -506,16 +506,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterMmlCleanup()
+  internal static unsafe void RegisterCmdHandlerStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupMml);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupCmdHandlerStatic);
   }
 
-  internal static void CleanupMml()
+  internal static void CleanupCmdHandlerStatic()
   {
   }
 
-  internal static void InitMmn()
+  internal static void InitCmdHandlerStatics()
   {
   }
 
@@ -627,16 +627,16 @@ internal partial class Module1
     return a;
   }
 
-  internal static unsafe void RegisterMtvCleanup()
+  internal static unsafe void RegisterHardProbeStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupMtv);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupHardProbeStatic);
   }
 
-  internal static void CleanupMtv()
+  internal static void CleanupHardProbeStatic()
   {
   }
 
-  internal static void InitMtx()
+  internal static void InitHardProbeStatics()
   {
   }
 
@@ -722,12 +722,12 @@ internal partial class Module1
     return _Arg;
   }
 
-  internal static unsafe void RegisterMwxCleanup()
+  internal static unsafe void RegisterComponentCustomizerStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupMwx);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupComponentCustomizerStatic);
   }
 
-  internal static void CleanupMwx()
+  internal static void CleanupComponentCustomizerStatic()
   {
   }
 
@@ -744,7 +744,7 @@ internal partial class Module1
     return true;
   }
 
-  internal static void InitMxf()
+  internal static void InitComponentCustomizerStatics()
   {
   }
 
@@ -856,25 +856,25 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterNbhCleanup()
+  internal static unsafe void RegisterTableServiceStartupTaskStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupNbh);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupTableServiceStartupTaskStatic);
   }
 
-  internal static void CleanupNbh()
-  {
-  }
-
-  internal static unsafe void RegisterNbjCleanup()
-  {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupNbj);
-  }
-
-  internal static void CleanupNbj()
+  internal static void CleanupTableServiceStartupTaskStatic()
   {
   }
 
-  internal static void InitNbl()
+  internal static unsafe void RegisterTableServiceStaticCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupTableServiceStatic);
+  }
+
+  internal static void CleanupTableServiceStatic()
+  {
+  }
+
+  internal static void InitTableServiceStatics()
   {
   }
 
@@ -890,7 +890,7 @@ internal partial class Module1
   {
   }
 
-  internal static void InitNch()
+  internal static void InitExcelExportStatics()
   {
   }
 
@@ -994,16 +994,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterNemCleanup()
+  internal static unsafe void RegisterTileDisplayerStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupNem);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupTileDisplayerStatic);
   }
 
-  internal static void CleanupNem()
+  internal static void CleanupTileDisplayerStatic()
   {
   }
 
-  internal static void InitNeo()
+  internal static void InitTileDisplayerStatics()
   {
   }
 

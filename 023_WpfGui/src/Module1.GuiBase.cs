@@ -71,25 +71,25 @@ internal static partial class Module1
 		return self;
 	}
 
-	internal static unsafe void RegisterExitHandlerA()
+	internal static unsafe void RegisterColorDlgStaticCleanup()
 	{
 		// Registers an empty cleanup to run at process exit.
-		_atexit_m((delegate*<void>)(&OnExitCleanupA));
+		_atexit_m((delegate*<void>)(&CleanupColorDlgStatic));
 	}
 
-	internal static void OnExitCleanupA()
+	internal static void CleanupColorDlgStatic()
 	{
 	}
 
-	internal static void NoOpB()
+	internal static void InitColorDlgStatics()
 	{
 	}
 
-	internal static unsafe void NoOpC(NativeBlock40N* self)
+	internal static unsafe void ReleaseNativeBlock40N(NativeBlock40N* self)
 	{
 	}
 
-	internal static unsafe void NoOpD(IGuiColorDlg* self)
+	internal static unsafe void ReleaseColorDlg(IGuiColorDlg* self)
 	{
 	}
 
@@ -148,37 +148,37 @@ internal static partial class Module1
 		return self;
 	}
 
-	internal static unsafe void RegisterExitHandlerB()
+	internal static unsafe void RegisterFirstCursorStaticCleanup()
 	{
-		_atexit_m((delegate*<void>)(&OnExitCleanupB));
+		_atexit_m((delegate*<void>)(&CleanupFirstCursorStatic));
 	}
 
-	internal static void OnExitCleanupB()
-	{
-	}
-
-	internal static unsafe void RegisterExitHandlerC()
-	{
-		_atexit_m((delegate*<void>)(&OnExitCleanupC));
-	}
-
-	internal static void OnExitCleanupC()
+	internal static void CleanupFirstCursorStatic()
 	{
 	}
 
-	internal static void NoOpE()
+	internal static unsafe void RegisterSecondCursorStaticCleanup()
+	{
+		_atexit_m((delegate*<void>)(&CleanupSecondCursorStatic));
+	}
+
+	internal static void CleanupSecondCursorStatic()
 	{
 	}
 
-	internal static unsafe void NoOpF(NativeBlock48C* self)
+	internal static void InitCursorStatics()
 	{
 	}
 
-	internal static unsafe void NoOpG(IGuiCursor* self)
+	internal static unsafe void ReleaseNativeBlock48C(NativeBlock48C* self)
 	{
 	}
 
-	internal static unsafe void NoOpH(IGuiCustomCursor* self)
+	internal static unsafe void ReleaseCursor(IGuiCursor* self)
+	{
+	}
+
+	internal static unsafe void ReleaseCustomCursor(IGuiCustomCursor* self)
 	{
 	}
 
@@ -187,11 +187,11 @@ internal static partial class Module1
 		DestroyBuffer((NativeBlock93*)self);
 	}
 
-	internal static void NoOpI()
+	internal static void InitCursorManagerStatics()
 	{
 	}
 
-	internal static unsafe void NoOpJ(NativeBlock40O* self)
+	internal static unsafe void ReleaseNativeBlock40O(NativeBlock40O* self)
 	{
 	}
 
@@ -200,11 +200,11 @@ internal static partial class Module1
 		DestroyBuffer((NativeBlock93*)self);
 	}
 
-	internal static unsafe void NoOpK(Syrevex.Shared.Interop.Services.WpfGui.WpfCursorManager.Initializer* self)
+	internal static unsafe void ReleaseCursorManagerInitializer(Syrevex.Shared.Interop.Services.WpfGui.WpfCursorManager.Initializer* self)
 	{
 	}
 
-	internal static unsafe void NoOpL(IGeoInitializer* self)
+	internal static unsafe void ReleaseInitializer(IGeoInitializer* self)
 	{
 	}
 
@@ -515,28 +515,28 @@ internal static partial class Module1
 	{
 	}
 
-	internal static unsafe void RegisterExitHandlerD()
+	internal static unsafe void RegisterFileOpenStaticCleanup()
 	{
-		_atexit_m((delegate*<void>)(&OnExitCleanupD));
+		_atexit_m((delegate*<void>)(&CleanupFileOpenStatic));
 	}
 
-	internal static void OnExitCleanupD()
-	{
-	}
-
-	internal static void NoOpM()
+	internal static void CleanupFileOpenStatic()
 	{
 	}
 
-	internal static unsafe void NoOpN(NativeBlock48D* self)
+	internal static void InitFileOpenStatics()
 	{
 	}
 
-	internal static unsafe void NoOpO(IGuiFileOpen* self)
+	internal static unsafe void ReleaseNativeBlock48D(NativeBlock48D* self)
 	{
 	}
 
-	internal static unsafe void NoOpP(IGeoDataReceiver* self)
+	internal static unsafe void ReleaseFileOpen(IGuiFileOpen* self)
+	{
+	}
+
+	internal static unsafe void ReleaseDataReceiver(IGeoDataReceiver* self)
 	{
 	}
 
@@ -582,32 +582,32 @@ internal static partial class Module1
 	{
 	}
 
-	internal static unsafe void RegisterExitHandlerE()
+	internal static unsafe void RegisterFileSaveStaticCleanup()
 	{
-		_atexit_m((delegate*<void>)(&OnExitCleanupE));
+		_atexit_m((delegate*<void>)(&CleanupFileSaveStatic));
 	}
 
-	internal static void OnExitCleanupE()
-	{
-	}
-
-	internal static void NoOpQ()
+	internal static void CleanupFileSaveStatic()
 	{
 	}
 
-	internal static unsafe void NoOpR(NativeBlock40P* self)
+	internal static void InitFileSaveStatics()
 	{
 	}
 
-	internal static unsafe void NoOpS(IGuiFileSave* self)
+	internal static unsafe void ReleaseNativeBlock40P(NativeBlock40P* self)
 	{
 	}
 
-	internal static unsafe void NoOpT(IGuiFileSaveV2* self)
+	internal static unsafe void ReleaseFileSave(IGuiFileSave* self)
 	{
 	}
 
-	internal static unsafe void NoOpU(Syrevex.Shared.Interop.Services.WpfGui.WpfFileSaveDlg* self)
+	internal static unsafe void ReleaseFileSaveV2(IGuiFileSaveV2* self)
+	{
+	}
+
+	internal static unsafe void ReleaseFileSaveDlg(Syrevex.Shared.Interop.Services.WpfGui.WpfFileSaveDlg* self)
 	{
 	}
 
@@ -641,28 +641,28 @@ internal static partial class Module1
 		return (IGuiReceiver*)*(long*)self;
 	}
 
-	internal static unsafe void RegisterExitHandlerF()
+	internal static unsafe void RegisterFontDlgStaticCleanup()
 	{
-		_atexit_m((delegate*<void>)(&OnExitCleanupF));
+		_atexit_m((delegate*<void>)(&CleanupFontDlgStatic));
 	}
 
-	internal static void OnExitCleanupF()
-	{
-	}
-
-	internal static void NoOpV()
+	internal static void CleanupFontDlgStatic()
 	{
 	}
 
-	internal static unsafe void NoOpW(NativeBlock40Q* self)
+	internal static void InitFontDlgStatics()
 	{
 	}
 
-	internal static unsafe void NoOpX(IGuiFontDlg* self)
+	internal static unsafe void ReleaseNativeBlock40Q(NativeBlock40Q* self)
 	{
 	}
 
-	internal static unsafe void NoOpY(GeoThickness* self)
+	internal static unsafe void ReleaseFontDlg(IGuiFontDlg* self)
+	{
+	}
+
+	internal static unsafe void ReleaseThickness(GeoThickness* self)
 	{
 	}
 
@@ -678,11 +678,11 @@ internal static partial class Module1
 		DestroyBitmapSourceWrapperBase((BitmapSourceWrapperBase*)self);
 	}
 
-	internal static unsafe void NoOpZ(IGuiBase* self)
+	internal static unsafe void ReleaseGuiBase(IGuiBase* self)
 	{
 	}
 
-	internal static unsafe void NoOpAA(IGuiNameMap* self)
+	internal static unsafe void ReleaseNameMap(IGuiNameMap* self)
 	{
 	}
 
@@ -990,11 +990,11 @@ internal static partial class Module1
 		return false;
 	}
 
-	internal static unsafe void NoOpAB(NativeBlock108* self)
+	internal static unsafe void ReleaseNativeBlock108(NativeBlock108* self)
 	{
 	}
 
-	internal static unsafe void NoOpAC(NativeBlock107* self)
+	internal static unsafe void ReleaseNativeBlock107(NativeBlock107* self)
 	{
 	}
 

@@ -301,25 +301,25 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void RegisterMousePressedTeardown()
+    internal unsafe static void RegisterMouseThemeDlgStaticCleanup()
     {
-        // Schedules MousePressedTeardown to run at process exit through _atexit_m.
-        _atexit_m((delegate*<void>)(&MousePressedTeardown));
+        // Schedules CleanupMouseThemeDlgStatic to run at process exit through _atexit_m.
+        _atexit_m((delegate*<void>)(&CleanupMouseThemeDlgStatic));
     }
 
-    internal static void MousePressedTeardown()
-    {
-    }
-
-    internal static void ReservedHookA()
+    internal static void CleanupMouseThemeDlgStatic()
     {
     }
 
-    internal unsafe static void ReservedHookB(NativeBlock40V* self)
+    internal static void InitMouseThemeDlgStatics()
     {
     }
 
-    internal unsafe static void ReservedHookC(IGuiMouseThemeDlg* self)
+    internal unsafe static void ReleaseNativeBlock40V(NativeBlock40V* self)
+    {
+    }
+
+    internal unsafe static void ReleaseMouseThemeDlg(IGuiMouseThemeDlg* self)
     {
     }
 
@@ -537,24 +537,24 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void RegisterOpenChangedTeardown()
+    internal unsafe static void RegisterOpenDirectoryStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&OpenChangedTeardown));
+        _atexit_m((delegate*<void>)(&CleanupOpenDirectoryStatic));
     }
 
-    internal static void OpenChangedTeardown()
-    {
-    }
-
-    internal static void ReservedHookD()
+    internal static void CleanupOpenDirectoryStatic()
     {
     }
 
-    internal unsafe static void ReservedHookE(NativeBlock40W* self)
+    internal static void InitOpenDirectoryStatics()
     {
     }
 
-    internal unsafe static void ReservedHookF(IGuiOpenDirectory* self)
+    internal unsafe static void ReleaseNativeBlock40W(NativeBlock40W* self)
+    {
+    }
+
+    internal unsafe static void ReleaseOpenDirectory(IGuiOpenDirectory* self)
     {
     }
 
@@ -603,24 +603,24 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void RegisterSelectionTeardown()
+    internal unsafe static void RegisterXamlImageRendererStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&SelectionTeardown));
+        _atexit_m((delegate*<void>)(&CleanupXamlImageRendererStatic));
     }
 
-    internal static void SelectionTeardown()
-    {
-    }
-
-    internal static void ReservedHookG()
+    internal static void CleanupXamlImageRendererStatic()
     {
     }
 
-    internal unsafe static void ReservedHookH(NativeBlock40X* self)
+    internal static void InitXamlImageRendererStatics()
     {
     }
 
-    internal unsafe static void ReservedHookI(IGeoXAMLImageRenderer* self)
+    internal unsafe static void ReleaseNativeBlock40X(NativeBlock40X* self)
+    {
+    }
+
+    internal unsafe static void ReleaseXamlImageRenderer(IGeoXAMLImageRenderer* self)
     {
     }
 
