@@ -797,54 +797,54 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void DisposeAcg(std.acg* self)
+    internal unsafe static void DisposeWideStringPairA(std.WideStringPairA* self)
     {
     }
 
-    internal unsafe static void DisposeAcj(std.acj* self)
+    internal unsafe static void DisposeWideStringPairB(std.WideStringPairB* self)
     {
     }
 
-    internal unsafe static void DisposeAcm(std.acm* self)
+    internal unsafe static void DisposeWideStringVal(std.WideStringVal* self)
     {
     }
 
-    internal unsafe static void DisposeAcmBxty(std.acm._Bxty* self)
+    internal unsafe static void DisposeWideStringBuffer(std.WideStringVal._Bxty* self)
     {
     }
 
-    internal unsafe static std.acm* CastAcgToAcm(std.acg* self)
+    internal unsafe static std.WideStringVal* CastPairAToStringVal(std.WideStringPairA* self)
     {
         // Plain pointer reinterpretation; no data is copied or checked.
-        return (std.acm*)(void*)self;
+        return (std.WideStringVal*)(void*)self;
     }
 
-    internal unsafe static std.acm* CastAcjToAcm(std.acj* self)
+    internal unsafe static std.WideStringVal* CastPairBToStringVal(std.WideStringPairB* self)
     {
-        return (std.acm*)(void*)self;
+        return (std.WideStringVal*)(void*)self;
     }
 
-    internal unsafe static std.adl* AssignAdl(std.adl* self, std.adl* _Al)
+    internal unsafe static std.WideCharAllocator* AssignWideCharAllocator(std.WideCharAllocator* self, std.WideCharAllocator* _Al)
     {
         return self;
     }
 
-    internal unsafe static std.acm* ViewAcgAsAcm(std.acg* self)
+    internal unsafe static std.WideStringVal* ViewPairAAsStringVal(std.WideStringPairA* self)
     {
-        return (std.acm*)(void*)self;
+        return (std.WideStringVal*)(void*)self;
     }
 
-    internal unsafe static std.adl* CastAcgToAdl(std.acg* self)
+    internal unsafe static std.WideCharAllocator* CastPairAToAllocator(std.WideStringPairA* self)
     {
-        return (std.adl*)(void*)self;
+        return (std.WideCharAllocator*)(void*)self;
     }
 
-    internal unsafe static std.adl* ViewAcgAsAdl(std.acg* self)
+    internal unsafe static std.WideCharAllocator* ViewPairAAsAllocator(std.WideStringPairA* self)
     {
-        return (std.adl*)(void*)self;
+        return (std.WideCharAllocator*)(void*)self;
     }
 
-    internal unsafe static void DisposeAcgCopy(std.acg* self)
+    internal unsafe static void DisposeWideStringPairACopy(std.WideStringPairA* self)
     {
     }
 
@@ -853,24 +853,24 @@ internal partial class Module1
         *(ushort*)_Left = *(ushort*)_Right;
     }
 
-    internal unsafe static std.acm* ViewAcjAsAcm(std.acj* self)
+    internal unsafe static std.WideStringVal* ViewPairBAsStringVal(std.WideStringPairB* self)
     {
-        return (std.acm*)(void*)self;
+        return (std.WideStringVal*)(void*)self;
     }
 
-    internal unsafe static std.adl* CastAcjToAdl(std.acj* self)
+    internal unsafe static std.WideCharAllocator* CastPairBToAllocator(std.WideStringPairB* self)
     {
-        return (std.adl*)(void*)self;
+        return (std.WideCharAllocator*)(void*)self;
     }
 
-    internal unsafe static std.adl* ViewAcjAsAdl(std.acj* self)
+    internal unsafe static std.WideCharAllocator* ViewPairBAsAllocator(std.WideStringPairB* self)
     {
-        return (std.adl*)(void*)self;
+        return (std.WideCharAllocator*)(void*)self;
     }
 
-    internal unsafe static ulong GetAazMaxSize(std.aaz* self)
+    internal unsafe static ulong GetWideStringMaxSize(std.WideString* self)
     {
-        // Fixed upper bound on element count; it is one below the limit GetAdlMaxSize reports.
+        // Fixed upper bound on element count; it is one below the limit GetWideCharAllocatorMaxSize reports.
         return unchecked(9223372036854775806uL);
     }
 
@@ -878,7 +878,7 @@ internal partial class Module1
     /// Allocates room for _Count chars and returns the raw buffer; the allocator argument is not
     /// read.
     /// </summary>
-    internal unsafe static char* AllocateChars(std.adl* self, ulong _Count)
+    internal unsafe static char* AllocateChars(std.WideCharAllocator* self, ulong _Count)
     {
         // Each char is two bytes, so the byte count is the element count times two; this is
         // computed before the overflow check and only used when the check passes.
@@ -907,7 +907,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static ulong GetAdlMaxSize(std.adl* allocator)
+    internal unsafe static ulong GetWideCharAllocatorMaxSize(std.WideCharAllocator* allocator)
     {
         // Fixed upper bound reported for this allocator, matching the overflow cut-off used in
         // AllocateChars.
@@ -924,7 +924,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal unsafe static void NoOpAdlPointer(std.adl* allocator, char** _Ptr)
+    internal unsafe static void ReleaseWideCharPtr(std.WideCharAllocator* allocator, char** _Ptr)
     {
     }
 }

@@ -460,19 +460,19 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct _Zero_then_variadic_args_t { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct aaz { }
+    internal unsafe struct WideString { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acg { }
+    internal unsafe struct WideStringPairA { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acj { }
+    internal unsafe struct WideStringPairB { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acm
+    internal unsafe struct WideStringVal
     {
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         internal unsafe struct _Bxty { }
     }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct adl { }
+    internal unsafe struct WideCharAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct BitReference
     {
