@@ -52,7 +52,7 @@ internal partial class Module1
     /// Compares both values as unsigned 64-bit. It returns _Left when *_Right &gt;= *_Left,
     /// otherwise _Right, so on a tie _Left is returned.
     /// </summary>
-    internal static unsafe ulong* SelectGreater(ulong* _Left, ulong* _Right)
+    internal static unsafe ulong* SelectLesser(ulong* _Left, ulong* _Right)
     {
         ulong* result;
         if ((ulong)(*(long*)_Right) >= (ulong)(*(long*)_Left))
@@ -481,7 +481,7 @@ internal partial class Module1
         return handle;
     }
 
-    internal static unsafe std.IteratorRef* CastToIteratorBase(std.IteratorBase* iterator)
+    internal static unsafe std.IteratorRef* CastIteratorBaseToRef(std.IteratorBase* iterator)
     {
         return (std.IteratorRef*)iterator;
     }
@@ -536,12 +536,12 @@ internal partial class Module1
         return facet;
     }
 
-    internal static unsafe std.FacetRange* CastToFacetRangeB(std.FacetRangeB* range)
+    internal static unsafe std.FacetRange* CastFacetRangeBToRange(std.FacetRangeB* range)
     {
         return (std.FacetRange*)range;
     }
 
-    internal static unsafe std.FacetRange* CastToFacetRangeC(std.FacetRangeC* range)
+    internal static unsafe std.FacetRange* CastFacetRangeCToRange(std.FacetRangeC* range)
     {
         return (std.FacetRange*)range;
     }
@@ -710,12 +710,12 @@ internal partial class Module1
         return ulong.MaxValue;
     }
 
-    internal static unsafe std.BufferAllocator* CastToBufferHandle(std.BufferHandleA* buffer)
+    internal static unsafe std.BufferAllocator* CastToBufferAllocator(std.BufferHandleA* buffer)
     {
         return (std.BufferAllocator*)buffer;
     }
 
-    internal static unsafe std.BufferAllocator* CastToBufferHandleAlt(std.BufferHandleB* buffer)
+    internal static unsafe std.BufferAllocator* CastToBufferAllocator(std.BufferHandleB* buffer)
     {
         return (std.BufferAllocator*)buffer;
     }
@@ -740,9 +740,9 @@ internal partial class Module1
 
     /// <summary>
     /// Unsigned comparison that returns _Left when *_Left &gt;= *_Right, so on a tie _Left wins.
-    /// The argument order here is the opposite of SelectGreater.
+    /// The argument order here is the opposite of SelectLesser.
     /// </summary>
-    internal static unsafe ulong* SelectGreaterPointer(ulong* _Left, ulong* _Right)
+    internal static unsafe ulong* SelectGreater(ulong* _Left, ulong* _Right)
     {
         ulong* result;
         if ((ulong)(*(long*)_Left) >= (ulong)(*(long*)_Right))
@@ -808,12 +808,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.BufferAllocator* CastToBufferHandleB(std.BufferHandleA* buffer)
+    internal static unsafe std.BufferAllocator* CastToBufferAllocatorAlt(std.BufferHandleA* buffer)
     {
         return (std.BufferAllocator*)buffer;
     }
 
-    internal static unsafe std.BufferAllocator* CastToBufferHandleC(std.BufferHandleB* buffer)
+    internal static unsafe std.BufferAllocator* CastToBufferAllocatorAlt(std.BufferHandleB* buffer)
     {
         return (std.BufferAllocator*)buffer;
     }

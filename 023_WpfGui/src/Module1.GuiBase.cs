@@ -832,20 +832,20 @@ internal static partial class Module1
 
 	/// <summary>
 	/// Measures the rendered width of the digit "5" in the system message font, once. After that
-	/// the cached esm is returned, and NaN marks it as not yet measured.
+	/// the cached messageFontDigitWidth is returned, and NaN marks it as not yet measured.
 	/// </summary>
-	internal static double GetMessageFontHeight()
+	internal static double GetMessageFontDigitWidth()
 	{
-		if (double.IsNaN(esm))
+		if (double.IsNaN(messageFontDigitWidth))
 		{
 			FontWeight messageFontWeight = SystemFonts.MessageFontWeight;
 			FontStyle messageFontStyle = SystemFonts.MessageFontStyle;
 			FontStretch normal = FontStretches.Normal;
 			// A fixed en-us culture keeps the measurement the same whatever the current UI culture
 			// is.
-			esm = new FormattedText("5", new CultureInfo("en-us"), FlowDirection.LeftToRight, new Typeface(SystemFonts.MessageFontFamily, messageFontStyle, messageFontWeight, normal), SystemFonts.MessageFontSize, Brushes.Black).Width;
+			messageFontDigitWidth = new FormattedText("5", new CultureInfo("en-us"), FlowDirection.LeftToRight, new Typeface(SystemFonts.MessageFontFamily, messageFontStyle, messageFontWeight, normal), SystemFonts.MessageFontSize, Brushes.Black).Width;
 		}
-		return esm;
+		return messageFontDigitWidth;
 	}
 
 	/// <summary>

@@ -848,7 +848,7 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void SwapChars(char* _Left, char* _Right)
+    internal unsafe static void CopyChar(char* _Left, char* _Right)
     {
         *(ushort*)_Left = *(ushort*)_Right;
     }

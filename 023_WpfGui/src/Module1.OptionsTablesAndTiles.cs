@@ -283,7 +283,7 @@ internal partial class Module1
     /// <summary>
     /// Passes the block straight to DestroyNativeBlock92. Any cleanup done there happens within this call.
     /// </summary>
-    internal unsafe static void ForwardExitCleanup(NativeBlock92* self)
+    internal unsafe static void ReleaseNativeBlock92(NativeBlock92* self)
     {
         DestroyNativeBlock92(self);
     }

@@ -9,7 +9,7 @@ internal unsafe partial class Module1
 {
     internal static global::IGeoClassFactory* g_classFact;
     internal static sbyte* g_cmpName;
-    internal static double esm;
+    internal static double messageFontDigitWidth;
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void* Allocate(ulong p0);
