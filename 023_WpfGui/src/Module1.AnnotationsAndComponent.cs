@@ -140,7 +140,7 @@ internal partial class Module1
   {
     // Allocates an empty normal handle; Get returns null until Set stores an object, and the
     // handle keeps that object alive for the garbage collector until Free.
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -178,7 +178,7 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe MeasureFeaturesAnnotationInfoHandle* AllocMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -216,7 +216,7 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe CompareFeaturesAnnotationInfoHandle* AllocCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -254,7 +254,7 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe AnnotationFontInfoHandle* AllocAnnotationFontInfo(AnnotationFontInfoHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -292,7 +292,7 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe DeviationAnnotationInfoHandle* AllocDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -415,7 +415,7 @@ internal partial class Module1
       // On an exception the raw block is freed before the exception continues upward, so no memory
       // leaks from a failed construction.
       if (!flag)
-        Module1.delete((void*) menuHandlerPtr, 128UL);
+        Module1.delete(menuHandlerPtr, 128UL);
     }
   }
 
@@ -563,7 +563,7 @@ internal partial class Module1
   {
     // Unlike the other Alloc helpers, this stores the given list at once, so Get returns it
     // directly without a Set.
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) t);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(t);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -685,7 +685,7 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe HardProbeInfoHandle* AllocHardProbeInfo(HardProbeInfoHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -796,7 +796,7 @@ internal partial class Module1
   internal static unsafe sbyte* GetComponentAlias(GeoStaticBaseComponent* a)
   {
     // Always returns a null alias.
-    return (sbyte*) 0L;
+    return null;
   }
 
   internal static unsafe void SetAssertBreakEnabled(GeoStaticBaseComponent* a, [MarshalAs(UnmanagedType.U1)] bool value)
@@ -939,7 +939,7 @@ internal partial class Module1
   {
     // Stores the export service object at allocation time; the handle keeps it reachable until
     // FreeExcelExportService runs.
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) t);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(t);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -985,7 +985,7 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe TablePanelHandle* AllocTablePanel(TablePanelHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -1024,7 +1024,7 @@ internal partial class Module1
     GDListView listView = obj as GDListView;
     // Walks up from the element under the mouse to the nearest TreeListViewItem; a null obj or
     // non-GDListView gives -1 because the hit test is skipped.
-    DependencyObject parent = listView == null ? (DependencyObject) null : listView.InputHitTest(Mouse.GetPosition((IInputElement) listView)) as DependencyObject;
+    DependencyObject parent = listView == null ? null : listView.InputHitTest(Mouse.GetPosition(listView)) as DependencyObject;
     if (parent != null)
     {
       // The loop stops either at a TreeListViewItem or when the visual tree runs out; in the
@@ -1037,14 +1037,14 @@ internal partial class Module1
     }
     // Returns the row's Tag, or -1 when no row lies under the cursor, for example when the mouse
     // is over a column header or empty space.
-    return Module1.GetRowTag((object) parent);
+    return Module1.GetRowTag(parent);
   }
 
   internal static int GetEditBoxRowTag(EditBox box)
   {
     // Starts at the edit box itself, so a box placed directly in a row cell resolves to that row;
     // a null box gives -1.
-    DependencyObject parent = (DependencyObject) box;
+    DependencyObject parent = box;
     if (box != null)
     {
       for (; !(parent is TreeListViewItem); parent = VisualTreeHelper.GetParent(parent))
@@ -1053,7 +1053,7 @@ internal partial class Module1
           break;
       }
     }
-    return Module1.GetRowTag((object) parent);
+    return Module1.GetRowTag(parent);
   }
 
   /// <summary>
@@ -1064,9 +1064,9 @@ internal partial class Module1
   {
     TreeListViewRowData treeListViewRowData1;
     if (obj is TreeListViewItem treeListViewItem)
-      treeListViewRowData1 = ((HeaderedItemsControl) treeListViewItem).Header as TreeListViewRowData;
+      treeListViewRowData1 = treeListViewItem.Header as TreeListViewRowData;
     else
-      treeListViewRowData1 = (TreeListViewRowData) null;
+      treeListViewRowData1 = null;
     TreeListViewRowData treeListViewRowData2 = treeListViewRowData1;
     int num;
     if (treeListViewRowData2 == null)
@@ -1099,7 +1099,7 @@ internal partial class Module1
   {
     // Same walk as GetHoveredRowTag, but the position comes from MouseUtilities.GetMousePosition
     // rather than Mouse.GetPosition, so the two can disagree during capture or drag.
-    DependencyObject parent = !(obj is GDListView gdListView) ? (DependencyObject) null : gdListView.InputHitTest(MouseUtilities.GetMousePosition((Visual) gdListView)) as DependencyObject;
+    DependencyObject parent = !(obj is GDListView gdListView) ? null : gdListView.InputHitTest(MouseUtilities.GetMousePosition(gdListView)) as DependencyObject;
     if (parent != null)
     {
       for (; !(parent is TreeListViewItem); parent = VisualTreeHelper.GetParent(parent))
@@ -1108,7 +1108,7 @@ internal partial class Module1
           break;
       }
     }
-    return Module1.GetRowTag((object) parent);
+    return Module1.GetRowTag(parent);
   }
 
   internal static unsafe sbyte* GetCStringChars(GeoCString* a)

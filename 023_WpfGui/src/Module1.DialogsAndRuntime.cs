@@ -13,9 +13,9 @@ internal partial class Module1
         FreeCString(cString);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)cString, 16ul);
+            delete(cString, 16ul);
         }
-        return (void*)cString;
+        return cString;
     }
 
     internal static unsafe void* AllocateBytes(ulong _Bytes)
@@ -55,7 +55,7 @@ internal partial class Module1
     internal static unsafe ulong* SelectLesser(ulong* _Left, ulong* _Right)
     {
         ulong* result;
-        if ((ulong)(*(long*)_Right) >= (ulong)(*(long*)_Left))
+        if (*_Right >= *_Left)
         {
             result = _Left;
         }
@@ -599,7 +599,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe sbyte* CopyBytes(sbyte* _First1, sbyte* _First2, ulong _Count)
     {
-        return (sbyte*) memmove(_First1, _First2, _Count);
+        return memmove(_First1, _First2, _Count);
     }
 
     internal static unsafe std.BitReference* IdentityBitRef(std.BitReference* _Val)
@@ -657,7 +657,7 @@ internal partial class Module1
             written = 1;
         }
 
-        return unchecked((byte)written) != 0;
+        return written != 0;
     }
 
     /// <summary>
@@ -678,7 +678,7 @@ internal partial class Module1
             restored = 1;
         }
 
-        return unchecked((byte)restored) != 0;
+        return restored != 0;
     }
 
     /// <summary>
@@ -745,7 +745,7 @@ internal partial class Module1
     internal static unsafe ulong* SelectGreater(ulong* _Left, ulong* _Right)
     {
         ulong* result;
-        if ((ulong)(*(long*)_Left) >= (ulong)(*(long*)_Right))
+        if (*_Left >= *_Right)
         {
             result = _Left;
         }
@@ -911,7 +911,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool AreEqualValues(int* _Left, int* _Right)
     {
-        return unchecked((byte)(*_Left == *_Right ? 1 : 0)) != 0;
+        return *_Left == *_Right;
     }
 
     internal static void ReleaseNativeExit()

@@ -803,7 +803,7 @@ internal static partial class Module1
 		{
 			// Reserves one line more than asked. With FontSize 12 and LineSpacing 1.2, three lines
 			// give 1.2 * 12 * 4 = 57.6.
-			ctrl.Height = ctrl.FontFamily.LineSpacing * ctrl.FontSize * (double)(visibleLines + 1);
+			ctrl.Height = ctrl.FontFamily.LineSpacing * ctrl.FontSize * (visibleLines + 1);
 		}
 		else
 		{
@@ -812,7 +812,7 @@ internal static partial class Module1
 		if (visibleCharacters != 0)
 		{
 			// Each character is given half of the converted font size in width.
-			double num = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontSize((int)ctrl.FontSize) * 0.5 * (double)visibleCharacters;
+			double num = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontSize((int)ctrl.FontSize) * 0.5 * visibleCharacters;
 			// minWidth only sets a lower bound, so the control can still grow; otherwise the width
 			// is fixed.
 			if (minWidth)
@@ -904,15 +904,15 @@ internal static partial class Module1
 		num /= num2;
 		// The cut points are 1.6, 3.1 and 6.5. A mantissa of 7 goes to 10, which moves the result
 		// up to the next power of ten.
-		if ((num < 1.6) ? true : false)
+		if (num < 1.6)
 		{
 			num = 1.0;
 		}
-		else if ((num < 3.1) ? true : false)
+		else if (num < 3.1)
 		{
 			num = 2.0;
 		}
-		else if ((num < 6.5) ? true : false)
+		else if (num < 6.5)
 		{
 			num = 5.0;
 		}

@@ -628,12 +628,12 @@ internal partial class Module1
     {
         // Releases through the shared base reference type; the block is reinterpreted, not
         // converted.
-        DestroyGeoBaseRef((GeoBaseRef*)(void*)self);
+        DestroyGeoBaseRef((GeoBaseRef*)self);
     }
 
     internal unsafe static void ReleaseGeoObjectRef(NativeBlock58* self)
     {
-        DestroyGeoBaseRef((GeoBaseRef*)(void*)self);
+        DestroyGeoBaseRef((GeoBaseRef*)self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -645,7 +645,7 @@ internal partial class Module1
 
     internal unsafe static void ReleaseGeoBufferRef(GeoBufferRef* self)
     {
-        DestroyGeoBaseRef((GeoBaseRef*)(void*)self);
+        DestroyGeoBaseRef((GeoBaseRef*)self);
     }
 
     [SecurityCritical]
@@ -690,13 +690,13 @@ internal partial class Module1
     /// </summary>
     internal unsafe static GeoString* GetGeoStringAt(NativeBlock58* self, int index)
     {
-        return GeoBaseRefStringAt((GeoBaseRef*)(void*)self, index);
+        return GeoBaseRefStringAt((GeoBaseRef*)self, index);
     }
 
     internal unsafe static GeoBufferRef* ResizeGeoBuffer(GeoBufferRef* self, int size, int dummy)
     {
         // Only size is used; the third argument is ignored.
-        ResizeGeoBaseRef((GeoBaseRef*)(void*)self, size);
+        ResizeGeoBaseRef((GeoBaseRef*)self, size);
         return self;
     }
 
@@ -748,7 +748,7 @@ internal partial class Module1
     internal unsafe static GeoBounds* AssignGeoBounds(GeoBounds* self, GeoBounds* source)
     {
         // Copying goes through CopyGeoBoundsRef on the shared bounds reference type.
-        CopyGeoBoundsRef((GeoBoundsRef*)(void*)self, (GeoBoundsRef*)(void*)source);
+        CopyGeoBoundsRef((GeoBoundsRef*)self, (GeoBoundsRef*)source);
         return self;
     }
 
@@ -816,12 +816,12 @@ internal partial class Module1
     internal unsafe static std.WideStringVal* CastPairAToStringVal(std.WideStringPairA* self)
     {
         // Plain pointer reinterpretation; no data is copied or checked.
-        return (std.WideStringVal*)(void*)self;
+        return (std.WideStringVal*)self;
     }
 
     internal unsafe static std.WideStringVal* CastPairBToStringVal(std.WideStringPairB* self)
     {
-        return (std.WideStringVal*)(void*)self;
+        return (std.WideStringVal*)self;
     }
 
     internal unsafe static std.WideCharAllocator* AssignWideCharAllocator(std.WideCharAllocator* self, std.WideCharAllocator* _Al)
@@ -831,17 +831,17 @@ internal partial class Module1
 
     internal unsafe static std.WideStringVal* ViewPairAAsStringVal(std.WideStringPairA* self)
     {
-        return (std.WideStringVal*)(void*)self;
+        return (std.WideStringVal*)self;
     }
 
     internal unsafe static std.WideCharAllocator* CastPairAToAllocator(std.WideStringPairA* self)
     {
-        return (std.WideCharAllocator*)(void*)self;
+        return (std.WideCharAllocator*)self;
     }
 
     internal unsafe static std.WideCharAllocator* ViewPairAAsAllocator(std.WideStringPairA* self)
     {
-        return (std.WideCharAllocator*)(void*)self;
+        return (std.WideCharAllocator*)self;
     }
 
     internal unsafe static void DisposeWideStringPairACopy(std.WideStringPairA* self)
@@ -850,22 +850,22 @@ internal partial class Module1
 
     internal unsafe static void CopyChar(char* _Left, char* _Right)
     {
-        *(ushort*)_Left = *(ushort*)_Right;
+        *_Left = *_Right;
     }
 
     internal unsafe static std.WideStringVal* ViewPairBAsStringVal(std.WideStringPairB* self)
     {
-        return (std.WideStringVal*)(void*)self;
+        return (std.WideStringVal*)self;
     }
 
     internal unsafe static std.WideCharAllocator* CastPairBToAllocator(std.WideStringPairB* self)
     {
-        return (std.WideCharAllocator*)(void*)self;
+        return (std.WideCharAllocator*)self;
     }
 
     internal unsafe static std.WideCharAllocator* ViewPairBAsAllocator(std.WideStringPairB* self)
     {
-        return (std.WideCharAllocator*)(void*)self;
+        return (std.WideCharAllocator*)self;
     }
 
     internal unsafe static ulong GetWideStringMaxSize(std.WideString* self)
@@ -896,7 +896,7 @@ internal partial class Module1
         }
         else if (allocationSize != 0)
         {
-            result = (char*)(void*)Allocate(allocationSize);
+            result = (char*)Allocate(allocationSize);
         }
         else
         {

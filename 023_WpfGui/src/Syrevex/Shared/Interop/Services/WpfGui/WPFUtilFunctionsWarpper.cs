@@ -113,9 +113,9 @@ namespace Syrevex.Shared.Interop.Services.WpfGui
             this.colorBoxVisible_ = false;
             // Only R, G and B are cleared here; the alpha channel keeps whatever value the colour
             // last had, so a reset colour is not necessarily the default all-zero Color.
-            this.colorBoxColor_.R = (byte)0;
-            this.colorBoxColor_.G = (byte)0;
-            this.colorBoxColor_.B = (byte)0;
+            this.colorBoxColor_.R = 0;
+            this.colorBoxColor_.G = 0;
+            this.colorBoxColor_.B = 0;
             this.deviations_.Clear();
         }
 
