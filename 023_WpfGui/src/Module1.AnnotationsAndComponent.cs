@@ -104,8 +104,7 @@ internal partial class Module1
   {
     // The native slot holds a 64-bit GCHandle value; the slot must have been filled by
     // AllocTextualAnnotationInfo and not yet freed, or FromIntPtr throws.
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (ITextualAnnotationInfo) GCHandle.FromIntPtr(target).Target;
   }
 
@@ -113,8 +112,7 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe TextualAnnotationInfoHandle* SetTextualAnnotationInfo(TextualAnnotationInfoHandle* a, ITextualAnnotationInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     // GCHandle is a struct, but setting Target on the copy changes the shared handle table entry,
     // so the native slot sees the new object without rewriting the slot.
     GCHandle handle = GCHandle.FromIntPtr(target);
@@ -126,8 +124,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe void FreeTextualAnnotationInfo(TextualAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     // After Free the slot is zeroed so a later Get on it fails at once instead of reaching a
     // recycled handle.
     GCHandle.FromIntPtr(target).Free();
@@ -148,8 +145,7 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe IMeasureFeaturesAnnotationInfo GetMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (IMeasureFeaturesAnnotationInfo) GCHandle.FromIntPtr(target).Target;
   }
 
@@ -157,8 +153,7 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe MeasureFeaturesAnnotationInfoHandle* SetMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a, IMeasureFeaturesAnnotationInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -168,8 +163,7 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe void FreeMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
@@ -186,8 +180,7 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe ICompareFeaturesAnnotationInfo GetCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (ICompareFeaturesAnnotationInfo) GCHandle.FromIntPtr(target).Target;
   }
 
@@ -195,8 +188,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe CompareFeaturesAnnotationInfoHandle* SetCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a, ICompareFeaturesAnnotationInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -206,8 +198,7 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe void FreeCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
@@ -224,8 +215,7 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe IAnnotationFontInfo GetAnnotationFontInfo(AnnotationFontInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (IAnnotationFontInfo) GCHandle.FromIntPtr(target).Target;
   }
 
@@ -233,8 +223,7 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe AnnotationFontInfoHandle* SetAnnotationFontInfo(AnnotationFontInfoHandle* a, IAnnotationFontInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -244,8 +233,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe void FreeAnnotationFontInfo(AnnotationFontInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
@@ -262,8 +250,7 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe IDeviationAnnotationInfo GetDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (IDeviationAnnotationInfo) GCHandle.FromIntPtr(target).Target;
   }
 
@@ -271,8 +258,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe DeviationAnnotationInfoHandle* SetDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a, IDeviationAnnotationInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -282,8 +268,7 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe void FreeDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
@@ -544,8 +529,7 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe DropdownList GetDropdownList(DropdownListHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (DropdownList) GCHandle.FromIntPtr(target).Target;
   }
 
@@ -553,8 +537,7 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe void FreeDropdownList(DropdownListHandle* a)
   {
-    long* pointer1 = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer1);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
@@ -647,16 +630,14 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe HardProbeInfo GetHardProbeInfo(HardProbeInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (HardProbeInfo) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecuritySafeCritical]
   internal static unsafe HardProbeInfo PeekHardProbeInfo(HardProbeInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (HardProbeInfo) GCHandle.FromIntPtr(target).Target;
   }
 
@@ -664,8 +645,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe HardProbeInfoHandle* SetHardProbeInfo(HardProbeInfoHandle* a, HardProbeInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -675,8 +655,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe void FreeHardProbeInfo(HardProbeInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
@@ -693,16 +672,14 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe StackPanel GetStackPanel(StackPanelHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (StackPanel) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecuritySafeCritical]
   internal static unsafe StackPanel PeekStackPanel(StackPanelHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (StackPanel) GCHandle.FromIntPtr(target).Target;
   }
 
@@ -901,16 +878,14 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe ExcelExportSvcManaged GetExcelExportService(ExcelExportServiceHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (ExcelExportSvcManaged) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecuritySafeCritical]
   internal static unsafe ExcelExportSvcManaged PeekExcelExportService(ExcelExportServiceHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (ExcelExportSvcManaged) GCHandle.FromIntPtr(target).Target;
   }
 
@@ -918,8 +893,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe ExcelExportServiceHandle* SetExcelExportService(ExcelExportServiceHandle* a, ExcelExportSvcManaged t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -929,8 +903,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe void FreeExcelExportService(ExcelExportServiceHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
@@ -947,16 +920,14 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe TablePanel GetTablePanel(TablePanelHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (TablePanel) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecuritySafeCritical]
   internal static unsafe TablePanel PeekTablePanel(TablePanelHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (TablePanel) GCHandle.FromIntPtr(target).Target;
   }
 
@@ -964,8 +935,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe TablePanelHandle* SetTablePanel(TablePanelHandle* a, TablePanel t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -975,8 +945,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe void FreeTablePanel(TablePanelHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
@@ -1062,17 +1031,16 @@ internal partial class Module1
   /// </summary>
   internal static int GetRowTag(object obj)
   {
-    TreeListViewRowData treeListViewRowData1;
+    TreeListViewRowData rowData;
     if (obj is TreeListViewItem treeListViewItem)
-      treeListViewRowData1 = treeListViewItem.Header as TreeListViewRowData;
+      rowData = treeListViewItem.Header as TreeListViewRowData;
     else
-      treeListViewRowData1 = null;
-    TreeListViewRowData treeListViewRowData2 = treeListViewRowData1;
+      rowData = null;
     int num;
-    if (treeListViewRowData2 == null)
+    if (rowData == null)
       num = -1;
     else
-      num = (int) treeListViewRowData2.Tag;
+      num = (int) rowData.Tag;
     return num;
   }
 
@@ -1120,9 +1088,7 @@ internal partial class Module1
   internal static unsafe bool CStringEquals(GeoCString* a, GeoCString* A_0)
   {
     // Compares a against the character pointer held in the first eight bytes of A_0.
-    long* numPtr = (long*) A_0;
-    long num = *numPtr;
-    return Module1.CStringEqualsChars(a, (sbyte*) num);
+    return Module1.CStringEqualsChars(a, (sbyte*) *(long*) A_0);
   }
 
   internal static unsafe GeoCString* AsCString(GeoGuiID* a)

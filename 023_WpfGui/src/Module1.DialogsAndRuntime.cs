@@ -178,7 +178,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -233,7 +233,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -292,7 +292,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -310,7 +310,7 @@ internal partial class Module1
         // guarded here.
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -357,7 +357,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -372,7 +372,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -444,7 +444,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -459,7 +459,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1039,7 +1039,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1057,7 +1057,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1115,7 +1115,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1130,7 +1130,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1234,7 +1234,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1251,7 +1251,7 @@ internal partial class Module1
         // fail at the conversion.
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1350,7 +1350,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1365,7 +1365,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1422,7 +1422,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 

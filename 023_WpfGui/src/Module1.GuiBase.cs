@@ -785,11 +785,9 @@ internal static partial class Module1
 		}
 		if ((int)fontWeight >= 0)
 		{
-			FontWeight fontWeight2 = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontWeight(fontWeight);
-			control.FontWeight = fontWeight2;
+			control.FontWeight = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontWeight(fontWeight);
 		}
-		FontStyle fontStyle = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontStyle(italic);
-		control.FontStyle = fontStyle;
+		control.FontStyle = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontStyle(italic);
 		return 1;
 	}
 
@@ -838,12 +836,9 @@ internal static partial class Module1
 	{
 		if (double.IsNaN(messageFontDigitWidth))
 		{
-			FontWeight messageFontWeight = SystemFonts.MessageFontWeight;
-			FontStyle messageFontStyle = SystemFonts.MessageFontStyle;
-			FontStretch normal = FontStretches.Normal;
 			// A fixed en-us culture keeps the measurement the same whatever the current UI culture
 			// is.
-			messageFontDigitWidth = new FormattedText("5", new CultureInfo("en-us"), FlowDirection.LeftToRight, new Typeface(SystemFonts.MessageFontFamily, messageFontStyle, messageFontWeight, normal), SystemFonts.MessageFontSize, Brushes.Black).Width;
+			messageFontDigitWidth = new FormattedText("5", new CultureInfo("en-us"), FlowDirection.LeftToRight, new Typeface(SystemFonts.MessageFontFamily, SystemFonts.MessageFontStyle, SystemFonts.MessageFontWeight, FontStretches.Normal), SystemFonts.MessageFontSize, Brushes.Black).Width;
 		}
 		return messageFontDigitWidth;
 	}
