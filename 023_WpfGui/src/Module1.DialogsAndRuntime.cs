@@ -725,7 +725,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong MaxAddressableSize(std.BufferLimits* limits)
     {
-        return 9223372036854775807ul;
+        return long.MaxValue;
     }
 
     internal static unsafe std.BitReference* CastToBitRef(std.BufferHandleA* buffer)

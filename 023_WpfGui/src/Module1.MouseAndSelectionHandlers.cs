@@ -885,7 +885,7 @@ internal partial class Module1
         ulong byteCount = _Count * 2;
         // A count above 9223372036854775807 would overflow the doubling, so it is forced to the
         // maximum value instead; counts at or below it are doubled, e.g. 10 chars gives 20 bytes.
-        ulong allocationSize = ((9223372036854775807uL >= _Count) ? (byteCount) : (unchecked(0xFFFFFFFFFFFFFFFFuL)));
+        ulong allocationSize = ((long.MaxValue >= _Count) ? (byteCount) : (ulong.MaxValue));
         char* result;
         // Requests of 4096 bytes or more go through AllocateLargeBlock, smaller nonzero ones through Allocate;
         // e.g. 2048 chars is 4096 bytes and takes the first path, 2047 chars is 4094 bytes and
@@ -911,7 +911,7 @@ internal partial class Module1
     {
         // Fixed upper bound reported for this allocator, matching the overflow cut-off used in
         // AllocateChars.
-        return unchecked(9223372036854775807uL);
+        return long.MaxValue;
     }
 
     internal unsafe static char* IdentityCharPointer(char* _Ptr)
