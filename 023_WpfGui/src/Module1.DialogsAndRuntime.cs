@@ -77,14 +77,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Registers OnExitCleanup to run at process exit through _atexit_m.
+    /// Registers CleanupThemeDlgStatic to run at process exit through _atexit_m.
     /// </summary>
-    internal static unsafe void RegisterExitHandler()
+    internal static unsafe void RegisterThemeDlgStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&OnExitCleanup));
+        _atexit_m((delegate*<void>)(&CleanupThemeDlgStatic));
     }
 
-    internal static void OnExitCleanup()
+    internal static void CleanupThemeDlgStatic()
     {
     }
 
@@ -914,16 +914,16 @@ internal partial class Module1
         return *_Left == *_Right;
     }
 
-    internal static void ReleaseNativeExit()
+    internal static void CleanupConstraintsStatic()
     {
     }
 
-    internal static unsafe void RegisterNativeExitHandler()
+    internal static unsafe void RegisterConstraintsStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&ReleaseNativeExit));
+        _atexit_m((delegate*<void>)(&CleanupConstraintsStatic));
     }
 
-    internal static unsafe void ResetConstraints(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiConstraints* constraints)
+    internal static unsafe void ReleaseConstraints(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiConstraints* constraints)
     {
     }
 
@@ -996,20 +996,20 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void RegisterDialogExitHandler()
+    internal static unsafe void RegisterGuiDialogStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&OnDialogExit));
+        _atexit_m((delegate*<void>)(&CleanupGuiDialogStatic));
     }
 
-    internal static void OnDialogExit()
-    {
-    }
-
-    internal static void ResetDialogState()
+    internal static void CleanupGuiDialogStatic()
     {
     }
 
-    internal static unsafe void ReleaseDialogState(NativeBlock40S* state)
+    internal static void InitGuiDialogStatics()
+    {
+    }
+
+    internal static unsafe void ReleaseNativeBlock40S(NativeBlock40S* state)
     {
     }
 
@@ -1280,20 +1280,20 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void RegisterDialogActionExitHandler()
+    internal static unsafe void RegisterMaterialDialogStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&OnDialogActionExit));
+        _atexit_m((delegate*<void>)(&CleanupMaterialDialogStatic));
     }
 
-    internal static void OnDialogActionExit()
-    {
-    }
-
-    internal static void ResetDialogActionState()
+    internal static void CleanupMaterialDialogStatic()
     {
     }
 
-    internal static unsafe void ReleaseDialogActionHandle(NativeBlock40T* state)
+    internal static void InitMaterialDialogStatics()
+    {
+    }
+
+    internal static unsafe void ReleaseNativeBlock40T(NativeBlock40T* state)
     {
     }
 

@@ -100,7 +100,7 @@ internal partial class Module1
         return holder;
     }
 
-    internal static void NoOpExitHandler()
+    internal static void CleanupOptionsDlgStatic()
     {
     }
 
@@ -108,22 +108,22 @@ internal partial class Module1
     /// Registers a handler that does nothing to run at exit. Only the registration itself has an
     /// effect.
     /// </summary>
-    internal unsafe static void RegisterNoOpExit()
+    internal unsafe static void RegisterOptionsDlgStaticCleanup()
     {
 #pragma warning disable 612
-        _atexit_m((delegate*<void>)(&NoOpExitHandler));
+        _atexit_m((delegate*<void>)(&CleanupOptionsDlgStatic));
 #pragma warning restore 612
     }
 
-    internal unsafe static void ResetOptionsDlg(IGuiOptionsDlg* self)
+    internal unsafe static void ReleaseOptionsDlg(IGuiOptionsDlg* self)
     {
     }
 
-    internal unsafe static void ResetOptionsDlgV2(IGuiOptionsDlgV2* self)
+    internal unsafe static void ReleaseOptionsDlgV2(IGuiOptionsDlgV2* self)
     {
     }
 
-    internal unsafe static void ResetWpfOptionsDlg(WpfGuiOptionsDlg* self)
+    internal unsafe static void ReleaseWpfOptionsDlg(WpfGuiOptionsDlg* self)
     {
     }
 
@@ -288,7 +288,7 @@ internal partial class Module1
         DestroyNativeBlock92(self);
     }
 
-    internal unsafe static void ResetGuiStub(NativeBlock101* self)
+    internal unsafe static void ReleaseNativeBlock101(NativeBlock101* self)
     {
     }
 
@@ -300,37 +300,37 @@ internal partial class Module1
         (*(sbyte**)t) = null;
     }
 
-    internal unsafe static void RegisterNoOpShutdown()
+    internal unsafe static void RegisterFirstOptionsBuilderStaticCleanup()
     {
 #pragma warning disable 612
-        _atexit_m((delegate*<void>)(&NoOpShutdownHandler));
+        _atexit_m((delegate*<void>)(&CleanupFirstOptionsBuilderStatic));
 #pragma warning restore 612
     }
 
-    internal static void NoOpShutdownHandler()
+    internal static void CleanupFirstOptionsBuilderStatic()
     {
     }
 
-    internal unsafe static void RegisterNoOpCleanup()
+    internal unsafe static void RegisterSecondOptionsBuilderStaticCleanup()
     {
 #pragma warning disable 612
-        _atexit_m((delegate*<void>)(&NoOpCleanupHandler));
+        _atexit_m((delegate*<void>)(&CleanupSecondOptionsBuilderStatic));
 #pragma warning restore 612
     }
 
-    internal static void NoOpCleanupHandler()
+    internal static void CleanupSecondOptionsBuilderStatic()
     {
     }
 
-    internal static void NoOpFinalizeHandler()
+    internal static void InitOptionsBuilderStatics()
     {
     }
 
-    internal unsafe static void ResetExitStub(NativeBlock48F* self)
+    internal unsafe static void ReleaseNativeBlock48F(NativeBlock48F* self)
     {
     }
 
-    internal unsafe static void ResetOptionsBuilder(IGuiOptionsDlgBuilder* self)
+    internal unsafe static void ReleaseOptionsBuilder(IGuiOptionsDlgBuilder* self)
     {
     }
 
@@ -339,7 +339,7 @@ internal partial class Module1
         return (IGuiOptionsDlgV2*)(*(sbyte**)holder);
     }
 
-    internal unsafe static void ResetTimerListener(Syrevex.ITimerListener* self)
+    internal unsafe static void ReleaseTimerListener(Syrevex.ITimerListener* self)
     {
     }
 
@@ -348,75 +348,75 @@ internal partial class Module1
         return (IGeoQualDataStoreWriter*)(*(sbyte**)holder);
     }
 
-    internal static void NoOpTerminateHandler()
+    internal static void CleanupFirstSimpleDlgStatic()
     {
     }
 
-    internal unsafe static void RegisterNoOpTerminate()
+    internal unsafe static void RegisterFirstSimpleDlgStaticCleanup()
     {
 #pragma warning disable 612
-        _atexit_m((delegate*<void>)(&NoOpTerminateHandler));
+        _atexit_m((delegate*<void>)(&CleanupFirstSimpleDlgStatic));
 #pragma warning restore 612
     }
 
-    internal static void NoOpUnloadHandler()
+    internal static void CleanupSecondSimpleDlgStatic()
     {
     }
 
-    internal unsafe static void RegisterNoOpUnload()
+    internal unsafe static void RegisterSecondSimpleDlgStaticCleanup()
     {
 #pragma warning disable 612
-        _atexit_m((delegate*<void>)(&NoOpUnloadHandler));
+        _atexit_m((delegate*<void>)(&CleanupSecondSimpleDlgStatic));
 #pragma warning restore 612
     }
 
-    internal unsafe static void RegisterNoOpDispose()
+    internal unsafe static void RegisterThirdSimpleDlgStaticCleanup()
     {
 #pragma warning disable 612
-        _atexit_m((delegate*<void>)(&NoOpDisposeHandler));
+        _atexit_m((delegate*<void>)(&CleanupThirdSimpleDlgStatic));
 #pragma warning restore 612
     }
 
-    internal static void NoOpDisposeHandler()
+    internal static void CleanupThirdSimpleDlgStatic()
     {
     }
 
-    internal unsafe static void RegisterNoOpTeardown()
+    internal unsafe static void RegisterFourthSimpleDlgStaticCleanup()
     {
 #pragma warning disable 612
-        _atexit_m((delegate*<void>)(&NoOpTeardownHandler));
+        _atexit_m((delegate*<void>)(&CleanupFourthSimpleDlgStatic));
 #pragma warning restore 612
     }
 
-    internal static void NoOpTeardownHandler()
+    internal static void CleanupFourthSimpleDlgStatic()
     {
     }
 
-    internal unsafe static void ResetLogEventHandler(ILogReplayer.ILogEventHandler* self)
+    internal unsafe static void ReleaseLogEventHandler(ILogReplayer.ILogEventHandler* self)
     {
     }
 
-    internal unsafe static void ResetSimpleDlgCursor(IGuiSimpleDlgSetCursorPos* self)
+    internal unsafe static void ReleaseSimpleDlgCursorPos(IGuiSimpleDlgSetCursorPos* self)
     {
     }
 
-    internal static void NoOpStopHandler()
+    internal static void InitSimpleDlgStatics()
     {
     }
 
-    internal unsafe static void ResetSimpleDlg(NativeBlock48G* self)
+    internal unsafe static void ReleaseNativeBlock48G(NativeBlock48G* self)
     {
     }
 
-    internal static void NoOpResetHandler()
+    internal static void InitErrorSuppressorStatics()
     {
     }
 
-    internal unsafe static void ResetDlgErrorHandle(NativeBlock40H* self)
+    internal unsafe static void ReleaseNativeBlock40H(NativeBlock40H* self)
     {
     }
 
-    internal unsafe static void ResetErrorSuppressor(IDlgErrorSuppressor* self)
+    internal unsafe static void ReleaseErrorSuppressor(IDlgErrorSuppressor* self)
     {
     }
 
@@ -516,11 +516,11 @@ internal partial class Module1
         return holder;
     }
 
-    internal unsafe static void ResetTableCellListener(IGeoTableCellListener* self)
+    internal unsafe static void ReleaseTableCellListener(IGeoTableCellListener* self)
     {
     }
 
-    internal unsafe static void ResetLifetimeListener(IGeoLifetimeListener* self)
+    internal unsafe static void ReleaseLifetimeListener(IGeoLifetimeListener* self)
     {
     }
 
@@ -781,30 +781,30 @@ internal partial class Module1
         return true;
     }
 
-    internal unsafe static void ResetWpfTile(WpfGuiTile* self)
+    internal unsafe static void ReleaseWpfTile(WpfGuiTile* self)
     {
     }
 
-    internal unsafe static void ResetGuiTile(IGuiTile* self)
+    internal unsafe static void ReleaseGuiTile(IGuiTile* self)
     {
     }
 
-    internal unsafe static void RegisterNoOpRelease()
+    internal unsafe static void RegisterTileFactoryStaticCleanup()
     {
 #pragma warning disable 612
-        _atexit_m((delegate*<void>)(&NoOpReleaseHandler));
+        _atexit_m((delegate*<void>)(&CleanupTileFactoryStatic));
 #pragma warning restore 612
     }
 
-    internal static void NoOpReleaseHandler()
+    internal static void CleanupTileFactoryStatic()
     {
     }
 
-    internal static void NoOpCloseHandler()
+    internal static void InitTileFactoryStatics()
     {
     }
 
-    internal unsafe static void ResetTileStub(NativeBlock40U* self)
+    internal unsafe static void ReleaseNativeBlock40U(NativeBlock40U* self)
     {
     }
 
@@ -822,7 +822,7 @@ internal partial class Module1
             control.Content = null;
     }
 
-    internal unsafe static void ResetTrendDlg(IGuiTrendAnalysisDlg* self)
+    internal unsafe static void ReleaseTrendDlg(IGuiTrendAnalysisDlg* self)
     {
     }
 
