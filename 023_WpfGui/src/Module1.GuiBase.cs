@@ -232,7 +232,7 @@ internal static partial class Module1
 	/// <summary>
 	/// The self argument is ignored; only the key is read.
 	/// </summary>
-	internal static unsafe int ReadKeyValue(ob* self, int* key)
+	internal static unsafe int ReadKeyValue(KeyTraits* self, int* key)
 	{
 		return *key;
 	}

@@ -412,7 +412,7 @@ internal unsafe struct ItemArray { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ItemArrayBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ob { }
+internal unsafe struct KeyTraits { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct OnDialogActionGuiCallback { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
