@@ -9,7 +9,7 @@ internal unsafe partial class Module1
 {
     internal static global::IGeoClassFactory* g_classFact;
     internal static sbyte* g_cmpName;
-    internal static double esm;
+    internal static double messageFontDigitWidth;
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void* Allocate(ulong p0);
@@ -47,12 +47,6 @@ internal unsafe partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void delete(void* p0, ulong p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void delete(global::Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase.BitmapSourceWrapper* p0, ulong p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void delete(global::GeoFontInfo* p0, ulong p1);
-
     [DllImport("msvcrt.dll")]
     internal static extern int fgetc(global::_iobuf* p0);
 
@@ -63,112 +57,109 @@ internal unsafe partial class Module1
     internal static extern int g_EntryPoint(int* p0, global::IGeoComponent** p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mdr(global::GeoID* p0, global::GeoID* p1);
+    internal static extern void CopyGeoId(global::GeoID* p0, global::GeoID* p1);
 
     [DllImport("msvcrt.dll")]
     internal static extern sbyte* memmove(sbyte* p0, sbyte* p1, ulong p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mfw(global::CanvasMenuHandler* p0, int p1);
+    internal static extern void ConstructCanvasMenuHandler(global::CanvasMenuHandler* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mkf(global::fy* p0);
+    internal static extern void DestroyNativeList(global::NativeListBase* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mki(global::fy* p0, int p1);
+    internal static extern void InitNativeList(global::NativeListBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mrm(global::ib* p0);
+    internal static extern void DestroyNativeArray(global::NativeArrayBase* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mrq(global::ia* p0, int p1);
+    internal static extern void InitPointerArray(global::PointerArrayBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mrs(global::ib* p0, int p1);
+    internal static extern void InitNativeArray(global::NativeArrayBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::GeoString* mwg(global::ib* p0, int p1);
+    internal static extern global::GeoString* NativeArrayStringAt(global::NativeArrayBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::IGeoClcBinary* mxa();
+    internal static extern global::IGeoClcBinary* GetModuleClcBinary();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void mzx(global::kf* p0, int p1);
+    internal static extern void InitTestList(global::TestListBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern bool nft(global::GeoCString* p0, sbyte* p1);
+    internal static extern bool CStringEqualsChars(global::GeoCString* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void nho(global::GeoColor* p0, global::GeoColor* p1);
+    internal static extern void CopyGeoColor(global::GeoColor* p0, global::GeoColor* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void nlk(global::NativeBlock95* p0);
+    internal static extern void DestroyListStorage(global::NativeBlock95* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void nlo(global::NativeBlock93* p0);
+    internal static extern void DestroyBuffer(global::NativeBlock93* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void nmm(global::oa* p0, int p1);
+    internal static extern void InitItemArray(global::ItemArrayBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::IFilterType** nsh(global::ou* p0, int p1);
+    internal static extern global::IFilterType** FilterTypeListItemAt(global::FilterTypeListBase* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern bool oaa(global::Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase* p0, bool p1, bool p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void oki(global::qi* p0);
+    internal static extern void DestroyBitmapSourceWrapperBase(global::BitmapSourceWrapperBase* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void orj(global::rm* p0);
+    internal static extern void DestroyGuiItemList(global::GuiItemListBase* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void* qaq(ulong p0);
+    internal static extern void DestroyNativeBlock92(global::NativeBlock92* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void rir(global::NativeBlock92* p0);
+    internal static extern void DestroyNativeBlock91(global::NativeBlock91* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void rza(global::NativeBlock91* p0);
+    internal static extern void HandleMouseThemeDlgEvent(global::Syrevex.Shared.Interop.Services.WpfGui.WpfMouseThemeDlg* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void sgp(global::Syrevex.Shared.Interop.Services.WpfGui.WpfMouseThemeDlg* p0);
+    internal static extern void DestroyGeoBaseRef(global::GeoBaseRef* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void smt(global::GeoBaseRef* p0);
+    internal static extern void ResizeGeoBaseRef(global::GeoBaseRef* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void smv(global::GeoBaseRef* p0, int p1);
+    internal static extern global::GeoString* GeoBaseRefStringAt(global::GeoBaseRef* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::GeoString* smw(global::GeoBaseRef* p0, int p1);
+    internal static extern void CopyGeoBoundsRef(global::GeoBoundsRef* p0, global::GeoBoundsRef* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void sow(global::GeoBoundsRef* p0, global::GeoBoundsRef* p1);
+    internal static extern global::IGeoClassFactory* CreateDefaultClassFactory();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::IGeoClassFactory* sry();
+    internal static extern void ReleaseString(global::GeoString* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssa(global::GeoString* p0);
+    internal static extern void ReleaseFileName(global::GeoFileName* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssd(global::GeoFileName* p0);
+    internal static extern void ReleaseShared(global::GeoShared* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssg(global::GeoShared* p0);
+    internal static extern void AssignGeoString(global::GeoString* p0, double p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssr(global::GeoString* p0, double p1);
+    internal static extern void AssignGeoString(global::GeoString* p0, global::GeoString* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssr(global::GeoString* p0, global::GeoString* p1);
+    internal static extern void AssignGeoString(global::GeoString* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ssr(global::GeoString* p0, int p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::nu.Item* umc(global::oa* p0, int p1);
+    internal static extern global::nu.Item* ItemArrayAt(global::ItemArrayBase* p0, int p1);
 
     [DllImport("msvcrt.dll")]
     internal static extern int ungetc(byte p0, global::_iobuf* p1);

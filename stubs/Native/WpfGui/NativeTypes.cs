@@ -17,19 +17,19 @@ internal unsafe struct CanvasMenuHandlerStartupTask { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct CheckBoxCellHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct cj { }
+internal unsafe struct TextualAnnotationInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ck { }
+internal unsafe struct MeasureFeaturesAnnotationInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct cl { }
+internal unsafe struct CompareFeaturesAnnotationInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ClickedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct cm { }
+internal unsafe struct AnnotationFontInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct CmdHandler { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct cn { }
+internal unsafe struct DeviationAnnotationInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ColorMaterialsHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -53,11 +53,11 @@ internal unsafe struct FastHostHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct FileSaveHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct fn { }
+internal unsafe struct NativeList { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct fw { }
+internal unsafe struct CallbackObjectInternalHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct fy { }
+internal unsafe struct NativeListBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct GeoBaseRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -112,19 +112,19 @@ internal unsafe struct GuiTableHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct guiWPFInternalComponentCustomizer { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct he { }
+internal unsafe struct SubjectHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct hf { }
+internal unsafe struct DropdownListHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct HighlightHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct hu { }
+internal unsafe struct NativeArray { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct hx { }
+internal unsafe struct PointerArray { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ia { }
+internal unsafe struct PointerArrayBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ib { }
+internal unsafe struct NativeArrayBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ICallbackObject { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -136,7 +136,7 @@ internal unsafe struct ICmdHandler { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct IDlgErrorSuppressor { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ie { }
+internal unsafe struct UnitServiceHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct IEditMaterialDialog { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -255,15 +255,15 @@ internal unsafe struct ItemRenamedHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct IUnitServiceV2 { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct iz { }
+internal unsafe struct HardProbeInfoHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct kf { }
+internal unsafe struct TestListBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct kh { }
+internal unsafe struct TestList { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct kq { }
+internal unsafe struct ExcelExportServiceHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct kr { }
+internal unsafe struct TablePanelHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct LayoutServiceHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -273,21 +273,21 @@ internal unsafe struct LightDialogHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ListCellHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ma { }
+internal unsafe struct DragDropHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct MaterialSceneHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mb { }
+internal unsafe struct DragMoveHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mc { }
+internal unsafe struct DragLeaveHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct md { }
+internal unsafe struct DragEnterHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mk { }
+internal unsafe struct ContextMenuHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mm { }
+internal unsafe struct CollapsedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct mn { }
+internal unsafe struct ExpandedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct MouseActionsHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -408,11 +408,11 @@ namespace nu
     internal unsafe struct Item { }
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct nx { }
+internal unsafe struct ItemArray { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct oa { }
+internal unsafe struct ItemArrayBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ob { }
+internal unsafe struct KeyTraits { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct OnDialogActionGuiCallback { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -428,17 +428,17 @@ internal unsafe struct OptionsMapHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct OptionsV2Handle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ou { }
+internal unsafe struct FilterTypeListBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pb { }
+internal unsafe struct ReceiverHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct PressedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct qi { }
+internal unsafe struct BitmapSourceWrapperBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct ReleasedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct rm { }
+internal unsafe struct GuiItemListBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct SelectionChangedHandlerHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -460,19 +460,19 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct _Zero_then_variadic_args_t { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct aaz { }
+    internal unsafe struct WideString { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acg { }
+    internal unsafe struct WideStringPairA { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acj { }
+    internal unsafe struct WideStringPairB { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct acm
+    internal unsafe struct WideStringVal
     {
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         internal unsafe struct _Bxty { }
     }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct adl { }
+    internal unsafe struct WideCharAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct BitReference
     {

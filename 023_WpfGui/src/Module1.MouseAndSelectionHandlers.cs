@@ -301,35 +301,35 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void RegisterMousePressedTeardown()
+    internal unsafe static void RegisterMouseThemeDlgStaticCleanup()
     {
-        // Schedules MousePressedTeardown to run at process exit through _atexit_m.
-        _atexit_m((delegate*<void>)(&MousePressedTeardown));
+        // Schedules CleanupMouseThemeDlgStatic to run at process exit through _atexit_m.
+        _atexit_m((delegate*<void>)(&CleanupMouseThemeDlgStatic));
     }
 
-    internal static void MousePressedTeardown()
-    {
-    }
-
-    internal static void ReservedHookA()
+    internal static void CleanupMouseThemeDlgStatic()
     {
     }
 
-    internal unsafe static void ReservedHookB(NativeBlock40V* self)
+    internal static void InitMouseThemeDlgStatics()
     {
     }
 
-    internal unsafe static void ReservedHookC(IGuiMouseThemeDlg* self)
+    internal unsafe static void ReleaseNativeBlock40V(NativeBlock40V* self)
+    {
+    }
+
+    internal unsafe static void ReleaseMouseThemeDlg(IGuiMouseThemeDlg* self)
     {
     }
 
     /// <summary>
-    /// Every dialog event is forwarded to sgp for this dialog; sender and event data are not passed
-    /// on.
+    /// Every dialog event is forwarded to HandleMouseThemeDlgEvent for this dialog; sender and event
+    /// data are not passed on.
     /// </summary>
     internal unsafe static void OnMouseThemeDlgEvent(Syrevex.Shared.Interop.Services.WpfGui.WpfMouseThemeDlg* self, object sender, EventArgs e)
     {
-        sgp(self);
+        HandleMouseThemeDlgEvent(self);
     }
 
     [SecuritySafeCritical]
@@ -537,24 +537,24 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void RegisterOpenChangedTeardown()
+    internal unsafe static void RegisterOpenDirectoryStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&OpenChangedTeardown));
+        _atexit_m((delegate*<void>)(&CleanupOpenDirectoryStatic));
     }
 
-    internal static void OpenChangedTeardown()
-    {
-    }
-
-    internal static void ReservedHookD()
+    internal static void CleanupOpenDirectoryStatic()
     {
     }
 
-    internal unsafe static void ReservedHookE(NativeBlock40W* self)
+    internal static void InitOpenDirectoryStatics()
     {
     }
 
-    internal unsafe static void ReservedHookF(IGuiOpenDirectory* self)
+    internal unsafe static void ReleaseNativeBlock40W(NativeBlock40W* self)
+    {
+    }
+
+    internal unsafe static void ReleaseOpenDirectory(IGuiOpenDirectory* self)
     {
     }
 
@@ -603,24 +603,24 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void RegisterSelectionTeardown()
+    internal unsafe static void RegisterXamlImageRendererStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&SelectionTeardown));
+        _atexit_m((delegate*<void>)(&CleanupXamlImageRendererStatic));
     }
 
-    internal static void SelectionTeardown()
-    {
-    }
-
-    internal static void ReservedHookG()
+    internal static void CleanupXamlImageRendererStatic()
     {
     }
 
-    internal unsafe static void ReservedHookH(NativeBlock40X* self)
+    internal static void InitXamlImageRendererStatics()
     {
     }
 
-    internal unsafe static void ReservedHookI(IGeoXAMLImageRenderer* self)
+    internal unsafe static void ReleaseNativeBlock40X(NativeBlock40X* self)
+    {
+    }
+
+    internal unsafe static void ReleaseXamlImageRenderer(IGeoXAMLImageRenderer* self)
     {
     }
 
@@ -628,12 +628,12 @@ internal partial class Module1
     {
         // Releases through the shared base reference type; the block is reinterpreted, not
         // converted.
-        smt((GeoBaseRef*)(void*)self);
+        DestroyGeoBaseRef((GeoBaseRef*)self);
     }
 
     internal unsafe static void ReleaseGeoObjectRef(NativeBlock58* self)
     {
-        smt((GeoBaseRef*)(void*)self);
+        DestroyGeoBaseRef((GeoBaseRef*)self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -645,7 +645,7 @@ internal partial class Module1
 
     internal unsafe static void ReleaseGeoBufferRef(GeoBufferRef* self)
     {
-        smt((GeoBaseRef*)(void*)self);
+        DestroyGeoBaseRef((GeoBaseRef*)self);
     }
 
     [SecurityCritical]
@@ -686,17 +686,17 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The index is passed to smw unchecked; range rules, if any, are those of smw.
+    /// The index is passed to GeoBaseRefStringAt unchecked; range rules, if any, are its own.
     /// </summary>
     internal unsafe static GeoString* GetGeoStringAt(NativeBlock58* self, int index)
     {
-        return smw((GeoBaseRef*)(void*)self, index);
+        return GeoBaseRefStringAt((GeoBaseRef*)self, index);
     }
 
     internal unsafe static GeoBufferRef* ResizeGeoBuffer(GeoBufferRef* self, int size, int dummy)
     {
         // Only size is used; the third argument is ignored.
-        smv((GeoBaseRef*)(void*)self, size);
+        ResizeGeoBaseRef((GeoBaseRef*)self, size);
         return self;
     }
 
@@ -747,8 +747,8 @@ internal partial class Module1
     [SpecialName]
     internal unsafe static GeoBounds* AssignGeoBounds(GeoBounds* self, GeoBounds* source)
     {
-        // Copying goes through sow on the shared bounds reference type.
-        sow((GeoBoundsRef*)(void*)self, (GeoBoundsRef*)(void*)source);
+        // Copying goes through CopyGeoBoundsRef on the shared bounds reference type.
+        CopyGeoBoundsRef((GeoBoundsRef*)self, (GeoBoundsRef*)source);
         return self;
     }
 
@@ -797,80 +797,80 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void DisposeAcg(std.acg* self)
+    internal unsafe static void DisposeWideStringPairA(std.WideStringPairA* self)
     {
     }
 
-    internal unsafe static void DisposeAcj(std.acj* self)
+    internal unsafe static void DisposeWideStringPairB(std.WideStringPairB* self)
     {
     }
 
-    internal unsafe static void DisposeAcm(std.acm* self)
+    internal unsafe static void DisposeWideStringVal(std.WideStringVal* self)
     {
     }
 
-    internal unsafe static void DisposeAcmBxty(std.acm._Bxty* self)
+    internal unsafe static void DisposeWideStringBuffer(std.WideStringVal._Bxty* self)
     {
     }
 
-    internal unsafe static std.acm* CastAcgToAcm(std.acg* self)
+    internal unsafe static std.WideStringVal* CastPairAToStringVal(std.WideStringPairA* self)
     {
         // Plain pointer reinterpretation; no data is copied or checked.
-        return (std.acm*)(void*)self;
+        return (std.WideStringVal*)self;
     }
 
-    internal unsafe static std.acm* CastAcjToAcm(std.acj* self)
+    internal unsafe static std.WideStringVal* CastPairBToStringVal(std.WideStringPairB* self)
     {
-        return (std.acm*)(void*)self;
+        return (std.WideStringVal*)self;
     }
 
-    internal unsafe static std.adl* AssignAdl(std.adl* self, std.adl* _Al)
+    internal unsafe static std.WideCharAllocator* AssignWideCharAllocator(std.WideCharAllocator* self, std.WideCharAllocator* _Al)
     {
         return self;
     }
 
-    internal unsafe static std.acm* ViewAcgAsAcm(std.acg* self)
+    internal unsafe static std.WideStringVal* ViewPairAAsStringVal(std.WideStringPairA* self)
     {
-        return (std.acm*)(void*)self;
+        return (std.WideStringVal*)self;
     }
 
-    internal unsafe static std.adl* CastAcgToAdl(std.acg* self)
+    internal unsafe static std.WideCharAllocator* CastPairAToAllocator(std.WideStringPairA* self)
     {
-        return (std.adl*)(void*)self;
+        return (std.WideCharAllocator*)self;
     }
 
-    internal unsafe static std.adl* ViewAcgAsAdl(std.acg* self)
+    internal unsafe static std.WideCharAllocator* ViewPairAAsAllocator(std.WideStringPairA* self)
     {
-        return (std.adl*)(void*)self;
+        return (std.WideCharAllocator*)self;
     }
 
-    internal unsafe static void DisposeAcgCopy(std.acg* self)
+    internal unsafe static void DisposeWideStringPairACopy(std.WideStringPairA* self)
     {
     }
 
-    internal unsafe static void SwapChars(char* _Left, char* _Right)
+    internal unsafe static void CopyChar(char* _Left, char* _Right)
     {
-        *(ushort*)_Left = *(ushort*)_Right;
+        *_Left = *_Right;
     }
 
-    internal unsafe static std.acm* ViewAcjAsAcm(std.acj* self)
+    internal unsafe static std.WideStringVal* ViewPairBAsStringVal(std.WideStringPairB* self)
     {
-        return (std.acm*)(void*)self;
+        return (std.WideStringVal*)self;
     }
 
-    internal unsafe static std.adl* CastAcjToAdl(std.acj* self)
+    internal unsafe static std.WideCharAllocator* CastPairBToAllocator(std.WideStringPairB* self)
     {
-        return (std.adl*)(void*)self;
+        return (std.WideCharAllocator*)self;
     }
 
-    internal unsafe static std.adl* ViewAcjAsAdl(std.acj* self)
+    internal unsafe static std.WideCharAllocator* ViewPairBAsAllocator(std.WideStringPairB* self)
     {
-        return (std.adl*)(void*)self;
+        return (std.WideCharAllocator*)self;
     }
 
-    internal unsafe static ulong GetAazMaxSize(std.aaz* self)
+    internal unsafe static ulong GetWideStringMaxSize(std.WideString* self)
     {
-        // Fixed upper bound on element count; it is one below the limit GetAdlMaxSize reports.
+        // Fixed upper bound on element count; it is one below the limit GetWideCharAllocatorMaxSize reports.
         return unchecked(9223372036854775806uL);
     }
 
@@ -878,25 +878,25 @@ internal partial class Module1
     /// Allocates room for _Count chars and returns the raw buffer; the allocator argument is not
     /// read.
     /// </summary>
-    internal unsafe static char* AllocateChars(std.adl* self, ulong _Count)
+    internal unsafe static char* AllocateChars(std.WideCharAllocator* self, ulong _Count)
     {
         // Each char is two bytes, so the byte count is the element count times two; this is
         // computed before the overflow check and only used when the check passes.
         ulong byteCount = _Count * 2;
         // A count above 9223372036854775807 would overflow the doubling, so it is forced to the
         // maximum value instead; counts at or below it are doubled, e.g. 10 chars gives 20 bytes.
-        ulong allocationSize = ((9223372036854775807uL >= _Count) ? (byteCount) : (unchecked(0xFFFFFFFFFFFFFFFFuL)));
+        ulong allocationSize = ((long.MaxValue >= _Count) ? (byteCount) : (ulong.MaxValue));
         char* result;
-        // Requests of 4096 bytes or more go through qaq, smaller nonzero ones through Allocate;
+        // Requests of 4096 bytes or more go through AllocateLargeBlock, smaller nonzero ones through Allocate;
         // e.g. 2048 chars is 4096 bytes and takes the first path, 2047 chars is 4094 bytes and
         // takes the second.
         if (allocationSize >= 4096)
         {
-            result = (char*)(void*)qaq(allocationSize);
+            result = (char*)AllocateLargeBlock(allocationSize);
         }
         else if (allocationSize != 0)
         {
-            result = (char*)(void*)Allocate(allocationSize);
+            result = (char*)Allocate(allocationSize);
         }
         else
         {
@@ -907,11 +907,11 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static ulong GetAdlMaxSize(std.adl* allocator)
+    internal unsafe static ulong GetWideCharAllocatorMaxSize(std.WideCharAllocator* allocator)
     {
         // Fixed upper bound reported for this allocator, matching the overflow cut-off used in
         // AllocateChars.
-        return unchecked(9223372036854775807uL);
+        return long.MaxValue;
     }
 
     internal unsafe static char* IdentityCharPointer(char* _Ptr)
@@ -924,7 +924,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal unsafe static void NoOpAdlPointer(std.adl* allocator, char** _Ptr)
+    internal unsafe static void ReleaseWideCharPtr(std.WideCharAllocator* allocator, char** _Ptr)
     {
     }
 }

@@ -19,7 +19,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type GetCollapsedDelegate(mm* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type GetCollapsedDelegate(CollapsedHandlerHandle* self)
 	{
 		// The first 8 bytes of the native block hold a GCHandle. A zero there means no handle, and
 		// casting zero to GCHandle throws.
@@ -29,7 +29,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type ReadCollapsedDelegate(mm* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type ReadCollapsedDelegate(CollapsedHandlerHandle* self)
 	{
 		// Same read as GetCollapsedDelegate; the handle keeps the delegate reachable while native
 		// code holds the block.
@@ -40,7 +40,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mm* SetCollapsedDelegate(mm* self, Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type handler)
+	internal static unsafe CollapsedHandlerHandle* SetCollapsedDelegate(CollapsedHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfCollapsedHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -51,7 +51,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeCollapsedHandle(mm* self)
+	internal static unsafe void FreeCollapsedHandle(CollapsedHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -63,7 +63,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mm* AllocCollapsedHandle(mm* self)
+	internal static unsafe CollapsedHandlerHandle* AllocCollapsedHandle(CollapsedHandlerHandle* self)
 	{
 		// Allocates a handle with no target; Set must run before Get returns a usable delegate.
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
@@ -71,37 +71,37 @@ internal static partial class Module1
 		return self;
 	}
 
-	internal static unsafe void RegisterExitHandlerA()
+	internal static unsafe void RegisterColorDlgStaticCleanup()
 	{
 		// Registers an empty cleanup to run at process exit.
-		_atexit_m((delegate*<void>)(&OnExitCleanupA));
+		_atexit_m((delegate*<void>)(&CleanupColorDlgStatic));
 	}
 
-	internal static void OnExitCleanupA()
+	internal static void CleanupColorDlgStatic()
 	{
 	}
 
-	internal static void NoOpB()
+	internal static void InitColorDlgStatics()
 	{
 	}
 
-	internal static unsafe void NoOpC(NativeBlock40N* self)
+	internal static unsafe void ReleaseNativeBlock40N(NativeBlock40N* self)
 	{
 	}
 
-	internal static unsafe void NoOpD(IGuiColorDlg* self)
+	internal static unsafe void ReleaseColorDlg(IGuiColorDlg* self)
 	{
 	}
 
 	[SpecialName]
 	internal static unsafe GeoColor* CopyColorOperator(GeoColor* self, GeoColor* other)
 	{
-		nho(self, other);
+		CopyGeoColor(self, other);
 		return self;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type GetContextMenuDelegate(mk* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type GetContextMenuDelegate(ContextMenuHandlerHandle* self)
 	{
 		// Same handle layout as the collapsed handler: 8 bytes at the start of the block.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -110,7 +110,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type ReadContextMenuDelegate(mk* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type ReadContextMenuDelegate(ContextMenuHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -119,7 +119,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mk* SetContextMenuDelegate(mk* self, Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type handler)
+	internal static unsafe ContextMenuHandlerHandle* SetContextMenuDelegate(ContextMenuHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfContextMenuRequestedHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -129,7 +129,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeContextMenuHandle(mk* self)
+	internal static unsafe void FreeContextMenuHandle(ContextMenuHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -140,7 +140,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mk* AllocContextMenuHandle(mk* self)
+	internal static unsafe ContextMenuHandlerHandle* AllocContextMenuHandle(ContextMenuHandlerHandle* self)
 	{
 		// The target stays null until SetContextMenuDelegate runs.
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
@@ -148,91 +148,91 @@ internal static partial class Module1
 		return self;
 	}
 
-	internal static unsafe void RegisterExitHandlerB()
+	internal static unsafe void RegisterFirstCursorStaticCleanup()
 	{
-		_atexit_m((delegate*<void>)(&OnExitCleanupB));
+		_atexit_m((delegate*<void>)(&CleanupFirstCursorStatic));
 	}
 
-	internal static void OnExitCleanupB()
-	{
-	}
-
-	internal static unsafe void RegisterExitHandlerC()
-	{
-		_atexit_m((delegate*<void>)(&OnExitCleanupC));
-	}
-
-	internal static void OnExitCleanupC()
+	internal static void CleanupFirstCursorStatic()
 	{
 	}
 
-	internal static void NoOpE()
+	internal static unsafe void RegisterSecondCursorStaticCleanup()
+	{
+		_atexit_m((delegate*<void>)(&CleanupSecondCursorStatic));
+	}
+
+	internal static void CleanupSecondCursorStatic()
 	{
 	}
 
-	internal static unsafe void NoOpF(NativeBlock48C* self)
+	internal static void InitCursorStatics()
 	{
 	}
 
-	internal static unsafe void NoOpG(IGuiCursor* self)
+	internal static unsafe void ReleaseNativeBlock48C(NativeBlock48C* self)
 	{
 	}
 
-	internal static unsafe void NoOpH(IGuiCustomCursor* self)
+	internal static unsafe void ReleaseCursor(IGuiCursor* self)
+	{
+	}
+
+	internal static unsafe void ReleaseCustomCursor(IGuiCustomCursor* self)
 	{
 	}
 
 	internal static unsafe void ReleaseTextBuffer(NativeBlock24F* self)
 	{
-		nlo((NativeBlock93*)self);
+		DestroyBuffer((NativeBlock93*)self);
 	}
 
-	internal static void NoOpI()
+	internal static void InitCursorManagerStatics()
 	{
 	}
 
-	internal static unsafe void NoOpJ(NativeBlock40O* self)
+	internal static unsafe void ReleaseNativeBlock40O(NativeBlock40O* self)
 	{
 	}
 
 	internal static unsafe void ReleaseTextBufferB(NativeBlock24E* self)
 	{
-		nlo((NativeBlock93*)self);
+		DestroyBuffer((NativeBlock93*)self);
 	}
 
-	internal static unsafe void NoOpK(Syrevex.Shared.Interop.Services.WpfGui.WpfCursorManager.Initializer* self)
+	internal static unsafe void ReleaseCursorManagerInitializer(Syrevex.Shared.Interop.Services.WpfGui.WpfCursorManager.Initializer* self)
 	{
 	}
 
-	internal static unsafe void NoOpL(IGeoInitializer* self)
+	internal static unsafe void ReleaseInitializer(IGeoInitializer* self)
 	{
 	}
 
 	internal static unsafe void ReleaseListStorage(NativeBlock95* self)
 	{
-		nlk(self);
+		DestroyListStorage(self);
 	}
 
 	internal static unsafe void ReleaseBuffer(NativeBlock93* self)
 	{
-		nlo(self);
+		DestroyBuffer(self);
 	}
 
 	internal static unsafe nu.Item* GetListItemRef(NativeBlock68* self, int index)
 	{
-		return umc((oa*)self, index);
+		return ItemArrayAt((ItemArrayBase*)self, index);
 	}
 
-	internal static unsafe nx* InitListWithSize(nx* self, int size, int dummy)
+	internal static unsafe ItemArray* InitListWithSize(ItemArray* self, int size, int dummy)
 	{
-		nmm((oa*)self, size);
+		InitItemArray((ItemArrayBase*)self, size);
 		return self;
 	}
 
 	/// <summary>
 	/// The self argument is ignored; only the key is read.
 	/// </summary>
-	internal static unsafe int ReadKeyValue(ob* self, int* key)
+	internal static unsafe int ReadKeyValue(KeyTraits* self, int* key)
 	{
 		return *key;
 	}
@@ -261,7 +261,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type GetDragDropDelegate(ma* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type GetDragDropDelegate(DragDropHandlerHandle* self)
 	{
 		// The drag-drop handler uses the same GCHandle slot layout.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -270,7 +270,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type ReadDragDropDelegate(ma* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type ReadDragDropDelegate(DragDropHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -279,7 +279,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ma* SetDragDropDelegate(ma* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type handler)
+	internal static unsafe DragDropHandlerHandle* SetDragDropDelegate(DragDropHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragDropHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -289,7 +289,7 @@ internal static partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeDragDropHandle(ma* self)
+	internal static unsafe void FreeDragDropHandle(DragDropHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -300,7 +300,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ma* AllocDragDropHandle(ma* self)
+	internal static unsafe DragDropHandlerHandle* AllocDragDropHandle(DragDropHandlerHandle* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(long*)self = (long)intPtr.ToPointer();
@@ -308,7 +308,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type GetDragEnterDelegate(md* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type GetDragEnterDelegate(DragEnterHandlerHandle* self)
 	{
 		// The drag-enter handler uses the same slot layout.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -317,7 +317,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type ReadDragEnterDelegate(md* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type ReadDragEnterDelegate(DragEnterHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -326,7 +326,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe md* SetDragEnterDelegate(md* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type handler)
+	internal static unsafe DragEnterHandlerHandle* SetDragEnterDelegate(DragEnterHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragEnterHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -336,7 +336,7 @@ internal static partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeDragEnterHandle(md* self)
+	internal static unsafe void FreeDragEnterHandle(DragEnterHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -346,7 +346,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe md* AllocDragEnterHandle(md* self)
+	internal static unsafe DragEnterHandlerHandle* AllocDragEnterHandle(DragEnterHandlerHandle* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(long*)self = (long)intPtr.ToPointer();
@@ -354,7 +354,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type GetDragLeaveDelegate(mc* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type GetDragLeaveDelegate(DragLeaveHandlerHandle* self)
 	{
 		// The drag-leave handler uses the same slot layout.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -363,7 +363,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type ReadDragLeaveDelegate(mc* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type ReadDragLeaveDelegate(DragLeaveHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -372,7 +372,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mc* SetDragLeaveDelegate(mc* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type handler)
+	internal static unsafe DragLeaveHandlerHandle* SetDragLeaveDelegate(DragLeaveHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragLeaveHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -382,7 +382,7 @@ internal static partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeDragLeaveHandle(mc* self)
+	internal static unsafe void FreeDragLeaveHandle(DragLeaveHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -392,7 +392,7 @@ internal static partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal static unsafe mc* AllocDragLeaveHandle(mc* self)
+	internal static unsafe DragLeaveHandlerHandle* AllocDragLeaveHandle(DragLeaveHandlerHandle* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(long*)self = (long)intPtr.ToPointer();
@@ -400,7 +400,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type GetDragMoveDelegate(mb* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type GetDragMoveDelegate(DragMoveHandlerHandle* self)
 	{
 		// The drag-move handler uses the same slot layout.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -409,7 +409,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type ReadDragMoveDelegate(mb* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type ReadDragMoveDelegate(DragMoveHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -418,7 +418,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mb* SetDragMoveDelegate(mb* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type handler)
+	internal static unsafe DragMoveHandlerHandle* SetDragMoveDelegate(DragMoveHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfDragMoveHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -428,7 +428,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeDragMoveHandle(mb* self)
+	internal static unsafe void FreeDragMoveHandle(DragMoveHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -438,7 +438,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mb* AllocDragMoveHandle(mb* self)
+	internal static unsafe DragMoveHandlerHandle* AllocDragMoveHandle(DragMoveHandlerHandle* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(long*)self = (long)intPtr.ToPointer();
@@ -446,7 +446,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type GetExpandedDelegate(mn* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type GetExpandedDelegate(ExpandedHandlerHandle* self)
 	{
 		// The expanded handler uses the same slot layout.
 		IntPtr intPtr = new IntPtr(*(long*)self);
@@ -455,7 +455,7 @@ internal static partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type ReadExpandedDelegate(mn* self)
+	internal static unsafe Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type ReadExpandedDelegate(ExpandedHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -464,7 +464,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mn* SetExpandedDelegate(mn* self, Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type handler)
+	internal static unsafe ExpandedHandlerHandle* SetExpandedDelegate(ExpandedHandlerHandle* self, Syrevex.Shared.Interop.Services.WpfGui.WpfExpandedHandler.delegate_proxy_type handler)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -474,7 +474,7 @@ internal static partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeExpandedHandle(mn* self)
+	internal static unsafe void FreeExpandedHandle(ExpandedHandlerHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -484,7 +484,7 @@ internal static partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe mn* AllocExpandedHandle(mn* self)
+	internal static unsafe ExpandedHandlerHandle* AllocExpandedHandle(ExpandedHandlerHandle* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(long*)self = (long)intPtr.ToPointer();
@@ -515,28 +515,28 @@ internal static partial class Module1
 	{
 	}
 
-	internal static unsafe void RegisterExitHandlerD()
+	internal static unsafe void RegisterFileOpenStaticCleanup()
 	{
-		_atexit_m((delegate*<void>)(&OnExitCleanupD));
+		_atexit_m((delegate*<void>)(&CleanupFileOpenStatic));
 	}
 
-	internal static void OnExitCleanupD()
-	{
-	}
-
-	internal static void NoOpM()
+	internal static void CleanupFileOpenStatic()
 	{
 	}
 
-	internal static unsafe void NoOpN(NativeBlock48D* self)
+	internal static void InitFileOpenStatics()
 	{
 	}
 
-	internal static unsafe void NoOpO(IGuiFileOpen* self)
+	internal static unsafe void ReleaseNativeBlock48D(NativeBlock48D* self)
 	{
 	}
 
-	internal static unsafe void NoOpP(IGeoDataReceiver* self)
+	internal static unsafe void ReleaseFileOpen(IGuiFileOpen* self)
+	{
+	}
+
+	internal static unsafe void ReleaseDataReceiver(IGeoDataReceiver* self)
 	{
 	}
 
@@ -550,7 +550,7 @@ internal static partial class Module1
 
 	internal static unsafe IFilterType** GetFilterTypeRef(NativeBlock61* self, int index)
 	{
-		return nsh((ou*)self, index);
+		return FilterTypeListItemAt((FilterTypeListBase*)self, index);
 	}
 
 	internal static unsafe IFilterType** PassThroughFilterType(IFilterType** filterType)
@@ -582,39 +582,39 @@ internal static partial class Module1
 	{
 	}
 
-	internal static unsafe void RegisterExitHandlerE()
+	internal static unsafe void RegisterFileSaveStaticCleanup()
 	{
-		_atexit_m((delegate*<void>)(&OnExitCleanupE));
+		_atexit_m((delegate*<void>)(&CleanupFileSaveStatic));
 	}
 
-	internal static void OnExitCleanupE()
-	{
-	}
-
-	internal static void NoOpQ()
+	internal static void CleanupFileSaveStatic()
 	{
 	}
 
-	internal static unsafe void NoOpR(NativeBlock40P* self)
+	internal static void InitFileSaveStatics()
 	{
 	}
 
-	internal static unsafe void NoOpS(IGuiFileSave* self)
+	internal static unsafe void ReleaseNativeBlock40P(NativeBlock40P* self)
 	{
 	}
 
-	internal static unsafe void NoOpT(IGuiFileSaveV2* self)
+	internal static unsafe void ReleaseFileSave(IGuiFileSave* self)
 	{
 	}
 
-	internal static unsafe void NoOpU(Syrevex.Shared.Interop.Services.WpfGui.WpfFileSaveDlg* self)
+	internal static unsafe void ReleaseFileSaveV2(IGuiFileSaveV2* self)
+	{
+	}
+
+	internal static unsafe void ReleaseFileSaveDlg(Syrevex.Shared.Interop.Services.WpfGui.WpfFileSaveDlg* self)
 	{
 	}
 
 	/// <summary>
 	/// Reads the first 8 bytes of the block as the receiver pointer.
 	/// </summary>
-	internal static unsafe IGuiReceiver* GetReceiverPointer(pb* self)
+	internal static unsafe IGuiReceiver* GetReceiverPointer(ReceiverHandle* self)
 	{
 		return (IGuiReceiver*)*(long*)self;
 	}
@@ -636,33 +636,33 @@ internal static partial class Module1
 		return result;
 	}
 
-	internal static unsafe IGuiReceiver* ReadReceiverPointer(pb* self)
+	internal static unsafe IGuiReceiver* ReadReceiverPointer(ReceiverHandle* self)
 	{
 		return (IGuiReceiver*)*(long*)self;
 	}
 
-	internal static unsafe void RegisterExitHandlerF()
+	internal static unsafe void RegisterFontDlgStaticCleanup()
 	{
-		_atexit_m((delegate*<void>)(&OnExitCleanupF));
+		_atexit_m((delegate*<void>)(&CleanupFontDlgStatic));
 	}
 
-	internal static void OnExitCleanupF()
-	{
-	}
-
-	internal static void NoOpV()
+	internal static void CleanupFontDlgStatic()
 	{
 	}
 
-	internal static unsafe void NoOpW(NativeBlock40Q* self)
+	internal static void InitFontDlgStatics()
 	{
 	}
 
-	internal static unsafe void NoOpX(IGuiFontDlg* self)
+	internal static unsafe void ReleaseNativeBlock40Q(NativeBlock40Q* self)
 	{
 	}
 
-	internal static unsafe void NoOpY(GeoThickness* self)
+	internal static unsafe void ReleaseFontDlg(IGuiFontDlg* self)
+	{
+	}
+
+	internal static unsafe void ReleaseThickness(GeoThickness* self)
 	{
 	}
 
@@ -675,14 +675,14 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseBitmapSource(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase.BitmapSourceWrapper* self)
 	{
-		oki((qi*)self);
+		DestroyBitmapSourceWrapperBase((BitmapSourceWrapperBase*)self);
 	}
 
-	internal static unsafe void NoOpZ(IGuiBase* self)
+	internal static unsafe void ReleaseGuiBase(IGuiBase* self)
 	{
 	}
 
-	internal static unsafe void NoOpAA(IGuiNameMap* self)
+	internal static unsafe void ReleaseNameMap(IGuiNameMap* self)
 	{
 	}
 
@@ -692,7 +692,7 @@ internal static partial class Module1
 	/// </summary>
 	internal static unsafe void* DeleteBitmapSource(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiBase.BitmapSourceWrapper* self, uint flags)
 	{
-		oki((qi*)self);
+		DestroyBitmapSourceWrapperBase((BitmapSourceWrapperBase*)self);
 		if ((flags & 1u) != 0u)
 		{
 			delete(self, 8uL);
@@ -785,11 +785,9 @@ internal static partial class Module1
 		}
 		if ((int)fontWeight >= 0)
 		{
-			FontWeight fontWeight2 = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontWeight(fontWeight);
-			control.FontWeight = fontWeight2;
+			control.FontWeight = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontWeight(fontWeight);
 		}
-		FontStyle fontStyle = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontStyle(italic);
-		control.FontStyle = fontStyle;
+		control.FontStyle = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontStyle(italic);
 		return 1;
 	}
 
@@ -803,7 +801,7 @@ internal static partial class Module1
 		{
 			// Reserves one line more than asked. With FontSize 12 and LineSpacing 1.2, three lines
 			// give 1.2 * 12 * 4 = 57.6.
-			ctrl.Height = ctrl.FontFamily.LineSpacing * ctrl.FontSize * (double)(visibleLines + 1);
+			ctrl.Height = ctrl.FontFamily.LineSpacing * ctrl.FontSize * (visibleLines + 1);
 		}
 		else
 		{
@@ -812,7 +810,7 @@ internal static partial class Module1
 		if (visibleCharacters != 0)
 		{
 			// Each character is given half of the converted font size in width.
-			double num = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontSize((int)ctrl.FontSize) * 0.5 * (double)visibleCharacters;
+			double num = Syrevex.Shared.Interop.Services.Wpf.ConvertMedia.ToFontSize((int)ctrl.FontSize) * 0.5 * visibleCharacters;
 			// minWidth only sets a lower bound, so the control can still grow; otherwise the width
 			// is fixed.
 			if (minWidth)
@@ -832,20 +830,17 @@ internal static partial class Module1
 
 	/// <summary>
 	/// Measures the rendered width of the digit "5" in the system message font, once. After that
-	/// the cached esm is returned, and NaN marks it as not yet measured.
+	/// the cached messageFontDigitWidth is returned, and NaN marks it as not yet measured.
 	/// </summary>
-	internal static double GetMessageFontHeight()
+	internal static double GetMessageFontDigitWidth()
 	{
-		if (double.IsNaN(esm))
+		if (double.IsNaN(messageFontDigitWidth))
 		{
-			FontWeight messageFontWeight = SystemFonts.MessageFontWeight;
-			FontStyle messageFontStyle = SystemFonts.MessageFontStyle;
-			FontStretch normal = FontStretches.Normal;
 			// A fixed en-us culture keeps the measurement the same whatever the current UI culture
 			// is.
-			esm = new FormattedText("5", new CultureInfo("en-us"), FlowDirection.LeftToRight, new Typeface(SystemFonts.MessageFontFamily, messageFontStyle, messageFontWeight, normal), SystemFonts.MessageFontSize, Brushes.Black).Width;
+			messageFontDigitWidth = new FormattedText("5", new CultureInfo("en-us"), FlowDirection.LeftToRight, new Typeface(SystemFonts.MessageFontFamily, SystemFonts.MessageFontStyle, SystemFonts.MessageFontWeight, FontStretches.Normal), SystemFonts.MessageFontSize, Brushes.Black).Width;
 		}
-		return esm;
+		return messageFontDigitWidth;
 	}
 
 	/// <summary>
@@ -904,15 +899,15 @@ internal static partial class Module1
 		num /= num2;
 		// The cut points are 1.6, 3.1 and 6.5. A mantissa of 7 goes to 10, which moves the result
 		// up to the next power of ten.
-		if ((num < 1.6) ? true : false)
+		if (num < 1.6)
 		{
 			num = 1.0;
 		}
-		else if ((num < 3.1) ? true : false)
+		else if (num < 3.1)
 		{
 			num = 2.0;
 		}
-		else if ((num < 6.5) ? true : false)
+		else if (num < 6.5)
 		{
 			num = 5.0;
 		}
@@ -958,12 +953,12 @@ internal static partial class Module1
 
 	internal static unsafe void ReleaseItemList(NativeBlock85* self)
 	{
-		orj((rm*)self);
+		DestroyGuiItemList((GuiItemListBase*)self);
 	}
 
 	internal static unsafe void ReleaseItemListB(NativeBlock67* self)
 	{
-		orj((rm*)self);
+		DestroyGuiItemList((GuiItemListBase*)self);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -990,11 +985,11 @@ internal static partial class Module1
 		return false;
 	}
 
-	internal static unsafe void NoOpAB(NativeBlock108* self)
+	internal static unsafe void ReleaseNativeBlock108(NativeBlock108* self)
 	{
 	}
 
-	internal static unsafe void NoOpAC(NativeBlock107* self)
+	internal static unsafe void ReleaseNativeBlock107(NativeBlock107* self)
 	{
 	}
 

@@ -13,9 +13,9 @@ internal partial class Module1
         FreeCString(cString);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)cString, 16ul);
+            delete(cString, 16ul);
         }
-        return (void*)cString;
+        return cString;
     }
 
     internal static unsafe void* AllocateBytes(ulong _Bytes)
@@ -52,10 +52,10 @@ internal partial class Module1
     /// Compares both values as unsigned 64-bit. It returns _Left when *_Right &gt;= *_Left,
     /// otherwise _Right, so on a tie _Left is returned.
     /// </summary>
-    internal static unsafe ulong* SelectGreater(ulong* _Left, ulong* _Right)
+    internal static unsafe ulong* SelectLesser(ulong* _Left, ulong* _Right)
     {
         ulong* result;
-        if ((ulong)(*(long*)_Right) >= (ulong)(*(long*)_Left))
+        if (*_Right >= *_Left)
         {
             result = _Left;
         }
@@ -77,14 +77,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Registers OnExitCleanup to run at process exit through _atexit_m.
+    /// Registers CleanupThemeDlgStatic to run at process exit through _atexit_m.
     /// </summary>
-    internal static unsafe void RegisterExitHandler()
+    internal static unsafe void RegisterThemeDlgStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&OnExitCleanup));
+        _atexit_m((delegate*<void>)(&CleanupThemeDlgStatic));
     }
 
-    internal static void OnExitCleanup()
+    internal static void CleanupThemeDlgStatic()
     {
     }
 
@@ -178,7 +178,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -233,7 +233,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -292,7 +292,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -310,7 +310,7 @@ internal partial class Module1
         // guarded here.
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -357,7 +357,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -372,7 +372,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -444,7 +444,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -459,7 +459,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -481,7 +481,7 @@ internal partial class Module1
         return handle;
     }
 
-    internal static unsafe std.IteratorRef* CastToIteratorBase(std.IteratorBase* iterator)
+    internal static unsafe std.IteratorRef* CastIteratorBaseToRef(std.IteratorBase* iterator)
     {
         return (std.IteratorRef*)iterator;
     }
@@ -536,12 +536,12 @@ internal partial class Module1
         return facet;
     }
 
-    internal static unsafe std.FacetRange* CastToFacetRangeB(std.FacetRangeB* range)
+    internal static unsafe std.FacetRange* CastFacetRangeBToRange(std.FacetRangeB* range)
     {
         return (std.FacetRange*)range;
     }
 
-    internal static unsafe std.FacetRange* CastToFacetRangeC(std.FacetRangeC* range)
+    internal static unsafe std.FacetRange* CastFacetRangeCToRange(std.FacetRangeC* range)
     {
         return (std.FacetRange*)range;
     }
@@ -599,7 +599,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe sbyte* CopyBytes(sbyte* _First1, sbyte* _First2, ulong _Count)
     {
-        return (sbyte*) memmove(_First1, _First2, _Count);
+        return memmove(_First1, _First2, _Count);
     }
 
     internal static unsafe std.BitReference* IdentityBitRef(std.BitReference* _Val)
@@ -657,7 +657,7 @@ internal partial class Module1
             written = 1;
         }
 
-        return unchecked((byte)written) != 0;
+        return written != 0;
     }
 
     /// <summary>
@@ -678,7 +678,7 @@ internal partial class Module1
             restored = 1;
         }
 
-        return unchecked((byte)restored) != 0;
+        return restored != 0;
     }
 
     /// <summary>
@@ -710,12 +710,12 @@ internal partial class Module1
         return ulong.MaxValue;
     }
 
-    internal static unsafe std.BufferAllocator* CastToBufferHandle(std.BufferHandleA* buffer)
+    internal static unsafe std.BufferAllocator* CastToBufferAllocator(std.BufferHandleA* buffer)
     {
         return (std.BufferAllocator*)buffer;
     }
 
-    internal static unsafe std.BufferAllocator* CastToBufferHandleAlt(std.BufferHandleB* buffer)
+    internal static unsafe std.BufferAllocator* CastToBufferAllocator(std.BufferHandleB* buffer)
     {
         return (std.BufferAllocator*)buffer;
     }
@@ -725,7 +725,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong MaxAddressableSize(std.BufferLimits* limits)
     {
-        return 9223372036854775807ul;
+        return long.MaxValue;
     }
 
     internal static unsafe std.BitReference* CastToBitRef(std.BufferHandleA* buffer)
@@ -740,12 +740,12 @@ internal partial class Module1
 
     /// <summary>
     /// Unsigned comparison that returns _Left when *_Left &gt;= *_Right, so on a tie _Left wins.
-    /// The argument order here is the opposite of SelectGreater.
+    /// The argument order here is the opposite of SelectLesser.
     /// </summary>
-    internal static unsafe ulong* SelectGreaterPointer(ulong* _Left, ulong* _Right)
+    internal static unsafe ulong* SelectGreater(ulong* _Left, ulong* _Right)
     {
         ulong* result;
-        if ((ulong)(*(long*)_Left) >= (ulong)(*(long*)_Right))
+        if (*_Left >= *_Right)
         {
             result = _Left;
         }
@@ -808,12 +808,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.BufferAllocator* CastToBufferHandleB(std.BufferHandleA* buffer)
+    internal static unsafe std.BufferAllocator* CastToBufferAllocatorAlt(std.BufferHandleA* buffer)
     {
         return (std.BufferAllocator*)buffer;
     }
 
-    internal static unsafe std.BufferAllocator* CastToBufferHandleC(std.BufferHandleB* buffer)
+    internal static unsafe std.BufferAllocator* CastToBufferAllocatorAlt(std.BufferHandleB* buffer)
     {
         return (std.BufferAllocator*)buffer;
     }
@@ -911,19 +911,19 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool AreEqualValues(int* _Left, int* _Right)
     {
-        return unchecked((byte)(*_Left == *_Right ? 1 : 0)) != 0;
+        return *_Left == *_Right;
     }
 
-    internal static void ReleaseNativeExit()
+    internal static void CleanupConstraintsStatic()
     {
     }
 
-    internal static unsafe void RegisterNativeExitHandler()
+    internal static unsafe void RegisterConstraintsStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&ReleaseNativeExit));
+        _atexit_m((delegate*<void>)(&CleanupConstraintsStatic));
     }
 
-    internal static unsafe void ResetConstraints(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiConstraints* constraints)
+    internal static unsafe void ReleaseConstraints(Syrevex.Shared.Interop.Services.WpfGui.WpfGuiConstraints* constraints)
     {
     }
 
@@ -996,20 +996,20 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void RegisterDialogExitHandler()
+    internal static unsafe void RegisterGuiDialogStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&OnDialogExit));
+        _atexit_m((delegate*<void>)(&CleanupGuiDialogStatic));
     }
 
-    internal static void OnDialogExit()
-    {
-    }
-
-    internal static void ResetDialogState()
+    internal static void CleanupGuiDialogStatic()
     {
     }
 
-    internal static unsafe void ReleaseDialogState(NativeBlock40S* state)
+    internal static void InitGuiDialogStatics()
+    {
+    }
+
+    internal static unsafe void ReleaseNativeBlock40S(NativeBlock40S* state)
     {
     }
 
@@ -1039,7 +1039,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1057,7 +1057,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1115,7 +1115,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1130,7 +1130,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1234,7 +1234,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1251,7 +1251,7 @@ internal partial class Module1
         // fail at the conversion.
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1280,20 +1280,20 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void RegisterDialogActionExitHandler()
+    internal static unsafe void RegisterMaterialDialogStaticCleanup()
     {
-        _atexit_m((delegate*<void>)(&OnDialogActionExit));
+        _atexit_m((delegate*<void>)(&CleanupMaterialDialogStatic));
     }
 
-    internal static void OnDialogActionExit()
-    {
-    }
-
-    internal static void ResetDialogActionState()
+    internal static void CleanupMaterialDialogStatic()
     {
     }
 
-    internal static unsafe void ReleaseDialogActionHandle(NativeBlock40T* state)
+    internal static void InitMaterialDialogStatics()
+    {
+    }
+
+    internal static unsafe void ReleaseNativeBlock40T(NativeBlock40T* state)
     {
     }
 
@@ -1350,7 +1350,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1365,7 +1365,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 
@@ -1422,7 +1422,7 @@ internal partial class Module1
     {
         System.IntPtr pointer = ((System.IntPtr) (*(long*)handle));
 
-        System.Runtime.InteropServices.GCHandle gcHandle = new System.Runtime.InteropServices.GCHandle();
+        System.Runtime.InteropServices.GCHandle gcHandle;
 
         gcHandle = ((System.Runtime.InteropServices.GCHandle) pointer);
 

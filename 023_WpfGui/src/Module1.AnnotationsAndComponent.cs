@@ -13,18 +13,18 @@ using System.Windows.Media;
 
 internal partial class Module1
 {
-  internal static unsafe void RegisterLwsCleanup()
+  internal static unsafe void RegisterDeviationRendererStaticCleanup()
   {
     // Queues the cleanup to run at process exit through the module's atexit list; entries run in
     // reverse order of registration.
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupLws);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupDeviationRendererStatic);
   }
 
-  internal static void CleanupLws()
+  internal static void CleanupDeviationRendererStatic()
   {
   }
 
-  internal static void InitLwu()
+  internal static void InitDeviationRendererStatics()
   {
   }
 
@@ -36,16 +36,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterLxlCleanup()
+  internal static unsafe void RegisterCompareFeaturesRendererStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupLxl);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupCompareFeaturesRendererStatic);
   }
 
-  internal static void CleanupLxl()
+  internal static void CleanupCompareFeaturesRendererStatic()
   {
   }
 
-  internal static void InitLxn()
+  internal static void InitCompareFeaturesRendererStatics()
   {
   }
 
@@ -57,16 +57,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterLyhCleanup()
+  internal static unsafe void RegisterMeasureFeaturesRendererStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupLyh);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupMeasureFeaturesRendererStatic);
   }
 
-  internal static void CleanupLyh()
+  internal static void CleanupMeasureFeaturesRendererStatic()
   {
   }
 
-  internal static void InitLyj()
+  internal static void InitMeasureFeaturesRendererStatics()
   {
   }
 
@@ -78,16 +78,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterLzbCleanup()
+  internal static unsafe void RegisterTextualRendererStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupLzb);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupTextualRendererStatic);
   }
 
-  internal static void CleanupLzb()
+  internal static void CleanupTextualRendererStatic()
   {
   }
 
-  internal static void InitLzd()
+  internal static void InitTextualRendererStatics()
   {
   }
 
@@ -100,21 +100,19 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ITextualAnnotationInfo GetTextualAnnotationInfo(cj* a)
+  internal static unsafe ITextualAnnotationInfo GetTextualAnnotationInfo(TextualAnnotationInfoHandle* a)
   {
     // The native slot holds a 64-bit GCHandle value; the slot must have been filled by
     // AllocTextualAnnotationInfo and not yet freed, or FromIntPtr throws.
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (ITextualAnnotationInfo) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe cj* SetTextualAnnotationInfo(cj* a, ITextualAnnotationInfo t)
+  internal static unsafe TextualAnnotationInfoHandle* SetTextualAnnotationInfo(TextualAnnotationInfoHandle* a, ITextualAnnotationInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     // GCHandle is a struct, but setting Target on the copy changes the shared handle table entry,
     // so the native slot sees the new object without rewriting the slot.
     GCHandle handle = GCHandle.FromIntPtr(target);
@@ -124,10 +122,9 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeTextualAnnotationInfo(cj* a)
+  internal static unsafe void FreeTextualAnnotationInfo(TextualAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     // After Free the slot is zeroed so a later Get on it fails at once instead of reaching a
     // recycled handle.
     GCHandle.FromIntPtr(target).Free();
@@ -136,29 +133,27 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe cj* AllocTextualAnnotationInfo(cj* a)
+  internal static unsafe TextualAnnotationInfoHandle* AllocTextualAnnotationInfo(TextualAnnotationInfoHandle* a)
   {
     // Allocates an empty normal handle; Get returns null until Set stores an object, and the
     // handle keeps that object alive for the garbage collector until Free.
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe IMeasureFeaturesAnnotationInfo GetMeasureFeaturesAnnotationInfo(ck* a)
+  internal static unsafe IMeasureFeaturesAnnotationInfo GetMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (IMeasureFeaturesAnnotationInfo) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe ck* SetMeasureFeaturesAnnotationInfo(ck* a, IMeasureFeaturesAnnotationInfo t)
+  internal static unsafe MeasureFeaturesAnnotationInfoHandle* SetMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a, IMeasureFeaturesAnnotationInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -166,37 +161,34 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeMeasureFeaturesAnnotationInfo(ck* a)
+  internal static unsafe void FreeMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe ck* AllocMeasureFeaturesAnnotationInfo(ck* a)
+  internal static unsafe MeasureFeaturesAnnotationInfoHandle* AllocMeasureFeaturesAnnotationInfo(MeasureFeaturesAnnotationInfoHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ICompareFeaturesAnnotationInfo GetCompareFeaturesAnnotationInfo(cl* a)
+  internal static unsafe ICompareFeaturesAnnotationInfo GetCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (ICompareFeaturesAnnotationInfo) GCHandle.FromIntPtr(target).Target;
   }
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe cl* SetCompareFeaturesAnnotationInfo(cl* a, ICompareFeaturesAnnotationInfo t)
+  internal static unsafe CompareFeaturesAnnotationInfoHandle* SetCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a, ICompareFeaturesAnnotationInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -204,37 +196,34 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeCompareFeaturesAnnotationInfo(cl* a)
+  internal static unsafe void FreeCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe cl* AllocCompareFeaturesAnnotationInfo(cl* a)
+  internal static unsafe CompareFeaturesAnnotationInfoHandle* AllocCompareFeaturesAnnotationInfo(CompareFeaturesAnnotationInfoHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe IAnnotationFontInfo GetAnnotationFontInfo(cm* a)
+  internal static unsafe IAnnotationFontInfo GetAnnotationFontInfo(AnnotationFontInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (IAnnotationFontInfo) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe cm* SetAnnotationFontInfo(cm* a, IAnnotationFontInfo t)
+  internal static unsafe AnnotationFontInfoHandle* SetAnnotationFontInfo(AnnotationFontInfoHandle* a, IAnnotationFontInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -242,37 +231,34 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeAnnotationFontInfo(cm* a)
+  internal static unsafe void FreeAnnotationFontInfo(AnnotationFontInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe cm* AllocAnnotationFontInfo(cm* a)
+  internal static unsafe AnnotationFontInfoHandle* AllocAnnotationFontInfo(AnnotationFontInfoHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe IDeviationAnnotationInfo GetDeviationAnnotationInfo(cn* a)
+  internal static unsafe IDeviationAnnotationInfo GetDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (IDeviationAnnotationInfo) GCHandle.FromIntPtr(target).Target;
   }
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe cn* SetDeviationAnnotationInfo(cn* a, IDeviationAnnotationInfo t)
+  internal static unsafe DeviationAnnotationInfoHandle* SetDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a, IDeviationAnnotationInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -280,19 +266,18 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeDeviationAnnotationInfo(cn* a)
+  internal static unsafe void FreeDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe cn* AllocDeviationAnnotationInfo(cn* a)
+  internal static unsafe DeviationAnnotationInfoHandle* AllocDeviationAnnotationInfo(DeviationAnnotationInfoHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -306,7 +291,7 @@ internal partial class Module1
   [SpecialName]
   internal static unsafe GeoID* AssignId(GeoID* a, GeoID* other)
   {
-    Module1.mdr(a, other);
+    Module1.CopyGeoId(a, other);
     return a;
   }
 
@@ -319,7 +304,7 @@ internal partial class Module1
 
   internal static unsafe void ReleaseUnknown(IGeoUnknown* a)
   {
-    Module1.ssg((GeoShared*) a);
+    Module1.ReleaseShared((GeoShared*) a);
   }
 
   internal static unsafe void ReleaseItemFactory(GeoItemFactory* a)
@@ -332,7 +317,7 @@ internal partial class Module1
 
   internal static unsafe void ReleaseStdPath(GeoStdPath* a)
   {
-    Module1.ssd((GeoFileName*) a);
+    Module1.ReleaseFileName((GeoFileName*) a);
   }
 
   internal static unsafe void ReleaseCallbackObject(ICallbackObject* a)
@@ -351,16 +336,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterMfsCleanup()
+  internal static unsafe void RegisterCanvasMenuHandlerStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupMfs);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupCanvasMenuHandlerStatic);
   }
 
-  internal static void CleanupMfs()
+  internal static void CleanupCanvasMenuHandlerStatic()
   {
   }
 
-  internal static void InitMfu()
+  internal static void InitCanvasMenuHandlerStatics()
   {
   }
 
@@ -370,24 +355,24 @@ internal partial class Module1
 
   internal static unsafe void ReleaseNativeBlock72(NativeBlock72* a)
   {
-    Module1.mkf((fy*) a);
+    Module1.DestroyNativeList((NativeListBase*) a);
   }
 
   internal static unsafe void ReleaseNativeBlock55(NativeBlock55* a)
   {
-    Module1.mkf((fy*) a);
+    Module1.DestroyNativeList((NativeListBase*) a);
   }
 
-  internal static unsafe void RegisterMggCleanup()
+  internal static unsafe void RegisterCanvasMenuStartupTaskStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupMgg);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupCanvasMenuStartupTaskStatic);
   }
 
-  internal static void CleanupMgg()
+  internal static void CleanupCanvasMenuStartupTaskStatic()
   {
   }
 
-  internal static void InitMgi()
+  internal static void InitCanvasMenuStartupTaskStatics()
   {
   }
 
@@ -407,7 +392,7 @@ internal partial class Module1
     {
       // A null allocation skips construction but still counts as success, so nothing is freed.
       if (menuHandlerPtr != null)
-        Module1.mfw(menuHandlerPtr, 1);
+        Module1.ConstructCanvasMenuHandler(menuHandlerPtr, 1);
       flag = true;
     }
     finally
@@ -415,13 +400,13 @@ internal partial class Module1
       // On an exception the raw block is freed before the exception continues upward, so no memory
       // leaks from a failed construction.
       if (!flag)
-        Module1.delete((void*) menuHandlerPtr, 128UL);
+        Module1.delete(menuHandlerPtr, 128UL);
     }
   }
 
-  internal static unsafe void ReleaseNativeList(fn* a)
+  internal static unsafe void ReleaseNativeList(NativeList* a)
   {
-    Module1.mkf((fy*) a);
+    Module1.DestroyNativeList((NativeListBase*) a);
   }
 
   internal static unsafe ICallbackObject* GetCallbackObject(NativeBlock111* a)
@@ -434,7 +419,7 @@ internal partial class Module1
     return (ICallbackObject*) *(long*) a;
   }
 
-  internal static unsafe ICallbackObjectInternal* GetCallbackObjectInternal(fw* a)
+  internal static unsafe ICallbackObjectInternal* GetCallbackObjectInternal(CallbackObjectInternalHandle* a)
   {
     return (ICallbackObjectInternal*) *(long*) a;
   }
@@ -459,9 +444,9 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe fn* ConstructNativeList(fn* a, int size, int dummy)
+  internal static unsafe NativeList* ConstructNativeList(NativeList* a, int size, int dummy)
   {
-    Module1.mki((fy*) a, size);
+    Module1.InitNativeList((NativeListBase*) a, size);
     return a;
   }
 
@@ -506,16 +491,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterMmlCleanup()
+  internal static unsafe void RegisterCmdHandlerStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupMml);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupCmdHandlerStatic);
   }
 
-  internal static void CleanupMml()
+  internal static void CleanupCmdHandlerStatic()
   {
   }
 
-  internal static void InitMmn()
+  internal static void InitCmdHandlerStatics()
   {
   }
 
@@ -531,72 +516,70 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe IGeoSubject* GetSubject(he* a)
+  internal static unsafe IGeoSubject* GetSubject(SubjectHandle* a)
   {
     return (IGeoSubject*) *(long*) a;
   }
 
-  internal static unsafe IGeoSubject* PeekSubject(he* a)
+  internal static unsafe IGeoSubject* PeekSubject(SubjectHandle* a)
   {
     return (IGeoSubject*) *(long*) a;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe DropdownList GetDropdownList(hf* a)
+  internal static unsafe DropdownList GetDropdownList(DropdownListHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (DropdownList) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeDropdownList(hf* a)
+  internal static unsafe void FreeDropdownList(DropdownListHandle* a)
   {
-    long* pointer1 = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer1);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
 
-  internal static unsafe hf* AllocDropdownList(hf* a, DropdownList t)
+  internal static unsafe DropdownListHandle* AllocDropdownList(DropdownListHandle* a, DropdownList t)
   {
     // Unlike the other Alloc helpers, this stores the given list at once, so Get returns it
     // directly without a Set.
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) t);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(t);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
 
   internal static unsafe void ReleaseStringAdaptor(GeoStringAdaptor* a)
   {
-    Module1.ssa((GeoString*) a);
+    Module1.ReleaseString((GeoString*) a);
   }
 
   internal static unsafe void ReleaseNativeBlock73(NativeBlock73* a)
   {
-    Module1.mrm((ib*) a);
+    Module1.DestroyNativeArray((NativeArrayBase*) a);
   }
 
   internal static unsafe void ReleaseNativeBlock59(NativeBlock59* a)
   {
-    Module1.mrm((ib*) a);
+    Module1.DestroyNativeArray((NativeArrayBase*) a);
   }
 
-  internal static unsafe void ReleaseNativeArray(hu* a)
+  internal static unsafe void ReleaseNativeArray(NativeArray* a)
   {
-    Module1.mrm((ib*) a);
+    Module1.DestroyNativeArray((NativeArrayBase*) a);
   }
 
-  internal static unsafe hu* ConstructNativeArray(hu* a, int size, int dummy)
+  internal static unsafe NativeArray* ConstructNativeArray(NativeArray* a, int size, int dummy)
   {
-    Module1.mrs((ib*) a, size);
+    Module1.InitNativeArray((NativeArrayBase*) a, size);
     return a;
   }
 
-  internal static unsafe hx* ConstructPointerArray(hx* a, int size, int dummy)
+  internal static unsafe PointerArray* ConstructPointerArray(PointerArray* a, int size, int dummy)
   {
-    Module1.mrq((ia*) a, size);
+    Module1.InitPointerArray((PointerArrayBase*) a, size);
     return a;
   }
 
@@ -610,33 +593,33 @@ internal partial class Module1
     return (GeoString*) a;
   }
 
-  internal static unsafe IUnitServiceV2* GetUnitService(ie* a)
+  internal static unsafe IUnitServiceV2* GetUnitService(UnitServiceHandle* a)
   {
     return (IUnitServiceV2*) *(long*) a;
   }
 
   internal static unsafe GeoStringAdaptor* AssignString(GeoStringAdaptor* a, double x)
   {
-    Module1.ssr((GeoString*) a, x);
+    Module1.AssignGeoString((GeoString*) a, x);
     return a;
   }
 
   internal static unsafe GeoStringAdaptor* AssignString(GeoStringAdaptor* a, GeoString* x)
   {
-    Module1.ssr((GeoString*) a, x);
+    Module1.AssignGeoString((GeoString*) a, x);
     return a;
   }
 
-  internal static unsafe void RegisterMtvCleanup()
+  internal static unsafe void RegisterHardProbeStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupMtv);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupHardProbeStatic);
   }
 
-  internal static void CleanupMtv()
+  internal static void CleanupHardProbeStatic()
   {
   }
 
-  internal static void InitMtx()
+  internal static void InitHardProbeStatics()
   {
   }
 
@@ -645,27 +628,24 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe HardProbeInfo GetHardProbeInfo(iz* a)
+  internal static unsafe HardProbeInfo GetHardProbeInfo(HardProbeInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (HardProbeInfo) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe HardProbeInfo PeekHardProbeInfo(iz* a)
+  internal static unsafe HardProbeInfo PeekHardProbeInfo(HardProbeInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (HardProbeInfo) GCHandle.FromIntPtr(target).Target;
   }
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe iz* SetHardProbeInfo(iz* a, HardProbeInfo t)
+  internal static unsafe HardProbeInfoHandle* SetHardProbeInfo(HardProbeInfoHandle* a, HardProbeInfo t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -673,19 +653,18 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeHardProbeInfo(iz* a)
+  internal static unsafe void FreeHardProbeInfo(HardProbeInfoHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe iz* AllocHardProbeInfo(iz* a)
+  internal static unsafe HardProbeInfoHandle* AllocHardProbeInfo(HardProbeInfoHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -693,28 +672,26 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe StackPanel GetStackPanel(StackPanelHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (StackPanel) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecuritySafeCritical]
   internal static unsafe StackPanel PeekStackPanel(StackPanelHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (StackPanel) GCHandle.FromIntPtr(target).Target;
   }
 
   internal static unsafe GeoStringAdaptor* AssignString(GeoStringAdaptor* a, int x)
   {
-    Module1.ssr((GeoString*) a, x);
+    Module1.AssignGeoString((GeoString*) a, x);
     return a;
   }
 
   internal static unsafe GeoString* GetStringAt(NativeBlock59* a, int index)
   {
-    return Module1.mwg((ib*) a, index);
+    return Module1.NativeArrayStringAt((NativeArrayBase*) a, index);
   }
 
   internal static unsafe GeoString* PassString(GeoString* _Arg)
@@ -722,12 +699,12 @@ internal partial class Module1
     return _Arg;
   }
 
-  internal static unsafe void RegisterMwxCleanup()
+  internal static unsafe void RegisterComponentCustomizerStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupMwx);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupComponentCustomizerStatic);
   }
 
-  internal static void CleanupMwx()
+  internal static void CleanupComponentCustomizerStatic()
   {
   }
 
@@ -744,13 +721,13 @@ internal partial class Module1
     return true;
   }
 
-  internal static void InitMxf()
+  internal static void InitComponentCustomizerStatics()
   {
   }
 
   internal static unsafe void InitClassFactory()
   {
-    Module1.g_classFact = (IGeoClassFactory*) Module1.sry();
+    Module1.g_classFact = (IGeoClassFactory*) Module1.CreateDefaultClassFactory();
   }
 
   internal static unsafe void ReleaseInternalComponentCustomizer(guiWPFInternalComponentCustomizer* a)
@@ -771,7 +748,7 @@ internal partial class Module1
 
   internal static unsafe IGeoClcBinary* GetClcBinary(GeoStaticBaseComponent* a)
   {
-    return Module1.mxa();
+    return Module1.GetModuleClcBinary();
   }
 
   internal static unsafe sbyte* GetComponentName(GeoStaticBaseComponent* a)
@@ -796,7 +773,7 @@ internal partial class Module1
   internal static unsafe sbyte* GetComponentAlias(GeoStaticBaseComponent* a)
   {
     // Always returns a null alias.
-    return (sbyte*) 0L;
+    return null;
   }
 
   internal static unsafe void SetAssertBreakEnabled(GeoStaticBaseComponent* a, [MarshalAs(UnmanagedType.U1)] bool value)
@@ -838,9 +815,9 @@ internal partial class Module1
     return (IGeoTest*) *(long*) a;
   }
 
-  internal static unsafe kh* ConstructTestList(kh* a, int size, int dummy)
+  internal static unsafe TestList* ConstructTestList(TestList* a, int size, int dummy)
   {
-    Module1.mzx((kf*) a, size);
+    Module1.InitTestList((TestListBase*) a, size);
     return a;
   }
 
@@ -856,25 +833,25 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterNbhCleanup()
+  internal static unsafe void RegisterTableServiceStartupTaskStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupNbh);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupTableServiceStartupTaskStatic);
   }
 
-  internal static void CleanupNbh()
-  {
-  }
-
-  internal static unsafe void RegisterNbjCleanup()
-  {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupNbj);
-  }
-
-  internal static void CleanupNbj()
+  internal static void CleanupTableServiceStartupTaskStatic()
   {
   }
 
-  internal static void InitNbl()
+  internal static unsafe void RegisterTableServiceStaticCleanup()
+  {
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupTableServiceStatic);
+  }
+
+  internal static void CleanupTableServiceStatic()
+  {
+  }
+
+  internal static void InitTableServiceStatics()
   {
   }
 
@@ -890,7 +867,7 @@ internal partial class Module1
   {
   }
 
-  internal static void InitNch()
+  internal static void InitExcelExportStatics()
   {
   }
 
@@ -899,27 +876,24 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ExcelExportSvcManaged GetExcelExportService(kq* a)
+  internal static unsafe ExcelExportSvcManaged GetExcelExportService(ExcelExportServiceHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (ExcelExportSvcManaged) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ExcelExportSvcManaged PeekExcelExportService(kq* a)
+  internal static unsafe ExcelExportSvcManaged PeekExcelExportService(ExcelExportServiceHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (ExcelExportSvcManaged) GCHandle.FromIntPtr(target).Target;
   }
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe kq* SetExcelExportService(kq* a, ExcelExportSvcManaged t)
+  internal static unsafe ExcelExportServiceHandle* SetExcelExportService(ExcelExportServiceHandle* a, ExcelExportSvcManaged t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -927,45 +901,41 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeExcelExportService(kq* a)
+  internal static unsafe void FreeExcelExportService(ExcelExportServiceHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
 
-  internal static unsafe kq* AllocExcelExportService(kq* a, ExcelExportSvcManaged t)
+  internal static unsafe ExcelExportServiceHandle* AllocExcelExportService(ExcelExportServiceHandle* a, ExcelExportSvcManaged t)
   {
     // Stores the export service object at allocation time; the handle keeps it reachable until
     // FreeExcelExportService runs.
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) t);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(t);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe TablePanel GetTablePanel(kr* a)
+  internal static unsafe TablePanel GetTablePanel(TablePanelHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (TablePanel) GCHandle.FromIntPtr(target).Target;
   }
 
   [SecuritySafeCritical]
-  internal static unsafe TablePanel PeekTablePanel(kr* a)
+  internal static unsafe TablePanel PeekTablePanel(TablePanelHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     return (TablePanel) GCHandle.FromIntPtr(target).Target;
   }
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe kr* SetTablePanel(kr* a, TablePanel t)
+  internal static unsafe TablePanelHandle* SetTablePanel(TablePanelHandle* a, TablePanel t)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle handle = GCHandle.FromIntPtr(target);
     handle.Target = t;
     return a;
@@ -973,19 +943,18 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void FreeTablePanel(kr* a)
+  internal static unsafe void FreeTablePanel(TablePanelHandle* a)
   {
-    long* pointer = (long*) a;
-    System.IntPtr target = new System.IntPtr(*pointer);
+    System.IntPtr target = new System.IntPtr(*(long*) a);
     GCHandle.FromIntPtr(target).Free();
     *(long*) a = 0L;
   }
 
   [DebuggerStepThrough]
   [SecuritySafeCritical]
-  internal static unsafe kr* AllocTablePanel(kr* a)
+  internal static unsafe TablePanelHandle* AllocTablePanel(TablePanelHandle* a)
   {
-    IntPtr ptr = (System.IntPtr) GCHandle.Alloc((object) null);
+    IntPtr ptr = (System.IntPtr) GCHandle.Alloc(null);
     *(long*) a = (long) (void*) ptr;
     return a;
   }
@@ -994,16 +963,16 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void RegisterNemCleanup()
+  internal static unsafe void RegisterTileDisplayerStaticCleanup()
   {
-    Module1._atexit_m((delegate*<void>) &Module1.CleanupNem);
+    Module1._atexit_m((delegate*<void>) &Module1.CleanupTileDisplayerStatic);
   }
 
-  internal static void CleanupNem()
+  internal static void CleanupTileDisplayerStatic()
   {
   }
 
-  internal static void InitNeo()
+  internal static void InitTileDisplayerStatics()
   {
   }
 
@@ -1024,7 +993,7 @@ internal partial class Module1
     GDListView listView = obj as GDListView;
     // Walks up from the element under the mouse to the nearest TreeListViewItem; a null obj or
     // non-GDListView gives -1 because the hit test is skipped.
-    DependencyObject parent = listView == null ? (DependencyObject) null : listView.InputHitTest(Mouse.GetPosition((IInputElement) listView)) as DependencyObject;
+    DependencyObject parent = listView == null ? null : listView.InputHitTest(Mouse.GetPosition(listView)) as DependencyObject;
     if (parent != null)
     {
       // The loop stops either at a TreeListViewItem or when the visual tree runs out; in the
@@ -1037,14 +1006,14 @@ internal partial class Module1
     }
     // Returns the row's Tag, or -1 when no row lies under the cursor, for example when the mouse
     // is over a column header or empty space.
-    return Module1.GetRowTag((object) parent);
+    return Module1.GetRowTag(parent);
   }
 
   internal static int GetEditBoxRowTag(EditBox box)
   {
     // Starts at the edit box itself, so a box placed directly in a row cell resolves to that row;
     // a null box gives -1.
-    DependencyObject parent = (DependencyObject) box;
+    DependencyObject parent = box;
     if (box != null)
     {
       for (; !(parent is TreeListViewItem); parent = VisualTreeHelper.GetParent(parent))
@@ -1053,7 +1022,7 @@ internal partial class Module1
           break;
       }
     }
-    return Module1.GetRowTag((object) parent);
+    return Module1.GetRowTag(parent);
   }
 
   /// <summary>
@@ -1062,17 +1031,16 @@ internal partial class Module1
   /// </summary>
   internal static int GetRowTag(object obj)
   {
-    TreeListViewRowData treeListViewRowData1;
+    TreeListViewRowData rowData;
     if (obj is TreeListViewItem treeListViewItem)
-      treeListViewRowData1 = ((HeaderedItemsControl) treeListViewItem).Header as TreeListViewRowData;
+      rowData = treeListViewItem.Header as TreeListViewRowData;
     else
-      treeListViewRowData1 = (TreeListViewRowData) null;
-    TreeListViewRowData treeListViewRowData2 = treeListViewRowData1;
+      rowData = null;
     int num;
-    if (treeListViewRowData2 == null)
+    if (rowData == null)
       num = -1;
     else
-      num = (int) treeListViewRowData2.Tag;
+      num = (int) rowData.Tag;
     return num;
   }
 
@@ -1099,7 +1067,7 @@ internal partial class Module1
   {
     // Same walk as GetHoveredRowTag, but the position comes from MouseUtilities.GetMousePosition
     // rather than Mouse.GetPosition, so the two can disagree during capture or drag.
-    DependencyObject parent = !(obj is GDListView gdListView) ? (DependencyObject) null : gdListView.InputHitTest(MouseUtilities.GetMousePosition((Visual) gdListView)) as DependencyObject;
+    DependencyObject parent = !(obj is GDListView gdListView) ? null : gdListView.InputHitTest(MouseUtilities.GetMousePosition(gdListView)) as DependencyObject;
     if (parent != null)
     {
       for (; !(parent is TreeListViewItem); parent = VisualTreeHelper.GetParent(parent))
@@ -1108,7 +1076,7 @@ internal partial class Module1
           break;
       }
     }
-    return Module1.GetRowTag((object) parent);
+    return Module1.GetRowTag(parent);
   }
 
   internal static unsafe sbyte* GetCStringChars(GeoCString* a)
@@ -1120,9 +1088,7 @@ internal partial class Module1
   internal static unsafe bool CStringEquals(GeoCString* a, GeoCString* A_0)
   {
     // Compares a against the character pointer held in the first eight bytes of A_0.
-    long* numPtr = (long*) A_0;
-    long num = *numPtr;
-    return Module1.nft(a, (sbyte*) num);
+    return Module1.CStringEqualsChars(a, (sbyte*) *(long*) A_0);
   }
 
   internal static unsafe GeoCString* AsCString(GeoGuiID* a)
