@@ -17,7 +17,7 @@ unsafe internal struct NativeBlock31
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 32)]
-unsafe internal struct NativeBlock322
+unsafe internal struct NativeBlock32
 {
 	private long _data;
 }
