@@ -14,7 +14,6 @@ using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using System.Xml;
 using System.Xml.Serialization;
-using f;
 using Syrevex.Shared.Core.ComponentServices;
 using Syrevex.Shared.Interop.Embedded;
 using Syrevex.Shared.Interop.Services.Wpf;
