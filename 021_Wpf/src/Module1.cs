@@ -443,14 +443,14 @@ internal partial class Module1
     internal static extern void _Init_thread_lock();
 
     /// <summary>
-    /// A value of zero means the scale has not been computed yet. dwx is given one chance to fill
+    /// A value of zero means the scale has not been computed yet. ComputeScaleAndOffset is given one chance to fill
     /// it in, and if it is still zero the caller gets 1.0, so the result is never zero.
     /// </summary>
     internal unsafe static double GetScaleOrOne()
     {
         if (Module1.um == 0.0)
         {
-            Module1.dwx();
+            Module1.ComputeScaleAndOffset();
             if (Module1.um == 0.0)
             {
                 return 1.0;
@@ -460,14 +460,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Follows the same rule as GetScaleOrOne: one call to dwx when the value is zero, then a
+    /// Follows the same rule as GetScaleOrOne: one call to ComputeScaleAndOffset when the value is zero, then a
     /// fallback of 1.0.
     /// </summary>
     internal unsafe static double GetOffsetOrOne()
     {
         if (Module1.ul == 0.0)
         {
-            Module1.dwx();
+            Module1.ComputeScaleAndOffset();
             if (Module1.ul == 0.0)
             {
                 return 1.0;
@@ -540,7 +540,7 @@ internal partial class Module1
     [SpecialName]
     internal unsafe static GeoID* AssignId(GeoID* a, GeoID* other)
     {
-        Module1.dyq(a, other);
+        Module1.CopyId(a, other);
         return a;
     }
 
@@ -660,7 +660,7 @@ internal partial class Module1
 
     /// <summary>
     /// Allocates a 56-byte block and constructs it in place. The flag is set only after
-    /// construction completes, so the finally block frees the block only when ecd throws. The size
+    /// construction completes, so the finally block frees the block only when InitIdleEventProcessorContainer throws. The size
     /// passed to delete must stay equal to the allocated size.
     /// </summary>
     internal unsafe static void InitializeEventLoop(EventLoopInitializer* a)
@@ -673,7 +673,7 @@ internal partial class Module1
             // freed.
             if (ptr != null)
             {
-                Module1.ecd(ptr, 1);
+                Module1.InitIdleEventProcessorContainer(ptr, 1);
             }
             flag = true;
         }
@@ -950,7 +950,7 @@ internal partial class Module1
     [SpecialName]
     internal unsafe static GeoColor* AssignColor(GeoColor* a, GeoColor* other)
     {
-        Module1.emu(a, other);
+        Module1.CopyColor(a, other);
         return a;
     }
 
@@ -1026,7 +1026,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Counts of 4096 or more go through eog, and smaller non-zero counts go through
+    /// Counts of 4096 or more go through AllocateLargeBlock, and smaller non-zero counts go through
     /// AllocateMemory. A count of zero allocates nothing and returns null, so callers must not
     /// dereference the result for empty requests.
     /// </summary>
@@ -1035,7 +1035,7 @@ internal partial class Module1
         void* result;
         if (_Count >= 4096UL)
         {
-            result = Module1.eog(_Count);
+            result = Module1.AllocateLargeBlock(_Count);
         }
         else if (_Count != 0UL)
         {
@@ -1106,14 +1106,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Uses the same size split as AllocateChars: 4096 bytes and up go to eog, 1 to 4095 go to
+    /// Uses the same size split as AllocateChars: 4096 bytes and up go to AllocateLargeBlock, 1 to 4095 go to
     /// AllocateMemory, and 0 returns null.
     /// </summary>
     internal unsafe static void* AllocateBlock(ulong _Bytes)
     {
         if (_Bytes >= 4096UL)
         {
-            return Module1.eog(_Bytes);
+            return Module1.AllocateLargeBlock(_Bytes);
         }
         if (_Bytes != 0UL)
         {
@@ -1149,13 +1149,13 @@ internal partial class Module1
 
     internal unsafe static NodeZone* InitNodeZone(NodeZone* a, int size, int dummy)
     {
-        Module1.eqd((OutputEntry*)a, size);
+        Module1.InitOutputEntry((OutputEntry*)a, size);
         return a;
     }
 
     internal unsafe static IGeoPlugin** GetPluginAt(NodeView* a, int index)
     {
-        return Module1.eqe((OutputEntry*)a, index);
+        return Module1.GetOutputEntryPluginAt((OutputEntry*)a, index);
     }
 
     internal unsafe static IGeoPlugin** IdentityPlugin(IGeoPlugin** _Arg)
@@ -1211,7 +1211,7 @@ internal partial class Module1
 
     internal unsafe static IGeoClcBinary* GetComponentClcBinary(GeoStaticBaseComponent* a)
     {
-        return Module1.eqq();
+        return Module1.GetClcBinary();
     }
 
     internal unsafe static sbyte* GetComponentName(GeoStaticBaseComponent* a)
@@ -1299,7 +1299,7 @@ internal partial class Module1
 
     internal unsafe static HashQueue* InitHashQueue(HashQueue* a, int size, int dummy)
     {
-        Module1.etq((KeyOrder*)a, size);
+        Module1.InitKeyOrder((KeyOrder*)a, size);
         return a;
     }
 
@@ -1421,12 +1421,12 @@ internal partial class Module1
 
     internal unsafe static void DestroyOutputExtent(OutputExtent* a)
     {
-        Module1.ezy((OutputWriter*)a);
+        Module1.ReleaseOutputWriter((OutputWriter*)a);
     }
 
     internal unsafe static void DestroyOutputOrder(OutputOrder* a)
     {
-        Module1.ezy((OutputWriter*)a);
+        Module1.ReleaseOutputWriter((OutputWriter*)a);
     }
 
     internal unsafe static void DestroySubject(IGeoSubject* a)
@@ -1452,7 +1452,7 @@ internal partial class Module1
 
     internal unsafe static void DestroySelectionPack(pg* a)
     {
-        Module1.fbg((PackPair*)a);
+        Module1.ReleasePackPair((PackPair*)a);
     }
 
     internal unsafe static void DestroySelectionHolder(ph* a)
@@ -1505,27 +1505,27 @@ internal partial class Module1
 
     internal unsafe static void DestroyPackMember(pm* a)
     {
-        Module1.fbg((PackPair*)a);
+        Module1.ReleasePackPair((PackPair*)a);
     }
 
     internal unsafe static void DestroyOutputQueue(OutputQueue* a)
     {
-        Module1.ezy((OutputWriter*)a);
+        Module1.ReleaseOutputWriter((OutputWriter*)a);
     }
 
     internal unsafe static GeoString* GetStringAt(OutputOrder* a, int index)
     {
-        return Module1.gym((OutputWriter*)a, index);
+        return Module1.GetOutputWriterStringAt((OutputWriter*)a, index);
     }
 
     internal unsafe static IGeoListener** GetListenerAt(PackEntry* a, int index)
     {
-        return Module1.gyn((PackOrder*)a, index);
+        return Module1.GetPackOrderListenerAt((PackOrder*)a, index);
     }
 
     internal unsafe static void DestroyPackPair(PackPair* a)
     {
-        Module1.fbg(a);
+        Module1.ReleasePackPair(a);
     }
 
     internal unsafe static void DestroyPackQueue(PackQueue* a)
@@ -1535,26 +1535,26 @@ internal partial class Module1
     [SpecialName]
     internal unsafe static OutputQueue* AssignOutputQueue(OutputQueue* a, OutputQueue* A_0)
     {
-        // A limit of -1 is passed on to fba in place of a maximum count.
-        Module1.fba((OutputWriter*)a, (OutputWriter*)A_0, -1);
+        // A limit of -1 is passed on to InitOutputWriter in place of a maximum count.
+        Module1.InitOutputWriter((OutputWriter*)a, (OutputWriter*)A_0, -1);
         return a;
     }
 
     internal unsafe static PackNode* InitPackNode(PackNode* a, int size, int dummy)
     {
-        Module1.fbd((PackOrder*)a, size);
+        Module1.InitPackOrder((PackOrder*)a, size);
         return a;
     }
 
     internal unsafe static OutputQueue* InitOutputQueue(OutputQueue* a, OutputWriter* other, int maxn, int dummy)
     {
-        Module1.fba((OutputWriter*)a, other, maxn);
+        Module1.InitOutputWriter((OutputWriter*)a, other, maxn);
         return a;
     }
 
     internal unsafe static OutputQueue* InitOutputQueue(OutputQueue* a, int size, int dummy)
     {
-        Module1.fba((OutputWriter*)a, size);
+        Module1.InitOutputWriter((OutputWriter*)a, size);
         return a;
     }
 
@@ -1628,11 +1628,11 @@ internal partial class Module1
             bitmap2 = new Bitmap(unmanagedMemoryStream);
             if (bitmap2.PixelFormat == PixelFormat.Format32bppArgb)
             {
-                Module1.ffo(bitmap2, bitmap);
+                Module1.CopyArgb32Bitmap(bitmap2, bitmap);
             }
             else if (bitmap2.PixelFormat == PixelFormat.Format24bppRgb)
             {
-                Module1.ffp(bitmap2, bitmap);
+                Module1.CopyRgb24Bitmap(bitmap2, bitmap);
             }
         }
         finally
@@ -1701,12 +1701,12 @@ internal partial class Module1
 
     internal unsafe static void DestroyQueueZone(QueueZone* a)
     {
-        Module1.fmk((RecordNode*)a);
+        Module1.ReleaseRecordNode((RecordNode*)a);
     }
 
     internal unsafe static void DestroyRecordAnchor(RecordAnchor* a)
     {
-        Module1.fmk((RecordNode*)a);
+        Module1.ReleaseRecordNode((RecordNode*)a);
     }
 
     internal unsafe static IGfxEventData* GetGfxEventData(re* a)
@@ -1716,22 +1716,22 @@ internal partial class Module1
 
     internal unsafe static void DestroyRecordLink(RecordLink* a)
     {
-        Module1.fmk((RecordNode*)a);
+        Module1.ReleaseRecordNode((RecordNode*)a);
     }
 
     internal unsafe static RecordMark* GetRecordMarkAt(RecordAnchor* a, int index)
     {
-        return Module1.fnk((RecordNode*)a, index);
+        return Module1.GetRecordNodeMarkAt((RecordNode*)a, index);
     }
 
     internal unsafe static void DestroyRecordOrder(RecordOrder* a)
     {
-        Module1.fmp(a);
+        Module1.ReleaseRecordOrder(a);
     }
 
     internal unsafe static void DestroyRecordPair(RecordPair* a)
     {
-        Module1.fmu(a);
+        Module1.ReleaseRecordPair(a);
     }
 
     /// <summary>
@@ -1752,7 +1752,7 @@ internal partial class Module1
 
     internal unsafe static RecordLink* InitRecordLink(RecordLink* a, int size, int dummy)
     {
-        Module1.fnj((RecordNode*)a, size);
+        Module1.InitRecordNode((RecordNode*)a, size);
         return a;
     }
 
@@ -1843,7 +1843,7 @@ internal partial class Module1
         {
             return false;
         }
-        Bitmap bitmap = Module1.fpq(image);
+        Bitmap bitmap = Module1.GeoImageToBitmap(image);
         // The clipboard is cleared first so the new bitmap is the only format left on it.
         global::System.Windows.Forms.Clipboard.Clear();
         // Passing true asks Windows Forms to keep the data on the clipboard after this process
@@ -2275,9 +2275,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* a)
     {
-        // The stage message is stored before fxo runs so that a failure in fxo reports this stage.
+        // The stage message is stored before InitializeDefaultDomainCore runs so that a failure in InitializeDefaultDomainCore reports this stage.
         Module1.SetLanguageSupportMessage((ValueRef*)a, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        Module1.fxo();
+        Module1.InitializeDefaultDomainCore();
     }
 
     [DebuggerStepThrough]
@@ -2328,13 +2328,13 @@ internal partial class Module1
             if (Interlocked.Exchange(ref Module1.ShutdownStarted, 1) == 0)
             {
                 // The counter is decremented before the app-domain callbacks run. Only the caller
-                // that brings it to zero goes on to run fyf, so the process-wide teardown happens
+                // that brings it to zero goes on to run UninitializeDefaultDomain, so the process-wide teardown happens
                 // once, after the last load is undone.
                 bool flag = Interlocked.Decrement(ref Module1.dtc) == 0;
                 Module1.RunAppExitCallback();
                 if (flag)
                 {
-                    Module1.fyf();
+                    Module1.UninitializeDefaultDomain();
                 }
             }
         }
@@ -2355,7 +2355,7 @@ internal partial class Module1
             Module1.RunAppExitCallback();
             if (flag)
             {
-                Module1.fyf();
+                Module1.UninitializeDefaultDomain();
             }
         }
         catch (Exception ex)
@@ -2378,7 +2378,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Counts this load, runs fyc, and on any failure rolls back and rethrows as a module load
+    /// Counts this load, runs InitializeLanguageSupport, and on any failure rolls back and rethrows as a module load
     /// error carrying the current stage message.
     /// </summary>
     [SecurityCritical]
@@ -2403,7 +2403,7 @@ internal partial class Module1
                 Interlocked.Increment(ref Module1.dtc);
                 flag = true;
             }
-            Module1.fyc(a);
+            Module1.InitializeLanguageSupport(a);
         }
         catch (Exception ex)
         {
@@ -2481,7 +2481,7 @@ internal partial class Module1
     internal unsafe static void SetThreadState(object value)
     {
         Module1.ThreadStateHandle = IntPtr.Zero.ToPointer();
-        Module1.fys(value);
+        Module1.StoreThreadState(value);
     }
 
     [DebuggerStepThrough]
@@ -2489,7 +2489,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasThreadState()
     {
-        return (byte)((Module1.fyt() != null) ? 1 : 0) != 0;
+        return (byte)((Module1.GetThreadLockObject() != null) ? 1 : 0) != 0;
     }
 
     /// <summary>
@@ -2519,7 +2519,7 @@ internal partial class Module1
         Module1.LockDepth--;
         if (Module1.LockDepth == 0)
         {
-            Module1.fyu();
+            Module1.ClearThreadState();
         }
     }
 
@@ -2527,14 +2527,14 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static void EnterThreadLock()
     {
-        Monitor.Enter(Module1.fyt());
+        Monitor.Enter(Module1.GetThreadLockObject());
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitThreadLock()
     {
-        Monitor.Exit(Module1.fyt());
+        Monitor.Exit(Module1.GetThreadLockObject());
     }
 
     /// <summary>

@@ -33,70 +33,70 @@ internal unsafe partial class Module1
     internal static extern void _exit_callback();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void dwx();
+    internal static extern void ComputeScaleAndOffset();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void dyq(global::GeoID* p0, global::GeoID* p1);
+    internal static extern void CopyId(global::GeoID* p0, global::GeoID* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ecd(global::IdleEventProcessorContainer* p0, int p1);
+    internal static extern void InitIdleEventProcessorContainer(global::IdleEventProcessorContainer* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void emu(global::GeoColor* p0, global::GeoColor* p1);
+    internal static extern void CopyColor(global::GeoColor* p0, global::GeoColor* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void* eog(ulong p0);
+    internal static extern void* AllocateLargeBlock(ulong p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void eqd(global::OutputEntry* p0, int p1);
+    internal static extern void InitOutputEntry(global::OutputEntry* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::IGeoPlugin** eqe(global::OutputEntry* p0, int p1);
+    internal static extern global::IGeoPlugin** GetOutputEntryPluginAt(global::OutputEntry* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::IGeoClcBinary* eqq();
+    internal static extern global::IGeoClcBinary* GetClcBinary();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void etq(global::KeyOrder* p0, int p1);
+    internal static extern void InitKeyOrder(global::KeyOrder* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ezy(global::OutputWriter* p0);
+    internal static extern void ReleaseOutputWriter(global::OutputWriter* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fba(global::OutputWriter* p0, global::OutputWriter* p1, int p2);
+    internal static extern void InitOutputWriter(global::OutputWriter* p0, global::OutputWriter* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fba(global::OutputWriter* p0, int p1);
+    internal static extern void InitOutputWriter(global::OutputWriter* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fbd(global::PackOrder* p0, int p1);
+    internal static extern void InitPackOrder(global::PackOrder* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fbg(global::PackPair* p0);
+    internal static extern void ReleasePackPair(global::PackPair* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ffo(global::System.Drawing.Bitmap p0, global::IGeoBitmap* p1);
+    internal static extern void CopyArgb32Bitmap(global::System.Drawing.Bitmap p0, global::IGeoBitmap* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ffp(global::System.Drawing.Bitmap p0, global::IGeoBitmap* p1);
+    internal static extern void CopyRgb24Bitmap(global::System.Drawing.Bitmap p0, global::IGeoBitmap* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fmk(global::RecordNode* p0);
+    internal static extern void ReleaseRecordNode(global::RecordNode* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fmp(global::RecordOrder* p0);
+    internal static extern void ReleaseRecordOrder(global::RecordOrder* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fmu(global::RecordPair* p0);
+    internal static extern void ReleaseRecordPair(global::RecordPair* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fnj(global::RecordNode* p0, int p1);
+    internal static extern void InitRecordNode(global::RecordNode* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::RecordMark* fnk(global::RecordNode* p0, int p1);
+    internal static extern global::RecordMark* GetRecordNodeMarkAt(global::RecordNode* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::System.Drawing.Bitmap fpq(global::IGeoImage* p0);
+    internal static extern global::System.Drawing.Bitmap GeoImageToBitmap(global::IGeoImage* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern bool fxk();
@@ -105,27 +105,27 @@ internal unsafe partial class Module1
     internal static extern bool fxl();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fxo();
+    internal static extern void InitializeDefaultDomainCore();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fyc(global::LanguageSupport* p0);
+    internal static extern void InitializeLanguageSupport(global::LanguageSupport* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fyf();
+    internal static extern void UninitializeDefaultDomain();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fys(object p0);
+    internal static extern void StoreThreadState(object p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern int fyt();
+    internal static extern int GetThreadLockObject();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void fyu();
+    internal static extern void ClearThreadState();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::GeoString* gym(global::OutputWriter* p0, int p1);
+    internal static extern global::GeoString* GetOutputWriterStringAt(global::OutputWriter* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern global::IGeoListener** gyn(global::PackOrder* p0, int p1);
+    internal static extern global::IGeoListener** GetPackOrderListenerAt(global::PackOrder* p0, int p1);
 
 }

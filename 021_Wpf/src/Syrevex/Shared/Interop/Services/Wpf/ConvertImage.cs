@@ -11,12 +11,12 @@ namespace Syrevex.Shared.Interop.Services.Wpf
 	internal static class ConvertImage
 	{
 		/// <summary>
-		/// The native image as a bitmap (the native converter Module1.fpq, as CopyImageToClipboard
+		/// The native image as a bitmap (the native converter Module1.GeoImageToBitmap, as CopyImageToClipboard
 		/// uses it), passed to WPF as PNG.
 		/// </summary>
 		internal static unsafe BitmapSource ToWpfBitMapImage(IGeoImage* image)
 		{
-			using (Bitmap bitmap = Module1.fpq(image))
+			using (Bitmap bitmap = Module1.GeoImageToBitmap(image))
 			using (MemoryStream stream = new MemoryStream())
 			{
 				bitmap.Save(stream, ImageFormat.Png);
