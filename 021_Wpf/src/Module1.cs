@@ -448,15 +448,15 @@ internal partial class Module1
     /// </summary>
     internal unsafe static double GetScaleOrOne()
     {
-        if (Module1.um == 0.0)
+        if (Module1.CachedScale == 0.0)
         {
             Module1.ComputeScaleAndOffset();
-            if (Module1.um == 0.0)
+            if (Module1.CachedScale == 0.0)
             {
                 return 1.0;
             }
         }
-        return Module1.um;
+        return Module1.CachedScale;
     }
 
     /// <summary>
@@ -465,15 +465,15 @@ internal partial class Module1
     /// </summary>
     internal unsafe static double GetOffsetOrOne()
     {
-        if (Module1.ul == 0.0)
+        if (Module1.CachedOffset == 0.0)
         {
             Module1.ComputeScaleAndOffset();
-            if (Module1.ul == 0.0)
+            if (Module1.CachedOffset == 0.0)
             {
                 return 1.0;
             }
         }
-        return Module1.ul;
+        return Module1.CachedOffset;
     }
 
     internal unsafe static void DestroyAsyncEventService(IGeoAsynchronousEventService* a)
@@ -2234,7 +2234,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool GetShutdownFlag()
     {
-        return Module1.dsz;
+        return Module1.ShutdownFlag;
     }
 
     internal static void ResetExitCallbackCount()
@@ -2330,7 +2330,7 @@ internal partial class Module1
                 // The counter is decremented before the app-domain callbacks run. Only the caller
                 // that brings it to zero goes on to run UninitializeDefaultDomain, so the process-wide teardown happens
                 // once, after the last load is undone.
-                bool flag = Interlocked.Decrement(ref Module1.dtc) == 0;
+                bool flag = Interlocked.Decrement(ref Module1.LoadedDomainCount) == 0;
                 Module1.RunAppExitCallback();
                 if (flag)
                 {
@@ -2351,7 +2351,7 @@ internal partial class Module1
     {
         try
         {
-            bool flag = Interlocked.Decrement(ref Module1.dtc) == 0;
+            bool flag = Interlocked.Decrement(ref Module1.LoadedDomainCount) == 0;
             Module1.RunAppExitCallback();
             if (flag)
             {
@@ -2400,7 +2400,7 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref Module1.dtc);
+                Interlocked.Increment(ref Module1.LoadedDomainCount);
                 flag = true;
             }
             Module1.InitializeLanguageSupport(a);
@@ -2604,9 +2604,9 @@ internal partial class Module1
         if (Module1.InitializeThreadState() == flag)
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
-            Module1.dvi = (delegate*<void>*)Module1.EncodePointer(intPtr.ToPointer());
-            Module1.dvm = Module1.dvi;
-            Module1.dvj = 32UL;
+            Module1.__onexitbegin_m = (delegate*<void>*)Module1.EncodePointer(intPtr.ToPointer());
+            Module1.__onexitend_m = Module1.__onexitbegin_m;
+            Module1.__exit_list_size = 32UL;
             result = 1;
         }
         return result;

@@ -7,8 +7,8 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static double um;
-    internal static double ul;
+    internal static double CachedScale;
+    internal static double CachedOffset;
     internal static global::IGeoClassFactory* g_classFact;
     internal static sbyte* g_cmpName;
     internal static bool bju;
@@ -16,12 +16,12 @@ internal unsafe partial class Module1
     internal static bool dtb;
     internal static bool dth;
     internal static global::__scrt_native_startup_state __scrt_current_native_startup_state;
-    internal static bool dsz;
+    internal static bool ShutdownFlag;
     internal static bool dte;
-    internal static int dtc;
-    internal static delegate*<void>* dvi;
-    internal static ulong dvj;
-    internal static delegate*<void>* dvm;
+    internal static int LoadedDomainCount;
+    internal static delegate*<void>* __onexitbegin_m;
+    internal static ulong __exit_list_size;
+    internal static delegate*<void>* __onexitend_m;
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void _app_exit_callback();
