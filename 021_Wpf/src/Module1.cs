@@ -963,7 +963,7 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void DestroyStringContainer(std.jc* a)
+    internal unsafe static void DestroyStringContainer(std.StringContainer* a)
     {
     }
 
@@ -971,40 +971,40 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void DestroyStringValue(std.jk* a)
+    internal unsafe static void DestroyStringValue(std.StringValue* a)
     {
     }
 
-    internal unsafe static void DestroyStringBuffer(std.jk._Bxty* a)
+    internal unsafe static void DestroyStringBuffer(std.StringValue._Bxty* a)
     {
     }
 
-    internal unsafe static std.jx* CopyAllocator(std.jx* a, std.jx* _Al)
+    internal unsafe static std.CharAllocator* CopyAllocator(std.CharAllocator* a, std.CharAllocator* _Al)
     {
         return a;
     }
 
-    internal unsafe static std.jk* GetStringValue(std.jc* a)
+    internal unsafe static std.StringValue* GetStringValue(std.StringContainer* a)
     {
-        return (std.jk*)a;
+        return (std.StringValue*)a;
     }
 
-    internal unsafe static std.jk* GetStringValueConst(std.jc* a)
+    internal unsafe static std.StringValue* GetStringValueConst(std.StringContainer* a)
     {
-        return (std.jk*)a;
+        return (std.StringValue*)a;
     }
 
-    internal unsafe static std.jx* GetAllocator(std.jc* a)
+    internal unsafe static std.CharAllocator* GetAllocator(std.StringContainer* a)
     {
-        return (std.jx*)a;
+        return (std.CharAllocator*)a;
     }
 
-    internal unsafe static std.jx* GetAllocatorConst(std.jc* a)
+    internal unsafe static std.CharAllocator* GetAllocatorConst(std.StringContainer* a)
     {
-        return (std.jx*)a;
+        return (std.CharAllocator*)a;
     }
 
-    internal unsafe static void TidyStringContainer(std.jc* a)
+    internal unsafe static void TidyStringContainer(std.StringContainer* a)
     {
     }
 
@@ -1030,7 +1030,7 @@ internal partial class Module1
     /// AllocateMemory. A count of zero allocates nothing and returns null, so callers must not
     /// dereference the result for empty requests.
     /// </summary>
-    internal unsafe static sbyte* AllocateChars(std.jx* a, ulong _Count)
+    internal unsafe static sbyte* AllocateChars(std.CharAllocator* a, ulong _Count)
     {
         void* result;
         if (_Count >= 4096UL)
@@ -1048,27 +1048,27 @@ internal partial class Module1
         return (sbyte*)result;
     }
 
-    internal unsafe static std.jk* GetBlockValue(ContainerBlockD* a)
+    internal unsafe static std.StringValue* GetBlockValue(ContainerBlockD* a)
     {
-        return (std.jk*)a;
+        return (std.StringValue*)a;
     }
 
-    internal unsafe static std.jk* GetBlockValueConst(ContainerBlockD* a)
+    internal unsafe static std.StringValue* GetBlockValueConst(ContainerBlockD* a)
     {
-        return (std.jk*)a;
+        return (std.StringValue*)a;
     }
 
-    internal unsafe static std.jx* GetBlockAllocator(ContainerBlockD* a)
+    internal unsafe static std.CharAllocator* GetBlockAllocator(ContainerBlockD* a)
     {
-        return (std.jx*)a;
+        return (std.CharAllocator*)a;
     }
 
-    internal unsafe static std.jx* GetBlockAllocatorConst(ContainerBlockD* a)
+    internal unsafe static std.CharAllocator* GetBlockAllocatorConst(ContainerBlockD* a)
     {
-        return (std.jx*)a;
+        return (std.CharAllocator*)a;
     }
 
-    internal unsafe static ulong GetAllocatorMaxSize(std.jx* A_0)
+    internal unsafe static ulong GetAllocatorMaxSize(std.CharAllocator* A_0)
     {
         return 18446744073709551615UL;
     }
@@ -1096,11 +1096,11 @@ internal partial class Module1
         return _Val;
     }
 
-    internal unsafe static void DestroyCharPointer(std.jx* __unnamed000, sbyte** _Ptr)
+    internal unsafe static void DestroyCharPointer(std.CharAllocator* __unnamed000, sbyte** _Ptr)
     {
     }
 
-    internal unsafe static void ConstructCharPointer(std.jx* __unnamed000, sbyte** _Ptr, sbyte** a)
+    internal unsafe static void ConstructCharPointer(std.CharAllocator* __unnamed000, sbyte** _Ptr, sbyte** a)
     {
         *(long*)_Ptr = *(long*)a;
     }
@@ -1122,12 +1122,12 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static std.jk._Bxty* IdentityBuffer(std.jk._Bxty* a)
+    internal unsafe static std.StringValue._Bxty* IdentityBuffer(std.StringValue._Bxty* a)
     {
         return a;
     }
 
-    internal unsafe static std.jx* IdentityAllocator(std.jx* _Arg)
+    internal unsafe static std.CharAllocator* IdentityAllocator(std.CharAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1367,14 +1367,14 @@ internal partial class Module1
         return (GeoCString**)a;
     }
 
-    internal unsafe static std.ou* GetPairStorage(std.ot* a)
+    internal unsafe static std.PairStorage* GetPairStorage(std.ot* a)
     {
-        return (std.ou*)a;
+        return (std.PairStorage*)a;
     }
 
-    internal unsafe static std.ou* GetPairStorageConst(ContainerBlockA* a)
+    internal unsafe static std.PairStorage* GetPairStorageConst(ContainerBlockA* a)
     {
-        return (std.ou*)a;
+        return (std.PairStorage*)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1450,12 +1450,12 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void DestroySelectionPack(pg* a)
+    internal unsafe static void DestroySelectionPack(SelectionPack* a)
     {
         Module1.ReleasePackPair((PackPair*)a);
     }
 
-    internal unsafe static void DestroySelectionHolder(ph* a)
+    internal unsafe static void DestroySelectionHolder(SelectionHolder* a)
     {
     }
 
@@ -1503,7 +1503,7 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void DestroyPackMember(pm* a)
+    internal unsafe static void DestroyPackMember(PackMember* a)
     {
         Module1.ReleasePackPair((PackPair*)a);
     }
@@ -1709,7 +1709,7 @@ internal partial class Module1
         Module1.ReleaseRecordNode((RecordNode*)a);
     }
 
-    internal unsafe static IGfxEventData* GetGfxEventData(re* a)
+    internal unsafe static IGfxEventData* GetGfxEventData(GfxEventDataRef* a)
     {
         return (IGfxEventData*)(*(long*)a);
     }

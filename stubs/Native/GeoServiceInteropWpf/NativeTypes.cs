@@ -207,15 +207,15 @@ internal unsafe struct PackPair { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct PackQueue { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pg { }
+internal unsafe struct SelectionPack { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct ph { }
+internal unsafe struct SelectionHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct pm { }
+internal unsafe struct PackMember { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct QueueZone { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct re { }
+internal unsafe struct GfxEventDataRef { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct RecordAnchor { }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -245,21 +245,21 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct gt { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct jc { }
+    internal unsafe struct StringContainer { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct jk
+    internal unsafe struct StringValue
     {
         [StructLayout(LayoutKind.Sequential, Size = 8)]
         internal unsafe struct _Bxty { }
     }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct jx { }
+    internal unsafe struct CharAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct op { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal unsafe struct ot { }
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal unsafe struct ou { }
+    internal unsafe struct PairStorage { }
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal unsafe struct tagRECT { }
