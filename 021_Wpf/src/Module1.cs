@@ -563,7 +563,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsFiniteFloat(double t)
+    internal unsafe static bool IsNearFloatMax(double t)
     {
         return (byte)((t >= 3.399E+38 && t <= 3.401E+38) ? 1 : 0) != 0;
     }
