@@ -666,7 +666,7 @@ internal partial class Module1
     internal unsafe static void InitializeEventLoop(EventLoopInitializer* a)
     {
         IdleEventProcessorContainer* ptr = (IdleEventProcessorContainer*)Module1.AllocateMemory(56UL);
-        bool flag = false;
+        bool constructed = false;
         try
         {
             // A null allocation skips construction, and the flag is still set, so nothing is
@@ -675,11 +675,11 @@ internal partial class Module1
             {
                 Module1.InitIdleEventProcessorContainer(ptr, 1);
             }
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 Module1.delete((void*)ptr, 56UL);
             }
@@ -919,7 +919,7 @@ internal partial class Module1
     /// The target's first field is zeroed and nothing is read from the source.
     /// </summary>
     [SpecialName]
-    internal unsafe static std._Container_base12* AssignContainerBase(std._Container_base12* a, std._Container_base12* A_0)
+    internal unsafe static std._Container_base12* AssignContainerBase(std._Container_base12* a, std._Container_base12* other)
     {
         *(long*)a = 0L;
         return a;
@@ -1068,7 +1068,7 @@ internal partial class Module1
         return (std.CharAllocator*)a;
     }
 
-    internal unsafe static ulong GetAllocatorMaxSize(std.CharAllocator* A_0)
+    internal unsafe static ulong GetAllocatorMaxSize(std.CharAllocator* allocator)
     {
         return 18446744073709551615UL;
     }
@@ -1378,12 +1378,12 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool CStringEquals(GeoCString* a, GeoCString* A_0)
+    internal unsafe static bool CStringEquals(GeoCString* a, GeoCString* other)
     {
         // The first pointer-sized field of the second string is read as its character buffer. The
         // comparison is then delegated to the char-pointer overload.
-        sbyte* a_ = (sbyte*)(*(long*)A_0);
-        return Module1.CStringEquals(a, a_);
+        sbyte* otherChars = (sbyte*)(*(long*)other);
+        return Module1.CStringEquals(a, otherChars);
     }
 
     internal unsafe static void DestroyRibbonLogReplayer(RibbonLogReplayer* a)
@@ -1533,10 +1533,10 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static OutputQueue* AssignOutputQueue(OutputQueue* a, OutputQueue* A_0)
+    internal unsafe static OutputQueue* AssignOutputQueue(OutputQueue* a, OutputQueue* other)
     {
         // A limit of -1 is passed on to InitOutputWriter in place of a maximum count.
-        Module1.InitOutputWriter((OutputWriter*)a, (OutputWriter*)A_0, -1);
+        Module1.InitOutputWriter((OutputWriter*)a, (OutputWriter*)other, -1);
         return a;
     }
 
@@ -1618,30 +1618,30 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void RenderBitmapFromBytes(TextBitmapper* a, byte* arr, int sz, IGeoBitmap* bitmap)
     {
-        Bitmap bitmap2 = null;
+        Bitmap decoded = null;
         UnmanagedMemoryStream unmanagedMemoryStream = null;
         try
         {
             // The stream reads directly from the caller's memory, so arr must stay valid and hold
             // at least sz bytes until the finally block has run.
             unmanagedMemoryStream = new UnmanagedMemoryStream(arr, (long)sz);
-            bitmap2 = new Bitmap(unmanagedMemoryStream);
-            if (bitmap2.PixelFormat == PixelFormat.Format32bppArgb)
+            decoded = new Bitmap(unmanagedMemoryStream);
+            if (decoded.PixelFormat == PixelFormat.Format32bppArgb)
             {
-                Module1.CopyArgb32Bitmap(bitmap2, bitmap);
+                Module1.CopyArgb32Bitmap(decoded, bitmap);
             }
-            else if (bitmap2.PixelFormat == PixelFormat.Format24bppRgb)
+            else if (decoded.PixelFormat == PixelFormat.Format24bppRgb)
             {
-                Module1.CopyRgb24Bitmap(bitmap2, bitmap);
+                Module1.CopyRgb24Bitmap(decoded, bitmap);
             }
         }
         finally
         {
             // The bitmap is disposed before the stream because a Bitmap built from a stream may
             // keep reading from it for as long as the bitmap is alive.
-            if (bitmap2 != null)
+            if (decoded != null)
             {
-                bitmap2.Dispose();
+                decoded.Dispose();
             }
             if (unmanagedMemoryStream != null)
             {
@@ -1807,22 +1807,22 @@ internal partial class Module1
         // This is the stride for one row at 4 bytes per pixel. For example, a 300-pixel-wide
         // source gives 1200 bytes. A source with fewer bytes per pixel would make CopyPixels
         // reject the stride or buffer.
-        int num = width * 4;
-        byte[] array = new byte[num];
+        int stride = width * 4;
+        byte[] row = new byte[stride];
         for (int i = 0; i < height; i++)
         {
             Int32Rect sourceRect = new Int32Rect(0, i, width, 1);
-            src.CopyPixels(sourceRect, array, num, 0);
+            src.CopyPixels(sourceRect, row, stride, 0);
             // The index starts at the red byte of the first pixel. Green and blue are read one and
             // two bytes before it, and the index then advances by 4 per pixel. For pixel j, red is
             // at 4j + 2.
-            int num2 = 2;
+            int index = 2;
             for (int j = 0; j < width; j++)
             {
-                Color color = Color.FromArgb((int)array[num2], (int)array[num2 - 1], (int)array[num2 - 2]);
+                Color color = Color.FromArgb((int)row[index], (int)row[index - 1], (int)row[index - 2]);
                 // SetPixel is called once per pixel, so the cost grows with width times height.
                 bitmap.SetPixel(j, i, color);
-                num2 += 4;
+                index += 4;
             }
         }
         return bitmap;
@@ -1894,12 +1894,12 @@ internal partial class Module1
         // height are added as WPF units without any conversion. For example, an origin of (100.7,
         // 50.2) with a size of 800.5 × 600 gives a rect of 100, 50, 900.5, 650.
         point = mainWindow.PointToScreen(point);
-        int num = (int)point.X;
-        int num2 = (int)point.Y;
-        double left = (double)num;
-        double top = (double)num2;
-        double right = (double)num + actualWidth;
-        double bottom = (double)num2 + actualHeight;
+        int x = (int)point.X;
+        int y = (int)point.Y;
+        double left = (double)x;
+        double top = (double)y;
+        double right = (double)x + actualWidth;
+        double bottom = (double)y + actualHeight;
         Module1.SetRect(rect, left, top, right, bottom);
         return true;
     }
@@ -2318,7 +2318,7 @@ internal partial class Module1
     [PrePrepareMethod]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [SecurityCritical]
-    internal static void OnDomainUnload(object A_0, EventArgs A_1)
+    internal static void OnDomainUnload(object sender, EventArgs e)
     {
         // A count of zero means the exit machinery was never set up, so an unload does nothing.
         // Interlocked.Exchange lets only the first unload notification run the callbacks, even if
@@ -2330,9 +2330,9 @@ internal partial class Module1
                 // The counter is decremented before the app-domain callbacks run. Only the caller
                 // that brings it to zero goes on to run UninitializeDefaultDomain, so the process-wide teardown happens
                 // once, after the last load is undone.
-                bool flag = Interlocked.Decrement(ref Module1.LoadedDomainCount) == 0;
+                bool lastLoad = Interlocked.Decrement(ref Module1.LoadedDomainCount) == 0;
                 Module1.RunAppExitCallback();
-                if (flag)
+                if (lastLoad)
                 {
                     Module1.UninitializeDefaultDomain();
                 }
@@ -2351,9 +2351,9 @@ internal partial class Module1
     {
         try
         {
-            bool flag = Interlocked.Decrement(ref Module1.LoadedDomainCount) == 0;
+            bool lastLoad = Interlocked.Decrement(ref Module1.LoadedDomainCount) == 0;
             Module1.RunAppExitCallback();
-            if (flag)
+            if (lastLoad)
             {
                 Module1.UninitializeDefaultDomain();
             }
@@ -2386,7 +2386,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static void LoadLanguageSupport(LanguageSupport* a)
     {
-        bool flag = false;
+        bool counted = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -2401,7 +2401,7 @@ internal partial class Module1
             finally
             {
                 Interlocked.Increment(ref Module1.LoadedDomainCount);
-                flag = true;
+                counted = true;
             }
             Module1.InitializeLanguageSupport(a);
         }
@@ -2409,7 +2409,7 @@ internal partial class Module1
         {
             // Rollback runs only when the counter was actually incremented, which keeps increments
             // and decrements paired.
-            if (flag)
+            if (counted)
             {
                 Module1.AbortModuleLoad(a, ex);
             }
