@@ -565,7 +565,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsNearFloatMax(double t)
     {
-        return (byte)((t >= 3.399E+38 && t <= 3.401E+38) ? 1 : 0) != 0;
+        return t >= 3.399E+38 && t <= 3.401E+38;
     }
 
     internal unsafe static void RegisterDocumentWindowsExit()
@@ -681,7 +681,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)ptr, 56UL);
+                Module1.delete(ptr, 56UL);
             }
         }
     }
@@ -891,13 +891,13 @@ internal partial class Module1
 
     internal unsafe static void DestroyExceptionPtr(std.exception_ptr* a)
     {
-        Module1.__ExceptionPtrDestroy((void*)a);
+        Module1.__ExceptionPtrDestroy(a);
     }
 
     [SpecialName]
     internal unsafe static std.exception_ptr* AssignExceptionPtr(std.exception_ptr* a, std.exception_ptr* _Rhs)
     {
-        Module1.__ExceptionPtrCopy((void*)a, (void*)_Rhs);
+        Module1.__ExceptionPtrCopy(a, _Rhs);
         return a;
     }
 
@@ -1236,7 +1236,7 @@ internal partial class Module1
     internal unsafe static sbyte* GetComponentInfo(GeoStaticBaseComponent* a)
     {
         // No component information is provided, and callers receive a null pointer.
-        return (sbyte*)IntPtr.Zero.ToPointer();
+        return null;
     }
 
     internal unsafe static void SetComponentAssertBreak(GeoStaticBaseComponent* a, [MarshalAs(UnmanagedType.U1)] bool value)
@@ -1624,7 +1624,7 @@ internal partial class Module1
         {
             // The stream reads directly from the caller's memory, so arr must stay valid and hold
             // at least sz bytes until the finally block has run.
-            unmanagedMemoryStream = new UnmanagedMemoryStream(arr, (long)sz);
+            unmanagedMemoryStream = new UnmanagedMemoryStream(arr, sz);
             decoded = new Bitmap(unmanagedMemoryStream);
             if (decoded.PixelFormat == PixelFormat.Format32bppArgb)
             {
@@ -1741,13 +1741,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasModifiedFlag(int var, IGfxEventData.Modified bit)
     {
-        return (byte)(((var & (int)bit) != 0) ? 1 : 0) != 0;
+        return (var & (int)bit) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasMouseButtonFlag(int var, IGfxMouseData.MouseButton bit)
     {
-        return (byte)(((var & (int)bit) != 0) ? 1 : 0) != 0;
+        return (var & (int)bit) != 0;
     }
 
     internal unsafe static RecordLink* InitRecordLink(RecordLink* a, int size, int dummy)
@@ -1819,7 +1819,7 @@ internal partial class Module1
             int index = 2;
             for (int j = 0; j < width; j++)
             {
-                Color color = Color.FromArgb((int)row[index], (int)row[index - 1], (int)row[index - 2]);
+                Color color = Color.FromArgb(row[index], row[index - 1], row[index - 2]);
                 // SetPixel is called once per pixel, so the cost grows with width times height.
                 bitmap.SetPixel(j, i, color);
                 index += 4;
@@ -1896,10 +1896,10 @@ internal partial class Module1
         point = mainWindow.PointToScreen(point);
         int x = (int)point.X;
         int y = (int)point.Y;
-        double left = (double)x;
-        double top = (double)y;
-        double right = (double)x + actualWidth;
-        double bottom = (double)y + actualHeight;
+        double left = x;
+        double top = y;
+        double right = x + actualWidth;
+        double bottom = y + actualHeight;
         Module1.SetRect(rect, left, top, right, bottom);
         return true;
     }
@@ -2184,7 +2184,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasViewFlag(uint var, IView.IViewFlag bit)
     {
-        return (byte)(((var & (uint)bit) != 0u) ? 1 : 0) != 0;
+        return (var & (uint)bit) != 0u;
     }
 
     internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
@@ -2471,7 +2471,7 @@ internal partial class Module1
         if (Module1.ThreadStateHandle != null)
         {
             IntPtr value = new IntPtr(Module1.ThreadStateHandle);
-            return (ValueType)GCHandle.FromIntPtr(value);
+            return GCHandle.FromIntPtr(value);
         }
         return null;
     }
@@ -2489,7 +2489,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasThreadState()
     {
-        return (byte)((Module1.GetThreadLockObject() != null) ? 1 : 0) != 0;
+        return Module1.GetThreadLockObject() != null;
     }
 
     /// <summary>
@@ -2599,9 +2599,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static int _initatexit_m()
     {
-        bool flag = true;
         int result = 0;
-        if (Module1.InitializeThreadState() == flag)
+        if (Module1.InitializeThreadState())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
             Module1.__onexitbegin_m = (delegate*<void>*)Module1.EncodePointer(intPtr.ToPointer());
@@ -2620,8 +2619,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static int _initatexit_app_domain()
     {
-        bool flag = true;
-        if (Module1.InitializeThreadState() == flag)
+        if (Module1.InitializeThreadState())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
             Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1.EncodePointer(intPtr.ToPointer());
