@@ -903,7 +903,7 @@ internal partial class Module1
 
     internal static long GetMaxStreamSize()
     {
-        return 9223372036854775807L;
+        return long.MaxValue;
     }
 
     internal unsafe static void AssignChar(sbyte* _Left, sbyte* _Right)
@@ -1010,7 +1010,7 @@ internal partial class Module1
 
     internal unsafe static ulong GetMaxSize(std.gt* a)
     {
-        return 9223372036854775807UL;
+        return long.MaxValue;
     }
 
     /// <summary>
@@ -1070,7 +1070,7 @@ internal partial class Module1
 
     internal unsafe static ulong GetAllocatorMaxSize(std.CharAllocator* allocator)
     {
-        return 18446744073709551615UL;
+        return ulong.MaxValue;
     }
 
     /// <summary>
