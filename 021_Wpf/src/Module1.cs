@@ -2224,11 +2224,11 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ShouldRunShutdown()
+    internal static bool NeedsInitialization()
     {
-        // Shutdown runs either when fxk holds and dtb is clear, or when fxl holds, dth is clear
-        // and native startup is still uninitialized.
-        return Module1.fxk() && !Module1.dtb || (Module1.fxl() && !Module1.dth && Module1.__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
+        // Initialization is needed either when HasPerProcess holds and InitializedPerProcess is clear,
+        // or when HasNative holds, InitializedNative is clear and native startup is still uninitialized.
+        return Module1.HasPerProcess() && !Module1.InitializedPerProcess || (Module1.HasNative() && !Module1.InitializedNative && Module1.__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -2297,21 +2297,21 @@ internal partial class Module1
 
     /// <summary>
     /// Runs the registered exit callbacks, then clears the flags in order. _cexit and the reset to
-    /// uninitialized happen only when dte was set, and dte is cleared afterwards, so a second call
+    /// uninitialized happen only when InitializedNativeFromCCTOR was set, and that flag is cleared afterwards, so a second call
     /// does not run _cexit again.
     /// </summary>
     [SecurityCritical]
     internal unsafe static int RunExitCallbacks(void* cookie)
     {
         Module1._exit_callback();
-        Module1.dtb = false;
-        if (Module1.dte)
+        Module1.InitializedPerProcess = false;
+        if (Module1.InitializedNativeFromCCTOR)
         {
             Module1._cexit();
             Module1.__scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            Module1.dte = false;
+            Module1.InitializedNativeFromCCTOR = false;
         }
-        Module1.dth = false;
+        Module1.InitializedNative = false;
         return 0;
     }
 

@@ -13,11 +13,11 @@ internal unsafe partial class Module1
     internal static sbyte* g_cmpName;
     internal static bool bju;
     internal static uint __scrt_native_dllmain_reason;
-    internal static bool dtb;
-    internal static bool dth;
+    internal static bool InitializedPerProcess;
+    internal static bool InitializedNative;
     internal static global::__scrt_native_startup_state __scrt_current_native_startup_state;
     internal static bool ShutdownFlag;
-    internal static bool dte;
+    internal static bool InitializedNativeFromCCTOR;
     internal static int LoadedDomainCount;
     internal static delegate*<void>* __onexitbegin_m;
     internal static ulong __exit_list_size;
@@ -99,10 +99,10 @@ internal unsafe partial class Module1
     internal static extern global::System.Drawing.Bitmap GeoImageToBitmap(global::IGeoImage* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern bool fxk();
+    internal static extern bool HasPerProcess();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern bool fxl();
+    internal static extern bool HasNative();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void InitializeDefaultDomainCore();
