@@ -10,7 +10,7 @@ namespace Syrevex.Shared.Interop.Services
     public class MainGfx : UserControl
     {
         private unsafe GfxViewMgr* mgr_;
-        private Syrevex.Shared.Interop.Services.DataStore.VoidItem sr_;
+        private Syrevex.Shared.Interop.Services.DataStore.VoidItem postRedrawItem_;
 
         /// <summary>
         /// If a SetStyle call throws, the finally block disposes the half-built control so it does
@@ -47,8 +47,8 @@ namespace Syrevex.Shared.Interop.Services
         {
             // Each call creates a new listener, so calling this twice subscribes twice. Every
             // post-redraw notification then invalidates the control to request a repaint.
-            this.sr_ = new Syrevex.Shared.Interop.Services.DataStore.VoidItem("Graphics/post redraw");
-            this.sr_.OnValueChanged += new Syrevex.Shared.Interop.Services.DataStore.VoidDelegate(this.onViewUpdate);
+            this.postRedrawItem_ = new Syrevex.Shared.Interop.Services.DataStore.VoidItem("Graphics/post redraw");
+            this.postRedrawItem_.OnValueChanged += new Syrevex.Shared.Interop.Services.DataStore.VoidDelegate(this.onViewUpdate);
         }
     }
 
