@@ -97,316 +97,316 @@ namespace Syrevex.Shared.Interop.Services
                 }
                 case LayoutType.TwoVertical:
                 {
-                    SplitContainer splitContainer = new SplitContainer();
-                    splitContainer.Orientation = Orientation.Vertical;
-                    splitContainer.SplitterWidth = 1;
+                    SplitContainer split = new SplitContainer();
+                    split.Orientation = Orientation.Vertical;
+                    split.SplitterWidth = 1;
                     // This is the only one of the two-view splits whose splitter the user can
                     // drag.
-                    splitContainer.IsSplitterFixed = false;
-                    splitContainer.SuspendLayout();
-                    base.Controls.Add(splitContainer);
-                    splitContainer.Dock = DockStyle.Fill;
-                    MainGfx item2 = new MainGfx();
-                    item2.BackColor = base.BackColor;
-                    splitContainer.Panel1.Controls.Add(item2);
-                    item2.Dock = DockStyle.Fill;
-                    gfxList.Add(item2);
-                    MainGfx item3 = new MainGfx();
-                    item3.BackColor = base.BackColor;
-                    splitContainer.Panel2.Controls.Add(item3);
-                    item3.Dock = DockStyle.Fill;
-                    gfxList.Add(item3);
+                    split.IsSplitterFixed = false;
+                    split.SuspendLayout();
+                    base.Controls.Add(split);
+                    split.Dock = DockStyle.Fill;
+                    MainGfx leftView = new MainGfx();
+                    leftView.BackColor = base.BackColor;
+                    split.Panel1.Controls.Add(leftView);
+                    leftView.Dock = DockStyle.Fill;
+                    gfxList.Add(leftView);
+                    MainGfx rightView = new MainGfx();
+                    rightView.BackColor = base.BackColor;
+                    split.Panel2.Controls.Add(rightView);
+                    rightView.Dock = DockStyle.Fill;
+                    gfxList.Add(rightView);
                     // Codes for the left view and the right view, in the order they were added to
                     // gfxList.
                     positionList.Add(7);
                     positionList.Add(3);
-                    splitContainer.Width = base.Width;
-                    splitContainer.Height = base.Height;
+                    split.Width = base.Width;
+                    split.Height = base.Height;
                     // The size is set before SplitterDistance so that half the width falls inside
                     // the container's range. Example: a width of 800 puts the split at 400.
-                    splitContainer.SplitterDistance = base.Width / 2;
-                    splitContainer.ResumeLayout();
+                    split.SplitterDistance = base.Width / 2;
+                    split.ResumeLayout();
                     base.ResumeLayout();
                     break;
 
                 }
                 case LayoutType.TwoHorizontal:
                 {
-                    SplitContainer splitContainer2 = new SplitContainer();
-                    splitContainer2.Orientation = Orientation.Horizontal;
-                    splitContainer2.SplitterWidth = 1;
+                    SplitContainer split = new SplitContainer();
+                    split.Orientation = Orientation.Horizontal;
+                    split.SplitterWidth = 1;
                     // The top and bottom split is fixed, unlike the other layouts.
-                    splitContainer2.IsSplitterFixed = true;
-                    splitContainer2.SuspendLayout();
-                    base.Controls.Add(splitContainer2);
-                    splitContainer2.Dock = DockStyle.Fill;
-                    MainGfx item4 = new MainGfx();
-                    item4.BackColor = base.BackColor;
-                    splitContainer2.Panel1.Controls.Add(item4);
-                    item4.Dock = DockStyle.Fill;
-                    gfxList.Add(item4);
-                    MainGfx item5 = new MainGfx();
-                    item5.BackColor = base.BackColor;
-                    splitContainer2.Panel2.Controls.Add(item5);
-                    item5.Dock = DockStyle.Fill;
-                    gfxList.Add(item5);
+                    split.IsSplitterFixed = true;
+                    split.SuspendLayout();
+                    base.Controls.Add(split);
+                    split.Dock = DockStyle.Fill;
+                    MainGfx topView = new MainGfx();
+                    topView.BackColor = base.BackColor;
+                    split.Panel1.Controls.Add(topView);
+                    topView.Dock = DockStyle.Fill;
+                    gfxList.Add(topView);
+                    MainGfx bottomView = new MainGfx();
+                    bottomView.BackColor = base.BackColor;
+                    split.Panel2.Controls.Add(bottomView);
+                    bottomView.Dock = DockStyle.Fill;
+                    gfxList.Add(bottomView);
                     positionList.Add(1);
                     positionList.Add(5);
-                    splitContainer2.Width = base.Width;
-                    splitContainer2.Height = base.Height;
+                    split.Width = base.Width;
+                    split.Height = base.Height;
                     // Halves the height. Example: a height of 600 puts the split at 300.
-                    splitContainer2.SplitterDistance = base.Height / 2;
-                    splitContainer2.ResumeLayout();
+                    split.SplitterDistance = base.Height / 2;
+                    split.ResumeLayout();
                     base.ResumeLayout();
                     break;
 
                 }
                 case LayoutType.ThreeTop:
                 {
-                    SplitContainer splitContainer3 = new SplitContainer();
-                    splitContainer3.Orientation = Orientation.Horizontal;
-                    splitContainer3.SplitterWidth = 1;
-                    splitContainer3.IsSplitterFixed = false;
-                    splitContainer3.SuspendLayout();
-                    base.Controls.Add(splitContainer3);
-                    splitContainer3.Dock = DockStyle.Fill;
-                    MainGfx item6 = new MainGfx();
-                    item6.BackColor = base.BackColor;
-                    splitContainer3.Panel1.Controls.Add(item6);
-                    item6.Dock = DockStyle.Fill;
-                    gfxList.Add(item6);
+                    SplitContainer split = new SplitContainer();
+                    split.Orientation = Orientation.Horizontal;
+                    split.SplitterWidth = 1;
+                    split.IsSplitterFixed = false;
+                    split.SuspendLayout();
+                    base.Controls.Add(split);
+                    split.Dock = DockStyle.Fill;
+                    MainGfx topView = new MainGfx();
+                    topView.BackColor = base.BackColor;
+                    split.Panel1.Controls.Add(topView);
+                    topView.Dock = DockStyle.Fill;
+                    gfxList.Add(topView);
                     // The bottom pane is split again into left and right, so there are three
                     // views: top, bottom-left and bottom-right.
-                    SplitContainer splitContainer4 = new SplitContainer();
-                    splitContainer4.SuspendLayout();
-                    splitContainer3.Panel2.Controls.Add(splitContainer4);
-                    splitContainer4.Dock = DockStyle.Fill;
-                    splitContainer4.Orientation = Orientation.Vertical;
-                    splitContainer4.SplitterWidth = 1;
-                    MainGfx item7 = new MainGfx();
-                    item7.BackColor = base.BackColor;
-                    splitContainer4.Panel1.Controls.Add(item7);
-                    item7.Dock = DockStyle.Fill;
-                    gfxList.Add(item7);
-                    MainGfx item8 = new MainGfx();
-                    item8.BackColor = base.BackColor;
-                    splitContainer4.Panel2.Controls.Add(item8);
-                    item8.Dock = DockStyle.Fill;
-                    gfxList.Add(item8);
-                    splitContainer3.Width = base.Width;
-                    splitContainer3.Height = base.Height;
+                    SplitContainer bottomSplit = new SplitContainer();
+                    bottomSplit.SuspendLayout();
+                    split.Panel2.Controls.Add(bottomSplit);
+                    bottomSplit.Dock = DockStyle.Fill;
+                    bottomSplit.Orientation = Orientation.Vertical;
+                    bottomSplit.SplitterWidth = 1;
+                    MainGfx bottomLeftView = new MainGfx();
+                    bottomLeftView.BackColor = base.BackColor;
+                    bottomSplit.Panel1.Controls.Add(bottomLeftView);
+                    bottomLeftView.Dock = DockStyle.Fill;
+                    gfxList.Add(bottomLeftView);
+                    MainGfx bottomRightView = new MainGfx();
+                    bottomRightView.BackColor = base.BackColor;
+                    bottomSplit.Panel2.Controls.Add(bottomRightView);
+                    bottomRightView.Dock = DockStyle.Fill;
+                    gfxList.Add(bottomRightView);
+                    split.Width = base.Width;
+                    split.Height = base.Height;
                     // The outer split is set first so the inner container has its real size when
                     // it is given half the width.
-                    splitContainer3.SplitterDistance = base.Height / 2;
-                    splitContainer4.SplitterDistance = base.Width / 2;
+                    split.SplitterDistance = base.Height / 2;
+                    bottomSplit.SplitterDistance = base.Width / 2;
                     // Codes for the top, bottom-left and bottom-right views, matching the order of
                     // gfxList.
                     positionList.Add(1);
                     positionList.Add(6);
                     positionList.Add(4);
-                    splitContainer4.ResumeLayout();
-                    splitContainer3.ResumeLayout();
+                    bottomSplit.ResumeLayout();
+                    split.ResumeLayout();
                     base.ResumeLayout();
                     break;
 
                 }
                 case LayoutType.ThreeBottom:
                 {
-                    SplitContainer splitContainer5 = new SplitContainer();
-                    splitContainer5.Orientation = Orientation.Horizontal;
-                    splitContainer5.SplitterWidth = 1;
-                    splitContainer5.IsSplitterFixed = false;
-                    splitContainer5.SuspendLayout();
-                    base.Controls.Add(splitContainer5);
-                    splitContainer5.Dock = DockStyle.Fill;
-                    SplitContainer splitContainer6 = new SplitContainer();
-                    splitContainer6.SuspendLayout();
-                    splitContainer5.Panel1.Controls.Add(splitContainer6);
-                    splitContainer6.Dock = DockStyle.Fill;
-                    splitContainer6.Orientation = Orientation.Vertical;
-                    splitContainer6.SplitterWidth = 1;
+                    SplitContainer split = new SplitContainer();
+                    split.Orientation = Orientation.Horizontal;
+                    split.SplitterWidth = 1;
+                    split.IsSplitterFixed = false;
+                    split.SuspendLayout();
+                    base.Controls.Add(split);
+                    split.Dock = DockStyle.Fill;
+                    SplitContainer topSplit = new SplitContainer();
+                    topSplit.SuspendLayout();
+                    split.Panel1.Controls.Add(topSplit);
+                    topSplit.Dock = DockStyle.Fill;
+                    topSplit.Orientation = Orientation.Vertical;
+                    topSplit.SplitterWidth = 1;
                     // The views are added to gfxList in the order top-left, bottom, top-right, not
                     // in screen order. The codes below follow the same order.
-                    MainGfx item9 = new MainGfx();
-                    item9.BackColor = base.BackColor;
-                    splitContainer6.Panel1.Controls.Add(item9);
-                    item9.Dock = DockStyle.Fill;
-                    gfxList.Add(item9);
-                    MainGfx item10 = new MainGfx();
-                    item10.BackColor = base.BackColor;
-                    splitContainer5.Panel2.Controls.Add(item10);
-                    item10.Dock = DockStyle.Fill;
-                    gfxList.Add(item10);
-                    MainGfx item11 = new MainGfx();
-                    item11.BackColor = base.BackColor;
-                    splitContainer6.Panel2.Controls.Add(item11);
-                    item11.Dock = DockStyle.Fill;
-                    gfxList.Add(item11);
-                    splitContainer5.Width = base.Width;
-                    splitContainer5.Height = base.Height;
-                    splitContainer5.SplitterDistance = base.Height / 2;
-                    splitContainer6.SplitterDistance = base.Width / 2;
+                    MainGfx topLeftView = new MainGfx();
+                    topLeftView.BackColor = base.BackColor;
+                    topSplit.Panel1.Controls.Add(topLeftView);
+                    topLeftView.Dock = DockStyle.Fill;
+                    gfxList.Add(topLeftView);
+                    MainGfx bottomView = new MainGfx();
+                    bottomView.BackColor = base.BackColor;
+                    split.Panel2.Controls.Add(bottomView);
+                    bottomView.Dock = DockStyle.Fill;
+                    gfxList.Add(bottomView);
+                    MainGfx topRightView = new MainGfx();
+                    topRightView.BackColor = base.BackColor;
+                    topSplit.Panel2.Controls.Add(topRightView);
+                    topRightView.Dock = DockStyle.Fill;
+                    gfxList.Add(topRightView);
+                    split.Width = base.Width;
+                    split.Height = base.Height;
+                    split.SplitterDistance = base.Height / 2;
+                    topSplit.SplitterDistance = base.Width / 2;
                     // These codes match the gfxList order above: top-left, bottom, top-right.
                     positionList.Add(8);
                     positionList.Add(5);
                     positionList.Add(2);
-                    splitContainer6.ResumeLayout();
-                    splitContainer5.ResumeLayout();
+                    topSplit.ResumeLayout();
+                    split.ResumeLayout();
                     base.ResumeLayout();
                     break;
 
                 }
                 case LayoutType.ThreeLeft:
                 {
-                    SplitContainer splitContainer7 = new SplitContainer();
-                    splitContainer7.Orientation = Orientation.Vertical;
-                    splitContainer7.SplitterWidth = 1;
-                    splitContainer7.IsSplitterFixed = false;
-                    splitContainer7.SuspendLayout();
-                    base.Controls.Add(splitContainer7);
-                    splitContainer7.Dock = DockStyle.Fill;
-                    MainGfx item12 = new MainGfx();
-                    item12.BackColor = base.BackColor;
-                    splitContainer7.Panel1.Controls.Add(item12);
-                    item12.Dock = DockStyle.Fill;
-                    gfxList.Add(item12);
+                    SplitContainer split = new SplitContainer();
+                    split.Orientation = Orientation.Vertical;
+                    split.SplitterWidth = 1;
+                    split.IsSplitterFixed = false;
+                    split.SuspendLayout();
+                    base.Controls.Add(split);
+                    split.Dock = DockStyle.Fill;
+                    MainGfx leftView = new MainGfx();
+                    leftView.BackColor = base.BackColor;
+                    split.Panel1.Controls.Add(leftView);
+                    leftView.Dock = DockStyle.Fill;
+                    gfxList.Add(leftView);
                     // The right pane is split into top and bottom, so the views are left,
                     // right-top and right-bottom.
-                    SplitContainer splitContainer8 = new SplitContainer();
-                    splitContainer8.SuspendLayout();
-                    splitContainer7.Panel2.Controls.Add(splitContainer8);
-                    splitContainer8.Dock = DockStyle.Fill;
-                    splitContainer8.Orientation = Orientation.Horizontal;
-                    splitContainer8.SplitterWidth = 1;
-                    MainGfx item13 = new MainGfx();
-                    item13.BackColor = base.BackColor;
-                    splitContainer8.Panel1.Controls.Add(item13);
-                    item13.Dock = DockStyle.Fill;
-                    gfxList.Add(item13);
-                    MainGfx item14 = new MainGfx();
-                    item14.BackColor = base.BackColor;
-                    splitContainer8.Panel2.Controls.Add(item14);
-                    item14.Dock = DockStyle.Fill;
-                    gfxList.Add(item14);
-                    splitContainer7.Width = base.Width;
-                    splitContainer7.Height = base.Height;
-                    splitContainer7.SplitterDistance = base.Width / 2;
-                    splitContainer8.SplitterDistance = base.Height / 2;
+                    SplitContainer rightSplit = new SplitContainer();
+                    rightSplit.SuspendLayout();
+                    split.Panel2.Controls.Add(rightSplit);
+                    rightSplit.Dock = DockStyle.Fill;
+                    rightSplit.Orientation = Orientation.Horizontal;
+                    rightSplit.SplitterWidth = 1;
+                    MainGfx rightTopView = new MainGfx();
+                    rightTopView.BackColor = base.BackColor;
+                    rightSplit.Panel1.Controls.Add(rightTopView);
+                    rightTopView.Dock = DockStyle.Fill;
+                    gfxList.Add(rightTopView);
+                    MainGfx rightBottomView = new MainGfx();
+                    rightBottomView.BackColor = base.BackColor;
+                    rightSplit.Panel2.Controls.Add(rightBottomView);
+                    rightBottomView.Dock = DockStyle.Fill;
+                    gfxList.Add(rightBottomView);
+                    split.Width = base.Width;
+                    split.Height = base.Height;
+                    split.SplitterDistance = base.Width / 2;
+                    rightSplit.SplitterDistance = base.Height / 2;
                     // Codes for the left, right-top and right-bottom views.
                     positionList.Add(7);
                     positionList.Add(2);
                     positionList.Add(4);
-                    splitContainer8.ResumeLayout();
-                    splitContainer7.ResumeLayout();
+                    rightSplit.ResumeLayout();
+                    split.ResumeLayout();
                     base.ResumeLayout();
                     break;
 
                 }
                 case LayoutType.ThreeRight:
                 {
-                    SplitContainer splitContainer9 = new SplitContainer();
-                    splitContainer9.Orientation = Orientation.Vertical;
-                    splitContainer9.SplitterWidth = 1;
-                    splitContainer9.IsSplitterFixed = false;
-                    splitContainer9.SuspendLayout();
-                    base.Controls.Add(splitContainer9);
-                    splitContainer9.Dock = DockStyle.Fill;
+                    SplitContainer split = new SplitContainer();
+                    split.Orientation = Orientation.Vertical;
+                    split.SplitterWidth = 1;
+                    split.IsSplitterFixed = false;
+                    split.SuspendLayout();
+                    base.Controls.Add(split);
+                    split.Dock = DockStyle.Fill;
                     // The left pane is split into top and bottom. The views are added in the order
                     // left-top, right, left-bottom.
-                    SplitContainer splitContainer10 = new SplitContainer();
-                    splitContainer10.SuspendLayout();
-                    splitContainer9.Panel1.Controls.Add(splitContainer10);
-                    splitContainer10.Dock = DockStyle.Fill;
-                    splitContainer10.Orientation = Orientation.Horizontal;
-                    splitContainer10.SplitterWidth = 1;
-                    MainGfx item15 = new MainGfx();
-                    item15.BackColor = base.BackColor;
-                    splitContainer10.Panel1.Controls.Add(item15);
-                    item15.Dock = DockStyle.Fill;
-                    gfxList.Add(item15);
-                    MainGfx item16 = new MainGfx();
-                    item16.BackColor = base.BackColor;
-                    splitContainer9.Panel2.Controls.Add(item16);
-                    item16.Dock = DockStyle.Fill;
-                    gfxList.Add(item16);
-                    MainGfx item17 = new MainGfx();
-                    item17.BackColor = base.BackColor;
-                    splitContainer10.Panel2.Controls.Add(item17);
-                    item17.Dock = DockStyle.Fill;
-                    gfxList.Add(item17);
-                    splitContainer9.Width = base.Width;
-                    splitContainer9.Height = base.Height;
-                    splitContainer9.SplitterDistance = base.Width / 2;
-                    splitContainer10.SplitterDistance = base.Height / 2;
+                    SplitContainer leftSplit = new SplitContainer();
+                    leftSplit.SuspendLayout();
+                    split.Panel1.Controls.Add(leftSplit);
+                    leftSplit.Dock = DockStyle.Fill;
+                    leftSplit.Orientation = Orientation.Horizontal;
+                    leftSplit.SplitterWidth = 1;
+                    MainGfx leftTopView = new MainGfx();
+                    leftTopView.BackColor = base.BackColor;
+                    leftSplit.Panel1.Controls.Add(leftTopView);
+                    leftTopView.Dock = DockStyle.Fill;
+                    gfxList.Add(leftTopView);
+                    MainGfx rightView = new MainGfx();
+                    rightView.BackColor = base.BackColor;
+                    split.Panel2.Controls.Add(rightView);
+                    rightView.Dock = DockStyle.Fill;
+                    gfxList.Add(rightView);
+                    MainGfx leftBottomView = new MainGfx();
+                    leftBottomView.BackColor = base.BackColor;
+                    leftSplit.Panel2.Controls.Add(leftBottomView);
+                    leftBottomView.Dock = DockStyle.Fill;
+                    gfxList.Add(leftBottomView);
+                    split.Width = base.Width;
+                    split.Height = base.Height;
+                    split.SplitterDistance = base.Width / 2;
+                    leftSplit.SplitterDistance = base.Height / 2;
                     // Codes in gfxList order: left-top, right, left-bottom.
                     positionList.Add(8);
                     positionList.Add(3);
                     positionList.Add(6);
-                    splitContainer10.ResumeLayout();
-                    splitContainer9.ResumeLayout();
+                    leftSplit.ResumeLayout();
+                    split.ResumeLayout();
                     base.ResumeLayout();
                     break;
 
                 }
                 case LayoutType.FourView:
                 {
-                    SplitContainer splitContainer11 = new SplitContainer();
-                    splitContainer11.Orientation = Orientation.Vertical;
-                    splitContainer11.SplitterWidth = 1;
-                    splitContainer11.IsSplitterFixed = false;
-                    splitContainer11.SuspendLayout();
-                    base.Controls.Add(splitContainer11);
-                    splitContainer11.Dock = DockStyle.Fill;
-                    SplitContainer splitContainer12 = new SplitContainer();
-                    splitContainer12.SuspendLayout();
-                    splitContainer11.Panel1.Controls.Add(splitContainer12);
-                    splitContainer12.Dock = DockStyle.Fill;
-                    splitContainer12.Orientation = Orientation.Horizontal;
-                    splitContainer12.SplitterWidth = 1;
-                    SplitContainer splitContainer13 = new SplitContainer();
-                    splitContainer13.SuspendLayout();
-                    splitContainer11.Panel2.Controls.Add(splitContainer13);
-                    splitContainer13.Dock = DockStyle.Fill;
-                    splitContainer13.Orientation = Orientation.Horizontal;
-                    splitContainer13.SplitterWidth = 1;
+                    SplitContainer split = new SplitContainer();
+                    split.Orientation = Orientation.Vertical;
+                    split.SplitterWidth = 1;
+                    split.IsSplitterFixed = false;
+                    split.SuspendLayout();
+                    base.Controls.Add(split);
+                    split.Dock = DockStyle.Fill;
+                    SplitContainer leftSplit = new SplitContainer();
+                    leftSplit.SuspendLayout();
+                    split.Panel1.Controls.Add(leftSplit);
+                    leftSplit.Dock = DockStyle.Fill;
+                    leftSplit.Orientation = Orientation.Horizontal;
+                    leftSplit.SplitterWidth = 1;
+                    SplitContainer rightSplit = new SplitContainer();
+                    rightSplit.SuspendLayout();
+                    split.Panel2.Controls.Add(rightSplit);
+                    rightSplit.Dock = DockStyle.Fill;
+                    rightSplit.Orientation = Orientation.Horizontal;
+                    rightSplit.SplitterWidth = 1;
                     // The views are added in the order bottom-right, bottom-left, top-right,
                     // top-left. Callers must use positionList, not the list index, to tell which
                     // view is where.
-                    MainGfx item18 = new MainGfx();
-                    item18.BackColor = base.BackColor;
-                    splitContainer13.Panel2.Controls.Add(item18);
-                    item18.Dock = DockStyle.Fill;
-                    gfxList.Add(item18);
-                    MainGfx item19 = new MainGfx();
-                    item19.BackColor = base.BackColor;
-                    splitContainer12.Panel2.Controls.Add(item19);
-                    item19.Dock = DockStyle.Fill;
-                    gfxList.Add(item19);
-                    MainGfx item20 = new MainGfx();
-                    item20.BackColor = base.BackColor;
-                    splitContainer13.Panel1.Controls.Add(item20);
-                    item20.Dock = DockStyle.Fill;
-                    gfxList.Add(item20);
-                    MainGfx item21 = new MainGfx();
-                    item21.BackColor = base.BackColor;
-                    splitContainer12.Panel1.Controls.Add(item21);
-                    item21.Dock = DockStyle.Fill;
-                    gfxList.Add(item21);
-                    splitContainer11.Width = base.Width;
-                    splitContainer11.Height = base.Height;
-                    splitContainer11.SplitterDistance = base.Width / 2;
+                    MainGfx bottomRightView = new MainGfx();
+                    bottomRightView.BackColor = base.BackColor;
+                    rightSplit.Panel2.Controls.Add(bottomRightView);
+                    bottomRightView.Dock = DockStyle.Fill;
+                    gfxList.Add(bottomRightView);
+                    MainGfx bottomLeftView = new MainGfx();
+                    bottomLeftView.BackColor = base.BackColor;
+                    leftSplit.Panel2.Controls.Add(bottomLeftView);
+                    bottomLeftView.Dock = DockStyle.Fill;
+                    gfxList.Add(bottomLeftView);
+                    MainGfx topRightView = new MainGfx();
+                    topRightView.BackColor = base.BackColor;
+                    rightSplit.Panel1.Controls.Add(topRightView);
+                    topRightView.Dock = DockStyle.Fill;
+                    gfxList.Add(topRightView);
+                    MainGfx topLeftView = new MainGfx();
+                    topLeftView.BackColor = base.BackColor;
+                    leftSplit.Panel1.Controls.Add(topLeftView);
+                    topLeftView.Dock = DockStyle.Fill;
+                    gfxList.Add(topLeftView);
+                    split.Width = base.Width;
+                    split.Height = base.Height;
+                    split.SplitterDistance = base.Width / 2;
                     // Both inner splits are set to half of this control's height, even though each
                     // sits in a half-width pane.
-                    splitContainer12.SplitterDistance = base.Height / 2;
-                    splitContainer13.SplitterDistance = base.Height / 2;
+                    leftSplit.SplitterDistance = base.Height / 2;
+                    rightSplit.SplitterDistance = base.Height / 2;
                     // Codes in gfxList order: bottom-right, bottom-left, top-right, top-left.
                     positionList.Add(4);
                     positionList.Add(6);
                     positionList.Add(2);
                     positionList.Add(8);
-                    splitContainer13.ResumeLayout();
-                    splitContainer12.ResumeLayout();
-                    splitContainer11.ResumeLayout();
+                    rightSplit.ResumeLayout();
+                    leftSplit.ResumeLayout();
+                    split.ResumeLayout();
                     base.ResumeLayout();
                     break;
 
