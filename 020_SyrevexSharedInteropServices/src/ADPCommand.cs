@@ -55,8 +55,7 @@ namespace Syrevex.Shared.Interop.Services
         /// </summary>
         public static void StopCmd()
         {
-            var c = CommandsActive();
-            if (c > 0)
+            if (CommandsActive() > 0)
             {
                 string lastRef = null;
                 do
