@@ -14,7 +14,6 @@ using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using System.Xml;
 using System.Xml.Serialization;
-using f;
 using Syrevex.Shared.Core.ComponentServices;
 using Syrevex.Shared.Interop.Embedded;
 using Syrevex.Shared.Interop.Services.Wpf;
@@ -444,37 +443,37 @@ internal partial class Module1
     internal static extern void _Init_thread_lock();
 
     /// <summary>
-    /// A value of zero means the scale has not been computed yet. dwx is given one chance to fill
+    /// A value of zero means the scale has not been computed yet. ComputeScaleAndOffset is given one chance to fill
     /// it in, and if it is still zero the caller gets 1.0, so the result is never zero.
     /// </summary>
     internal unsafe static double GetScaleOrOne()
     {
-        if (Module1.um == 0.0)
+        if (Module1.CachedScale == 0.0)
         {
-            Module1.dwx();
-            if (Module1.um == 0.0)
+            Module1.ComputeScaleAndOffset();
+            if (Module1.CachedScale == 0.0)
             {
                 return 1.0;
             }
         }
-        return Module1.um;
+        return Module1.CachedScale;
     }
 
     /// <summary>
-    /// Follows the same rule as GetScaleOrOne: one call to dwx when the value is zero, then a
+    /// Follows the same rule as GetScaleOrOne: one call to ComputeScaleAndOffset when the value is zero, then a
     /// fallback of 1.0.
     /// </summary>
     internal unsafe static double GetOffsetOrOne()
     {
-        if (Module1.ul == 0.0)
+        if (Module1.CachedOffset == 0.0)
         {
-            Module1.dwx();
-            if (Module1.ul == 0.0)
+            Module1.ComputeScaleAndOffset();
+            if (Module1.CachedOffset == 0.0)
             {
                 return 1.0;
             }
         }
-        return Module1.ul;
+        return Module1.CachedOffset;
     }
 
     internal unsafe static void DestroyAsyncEventService(IGeoAsynchronousEventService* a)
@@ -541,7 +540,7 @@ internal partial class Module1
     [SpecialName]
     internal unsafe static GeoID* AssignId(GeoID* a, GeoID* other)
     {
-        Module1.dyq(a, other);
+        Module1.CopyId(a, other);
         return a;
     }
 
@@ -564,9 +563,9 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsFiniteFloat(double t)
+    internal unsafe static bool IsNearFloatMax(double t)
     {
-        return (byte)((t >= 3.399E+38 && t <= 3.401E+38) ? 1 : 0) != 0;
+        return t >= 3.399E+38 && t <= 3.401E+38;
     }
 
     internal unsafe static void RegisterDocumentWindowsExit()
@@ -661,28 +660,28 @@ internal partial class Module1
 
     /// <summary>
     /// Allocates a 56-byte block and constructs it in place. The flag is set only after
-    /// construction completes, so the finally block frees the block only when ecd throws. The size
+    /// construction completes, so the finally block frees the block only when InitIdleEventProcessorContainer throws. The size
     /// passed to delete must stay equal to the allocated size.
     /// </summary>
     internal unsafe static void InitializeEventLoop(EventLoopInitializer* a)
     {
         IdleEventProcessorContainer* ptr = (IdleEventProcessorContainer*)Module1.AllocateMemory(56UL);
-        bool flag = false;
+        bool constructed = false;
         try
         {
             // A null allocation skips construction, and the flag is still set, so nothing is
             // freed.
             if (ptr != null)
             {
-                Module1.ecd(ptr, 1);
+                Module1.InitIdleEventProcessorContainer(ptr, 1);
             }
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
-                Module1.delete((void*)ptr, 56UL);
+                Module1.delete(ptr, 56UL);
             }
         }
     }
@@ -892,19 +891,19 @@ internal partial class Module1
 
     internal unsafe static void DestroyExceptionPtr(std.exception_ptr* a)
     {
-        Module1.__ExceptionPtrDestroy((void*)a);
+        Module1.__ExceptionPtrDestroy(a);
     }
 
     [SpecialName]
     internal unsafe static std.exception_ptr* AssignExceptionPtr(std.exception_ptr* a, std.exception_ptr* _Rhs)
     {
-        Module1.__ExceptionPtrCopy((void*)a, (void*)_Rhs);
+        Module1.__ExceptionPtrCopy(a, _Rhs);
         return a;
     }
 
     internal static long GetMaxStreamSize()
     {
-        return 9223372036854775807L;
+        return long.MaxValue;
     }
 
     internal unsafe static void AssignChar(sbyte* _Left, sbyte* _Right)
@@ -920,7 +919,7 @@ internal partial class Module1
     /// The target's first field is zeroed and nothing is read from the source.
     /// </summary>
     [SpecialName]
-    internal unsafe static std._Container_base12* AssignContainerBase(std._Container_base12* a, std._Container_base12* A_0)
+    internal unsafe static std._Container_base12* AssignContainerBase(std._Container_base12* a, std._Container_base12* other)
     {
         *(long*)a = 0L;
         return a;
@@ -951,7 +950,7 @@ internal partial class Module1
     [SpecialName]
     internal unsafe static GeoColor* AssignColor(GeoColor* a, GeoColor* other)
     {
-        Module1.emu(a, other);
+        Module1.CopyColor(a, other);
         return a;
     }
 
@@ -964,7 +963,7 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void DestroyStringContainer(std.jc* a)
+    internal unsafe static void DestroyStringContainer(std.StringContainer* a)
     {
     }
 
@@ -972,46 +971,46 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void DestroyStringValue(std.jk* a)
+    internal unsafe static void DestroyStringValue(std.StringValue* a)
     {
     }
 
-    internal unsafe static void DestroyStringBuffer(std.jk._Bxty* a)
+    internal unsafe static void DestroyStringBuffer(std.StringValue._Bxty* a)
     {
     }
 
-    internal unsafe static std.jx* CopyAllocator(std.jx* a, std.jx* _Al)
+    internal unsafe static std.CharAllocator* CopyAllocator(std.CharAllocator* a, std.CharAllocator* _Al)
     {
         return a;
     }
 
-    internal unsafe static std.jk* GetStringValue(std.jc* a)
+    internal unsafe static std.StringValue* GetStringValue(std.StringContainer* a)
     {
-        return (std.jk*)a;
+        return (std.StringValue*)a;
     }
 
-    internal unsafe static std.jk* GetStringValueConst(std.jc* a)
+    internal unsafe static std.StringValue* GetStringValueConst(std.StringContainer* a)
     {
-        return (std.jk*)a;
+        return (std.StringValue*)a;
     }
 
-    internal unsafe static std.jx* GetAllocator(std.jc* a)
+    internal unsafe static std.CharAllocator* GetAllocator(std.StringContainer* a)
     {
-        return (std.jx*)a;
+        return (std.CharAllocator*)a;
     }
 
-    internal unsafe static std.jx* GetAllocatorConst(std.jc* a)
+    internal unsafe static std.CharAllocator* GetAllocatorConst(std.StringContainer* a)
     {
-        return (std.jx*)a;
+        return (std.CharAllocator*)a;
     }
 
-    internal unsafe static void TidyStringContainer(std.jc* a)
+    internal unsafe static void TidyStringContainer(std.StringContainer* a)
     {
     }
 
     internal unsafe static ulong GetMaxSize(std.gt* a)
     {
-        return 9223372036854775807UL;
+        return long.MaxValue;
     }
 
     /// <summary>
@@ -1027,16 +1026,16 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Counts of 4096 or more go through eog, and smaller non-zero counts go through
+    /// Counts of 4096 or more go through AllocateLargeBlock, and smaller non-zero counts go through
     /// AllocateMemory. A count of zero allocates nothing and returns null, so callers must not
     /// dereference the result for empty requests.
     /// </summary>
-    internal unsafe static sbyte* AllocateChars(std.jx* a, ulong _Count)
+    internal unsafe static sbyte* AllocateChars(std.CharAllocator* a, ulong _Count)
     {
         void* result;
         if (_Count >= 4096UL)
         {
-            result = Module1.eog(_Count);
+            result = Module1.AllocateLargeBlock(_Count);
         }
         else if (_Count != 0UL)
         {
@@ -1049,29 +1048,29 @@ internal partial class Module1
         return (sbyte*)result;
     }
 
-    internal unsafe static std.jk* GetBlockValue(ContainerBlockD* a)
+    internal unsafe static std.StringValue* GetBlockValue(ContainerBlockD* a)
     {
-        return (std.jk*)a;
+        return (std.StringValue*)a;
     }
 
-    internal unsafe static std.jk* GetBlockValueConst(ContainerBlockD* a)
+    internal unsafe static std.StringValue* GetBlockValueConst(ContainerBlockD* a)
     {
-        return (std.jk*)a;
+        return (std.StringValue*)a;
     }
 
-    internal unsafe static std.jx* GetBlockAllocator(ContainerBlockD* a)
+    internal unsafe static std.CharAllocator* GetBlockAllocator(ContainerBlockD* a)
     {
-        return (std.jx*)a;
+        return (std.CharAllocator*)a;
     }
 
-    internal unsafe static std.jx* GetBlockAllocatorConst(ContainerBlockD* a)
+    internal unsafe static std.CharAllocator* GetBlockAllocatorConst(ContainerBlockD* a)
     {
-        return (std.jx*)a;
+        return (std.CharAllocator*)a;
     }
 
-    internal unsafe static ulong GetAllocatorMaxSize(std.jx* A_0)
+    internal unsafe static ulong GetAllocatorMaxSize(std.CharAllocator* allocator)
     {
-        return 18446744073709551615UL;
+        return ulong.MaxValue;
     }
 
     /// <summary>
@@ -1097,24 +1096,24 @@ internal partial class Module1
         return _Val;
     }
 
-    internal unsafe static void DestroyCharPointer(std.jx* __unnamed000, sbyte** _Ptr)
+    internal unsafe static void DestroyCharPointer(std.CharAllocator* __unnamed000, sbyte** _Ptr)
     {
     }
 
-    internal unsafe static void ConstructCharPointer(std.jx* __unnamed000, sbyte** _Ptr, sbyte** a)
+    internal unsafe static void ConstructCharPointer(std.CharAllocator* __unnamed000, sbyte** _Ptr, sbyte** a)
     {
         *(long*)_Ptr = *(long*)a;
     }
 
     /// <summary>
-    /// Uses the same size split as AllocateChars: 4096 bytes and up go to eog, 1 to 4095 go to
+    /// Uses the same size split as AllocateChars: 4096 bytes and up go to AllocateLargeBlock, 1 to 4095 go to
     /// AllocateMemory, and 0 returns null.
     /// </summary>
     internal unsafe static void* AllocateBlock(ulong _Bytes)
     {
         if (_Bytes >= 4096UL)
         {
-            return Module1.eog(_Bytes);
+            return Module1.AllocateLargeBlock(_Bytes);
         }
         if (_Bytes != 0UL)
         {
@@ -1123,12 +1122,12 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static std.jk._Bxty* IdentityBuffer(std.jk._Bxty* a)
+    internal unsafe static std.StringValue._Bxty* IdentityBuffer(std.StringValue._Bxty* a)
     {
         return a;
     }
 
-    internal unsafe static std.jx* IdentityAllocator(std.jx* _Arg)
+    internal unsafe static std.CharAllocator* IdentityAllocator(std.CharAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1150,13 +1149,13 @@ internal partial class Module1
 
     internal unsafe static NodeZone* InitNodeZone(NodeZone* a, int size, int dummy)
     {
-        Module1.eqd((OutputEntry*)a, size);
+        Module1.InitOutputEntry((OutputEntry*)a, size);
         return a;
     }
 
     internal unsafe static IGeoPlugin** GetPluginAt(NodeView* a, int index)
     {
-        return Module1.eqe((OutputEntry*)a, index);
+        return Module1.GetOutputEntryPluginAt((OutputEntry*)a, index);
     }
 
     internal unsafe static IGeoPlugin** IdentityPlugin(IGeoPlugin** _Arg)
@@ -1212,7 +1211,7 @@ internal partial class Module1
 
     internal unsafe static IGeoClcBinary* GetComponentClcBinary(GeoStaticBaseComponent* a)
     {
-        return Module1.eqq();
+        return Module1.GetClcBinary();
     }
 
     internal unsafe static sbyte* GetComponentName(GeoStaticBaseComponent* a)
@@ -1237,7 +1236,7 @@ internal partial class Module1
     internal unsafe static sbyte* GetComponentInfo(GeoStaticBaseComponent* a)
     {
         // No component information is provided, and callers receive a null pointer.
-        return (sbyte*)IntPtr.Zero.ToPointer();
+        return null;
     }
 
     internal unsafe static void SetComponentAssertBreak(GeoStaticBaseComponent* a, [MarshalAs(UnmanagedType.U1)] bool value)
@@ -1300,7 +1299,7 @@ internal partial class Module1
 
     internal unsafe static HashQueue* InitHashQueue(HashQueue* a, int size, int dummy)
     {
-        Module1.etq((KeyOrder*)a, size);
+        Module1.InitKeyOrder((KeyOrder*)a, size);
         return a;
     }
 
@@ -1368,23 +1367,23 @@ internal partial class Module1
         return (GeoCString**)a;
     }
 
-    internal unsafe static std.ou* GetPairStorage(std.ot* a)
+    internal unsafe static std.PairStorage* GetPairStorage(std.ot* a)
     {
-        return (std.ou*)a;
+        return (std.PairStorage*)a;
     }
 
-    internal unsafe static std.ou* GetPairStorageConst(ContainerBlockA* a)
+    internal unsafe static std.PairStorage* GetPairStorageConst(ContainerBlockA* a)
     {
-        return (std.ou*)a;
+        return (std.PairStorage*)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool CStringEquals(GeoCString* a, GeoCString* A_0)
+    internal unsafe static bool CStringEquals(GeoCString* a, GeoCString* other)
     {
         // The first pointer-sized field of the second string is read as its character buffer. The
         // comparison is then delegated to the char-pointer overload.
-        sbyte* a_ = (sbyte*)(*(long*)A_0);
-        return Module1.CStringEquals(a, a_);
+        sbyte* otherChars = (sbyte*)(*(long*)other);
+        return Module1.CStringEquals(a, otherChars);
     }
 
     internal unsafe static void DestroyRibbonLogReplayer(RibbonLogReplayer* a)
@@ -1422,12 +1421,12 @@ internal partial class Module1
 
     internal unsafe static void DestroyOutputExtent(OutputExtent* a)
     {
-        Module1.ezy((OutputWriter*)a);
+        Module1.ReleaseOutputWriter((OutputWriter*)a);
     }
 
     internal unsafe static void DestroyOutputOrder(OutputOrder* a)
     {
-        Module1.ezy((OutputWriter*)a);
+        Module1.ReleaseOutputWriter((OutputWriter*)a);
     }
 
     internal unsafe static void DestroySubject(IGeoSubject* a)
@@ -1451,12 +1450,12 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void DestroySelectionPack(pg* a)
+    internal unsafe static void DestroySelectionPack(SelectionPack* a)
     {
-        Module1.fbg((PackPair*)a);
+        Module1.ReleasePackPair((PackPair*)a);
     }
 
-    internal unsafe static void DestroySelectionHolder(ph* a)
+    internal unsafe static void DestroySelectionHolder(SelectionHolder* a)
     {
     }
 
@@ -1504,29 +1503,29 @@ internal partial class Module1
         return a;
     }
 
-    internal unsafe static void DestroyPackMember(pm* a)
+    internal unsafe static void DestroyPackMember(PackMember* a)
     {
-        Module1.fbg((PackPair*)a);
+        Module1.ReleasePackPair((PackPair*)a);
     }
 
     internal unsafe static void DestroyOutputQueue(OutputQueue* a)
     {
-        Module1.ezy((OutputWriter*)a);
+        Module1.ReleaseOutputWriter((OutputWriter*)a);
     }
 
     internal unsafe static GeoString* GetStringAt(OutputOrder* a, int index)
     {
-        return Module1.gym((OutputWriter*)a, index);
+        return Module1.GetOutputWriterStringAt((OutputWriter*)a, index);
     }
 
     internal unsafe static IGeoListener** GetListenerAt(PackEntry* a, int index)
     {
-        return Module1.gyn((PackOrder*)a, index);
+        return Module1.GetPackOrderListenerAt((PackOrder*)a, index);
     }
 
     internal unsafe static void DestroyPackPair(PackPair* a)
     {
-        Module1.fbg(a);
+        Module1.ReleasePackPair(a);
     }
 
     internal unsafe static void DestroyPackQueue(PackQueue* a)
@@ -1534,28 +1533,28 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static OutputQueue* AssignOutputQueue(OutputQueue* a, OutputQueue* A_0)
+    internal unsafe static OutputQueue* AssignOutputQueue(OutputQueue* a, OutputQueue* other)
     {
-        // A limit of -1 is passed on to fba in place of a maximum count.
-        Module1.fba((OutputWriter*)a, (OutputWriter*)A_0, -1);
+        // A limit of -1 is passed on to InitOutputWriter in place of a maximum count.
+        Module1.InitOutputWriter((OutputWriter*)a, (OutputWriter*)other, -1);
         return a;
     }
 
     internal unsafe static PackNode* InitPackNode(PackNode* a, int size, int dummy)
     {
-        Module1.fbd((PackOrder*)a, size);
+        Module1.InitPackOrder((PackOrder*)a, size);
         return a;
     }
 
     internal unsafe static OutputQueue* InitOutputQueue(OutputQueue* a, OutputWriter* other, int maxn, int dummy)
     {
-        Module1.fba((OutputWriter*)a, other, maxn);
+        Module1.InitOutputWriter((OutputWriter*)a, other, maxn);
         return a;
     }
 
     internal unsafe static OutputQueue* InitOutputQueue(OutputQueue* a, int size, int dummy)
     {
-        Module1.fba((OutputWriter*)a, size);
+        Module1.InitOutputWriter((OutputWriter*)a, size);
         return a;
     }
 
@@ -1619,30 +1618,30 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void RenderBitmapFromBytes(TextBitmapper* a, byte* arr, int sz, IGeoBitmap* bitmap)
     {
-        Bitmap bitmap2 = null;
+        Bitmap decoded = null;
         UnmanagedMemoryStream unmanagedMemoryStream = null;
         try
         {
             // The stream reads directly from the caller's memory, so arr must stay valid and hold
             // at least sz bytes until the finally block has run.
-            unmanagedMemoryStream = new UnmanagedMemoryStream(arr, (long)sz);
-            bitmap2 = new Bitmap(unmanagedMemoryStream);
-            if (bitmap2.PixelFormat == PixelFormat.Format32bppArgb)
+            unmanagedMemoryStream = new UnmanagedMemoryStream(arr, sz);
+            decoded = new Bitmap(unmanagedMemoryStream);
+            if (decoded.PixelFormat == PixelFormat.Format32bppArgb)
             {
-                Module1.ffo(bitmap2, bitmap);
+                Module1.CopyArgb32Bitmap(decoded, bitmap);
             }
-            else if (bitmap2.PixelFormat == PixelFormat.Format24bppRgb)
+            else if (decoded.PixelFormat == PixelFormat.Format24bppRgb)
             {
-                Module1.ffp(bitmap2, bitmap);
+                Module1.CopyRgb24Bitmap(decoded, bitmap);
             }
         }
         finally
         {
             // The bitmap is disposed before the stream because a Bitmap built from a stream may
             // keep reading from it for as long as the bitmap is alive.
-            if (bitmap2 != null)
+            if (decoded != null)
             {
-                bitmap2.Dispose();
+                decoded.Dispose();
             }
             if (unmanagedMemoryStream != null)
             {
@@ -1702,37 +1701,37 @@ internal partial class Module1
 
     internal unsafe static void DestroyQueueZone(QueueZone* a)
     {
-        Module1.fmk((RecordNode*)a);
+        Module1.ReleaseRecordNode((RecordNode*)a);
     }
 
     internal unsafe static void DestroyRecordAnchor(RecordAnchor* a)
     {
-        Module1.fmk((RecordNode*)a);
+        Module1.ReleaseRecordNode((RecordNode*)a);
     }
 
-    internal unsafe static IGfxEventData* GetGfxEventData(re* a)
+    internal unsafe static IGfxEventData* GetGfxEventData(GfxEventDataRef* a)
     {
         return (IGfxEventData*)(*(long*)a);
     }
 
     internal unsafe static void DestroyRecordLink(RecordLink* a)
     {
-        Module1.fmk((RecordNode*)a);
+        Module1.ReleaseRecordNode((RecordNode*)a);
     }
 
     internal unsafe static RecordMark* GetRecordMarkAt(RecordAnchor* a, int index)
     {
-        return Module1.fnk((RecordNode*)a, index);
+        return Module1.GetRecordNodeMarkAt((RecordNode*)a, index);
     }
 
     internal unsafe static void DestroyRecordOrder(RecordOrder* a)
     {
-        Module1.fmp(a);
+        Module1.ReleaseRecordOrder(a);
     }
 
     internal unsafe static void DestroyRecordPair(RecordPair* a)
     {
-        Module1.fmu(a);
+        Module1.ReleaseRecordPair(a);
     }
 
     /// <summary>
@@ -1742,18 +1741,18 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasModifiedFlag(int var, IGfxEventData.Modified bit)
     {
-        return (byte)(((var & (int)bit) != 0) ? 1 : 0) != 0;
+        return (var & (int)bit) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasMouseButtonFlag(int var, IGfxMouseData.MouseButton bit)
     {
-        return (byte)(((var & (int)bit) != 0) ? 1 : 0) != 0;
+        return (var & (int)bit) != 0;
     }
 
     internal unsafe static RecordLink* InitRecordLink(RecordLink* a, int size, int dummy)
     {
-        Module1.fnj((RecordNode*)a, size);
+        Module1.InitRecordNode((RecordNode*)a, size);
         return a;
     }
 
@@ -1808,22 +1807,22 @@ internal partial class Module1
         // This is the stride for one row at 4 bytes per pixel. For example, a 300-pixel-wide
         // source gives 1200 bytes. A source with fewer bytes per pixel would make CopyPixels
         // reject the stride or buffer.
-        int num = width * 4;
-        byte[] array = new byte[num];
+        int stride = width * 4;
+        byte[] row = new byte[stride];
         for (int i = 0; i < height; i++)
         {
             Int32Rect sourceRect = new Int32Rect(0, i, width, 1);
-            src.CopyPixels(sourceRect, array, num, 0);
+            src.CopyPixels(sourceRect, row, stride, 0);
             // The index starts at the red byte of the first pixel. Green and blue are read one and
             // two bytes before it, and the index then advances by 4 per pixel. For pixel j, red is
             // at 4j + 2.
-            int num2 = 2;
+            int index = 2;
             for (int j = 0; j < width; j++)
             {
-                Color color = Color.FromArgb((int)array[num2], (int)array[num2 - 1], (int)array[num2 - 2]);
+                Color color = Color.FromArgb(row[index], row[index - 1], row[index - 2]);
                 // SetPixel is called once per pixel, so the cost grows with width times height.
                 bitmap.SetPixel(j, i, color);
-                num2 += 4;
+                index += 4;
             }
         }
         return bitmap;
@@ -1844,7 +1843,7 @@ internal partial class Module1
         {
             return false;
         }
-        Bitmap bitmap = Module1.fpq(image);
+        Bitmap bitmap = Module1.GeoImageToBitmap(image);
         // The clipboard is cleared first so the new bitmap is the only format left on it.
         global::System.Windows.Forms.Clipboard.Clear();
         // Passing true asks Windows Forms to keep the data on the clipboard after this process
@@ -1895,12 +1894,12 @@ internal partial class Module1
         // height are added as WPF units without any conversion. For example, an origin of (100.7,
         // 50.2) with a size of 800.5 × 600 gives a rect of 100, 50, 900.5, 650.
         point = mainWindow.PointToScreen(point);
-        int num = (int)point.X;
-        int num2 = (int)point.Y;
-        double left = (double)num;
-        double top = (double)num2;
-        double right = (double)num + actualWidth;
-        double bottom = (double)num2 + actualHeight;
+        int x = (int)point.X;
+        int y = (int)point.Y;
+        double left = x;
+        double top = y;
+        double right = x + actualWidth;
+        double bottom = y + actualHeight;
         Module1.SetRect(rect, left, top, right, bottom);
         return true;
     }
@@ -2185,7 +2184,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasViewFlag(uint var, IView.IViewFlag bit)
     {
-        return (byte)(((var & (uint)bit) != 0u) ? 1 : 0) != 0;
+        return (var & (uint)bit) != 0u;
     }
 
     internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
@@ -2225,17 +2224,17 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ShouldRunShutdown()
+    internal static bool NeedsInitialization()
     {
-        // Shutdown runs either when fxk holds and dtb is clear, or when fxl holds, dth is clear
-        // and native startup is still uninitialized.
-        return Module1.fxk() && !Module1.dtb || (Module1.fxl() && !Module1.dth && Module1.__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
+        // Initialization is needed either when HasPerProcess holds and InitializedPerProcess is clear,
+        // or when HasNative holds, InitializedNative is clear and native startup is still uninitialized.
+        return Module1.HasPerProcess() && !Module1.InitializedPerProcess || (Module1.HasNative() && !Module1.InitializedNative && Module1.__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool GetShutdownFlag()
     {
-        return Module1.dsz;
+        return Module1.ShutdownFlag;
     }
 
     internal static void ResetExitCallbackCount()
@@ -2276,9 +2275,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* a)
     {
-        // The stage message is stored before fxo runs so that a failure in fxo reports this stage.
+        // The stage message is stored before InitializeDefaultDomainCore runs so that a failure in InitializeDefaultDomainCore reports this stage.
         Module1.SetLanguageSupportMessage((ValueRef*)a, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        Module1.fxo();
+        Module1.InitializeDefaultDomainCore();
     }
 
     [DebuggerStepThrough]
@@ -2298,28 +2297,28 @@ internal partial class Module1
 
     /// <summary>
     /// Runs the registered exit callbacks, then clears the flags in order. _cexit and the reset to
-    /// uninitialized happen only when dte was set, and dte is cleared afterwards, so a second call
+    /// uninitialized happen only when InitializedNativeFromCCTOR was set, and that flag is cleared afterwards, so a second call
     /// does not run _cexit again.
     /// </summary>
     [SecurityCritical]
     internal unsafe static int RunExitCallbacks(void* cookie)
     {
         Module1._exit_callback();
-        Module1.dtb = false;
-        if (Module1.dte)
+        Module1.InitializedPerProcess = false;
+        if (Module1.InitializedNativeFromCCTOR)
         {
             Module1._cexit();
             Module1.__scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            Module1.dte = false;
+            Module1.InitializedNativeFromCCTOR = false;
         }
-        Module1.dth = false;
+        Module1.InitializedNative = false;
         return 0;
     }
 
     [PrePrepareMethod]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [SecurityCritical]
-    internal static void OnDomainUnload(object A_0, EventArgs A_1)
+    internal static void OnDomainUnload(object sender, EventArgs e)
     {
         // A count of zero means the exit machinery was never set up, so an unload does nothing.
         // Interlocked.Exchange lets only the first unload notification run the callbacks, even if
@@ -2329,13 +2328,13 @@ internal partial class Module1
             if (Interlocked.Exchange(ref Module1.ShutdownStarted, 1) == 0)
             {
                 // The counter is decremented before the app-domain callbacks run. Only the caller
-                // that brings it to zero goes on to run fyf, so the process-wide teardown happens
+                // that brings it to zero goes on to run UninitializeDefaultDomain, so the process-wide teardown happens
                 // once, after the last load is undone.
-                bool flag = Interlocked.Decrement(ref Module1.dtc) == 0;
+                bool lastLoad = Interlocked.Decrement(ref Module1.LoadedDomainCount) == 0;
                 Module1.RunAppExitCallback();
-                if (flag)
+                if (lastLoad)
                 {
-                    Module1.fyf();
+                    Module1.UninitializeDefaultDomain();
                 }
             }
         }
@@ -2352,11 +2351,11 @@ internal partial class Module1
     {
         try
         {
-            bool flag = Interlocked.Decrement(ref Module1.dtc) == 0;
+            bool lastLoad = Interlocked.Decrement(ref Module1.LoadedDomainCount) == 0;
             Module1.RunAppExitCallback();
-            if (flag)
+            if (lastLoad)
             {
-                Module1.fyf();
+                Module1.UninitializeDefaultDomain();
             }
         }
         catch (Exception ex)
@@ -2379,7 +2378,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Counts this load, runs fyc, and on any failure rolls back and rethrows as a module load
+    /// Counts this load, runs InitializeLanguageSupport, and on any failure rolls back and rethrows as a module load
     /// error carrying the current stage message.
     /// </summary>
     [SecurityCritical]
@@ -2387,7 +2386,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static void LoadLanguageSupport(LanguageSupport* a)
     {
-        bool flag = false;
+        bool counted = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -2401,16 +2400,16 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref Module1.dtc);
-                flag = true;
+                Interlocked.Increment(ref Module1.LoadedDomainCount);
+                counted = true;
             }
-            Module1.fyc(a);
+            Module1.InitializeLanguageSupport(a);
         }
         catch (Exception ex)
         {
             // Rollback runs only when the counter was actually incremented, which keeps increments
             // and decrements paired.
-            if (flag)
+            if (counted)
             {
                 Module1.AbortModuleLoad(a, ex);
             }
@@ -2472,7 +2471,7 @@ internal partial class Module1
         if (Module1.ThreadStateHandle != null)
         {
             IntPtr value = new IntPtr(Module1.ThreadStateHandle);
-            return (ValueType)GCHandle.FromIntPtr(value);
+            return GCHandle.FromIntPtr(value);
         }
         return null;
     }
@@ -2482,7 +2481,7 @@ internal partial class Module1
     internal unsafe static void SetThreadState(object value)
     {
         Module1.ThreadStateHandle = IntPtr.Zero.ToPointer();
-        Module1.fys(value);
+        Module1.StoreThreadState(value);
     }
 
     [DebuggerStepThrough]
@@ -2490,7 +2489,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasThreadState()
     {
-        return (byte)((Module1.fyt() != null) ? 1 : 0) != 0;
+        return Module1.GetThreadLockObject() != null;
     }
 
     /// <summary>
@@ -2520,7 +2519,7 @@ internal partial class Module1
         Module1.LockDepth--;
         if (Module1.LockDepth == 0)
         {
-            Module1.fyu();
+            Module1.ClearThreadState();
         }
     }
 
@@ -2528,14 +2527,14 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static void EnterThreadLock()
     {
-        Monitor.Enter(Module1.fyt());
+        Monitor.Enter(Module1.GetThreadLockObject());
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitThreadLock()
     {
-        Monitor.Exit(Module1.fyt());
+        Monitor.Exit(Module1.GetThreadLockObject());
     }
 
     /// <summary>
@@ -2600,14 +2599,13 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static int _initatexit_m()
     {
-        bool flag = true;
         int result = 0;
-        if (Module1.InitializeThreadState() == flag)
+        if (Module1.InitializeThreadState())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
-            Module1.dvi = (delegate*<void>*)Module1.EncodePointer(intPtr.ToPointer());
-            Module1.dvm = Module1.dvi;
-            Module1.dvj = 32UL;
+            Module1.__onexitbegin_m = (delegate*<void>*)Module1.EncodePointer(intPtr.ToPointer());
+            Module1.__onexitend_m = Module1.__onexitbegin_m;
+            Module1.__exit_list_size = 32UL;
             result = 1;
         }
         return result;
@@ -2621,8 +2619,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static int _initatexit_app_domain()
     {
-        bool flag = true;
-        if (Module1.InitializeThreadState() == flag)
+        if (Module1.InitializeThreadState())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
             Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1.EncodePointer(intPtr.ToPointer());
