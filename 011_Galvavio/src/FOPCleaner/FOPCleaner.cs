@@ -27,14 +27,14 @@ namespace Galvavio.FOPCleaner
     public class FOPCleaner : IFOPCleanerExtension
     {
 
-        protected Form1 form;
+        protected CleanupDialog form;
 
         /// <summary>
         /// Constructor
         /// </summary>
         public FOPCleaner()
         {
-            form = new Form1();
+            form = new CleanupDialog();
             form.SizeGripStyle = SizeGripStyle.Hide;
             // Forces the form's handle to be created before the first clean call shows the dialog.
             form.CreateControl();
