@@ -49,9 +49,8 @@ namespace Galvavio.FOPCleaner
             form.setComplianceLevel(complianceLevel);
 
             //Show options form
-            HWNDParent Form2 = new HWNDParent(hWnd);
             // This blocks until the dialog closes, and the form is read only after that.
-            DialogResult result = form.ShowDialog(Form2);
+            DialogResult result = form.ShowDialog(new HWNDParent(hWnd));
 
             //Return clean result if cancel wasn't hit
             if (result == DialogResult.OK)
