@@ -8,16 +8,16 @@ namespace Galvavio.FOPCleaner
     /// </summary>
     class HWNDParent : IWin32Window
     {
-        private System.IntPtr hModule;
+        private System.IntPtr hWnd;
 
-        public HWNDParent(System.IntPtr _hModule)
+        public HWNDParent(System.IntPtr _hWnd)
         {
-            hModule = _hModule;
+            hWnd = _hWnd;
         }
 
         public System.IntPtr Handle
         {
-            get { return hModule; }
+            get { return hWnd; }
         }
     }
 
