@@ -11,7 +11,7 @@ public abstract class PMICreator : Geo.IPMICreator, IDisposable
     protected unsafe FeatureList* explicitFeatures_;
     protected unsafe ToleranceList* tolerances_;
     protected unsafe CalloutList* callouts_;
-    protected unsafe OpaqueRecord24_09* calloutsMap_;
+    protected unsafe CalloutMap* calloutsMap_;
     protected unsafe DatumFrameList* datumReferenceFrames_;
     protected unsafe DatumFrameIdMap* datumReferenceFrameIds_;
     protected unsafe IGeoGdtBuilder* builder_;
@@ -49,7 +49,7 @@ public abstract class PMICreator : Geo.IPMICreator, IDisposable
 
         if (datumReferenceFrameIds_ != null)
         {
-            NativeMethods.DatumReferenceFrameIdArray_Destroy((OpaqueRecord16_26*)datumReferenceFrameIds_);
+            NativeMethods.DatumReferenceFrameIdArray_Destroy((DatumReferenceFrameIdArray*)datumReferenceFrameIds_);
             NativeMethods.delete((void*)datumReferenceFrameIds_, 24ul);
         }
 
@@ -60,7 +60,7 @@ public abstract class PMICreator : Geo.IPMICreator, IDisposable
 
         if (currSelection_ != null)
         {
-            NativeMethods.PMICreatorFeatureSelection_Release((OpaqueRecord16_24*)currSelection_);
+            NativeMethods.PMICreatorFeatureSelection_Release((PMICreatorFeatureSelection*)currSelection_);
             NativeMethods.delete((void*)currSelection_, 24ul);
         }
     }
@@ -74,7 +74,7 @@ public abstract class PMICreator : Geo.IPMICreator, IDisposable
     {
         // Callers index from zero but the native set is one-based, so index 0 reads native element
         // 1.
-        return *(IGeoFeatureSubObject**)NativeMethods.FeatureGeoObjSetData_get((OpaqueRecord16_33*)explicitFeatures_, index + 1);
+        return *(IGeoFeatureSubObject**)NativeMethods.FeatureGeoObjSetData_get((FeatureGeoObjSetData*)explicitFeatures_, index + 1);
     }
     public virtual void createMeasuredPointSet(string datumReferenceFrameID, double tolerance, string deviation, System.Array locationReferenceArray)
     {
@@ -82,12 +82,12 @@ public abstract class PMICreator : Geo.IPMICreator, IDisposable
     public unsafe PMIToleranceInfo* tolerance(int index)
     {
         // Same zero-to-one-based shift as feature: index 2 reads native element 3.
-        return *(PMIToleranceInfo**)NativeMethods.ToleranceOutputArray_get((Record16G*)tolerances_, index + 1);
+        return *(PMIToleranceInfo**)NativeMethods.ToleranceOutputArray_get((ToleranceOutputArray*)tolerances_, index + 1);
     }
     public unsafe IGeoGDTCallout* callout(int index)
     {
         // Same zero-to-one-based shift: index 0 reads native callout 1.
-        return *(IGeoGDTCallout**)NativeMethods.GeoGdtCalloutArray_get((OpaqueRecord16_34*)callouts_, index + 1);
+        return *(IGeoGDTCallout**)NativeMethods.GeoGdtCalloutArray_get((GeoGdtCalloutArray*)callouts_, index + 1);
     }
     // The other IPMICreator members build GD&T objects in the native engine; the host that
     // loads this class supplies them.

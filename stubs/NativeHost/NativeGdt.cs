@@ -19,12 +19,12 @@ using Syrevex;
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct CalloutList { private long _data; }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct DatumFrameList { private long _data; }
 [StructLayout(LayoutKind.Sequential, Size = 16)] public struct CoordinateSystem { private long _data; }
-[StructLayout(LayoutKind.Sequential, Size = 16)] public struct OpaqueRecord16_24 { private long _data; }
-[StructLayout(LayoutKind.Sequential, Size = 16)] public struct OpaqueRecord16_26 { private long _data; }
-[StructLayout(LayoutKind.Sequential, Size = 16)] public struct OpaqueRecord16_33 { private long _data; }
-[StructLayout(LayoutKind.Sequential, Size = 16)] public struct OpaqueRecord16_34 { private long _data; }
-[StructLayout(LayoutKind.Sequential, Size = 16)] public struct Record16G { private long _data; }
-[StructLayout(LayoutKind.Sequential, Size = 24)] public struct OpaqueRecord24_09 { private long _data; }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct PMICreatorFeatureSelection { private long _data; }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct DatumReferenceFrameIdArray { private long _data; }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct FeatureGeoObjSetData { private long _data; }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct GeoGdtCalloutArray { private long _data; }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct ToleranceOutputArray { private long _data; }
+[StructLayout(LayoutKind.Sequential, Size = 24)] public struct CalloutMap { private long _data; }
 [StructLayout(LayoutKind.Sequential, Size = 24)] public struct DatumFrameIdMap { private long _data; }
 [StructLayout(LayoutKind.Sequential, Size = 24)] public struct Selection { private long _data; }
 
@@ -40,18 +40,18 @@ public static unsafe class NativeMethods
 
     public static char* getString(GeoString* str) { return str->Text; }
 
-    public static void* FeatureGeoObjSetData_get(OpaqueRecord16_33* set, int index) { return Element(set, index); }
-    public static void* ToleranceOutputArray_get(Record16G* set, int index) { return Element(set, index); }
-    public static void* GeoGdtCalloutArray_get(OpaqueRecord16_34* set, int index) { return Element(set, index); }
+    public static void* FeatureGeoObjSetData_get(FeatureGeoObjSetData* set, int index) { return Element(set, index); }
+    public static void* ToleranceOutputArray_get(ToleranceOutputArray* set, int index) { return Element(set, index); }
+    public static void* GeoGdtCalloutArray_get(GeoGdtCalloutArray* set, int index) { return Element(set, index); }
 
     // Release(set, 1) frees the elements' block and then the set itself; Destroy frees the block only.
     public static void FeatureSet_Release(FeatureList* set, uint flags) { Release(set, flags); }
     public static void CalloutArray_Release(CalloutList* set, uint flags) { Release(set, flags); }
     public static void DatumReferenceFrameArray_Release(DatumFrameList* set, uint flags) { Release(set, flags); }
     public static void explicitCoordinateSystemSetData_Release(CoordinateSystem* set, uint flags) { Release(set, flags); }
-    public static void Callout_Map_Destroy(OpaqueRecord24_09* map) { Release(map, 0); }
-    public static void DatumReferenceFrameIdArray_Destroy(OpaqueRecord16_26* set) { Release(set, 0); }
-    public static void PMICreatorFeatureSelection_Release(OpaqueRecord16_24* selection) { Release(selection, 0); }
+    public static void Callout_Map_Destroy(CalloutMap* map) { Release(map, 0); }
+    public static void DatumReferenceFrameIdArray_Destroy(DatumReferenceFrameIdArray* set) { Release(set, 0); }
+    public static void PMICreatorFeatureSelection_Release(PMICreatorFeatureSelection* selection) { Release(selection, 0); }
 
     public static void delete(void* block, ulong size) { NativeHeap.Free(block, (int)size); }
 
