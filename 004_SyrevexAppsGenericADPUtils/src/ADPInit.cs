@@ -38,14 +38,14 @@ namespace Syrevex.Apps.Generic.ADPUtils
             _geoApp.init(clcBinary, "");
 
             // The layout service must be a MainGfx, which is also a Windows Forms Control, or
-            // these casts fail.
+            // this cast fails.
             MainGfx winForm = (MainGfx)layout;
             winForm.startUpdates();
 
             var winFormHost = new FastWindowsFormsHost();
             // Interval is 20, meaning about 50 updates per second if it is in milliseconds.
             winFormHost.Interval = 20;
-            winFormHost.Child = (winForm as Control);
+            winFormHost.Child = winForm;
             winFormHost.SnapsToDevicePixels = true;
 
             var evntProcSvc = Svc<IEventProcessingService>.Value;

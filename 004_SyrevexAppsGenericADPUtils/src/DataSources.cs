@@ -64,7 +64,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
                 IGuiRibbon ribbon = Syrevex.Shared.Core.ComponentServices.Svc<IGuiRibbon>.Value;
                 // An unknown tab name yields null and is skipped. The tab is made visible before
                 // it is selected.
-                IGuiTab tab = (IGuiTab)ribbon.Tab(_tabName);
+                IGuiTab tab = ribbon.Tab(_tabName);
                 if (tab!=null)
                 {
                     tab.IsVisible = true;
