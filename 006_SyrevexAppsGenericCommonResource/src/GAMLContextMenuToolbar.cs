@@ -291,8 +291,8 @@ namespace Syrevex.Apps.Generic.CommonResources
                     // and i18n_Text become required because the new command has no known image or
                     // name.
                     cmd = new ADPUtils.ADPCommand();
-                    ((IGuiCommand)cmd).ExtraString = extraString;
-                    ((IGuiCommand)cmd).RefName = cmdRefName;
+                    cmd.ExtraString = extraString;
+                    cmd.RefName = cmdRefName;
                     cmdButton.Command = cmd;
                 }
 
