@@ -38,13 +38,12 @@ namespace Syrevex.Shared.Core.ComponentServices
         /// </summary>
         private static void OnWellKnownObjectAdded(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
-            DependencyObject senderObj = sender as DependencyObject;
             // Clearing the property passes a null name; there is nothing to register then.
             string wellKnownName = e.NewValue as string;
             if (wellKnownName == null)
                 return;
             IWellKnownObjectService wellSvc = Svc<IWellKnownObjectService>.Value;
-            wellSvc.RegisterObject(wellKnownName, senderObj);
+            wellSvc.RegisterObject(wellKnownName, sender);
         }
     }
 }
