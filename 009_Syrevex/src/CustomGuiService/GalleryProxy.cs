@@ -234,7 +234,7 @@ namespace Syrevex.CustomGuiService
                 // so guiCmd could be null at this point; create it from the RefName
                 if (guiCmd == null)
                 {
-                    guiCmd = Syrevex.Shared.Core.ComponentServices.Svc<IGUICommandFactory>.Value.newCommand(value) as IGuiCommand;
+                    guiCmd = Syrevex.Shared.Core.ComponentServices.Svc<IGUICommandFactory>.Value.newCommand(value);
                     _gallery.Command = guiCmd as ICommand;
                 }
 

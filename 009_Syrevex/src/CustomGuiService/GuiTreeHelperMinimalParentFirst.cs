@@ -55,7 +55,7 @@ namespace Syrevex.CustomGuiService
                 return;
             }
 
-            foreach (var tab in ((IGuiTabContainer)ribbon).Tabs)
+            foreach (var tab in ribbon.Tabs)
             {
                 HandleTab(tab, data);
             }
@@ -63,7 +63,7 @@ namespace Syrevex.CustomGuiService
             // Contextual tabs come after all normal tabs, each context in order.
             foreach (var context in ribbon.Contexts)
             {
-                foreach (var tab in ((IGuiTabContainer)context).Tabs)
+                foreach (var tab in context.Tabs)
                 {
                     HandleTab(tab, data);
                 }

@@ -300,8 +300,7 @@ namespace Syrevex.CustomGuiService
                     }
                 }
                 // Unsubscribe when finished
-                UIElement element = (UIElement)ribbon;
-                element.LayoutUpdated -= delayedItemAdd;
+                ribbon.LayoutUpdated -= delayedItemAdd;
             };
             // The collection change handler is attached only after the restore has been queued.
             // Changes made by Load itself before this point do not mark the toolbar as customized.

@@ -117,7 +117,7 @@ namespace Syrevex.CustomGuiService
             }
             set
             {
-                _button.LargeImage = (ImageSource)value;
+                _button.LargeImage = value;
             }
         }
 

@@ -74,7 +74,7 @@ namespace Syrevex.CustomGuiService
             if (test == null) test = element;
 
             TextEditorTool t = sender as TextEditorTool;
-            string s = (t as TextEditorTool).DisplayText;
+            string s = t.DisplayText;
             // An unchanged text does nothing. This avoids tearing down and rebuilding the ribbon
             // on repeated change events.
             if (s == lastSearch_) return;

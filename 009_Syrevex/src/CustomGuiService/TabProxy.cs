@@ -44,7 +44,7 @@ namespace Syrevex.CustomGuiService
 
             if (OnTabGroupAdded != null)
             {
-                TabGroupAddedEventArgs args = new TabGroupAddedEventArgs((IGuiTab)this, group);
+                TabGroupAddedEventArgs args = new TabGroupAddedEventArgs(this, group);
                 OnTabGroupAdded(this, args);
             }
         }
@@ -64,7 +64,7 @@ namespace Syrevex.CustomGuiService
 
             if (OnTabGroupAdded != null)
             {
-                TabGroupAddedEventArgs args = new TabGroupAddedEventArgs((IGuiTab)this, group);
+                TabGroupAddedEventArgs args = new TabGroupAddedEventArgs(this, group);
                 OnTabGroupAdded(this, args);
             }
         }
@@ -84,7 +84,7 @@ namespace Syrevex.CustomGuiService
 
             if (OnTabGroupRemoved != null)
             {
-                TabGroupRemovedEventArgs args = new TabGroupRemovedEventArgs((IGuiTab)this, group);
+                TabGroupRemovedEventArgs args = new TabGroupRemovedEventArgs(this, group);
                 OnTabGroupRemoved(this, args);
             }
         }

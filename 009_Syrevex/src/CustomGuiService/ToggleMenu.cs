@@ -32,7 +32,7 @@ namespace Syrevex.CustomGuiService
          if (currentTool_ != null)
          {
             var ttpp = ToggleButtonProxyParent.GetProxyParent(currentTool_);
-            (ttpp as ToggleButtonProxy).LogNextToggle();
+            ttpp.LogNextToggle();
            }
       }
 

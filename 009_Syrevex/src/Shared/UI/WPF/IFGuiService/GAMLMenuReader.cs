@@ -184,7 +184,7 @@ namespace Syrevex.Shared.UI.WPF.IFGuiService
                 }
                 HandleSensitivity(element, utils, item);
                 HandleVisibility(element, utils, item);
-                parentMenu.AddControl(item as IGuiControl);
+                parentMenu.AddControl(item);
             }
         }
 
