@@ -138,7 +138,7 @@ namespace Syrevex.Shared.UI.WPF.Framework
                 if (btn.Name == "btnDelete")
                 {
                     Boolean correctClickedElement = false;
-                    DependencyObject depObj = btn as DependencyObject;
+                    DependencyObject depObj = btn;
                     while (depObj != null)
                     {
                         // Matched by type-name suffix so the header type need not be referenced
