@@ -39,7 +39,7 @@ public abstract class PMICreator : Geo.IPMICreator, IDisposable
             // The map's contents are destroyed before its 24-byte block is deleted, because
             // deleting first would leave the destroy call working on freed memory.
             NativeMethods.Callout_Map_Destroy(calloutsMap_);
-            NativeMethods.delete((void*)calloutsMap_, 24ul);
+            NativeMethods.delete(calloutsMap_, 24ul);
         }
 
         if (datumReferenceFrames_ != null)
@@ -50,7 +50,7 @@ public abstract class PMICreator : Geo.IPMICreator, IDisposable
         if (datumReferenceFrameIds_ != null)
         {
             NativeMethods.DatumReferenceFrameIdArray_Destroy((DatumReferenceFrameIdArray*)datumReferenceFrameIds_);
-            NativeMethods.delete((void*)datumReferenceFrameIds_, 24ul);
+            NativeMethods.delete(datumReferenceFrameIds_, 24ul);
         }
 
         if (explicitCSys_ != null)
@@ -61,7 +61,7 @@ public abstract class PMICreator : Geo.IPMICreator, IDisposable
         if (currSelection_ != null)
         {
             NativeMethods.PMICreatorFeatureSelection_Release((PMICreatorFeatureSelection*)currSelection_);
-            NativeMethods.delete((void*)currSelection_, 24ul);
+            NativeMethods.delete(currSelection_, 24ul);
         }
     }
     // methods
