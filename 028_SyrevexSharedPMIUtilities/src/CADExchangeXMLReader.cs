@@ -335,7 +335,7 @@ namespace Syrevex.Shared.PMIUtilities
                                 }
 
                                 if (fpt.typeSpecified)
-                                    type = (int)fpt.type;
+                                    type = fpt.type;
 
                                 creator.addFeatureTolerance(ft.featureID, fpt.name, type, isAngle, negative, positive);
                             }
@@ -609,12 +609,12 @@ namespace Syrevex.Shared.PMIUtilities
                     else if (a is comparefeatures)
                     {
                         comparefeatures c = (comparefeatures)a;
-                        creator.addCompareFeatures(c.id, c.name, edit, (int)c.targetModel);
+                        creator.addCompareFeatures(c.id, c.name, edit, c.targetModel);
                     }
                     else if (a is wallthickness)
                     {
                         wallthickness wt = (wallthickness)a;
-                        creator.addWallThickness(wt.id, wt.name, edit, wt.maxThickness * lengthConversionScale_, (int)wt.targetModel, wt.viewId, wt.spectrumId);
+                        creator.addWallThickness(wt.id, wt.name, edit, wt.maxThickness * lengthConversionScale_, wt.targetModel, wt.viewId, wt.spectrumId);
                         if (wt.wallthicknessViewReferenceSet != null)
                         {
                             foreach (wallthicknessViewReference wtvr in wt.wallthicknessViewReferenceSet)
@@ -637,7 +637,7 @@ namespace Syrevex.Shared.PMIUtilities
                                             minThicknessSpectrumId = stref.spectrumId;
                                     }
                                 }
-                                creator.addWallThicknessViewReference(wtvr.id, wtvr.viewDataOnly, (int)wtvr.viewMode, refThicknessSpectrumId, testThicknessSpectrumId, testDeviationSpectrumId, minThicknessSpectrumId);
+                                creator.addWallThicknessViewReference(wtvr.id, wtvr.viewDataOnly, wtvr.viewMode, refThicknessSpectrumId, testThicknessSpectrumId, testDeviationSpectrumId, minThicknessSpectrumId);
                             }
                         }
                     }
@@ -652,7 +652,7 @@ namespace Syrevex.Shared.PMIUtilities
                         // Selection mode
                         int selectionMode = 0;
                         if (c.selectionModeSpecified)
-                            selectionMode = (int)c.selectionMode;
+                            selectionMode = c.selectionMode;
 
                         // List of selection ids
                         object[] selections = null;
@@ -699,7 +699,7 @@ namespace Syrevex.Shared.PMIUtilities
                     if (s.distributionSpecified && s.distribution)
                         flags |= 0x04;
 
-                    creator.addSpectrum(s.id, s.name, s.lowerLimit * lengthConversionScale_, s.lowerZero * lengthConversionScale_, s.upperZero * lengthConversionScale_, s.upperLimit * lengthConversionScale_, s.segmentsSpecified ? (int)s.segments : -1, flags);
+                    creator.addSpectrum(s.id, s.name, s.lowerLimit * lengthConversionScale_, s.lowerZero * lengthConversionScale_, s.upperZero * lengthConversionScale_, s.upperLimit * lengthConversionScale_, s.segmentsSpecified ? s.segments : -1, flags);
                 }
             }
             return validationStatus_;
@@ -958,9 +958,9 @@ namespace Syrevex.Shared.PMIUtilities
             if (n == null)
                 return null;
             double[] n_Array = new double[3];
-            n_Array[0] = (double)n.x;
-            n_Array[1] = (double)n.y;
-            n_Array[2] = (double)n.z;
+            n_Array[0] = n.x;
+            n_Array[1] = n.y;
+            n_Array[2] = n.z;
 
             return n_Array;
         }
