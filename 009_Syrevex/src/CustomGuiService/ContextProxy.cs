@@ -111,7 +111,6 @@ namespace Syrevex.CustomGuiService
 				if (null != this._source)
 				{
 					Type stype = this._source.GetType();
-					System.Reflection.PropertyInfo pp = stype.GetProperty(this._path);
 					Object[] parms = { value };
 					stype.InvokeMember(this._path, System.Reflection.BindingFlags.SetProperty
 						, /*binder*/ null, this._source, parms);
@@ -150,7 +149,6 @@ namespace Syrevex.CustomGuiService
 			if (e.PropertyName == this._path)
 			{
 				Type stype = this._source.GetType();
-				System.Reflection.PropertyInfo pp = stype.GetProperty(this._path);
 				// The source property must be a bool; another type throws InvalidCastException.
 				this._context.IsVisible = (bool)stype.InvokeMember(this._path, System.Reflection.BindingFlags.GetProperty
 					, /*binder*/ null, this._source, null);

@@ -228,9 +228,8 @@ namespace Syrevex.CustomGuiService
 
                 ribbon_.AddTab(searchTab_);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                String message = ex.Message;
             }
         }
 
@@ -291,10 +290,7 @@ namespace Syrevex.CustomGuiService
 
         public IGuiControl CloneControl(IGuiControl control)
         {
-            String s = control.ToString();
-            IGuiControl result = null;
-
-            result = control.Clone();
+            IGuiControl result = control.Clone();
             if (result != null)
                 ToolTipCloner.AddToolTips(control, result);
 

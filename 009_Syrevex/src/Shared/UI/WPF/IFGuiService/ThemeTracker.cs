@@ -28,7 +28,6 @@ namespace Syrevex.Shared.UI.WPF.IFGuiService
       _resourceDictionaries.Add("Office2k7Blue", dict);
 
       // Initialize to the default theme.
-      ResourceDictionary appResources = Application.Current.Resources;
       // The default theme is applied as soon as its dictionary is registered. updateTheme indexes
       // _resourceDictionaries, so this call must come after the Add above.
       updateTheme("Office2k7Blue");
