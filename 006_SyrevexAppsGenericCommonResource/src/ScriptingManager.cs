@@ -144,7 +144,6 @@ namespace Syrevex.Apps.Generic.CommonResources
             IFunctionDefinition fd = refDef as IFunctionDefinition;
             if (fd != null)
             {
-                IModuleDefinition md = fd.DeclaringModule;
                 // Both branches return null, so unknown return types are never resolved.
                 return null;
             }

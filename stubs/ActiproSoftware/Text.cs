@@ -122,11 +122,7 @@ namespace ActiproSoftware.Text.Languages.Python.Reflection
 {
     public interface ITypeReference { }
     public interface IReflectionDefinition { }
-    public interface IModuleDefinition : IReflectionDefinition { }
-    public interface IFunctionDefinition : IReflectionDefinition
-    {
-        IModuleDefinition DeclaringModule { get; }
-    }
+    public interface IFunctionDefinition : IReflectionDefinition { }
 
     public interface IResolver
     {
