@@ -29,9 +29,8 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
         Brushes.Black);
                     return ft.Width;
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    string str = e.Message;
                 }
                 // Any formatting failure counts as zero width, so that row simply does not widen
                 // its column.

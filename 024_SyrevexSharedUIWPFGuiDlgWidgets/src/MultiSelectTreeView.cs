@@ -155,7 +155,6 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
             ClearDescendantIsSelected(this);
             while (SelectedItems.Count > 0)
             {
-                object i = SelectedItems[0];
                 MultiSelectTreeViewItem container = _selectedContainers[0];
                 SelectedItems.RemoveAt(0);
                 _selectedContainers.RemoveAt(0);

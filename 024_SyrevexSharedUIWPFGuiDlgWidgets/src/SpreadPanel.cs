@@ -180,8 +180,6 @@ namespace Syrevex.Shared.UI.WPF.GuiDlgWidgets
             if (InternalChildren.Count == 0)
                 return ourRenderSize;
 
-            var firstE = InternalChildren[0] as FrameworkElement;
-
             if (orientation == Orientation.Horizontal)
             {
                 foreach (UIElement child in InternalChildren)
