@@ -300,9 +300,6 @@ namespace updatemanager
 				return false;
 			}
 
-			long t=0;
-            t = updateResponse.ContentLength;
-
 			Stream updateData = new MemoryStream();
 			using (updateResponse) updateResponse.GetResponseStream().CopyTo(updateData);     // free the connection for the download
 			updateData.Position = 0;
