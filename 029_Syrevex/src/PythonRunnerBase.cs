@@ -56,14 +56,14 @@ namespace Syrevex {
       start_();
     }
 
-    public virtual int runScript(string scriptrsion) {
-      return runScript(scriptrsion, null);
+    public virtual int runScript(string script) {
+      return runScript(script, null);
     }
 
-    public virtual int runScript(string script, ScriptFinishedDelegate finishedCallbac) {
+    public virtual int runScript(string script, ScriptFinishedDelegate finishedCallback) {
       // Path.Combine returns script unchanged when it is already a rooted path.
       var fullPath = Path.Combine(_scriptPath, script);
-      return runFile(fullPath, finishedCallbac);
+      return runFile(fullPath, finishedCallback);
     }
 
     public virtual int runFile(string filename) {
