@@ -279,10 +279,10 @@ namespace Syrevex
 			foreach (ScannerAlignInfo info in multiInfo.Infos)
 			{
 				// One entry is added per scanner, in list order.
-				var alignBuiler = ScannerAlign.CreateBuilder();
-				alignBuiler.ScannerSerial = info.ScannerSerial;
-				alignBuiler.Transform = Converter.ConvertMatrix(info.matrix);
-				innerBuilder.AddAlignInfos(alignBuiler.Build());
+				var alignBuilder = ScannerAlign.CreateBuilder();
+				alignBuilder.ScannerSerial = info.ScannerSerial;
+				alignBuilder.Transform = Converter.ConvertMatrix(info.matrix);
+				innerBuilder.AddAlignInfos(alignBuilder.Build());
 			}
 
 			outerBuilder.MultiScannerAlignSet = innerBuilder.Build();
