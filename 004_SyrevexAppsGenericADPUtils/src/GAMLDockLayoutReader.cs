@@ -43,7 +43,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
                 string splitterOrientationName = utils.GetAttribute(node1, "SplitterOrientation", false);
                 // Placement selects the area location; unknown values leave the location
                 // unchanged.
-                string areaName2 = utils.GetAttribute(node1, "Placement");
+                string areaPlacement = utils.GetAttribute(node1, "Placement");
                 string areaWidth = utils.GetAttribute(node1, "Width", false);
                 string areaHeight = utils.GetAttribute(node1, "Height", false);
 
@@ -212,7 +212,7 @@ namespace Syrevex.Apps.Generic.ADPUtils
                     dockArea.Width = Int32.Parse(areaWidth);
                 }
 
-                switch (areaName2)
+                switch (areaPlacement)
                 {
                     case "Left":
                         dockArea.AreaLocation = (int)AreaLocationType.Left;
