@@ -88,12 +88,12 @@ namespace Syrevex.Apps.Generic.ADPUtils
                 // The saved point is nudged inward by about 8 units plus one, which at a factor of
                 // 1.5 is 13 pixels, so a maximized window's slightly negative corner still falls
                 // inside its screen.
-                int shiftimit = ((int)(8*scaleFactor))+1;
+                int inwardShift = ((int)(8*scaleFactor))+1;
                 
                     foreach (var screen in Screen.AllScreens)
                 {
-                        int winLeft = (int) (ix.Value*scaleFactor+shiftimit);
-                        int winTop = (int) (iy.Value*scaleFactor+shiftimit);
+                        int winLeft = (int) (ix.Value*scaleFactor+inwardShift);
+                        int winTop = (int) (iy.Value*scaleFactor+inwardShift);
                     System.Drawing.Rectangle r = screen.WorkingArea;
                     // If no screen contains the point the window keeps its current bounds, and if
                     // more than one does, the last match wins.
