@@ -28,10 +28,10 @@ namespace Syrevex.Shared.Core.Application
 
             int EnvErrCode = Environment.ExitCode;
 
-            string testIsGeoZoom = Environment.GetEnvironmentVariable( "GEO_CONSOLE" );
+            string geoConsole = Environment.GetEnvironmentVariable( "GEO_CONSOLE" );
 
             // Only presence matters: any value, even an empty one, opens the console.
-            if( testIsGeoZoom != null ) {
+            if( geoConsole != null ) {
                 KDBConsole = new DebugConsole();
                 KDBConsole.Start();
             }
