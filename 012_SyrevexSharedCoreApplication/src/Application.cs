@@ -24,7 +24,7 @@ namespace Syrevex.Shared.Core.Application
             // application still reach the error service.
             currentDomain.UnhandledException += new UnhandledExceptionEventHandler(UnhandledExceptionHandler);
 
-            DebugConsole KDBConsole = null;
+            DebugConsole debugConsole = null;
 
             int EnvErrCode = Environment.ExitCode;
 
@@ -32,8 +32,8 @@ namespace Syrevex.Shared.Core.Application
 
             // Only presence matters: any value, even an empty one, opens the console.
             if( geoConsole != null ) {
-                KDBConsole = new DebugConsole();
-                KDBConsole.Start();
+                debugConsole = new DebugConsole();
+                debugConsole.Start();
             }
 
             ComponentManager theComponentManager = ComponentManager.GetInstance();
@@ -55,8 +55,8 @@ namespace Syrevex.Shared.Core.Application
             finally {
                 // Runs even when loading, building or starting throws, so the console is always
                 // stopped.
-                if( KDBConsole != null ) {
-                    KDBConsole.Stop();
+                if( debugConsole != null ) {
+                    debugConsole.Stop();
                 }
             }
         }
