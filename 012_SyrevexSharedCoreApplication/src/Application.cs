@@ -26,8 +26,6 @@ namespace Syrevex.Shared.Core.Application
 
             DebugConsole debugConsole = null;
 
-            int EnvErrCode = Environment.ExitCode;
-
             string geoConsole = Environment.GetEnvironmentVariable( "GEO_CONSOLE" );
 
             // Only presence matters: any value, even an empty one, opens the console.
