@@ -149,10 +149,10 @@ namespace Syrevex.Apps.Generic.CommonResources
                     ISpaceBallService spaceBall = Svc<ISpaceBallService>.Value;
                     // Raw input is passed on only if the service implements the message handler;
                     // otherwise it falls through unhandled.
-                    IWindowMessagehandler hack = spaceBall as IWindowMessagehandler;
-                    if (hack != null)
+                    IWindowMessagehandler messageHandler = spaceBall as IWindowMessagehandler;
+                    if (messageHandler != null)
                     {
-                        hack.WndProc(hwnd, msg, wParam, lParam, ref handled);
+                        messageHandler.WndProc(hwnd, msg, wParam, lParam, ref handled);
                     }
 
                     break;
