@@ -75,12 +75,12 @@ namespace Syrevex.Shared.Themes.GeoTheme
 
             //register a property changed event on the theme's IStringTheme
             IWellKnownObjectService objectSvc = Svc<IWellKnownObjectService>.Value;
-            StringTheme themeString2 = objectSvc.GetObject("Theme") as StringTheme;
+            StringTheme stringTheme = objectSvc.GetObject("Theme") as StringTheme;
             // Keeps the list in step when another part of the program changes the theme; the
             // direct call below applies the current value once.
-            themeString2.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(st_PropertyChanged);
+            stringTheme.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(st_PropertyChanged);
             //initialize color author with the StringTheme object
-            st_PropertyChanged(themeString2, new System.ComponentModel.PropertyChangedEventArgs("Value"));
+            st_PropertyChanged(stringTheme, new System.ComponentModel.PropertyChangedEventArgs("Value"));
 
             // Revert waits for a channel change (updateText enables it); Save and Restore wait for
             // Load Colors.
