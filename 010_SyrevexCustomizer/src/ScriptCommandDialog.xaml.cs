@@ -113,12 +113,12 @@ namespace Syrevex.Customizer
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.DefaultExt = ".py";
-            openFileDialog1.Filter = I18n.Value("Python Scripts (*.py)|*.py|All Files (*.*)|*.*");
-            openFileDialog1.FilterIndex = 0;
-            if (openFileDialog1.ShowDialog() == true)
-                _fileName.Text = openFileDialog1.FileName;
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.DefaultExt = ".py";
+            openFileDialog.Filter = I18n.Value("Python Scripts (*.py)|*.py|All Files (*.*)|*.*");
+            openFileDialog.FilterIndex = 0;
+            if (openFileDialog.ShowDialog() == true)
+                _fileName.Text = openFileDialog.FileName;
         }
 
         /// <summary>
