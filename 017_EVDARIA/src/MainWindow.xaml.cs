@@ -185,26 +185,26 @@ namespace EVDARIA
           viewModel_.Synchronizer = this;
           this.DataContext = viewModel_;
 
-          IList<string> args2 = new List<string>(Environment.GetCommandLineArgs());
+          IList<string> commandLineArgs = new List<string>(Environment.GetCommandLineArgs());
 
           Syrevex.HardwareInterface hardware;
 
           bool test_mode_ = false;
           // Index 5 of the raw arguments counts the exe path as index 0. "TestUI" there forces
           // hardware to null even when connection arguments are present.
-          if(args2.Count > 5)
+          if(commandLineArgs.Count > 5)
           {
-            if (args2[5] == "TestUI") 
+            if (commandLineArgs[5] == "TestUI") 
               test_mode_ = true;
           }
 
           // With more than two raw arguments, the exe path is removed and the rest are passed to
           // the hardware. With two or fewer, the scanner runs with null hardware.
-          if (args2.Count > 2 && !test_mode_)
+          if (commandLineArgs.Count > 2 && !test_mode_)
           {
             hardware = new Syrevex.HardwareInterface();
-            args2.RemoveAt(0); // remove .exe
-            hardware.Initialize(args2);
+            commandLineArgs.RemoveAt(0); // remove .exe
+            hardware.Initialize(commandLineArgs);
           }
           else
           {
