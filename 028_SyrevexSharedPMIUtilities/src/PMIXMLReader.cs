@@ -131,11 +131,11 @@ namespace Syrevex.Shared.PMIUtilities
             // once for validation and opened again for deserialization.
             if (xsdFile != null)
             {
-                XmlDocument doc1=new XmlDocument();
-                doc1.XmlResolver = null;
+                XmlDocument doc=new XmlDocument();
+                doc.XmlResolver = null;
                 try
                 {
-                    doc1.Load(xmlFile);
+                    doc.Load(xmlFile);
                 }
                 catch (System.Xml.XmlException ex)
                 {
@@ -149,7 +149,7 @@ namespace Syrevex.Shared.PMIUtilities
                     validationErrorMessage_ = ex.Message;
                     return;
                 }
-                validationStatus_ = validateXML_(doc1, xsdFile);
+                validationStatus_ = validateXML_(doc, xsdFile);
                 if (validationStatus_ != ReadStatus.Success)
                 {
                     // XSD load or XML load failures are both reported as ValidationFailure here.
@@ -182,11 +182,11 @@ namespace Syrevex.Shared.PMIUtilities
         {
             if (xsdFile != null)
             {
-                XmlDocument doc1 = new XmlDocument();
-                doc1.XmlResolver = null;
+                XmlDocument doc = new XmlDocument();
+                doc.XmlResolver = null;
                 try
                 {
-                    doc1.LoadXml(xmlData);
+                    doc.LoadXml(xmlData);
                 }
                 catch (System.Xml.XmlException ex)
                 {
@@ -194,7 +194,7 @@ namespace Syrevex.Shared.PMIUtilities
                     validationErrorMessage_ = ex.Message;
                     return;
                 }
-                validationStatus_ = validateXML_(doc1, xsdFile);
+                validationStatus_ = validateXML_(doc, xsdFile);
                 // Unlike readXML_, this keeps the specific failure status from validateXML_.
                 if (validationStatus_ != ReadStatus.Success)
                     return;
