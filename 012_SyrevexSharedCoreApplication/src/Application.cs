@@ -24,16 +24,14 @@ namespace Syrevex.Shared.Core.Application
             // application still reach the error service.
             currentDomain.UnhandledException += new UnhandledExceptionEventHandler(UnhandledExceptionHandler);
 
-            DebugConsole KDBConsole = null;
+            DebugConsole debugConsole = null;
 
-            int EnvErrCode = Environment.ExitCode;
-
-            string testIsGeoZoom = Environment.GetEnvironmentVariable( "GEO_CONSOLE" );
+            string geoConsole = Environment.GetEnvironmentVariable( "GEO_CONSOLE" );
 
             // Only presence matters: any value, even an empty one, opens the console.
-            if( testIsGeoZoom != null ) {
-                KDBConsole = new DebugConsole();
-                KDBConsole.Start();
+            if( geoConsole != null ) {
+                debugConsole = new DebugConsole();
+                debugConsole.Start();
             }
 
             ComponentManager theComponentManager = ComponentManager.GetInstance();
@@ -55,8 +53,8 @@ namespace Syrevex.Shared.Core.Application
             finally {
                 // Runs even when loading, building or starting throws, so the console is always
                 // stopped.
-                if( KDBConsole != null ) {
-                    KDBConsole.Stop();
+                if( debugConsole != null ) {
+                    debugConsole.Stop();
                 }
             }
         }

@@ -74,7 +74,7 @@ namespace Syrevex.CustomGuiService
             if (test == null) test = element;
 
             TextEditorTool t = sender as TextEditorTool;
-            string s = (t as TextEditorTool).DisplayText;
+            string s = t.DisplayText;
             // An unchanged text does nothing. This avoids tearing down and rebuilding the ribbon
             // on repeated change events.
             if (s == lastSearch_) return;
@@ -228,9 +228,8 @@ namespace Syrevex.CustomGuiService
 
                 ribbon_.AddTab(searchTab_);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                String message = ex.Message;
             }
         }
 
@@ -291,10 +290,7 @@ namespace Syrevex.CustomGuiService
 
         public IGuiControl CloneControl(IGuiControl control)
         {
-            String s = control.ToString();
-            IGuiControl result = null;
-
-            result = control.Clone();
+            IGuiControl result = control.Clone();
             if (result != null)
                 ToolTipCloner.AddToolTips(control, result);
 

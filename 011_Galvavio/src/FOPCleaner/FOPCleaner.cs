@@ -8,16 +8,16 @@ namespace Galvavio.FOPCleaner
     /// </summary>
     class HWNDParent : IWin32Window
     {
-        private System.IntPtr hModule;
+        private System.IntPtr hWnd;
 
-        public HWNDParent(System.IntPtr _hModule)
+        public HWNDParent(System.IntPtr _hWnd)
         {
-            hModule = _hModule;
+            hWnd = _hWnd;
         }
 
         public System.IntPtr Handle
         {
-            get { return hModule; }
+            get { return hWnd; }
         }
     }
 
@@ -27,14 +27,14 @@ namespace Galvavio.FOPCleaner
     public class FOPCleaner : IFOPCleanerExtension
     {
 
-        protected Form1 form;
+        protected CleanupDialog form;
 
         /// <summary>
         /// Constructor
         /// </summary>
         public FOPCleaner()
         {
-            form = new Form1();
+            form = new CleanupDialog();
             form.SizeGripStyle = SizeGripStyle.Hide;
             // Forces the form's handle to be created before the first clean call shows the dialog.
             form.CreateControl();
@@ -49,9 +49,8 @@ namespace Galvavio.FOPCleaner
             form.setComplianceLevel(complianceLevel);
 
             //Show options form
-            HWNDParent Form2 = new HWNDParent(hWnd);
             // This blocks until the dialog closes, and the form is read only after that.
-            DialogResult result = form.ShowDialog(Form2);
+            DialogResult result = form.ShowDialog(new HWNDParent(hWnd));
 
             //Return clean result if cancel wasn't hit
             if (result == DialogResult.OK)
