@@ -121,7 +121,7 @@ namespace Syrevex.Shared.UI.WPF.Addins {
       if(IncludeRoot && NormalRoot.Equals(NormalPath, StringComparison.InvariantCultureIgnoreCase)) {
         return true;
       }
-      return FindSubFolder(NormalRoot, NormalPath, 0, MaxDepth);
+      return FindSubFolder(NormalRoot, NormalPath.TrimEnd(System.IO.Path.DirectorySeparatorChar), 0, MaxDepth);
     }
 
     public static string GetNormalPath(string RelativeOrAbsolute) {
@@ -157,7 +157,7 @@ namespace Syrevex.Shared.UI.WPF.Addins {
           return false;
         }
         foreach(string SubFolder in SubFolders) {
-          if(FormatFolderPath(Path).Equals(FormatFolderPath(SubFolder), StringComparison.InvariantCultureIgnoreCase)) {
+          if(Path.Equals(SubFolder, StringComparison.InvariantCultureIgnoreCase)) {
             return true;
           }
           if(FindSubFolder(SubFolder, Path, Depth + 1, MaxDepth)) {
