@@ -137,13 +137,7 @@ namespace Syrevex.Shared.PMIUtilities
                 {
                     doc.Load(xmlFile);
                 }
-                catch (System.Xml.XmlException ex)
-                {
-                    validationStatus_ = ReadStatus.XMLLoadFailure;
-                    validationErrorMessage_ = ex.Message;
-                    return;
-                }
-                catch (System.IO.IOException ex)
+                catch (Exception ex) when (ex is System.Xml.XmlException || ex is System.IO.IOException)
                 {
                     validationStatus_ = ReadStatus.XMLLoadFailure;
                     validationErrorMessage_ = ex.Message;
