@@ -193,19 +193,19 @@ namespace Syrevex.VoiceCommands
             try
             {
                 DirectoryInfo userSettings = DirectoryFinder.findDir("common");
-                // A settings file in the user folder takes precedence over the one in the install
-                // folder.
-                if (vcCmds != null)
+                // Commands given by UpdateVoiceCommands before Init are kept. Otherwise a settings
+                // file in the user folder takes precedence over the one in the install folder.
+                if (vcCmds == null)
                 {
-                }
-                else if (File.Exists(Path.Combine(userSettings.FullName, "VoiceCommands.xml")))
-                {
-                    vcCmds = VoiceCommandFileReader.Read(Path.Combine(userSettings.FullName, "VoiceCommands.xml"));
-                }
-                else
-                {
-                    DirectoryInfo install = DirectoryFinder.findDir("install");
-                    vcCmds = VoiceCommandFileReader.Read(Path.Combine(install.FullName, "VoiceCommands.xml"));
+                    if (File.Exists(Path.Combine(userSettings.FullName, "VoiceCommands.xml")))
+                    {
+                        vcCmds = VoiceCommandFileReader.Read(Path.Combine(userSettings.FullName, "VoiceCommands.xml"));
+                    }
+                    else
+                    {
+                        DirectoryInfo install = DirectoryFinder.findDir("install");
+                        vcCmds = VoiceCommandFileReader.Read(Path.Combine(install.FullName, "VoiceCommands.xml"));
+                    }
                 }
                 recognizer = new SpeechRecognizer();
                 sre = new SpeechRecognitionEngine();
