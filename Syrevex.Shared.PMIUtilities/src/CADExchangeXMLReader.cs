@@ -1043,7 +1043,7 @@ namespace Syrevex.Shared.PMIUtilities
 
         /// <summary>
         /// Maps an optional XML bool to -1 when absent, 0 for false and 1 for true; callers compare
-        /// != 0, so absent counts as true.
+        /// == 1, so absent counts as false.
         /// </summary>
         protected int getBoolTriState_(bool value, bool specified)
         {
@@ -1929,8 +1929,8 @@ namespace Syrevex.Shared.PMIUtilities
             int pointDistribution = getCalloutPointDistribution_(c);
             string drf = getCalloutDRFReference_(fcf);
 
-            creator.createPerpendicularity(c.id, c.name, features, getMaterialConditionString_(tBox.materialCondition), drf, getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) != 0, separate_(grouping), zone * lengthConversionScale_, "none", perfectForm, pointDistribution,
-                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) != 0);
+            creator.createPerpendicularity(c.id, c.name, features, getMaterialConditionString_(tBox.materialCondition), drf, getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) == 1, separate_(grouping), zone * lengthConversionScale_, "none", perfectForm, pointDistribution,
+                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) == 1);
         }
 
         /// <summary>Calls the appropriate functions on the given <see cref="IPMICreator"></see> to create the given flatness callout.</summary>
@@ -1948,7 +1948,7 @@ namespace Syrevex.Shared.PMIUtilities
             int perfectForm = getCalloutPerfectForm_(c);
             int pointDistribution = getCalloutPointDistribution_(c);
             creator.createFlatness(c.id, c.name, features, separate_(grouping), zone * lengthConversionScale_, 0.0, 0.0, perfectForm, pointDistribution,
-                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) != 0);
+                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) == 1);
         }
 
         /// <summary>Calls the appropriate functions on the given <see cref="IPMICreator"></see> to create the given cylindricity callout.</summary>
@@ -1966,7 +1966,7 @@ namespace Syrevex.Shared.PMIUtilities
             int perfectForm = getCalloutPerfectForm_(c);
             int pointDistribution = getCalloutPointDistribution_(c);
             creator.createCylindricity(c.id, c.name, features, separate_(grouping), zone * lengthConversionScale_, perfectForm, pointDistribution,
-                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) != 0);
+                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) == 1);
         }
 
         /// <summary>Calls the appropriate functions on the given <see cref="IPMICreator"></see> to create the given parallelism callout.</summary>
@@ -1984,8 +1984,8 @@ namespace Syrevex.Shared.PMIUtilities
             int pointDistribution = getCalloutPointDistribution_(c);
             string drf = getCalloutDRFReference_(fcf);
 
-            creator.createParallelism(c.id, c.name, features, getMaterialConditionString_(tBox.materialCondition), drf, getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) != 0, separate_(grouping), zone * lengthConversionScale_, "none", perfectForm, pointDistribution,
-                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) != 0);
+            creator.createParallelism(c.id, c.name, features, getMaterialConditionString_(tBox.materialCondition), drf, getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) == 1, separate_(grouping), zone * lengthConversionScale_, "none", perfectForm, pointDistribution,
+                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) == 1);
         }
 
         /// <summary>Calls the appropriate functions on the given <see cref="IPMICreator"></see> to create the given angularity callout.</summary>
@@ -2003,8 +2003,8 @@ namespace Syrevex.Shared.PMIUtilities
             int pointDistribution = getCalloutPointDistribution_(c);
             string drf = getCalloutDRFReference_(fcf);
 
-            creator.createAngularity(c.id, c.name, features, getMaterialConditionString_(tBox.materialCondition), drf, getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) != 0, separate_(grouping), zone * lengthConversionScale_, "square", perfectForm, pointDistribution,
-                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) != 0);
+            creator.createAngularity(c.id, c.name, features, getMaterialConditionString_(tBox.materialCondition), drf, getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) == 1, separate_(grouping), zone * lengthConversionScale_, "square", perfectForm, pointDistribution,
+                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) == 1);
         }
 
         /// <summary>Calls the appropriate functions on the given <see cref="IPMICreator"></see> to create the given position callout.</summary>
@@ -2046,7 +2046,7 @@ namespace Syrevex.Shared.PMIUtilities
             int pointDistribution = getCalloutPointDistribution_(c);
             string drf = getCalloutDRFReference_(fcf);
 
-            creator.createTotalRunout(c.id, c.name, features, drf, getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) != 0, separate_(grouping), zone * lengthConversionScale_, perfectForm, pointDistribution,
+            creator.createTotalRunout(c.id, c.name, features, drf, getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) == 1, separate_(grouping), zone * lengthConversionScale_, perfectForm, pointDistribution,
                 false);
         }
 
@@ -2090,7 +2090,7 @@ namespace Syrevex.Shared.PMIUtilities
             int pointDistribution = getCalloutPointDistribution_(c);
             string drf = getCalloutDRFReference_(fcf);
 
-            creator.createCircularRunout(c.id, c.name, features, drf, getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) != 0, separate_(grouping), zone * lengthConversionScale_, perfectForm, pointDistribution,
+            creator.createCircularRunout(c.id, c.name, features, drf, getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) == 1, separate_(grouping), zone * lengthConversionScale_, perfectForm, pointDistribution,
                 false);
         }
 
@@ -2110,7 +2110,7 @@ namespace Syrevex.Shared.PMIUtilities
             int pointDistribution = getCalloutPointDistribution_(c);
 
             creator.createCircularity(c.id, c.name, features, separate_(grouping), zone * lengthConversionScale_, perfectForm, pointDistribution,
-                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) != 0);
+                false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) == 1);
         }
 
         /// <summary>Calls the appropriate functions on the given <see cref="IPMICreator"></see> to create the given concentricity callout.</summary>
@@ -2129,7 +2129,7 @@ namespace Syrevex.Shared.PMIUtilities
             int pointDistribution = getCalloutPointDistribution_(c);
             string drf = getCalloutDRFReference_(fcf);
 
-            bool eitherFeatureToleranced = getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) != 0;
+            bool eitherFeatureToleranced = getBoolTriState_(tBox.tangentPlane, tBox.tangentPlaneSpecified) == 1;
             bool separate = separate_(grouping);
 
             creator.createConcentricity(c.id, c.name, features, drf, eitherFeatureToleranced, separate, zone * lengthConversionScale_, perfectForm, pointDistribution,
@@ -2151,7 +2151,7 @@ namespace Syrevex.Shared.PMIUtilities
             int perfectForm = getCalloutPerfectForm_(c);
             int pointDistribution = getCalloutPointDistribution_(c);
             creator.createStraightness(c.id, c.name, features, separate_(grouping), zone * lengthConversionScale_, perfectForm, pointDistribution,
-                                       false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) != 0);
+                                       false, getBoolTriState_(tBox.statisticalTolerance, tBox.statisticalToleranceSpecified) == 1);
         }
 
         private void createAlignment_(IPMICreator creator, alignment al)

@@ -141,7 +141,7 @@ namespace Syrevex.Tests
             Check(rec.Args("addAlignmentPairDef"), "PL1", null, null, "TestTop", null, 2.0, 0.0005, -1.0);
             Check(rec.Args("addCompare3D"), "C3", "Cmp", false, null, 3, null, -1, 0.004, -1.0, new[] { "V1" }, "S1", 0, null);
             Check(rec.Args("addDeviation"), "DEV1", "Dev", 0, 0.002, 1e20, 1e20, null);
-            Check(rec.Args("createPerpendicularity"), "Q1", "Perp", new[] { "CY1" }, "none", "DRF1", true, false, 0.00005, "none", -1, -1, false, true);
+            Check(rec.Args("createPerpendicularity"), "Q1", "Perp", new[] { "CY1" }, "none", "DRF1", false, false, 0.00005, "none", -1, -1, false, false);
             Check(rec.Args("createView"), "V1", "Front", new[] { 0, 0, 0.1 }, new[] { 0, 0, 0.0 }, new[] { 0, 1.0, 0 }, true, 1.0, 100.0, 0.0, 0.0, 0.0);
             Check(rec.Args("addAnnotation"), "V1", "Q1", "Perp", new[] { 10, 20, 0.0 }, false, new[] { 0.02, 0, 0.005 });
             Check(rec.Args("setAutoPlaceAnnotations"), "V1", false);
