@@ -160,7 +160,7 @@ namespace Syrevex.Utilities
             }
             foreach (ArgDefinition Definition in Map.Values)
             {
-                if (!Definition.HasGroup) Values.Add(Definition.Name, Definition.DefaultValue);
+                if (!Definition.HasGroup) Values[Definition.Name] = Definition.DefaultValue;
             }
             return Values;
         }
@@ -279,31 +279,40 @@ namespace Syrevex.Utilities
 
                     if (Definition.NumParameters < 0 || Definition.NumParameters == ParamCount)
                     {
-                        if (Definition.IsCollection)
+                        try
                         {
-                            List<object> Items = new List<object>();
-                            for (int j = i + 1; j < i + 1 + ParamCount; j++)
+                            if (Definition.IsCollection)
                             {
-                                Items.Add(ConvertFromString(Args[j], Definition.Type));
+                                List<object> Items = new List<object>();
+                                for (int j = i + 1; j < i + 1 + ParamCount; j++)
+                                {
+                                    Items.Add(ConvertFromString(Args[j], Definition.Type));
+                                }
+                                i += ParamCount;
+                                ResultValue = Items;
                             }
-                            i += ParamCount;
-                            ResultValue = Items;
+                            else if (Definition.NumParameters == 1)
+                            {
+                                ResultValue = ConvertFromString(Args[++i], Definition.Type);
+                            }
+                            else if (Definition.Type == typeof(bool))
+                            {
+                                //if it's a flag, set to true
+                                //this overrides the default value
+                                ResultValue = true;
+                            }
+                            else
+                            {
+                                //if it's a flag and hasn't otherwise been set
+                                //set to the default value
+                                ResultValue = Definition.DefaultValue;
+                            }
                         }
-                        else if (Definition.NumParameters == 1)
+                        catch (Exception)
                         {
-                            ResultValue = ConvertFromString(Args[++i], Definition.Type);
-                        }
-                        else if (Definition.Type == typeof(bool))
-                        {
-                            //if it's a flag, set to true
-                            //this overrides the default value
-                            ResultValue = true;
-                        }
-                        else
-                        {
-                            //if it's a flag and hasn't otherwise been set
-                            //set to the default value
-                            ResultValue = Definition.DefaultValue;
+                            //a value that does not convert to the argument's type
+                            this.ErrorMessage = GetErrorMessage();
+                            return false;
                         }
 
                         string Key = Definition.HasGroup ? Definition.Group : Definition.Name;

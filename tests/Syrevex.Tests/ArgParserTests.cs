@@ -94,6 +94,7 @@ namespace Syrevex.Tests
         private static void DefaultsStandUnlessStrictInProgram()
         {
             ArgParser parser = NewParser();
+            parser.Add("--verbose", "Verbose", "talk more");
             Dictionary<string, object> result;
             Assert.True(parser.Parse(new[] { "argtool.exe" }, out result));
             Assert.Equal(false, result["Verbose"]);
@@ -119,8 +120,8 @@ namespace Syrevex.Tests
             Assert.False(parser.Parse(new[] { "-x" }, out result));
             Assert.Contains("Runs a job.", parser.ErrorMessage);
             Assert.False(parser.Parse(new[] { "-n", "1", "2" }, out result));
-            Exception badValue = Assert.Throws<TargetInvocationException>(() => parser.Parse(new[] { "-n", "seven" }, out result));
-            Assert.IsType<FormatException>(badValue.InnerException);
+            Assert.False(parser.Parse(new[] { "-n", "seven" }, out result));
+            Assert.False(parser.Parse(new[] { "-q", "Medium" }, out result));
             Assert.Throws<ArgumentException>(() => parser.Add("-v", "Other", "again"));
             Assert.Throws<ArgumentException>(() => parser.Add("Missing", "-m", "M", null, "no group"));
             Assert.Throws<ArgumentNullException>(() => parser.Add("", "Empty", "none"));
