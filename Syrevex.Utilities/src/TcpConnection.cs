@@ -167,14 +167,31 @@ namespace Syrevex.Utilities
             {
                 if (_Listener == null) return;
 
-                TcpClient client = _Listener.EndAcceptTcpClient(ar);
+                TcpClient client;
+                try
+                {
+                    client = _Listener.EndAcceptTcpClient(ar);
+                }
+                catch (SocketException)
+                {
+                    // The client dropped before its accept completed: wait for the next one.
+                    _Listener.BeginAcceptTcpClient(_ConnectionReady, null);
+                    return;
+                }
                 if (_Connections.Count >= _MaxConnections)
                 {
                     // busy.Length is used as the byte count, which matches the UTF-8 length only
                     // because this text is ASCII.
                     String busy = "SE001: Server busy";
-                    client.Client.Send(System.Text.Encoding.UTF8.GetBytes(busy), 0, busy.Length, SocketFlags.None);
-                    client.Client.Shutdown(SocketShutdown.Both);
+                    try
+                    {
+                        client.Client.Send(System.Text.Encoding.UTF8.GetBytes(busy), 0, busy.Length, SocketFlags.None);
+                        client.Client.Shutdown(SocketShutdown.Both);
+                    }
+                    catch (SocketException)
+                    {
+                        // The refused client has gone already.
+                    }
                     client.Close();
                 }
                 else
@@ -226,7 +243,7 @@ namespace Syrevex.Utilities
                 if (!state.Connected)
                 {
                     //We've disconnected.
-                    RemoveConnection(state);
+                    DropConnection(state);
                     return;
                 }
                 else if (state.Connection.Available == 0)

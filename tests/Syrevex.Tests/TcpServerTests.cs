@@ -121,6 +121,21 @@ namespace Syrevex.Tests
                     stream.ReadTimeout = 10000;
                     Assert.Equal("SE001: Server busy", ReadText(stream, 100));
                 }
+                // A refused client that has hung up before the server answers it: the server goes on.
+                lock (server)
+                {
+                    TcpClient gone = new TcpClient();
+                    gone.Connect(IPAddress.Loopback, port);
+                    gone.LingerState = new LingerOption(true, 0);
+                    gone.Close();
+                    Thread.Sleep(300);
+                }
+                using (TcpClient client = new TcpClient())
+                {
+                    client.Connect(IPAddress.Loopback, port);
+                    client.GetStream().ReadTimeout = 10000;
+                    Assert.Equal("SE001: Server busy", ReadText(client.GetStream(), 100));
+                }
                 Assert.Equal(0, server.CurrentConnections);
             }
             finally
