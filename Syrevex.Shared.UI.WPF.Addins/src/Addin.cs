@@ -67,11 +67,13 @@ namespace Syrevex.Shared.UI.WPF.Addins
             if (FileSystem.Exists(FilePath))
             {
                 GEOPXAddin Definition = null;
-                if (TryParseInternal<GEOPXAddin>(new Uri(Path.GetFullPath(FilePath)), out Definition))
+                // When the definition has items, exactly one of them must be a GEOPXRibbon, or it
+                // could not be loaded.
+                if (TryParseInternal<GEOPXAddin>(new Uri(Path.GetFullPath(FilePath)), out Definition)
+                    && (!Definition.HasItems || Definition.Items.Count(x => x is GEOPXRibbon) == 1))
                 {
                     Addin.Definition = Definition;
-                    // When the definition has items, exactly one of them must be a GEOPXRibbon, or
-                    // Single throws. With no items there is no custom UI.
+                    // With no items there is no custom UI.
                     Addin.CustomUI = (Addin.Definition.HasItems) ? Addin.Definition.Items.Single(x => x is GEOPXRibbon) as GEOPXRibbon : null;
                     // if there is no custom ui and a tab is given, create UI
                     if (!Addin.HasCustomUI && !String.IsNullOrEmpty(Addin.Definition.Tab))

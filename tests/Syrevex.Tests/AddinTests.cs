@@ -103,6 +103,9 @@ namespace Syrevex.Tests
             Addin broken;
             Assert.False(Addin.TryParse(Write("broken.geopx", "<Addin Name=\"X\""), out broken));
             Assert.StartsWith("Could not load", broken.ErrorMessage);
+            Assert.False(Addin.TryParse(Write("noribbon.geopx", "<Addin Name=\"N\"><Tab Name=\"T\" /></Addin>"), out broken));
+            Assert.StartsWith("Could not load", broken.ErrorMessage);
+            Assert.False(Addin.TryParse(Write("tworibbons.geopx", "<Addin Name=\"W\"><Ribbon /><Ribbon /></Addin>"), out broken));
 
             Addin noType = Addin.Parse(Write("t.geopx", "<Addin Name=\"T\" Assembly=\"" + typeof(TestAddin).Assembly.Location + "\" />"));
             Assert.False(noType.Connect());
