@@ -294,12 +294,17 @@ namespace Galvavio.FOPCleaner
                     // check if element has an equivalent
                     else if (FOPSupport.hasEquivalent(childElement))
                     {
-                        // The replacement is created empty. Nothing from the old child is copied
-                        // over, and the new node is not passed to CleanNode.
+                        // The replacement takes over the old child's attributes and children, and is
+                        // cleaned like a child that was kept.
                         FOPElement equivalentElement = FOPSupport.getEquivalent(childElement);
                         logger.ReportReplacingElement(childElement, equivalentElement);
                         XmlNode newElement = xmlDocument.CreateNode(XmlNodeType.Element, equivalentElement.Prefix, equivalentElement.Name, equivalentElement.Namespace);
-                        node.ReplaceChild(newElement, node.ChildNodes[i]);
+                        XmlNode oldElement = node.ReplaceChild(newElement, node.ChildNodes[i]);
+                        while (oldElement.Attributes.Count > 0)
+                            newElement.Attributes.Append(oldElement.Attributes.RemoveAt(0));
+                        while (oldElement.HasChildNodes)
+                            newElement.AppendChild(oldElement.FirstChild);
+                        CleanNode(newElement);
                     }
                     else
                     {
@@ -361,14 +366,17 @@ namespace Galvavio.FOPCleaner
                     {
                         FOPElement equivalentAttribute = FOPSupport.getEquivalent(attribute);
                         logger.ReportReplacingElement(attribute, equivalentAttribute);
-                        // The new attribute carries no value and goes to the end of the list. The
-                        // count stays the same, because one attribute is removed and one appended.
+                        // The new attribute takes the old value and goes to the end of the list. The
+                        // count stays the same, because one attribute is removed and one appended;
+                        // stepping back checks the attribute that moved into slot i.
                         XmlAttribute newAttribute = xmlDocument.CreateNode(XmlNodeType.Attribute, equivalentAttribute.Prefix, equivalentAttribute.Name, equivalentAttribute.Namespace) as XmlAttribute;
-                        node.Attributes.Remove(node.Attributes[i]);
+                        XmlAttribute oldAttribute = node.Attributes.Remove(node.Attributes[i]);
                         if (newAttribute != null)
                         {
+                            newAttribute.Value = oldAttribute.Value;
                             node.Attributes.Append(newAttribute);
                         }
+                        i--;
                     }
                     //check if attribute is empty
                     else if(string.IsNullOrEmpty(node.Attributes[i].Value))
