@@ -138,7 +138,7 @@ namespace Syrevex.Apps.Generic.CommonResources
                     // Lowercasing lets "Python" or "PYTHON" match the check below.
                     interpreterName = interpreterName.ToLower();
                 }
-                if (interpreterName.Contains("python"))
+                if (interpreterName != null && interpreterName.Contains("python"))
                 {
                     ScriptingManager manager = ScriptingManager.GetInstance();
                     textBox.Document.Language = manager.PythonLanguage;
@@ -180,8 +180,8 @@ namespace Syrevex.Apps.Generic.CommonResources
         public void load(string fileName)
         {
             _fileName = fileName;
-            // Only IOException is caught here. On that failure the text stays unchanged while
-            // _fileName already points at the new file.
+            // Only IOException is caught here, and not while open is loading: open reports it. On
+            // that failure the text stays unchanged while _fileName already points at the new file.
             try
             {
                 string content = System.IO.File.ReadAllText(fileName,
@@ -189,7 +189,7 @@ namespace Syrevex.Apps.Generic.CommonResources
                 );
                 textBox.Text = content;
             }
-            catch (IOException)
+            catch (IOException) when (!_loading)
             {
             }
         }
@@ -235,6 +235,7 @@ namespace Syrevex.Apps.Generic.CommonResources
             }
             catch (IOException)
             {
+                _loading = false;
                 return false;
             }
             return true;
