@@ -98,10 +98,9 @@ namespace Syrevex.Apps.Generic.CommonResources
                 p.StartInfo.FileName = execPath;
                 p.StartInfo.UseShellExecute = true;
                 p.StartInfo.Arguments = args;
-                // WaitForExit blocks the dialog's UI thread until the support tool closes. The
-                // same Process object is reused on every click.
+                // The dialog does not wait for the support tool, so it keeps repainting. The same
+                // Process object is reused on every click.
                 p.Start();
-                p.WaitForExit();
             }
             catch (Exception ex)
             {
