@@ -105,10 +105,13 @@ namespace Syrevex.Customizer {
         }
 
         // Only a successful save clears the flag. Any exception, whether from load or from save,
-        // leaves it set and is not reported.
+        // leaves it set and is shown to the user.
         _custom.Save(filePath);
         HasUnsavedChanges = false;
-      } catch (System.Exception) {}
+      } catch (System.Exception ex) {
+        System.Windows.MessageBox.Show(
+            "Hotkeys not saved to " + filePath + ":\n\n" + ex.Message, "Customize");
+      }
     }
 
     ///<summary>Goes through the GAML file and puts all of the tabs'/menus'
