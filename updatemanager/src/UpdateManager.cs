@@ -242,7 +242,7 @@ namespace updatemanager
                 return false;
             }
 
-			string autoUpdateURL = "http://autoupdate.example";
+			string autoUpdateURL = "https://autoupdate.example";
 
 			try {
 				string updateManagerOverride = Path.GetDirectoryName(applicationExe) + @"\updateManagerOverride.ini";
