@@ -5,6 +5,9 @@ namespace Syrevex.Shared.UI.WPF.GuiInterfaces
     /// </summary>
     public delegate void TabGroupAdded(object sender, TabGroupAddedEventArgs e);
 
+    /// <summary>
+    /// Adds no members; the type alone tells handlers the tab was added.
+    /// </summary>
     public class TabGroupAddedEventArgs : TabGroupEventArgs
     {
         /// <summary>

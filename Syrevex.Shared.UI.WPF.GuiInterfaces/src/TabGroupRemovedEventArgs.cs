@@ -5,6 +5,9 @@ namespace Syrevex.Shared.UI.WPF.GuiInterfaces
     /// </summary>
     public delegate void TabGroupRemoved(object sender, TabGroupRemovedEventArgs e);
 
+    /// <summary>
+    /// Adds no members; the type alone tells handlers the tab was removed.
+    /// </summary>
     public class TabGroupRemovedEventArgs : TabGroupEventArgs
     {
         /// <summary>
