@@ -91,7 +91,7 @@ namespace Syrevex.Utilities
             AddResolvers();
             try
             {
-                using (Stream FileStr = new FileStream(Source, FileMode.Open))
+                using (Stream FileStr = new FileStream(Source, FileMode.Open, FileAccess.Read))
                 {
                     IFormatter Formatter = new BinaryFormatter();
                     Formatter.Binder = Binder;
