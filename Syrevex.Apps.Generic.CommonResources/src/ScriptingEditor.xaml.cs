@@ -200,12 +200,12 @@ namespace Syrevex.Apps.Generic.CommonResources
             // as it was.
             if (_fileName == "")
                 return;
-            // Dirty state is cleared before the write, so a write that throws leaves the tab shown
-            // as saved.
-            setDirty(false);
             // Writes out a file that can be read back in using UTF8 encoding.
             System.IO.File.WriteAllText(_fileName, textBox.Text,
                 System.Text.Encoding.UTF8);
+            // Dirty state is cleared after the write, so a write that throws leaves the tab shown
+            // as modified.
+            setDirty(false);
         }
 
         private void textBox_ScrollChanged(object sender, ScrollChangedEventArgs e)
